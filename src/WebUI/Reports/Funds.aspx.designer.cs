@@ -1,0 +1,29 @@
+namespace bravoDor.WebUI.Reports
+{
+    public partial class Funds
+    {
+        protected global::bravoDor.WebUI.UserControls.ErrorLabel ErrorLabel1;
+
+        protected global::bravoDor.WebUI.UserControls.TopHeader TopHeader1;
+
+        protected global::bravoDor.WebUI.UserControls.ReportMenuItems ReportMenuItems1;
+
+        protected global::System.Web.UI.WebControls.Label lblFormTitle;
+
+        protected global::System.Web.UI.WebControls.Label Label2;
+
+        protected global::System.Web.UI.WebControls.Label Label3;
+
+        protected global::System.Web.UI.WebControls.TextBox txtdatTr;
+
+        protected global::System.Web.UI.WebControls.RequiredFieldValidator rfvtxtDatTr;
+
+        protected global::System.Web.UI.WebControls.RegularExpressionValidator RegularExpressionValidator1;
+
+        protected global::System.Web.UI.WebControls.Button btnGenerate;
+
+        protected global::System.Web.UI.WebControls.Button cmdImport;
+
+        protected global::bravoDor.WebUI.UserControls.Footer Footer1;
+    }
+}
