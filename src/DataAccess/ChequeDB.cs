@@ -4,7 +4,6 @@ namespace bravoDor.DataAccess
 
     using System;
     using System.Data.SqlClient;
-    using bravoDor.ClsCommon;
     using System.Data;
     using System.Web;
 using System.Data.Common;

@@ -1,7 +1,6 @@
 using System;
 using System.Data.SqlClient;
 using System.Data;
-using bravoDor.BusinessLayer;
 
 namespace bravoDor.DataAccess
 {

@@ -1,7 +1,6 @@
 using System.Data.SqlClient;
 using System;
 using System.Data;
-using bravoDor.Business;
 
 namespace bravoDor.DataAccess
 {

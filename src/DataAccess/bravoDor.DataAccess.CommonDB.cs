@@ -3,10 +3,8 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using EduSys = bravoDor.Entity;
 
 using bravoDor.SystemFrameworks;
-using bravoDor.Entity;
 #endregion
 
 namespace bravoDor.DataAccess

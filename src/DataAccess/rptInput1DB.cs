@@ -2,10 +2,7 @@ using System;
 using System.Runtime;
 using System.Data;
 using System.Data.SqlClient;
-using bravoDor.AuthenticationFramework.Entities;
-using bravoDor.AuthenticationFramework.DataAccess;
 using bravoDor.SystemFrameworks;
-using bravoDor.AuthenticationFramework;
 
 namespace bravoDor.DataAccess
 {

@@ -75,7 +75,7 @@ namespace bravoDor.WebUI
         {
             string logMsg = "URL = " + Request.Path +
                 " Error :" + Server.GetLastError().ToString();
-             EventLog auditLog = new EventLog(logName);
+             EventLog auditLog = new EventLog(logName, ".", logName);
              auditLog.WriteEntry(logMsg, EventLogEntryType.Error);       
         }
 

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using bravoDor.DataAccess.ReportClass;
-using bravoDor.DataAccess.Common;
 using System.Data;
 
 namespace bravoDor.BusinessRules.ReportClass

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Text;
 using System.Data.SqlClient;
-using bravoDor.Constants;
 using bravoDor.DataAccess;
 using bravoDor.DataAccess.ReportClass;
 

@@ -2,8 +2,6 @@ using System;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using bravoDor.Constants;
-using bravoDor.DataAccess.AdminClasses;
 using bravoDor.DataAccess;
 using bravoDor.DataAccess.ReportClass;
 

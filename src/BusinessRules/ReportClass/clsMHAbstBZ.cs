@@ -80,7 +80,7 @@ namespace bravoDor.BusinessRules.ReportClass
         string tempdocode = null;
         long tempgpay = 0;
         long mhgpay = 0, mhtotaldeduction = 0;
-        string mcr = null, mfa = null, mor = null, mhmfa = null, mhmcr = null, mhmor = null;
+        string mcr = null, mfa = null, mor = null; long mhmfa = 0, mhmcr = 0, mhmor = 0;
         long slnoA;
         int refp3rowcount;
         DataTable dtblist = null;

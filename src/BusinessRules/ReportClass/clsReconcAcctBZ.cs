@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
 using System.Text;
-using bravoDor.Global;
 using bravoDor.SystemFrameworks;
 using bravoDor.DataAccess.ReportClass;
 

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Text;
-using bravoDor.BusinessRules.AdminClass;
 using bravoDor.DataAccess.ReportClass;
 
 namespace bravoDor.BusinessRules.ReportClass

@@ -8,7 +8,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
-using bravoDor.SystemFrameworks.Security;
+using static bravoDor.SystemFrameworks.Security;
 
 
 namespace bravoDor.DataAccess.PreAuditDB

@@ -148,7 +148,7 @@ namespace bravoDor.WebUI.AMReports
         private void SetSaveButtonCaption()
         {
             AppGlobal.APP_MODE formMode = (AppGlobal.APP_MODE)Session["appmode"];
-            if (formMode == AppGlobal.APP_MODE.BILL_GENERATE)
+            if (formMode == AppGlobal.APP_MODE.BILL_PROCESS)
             {
                 txtChallanNo.Enabled=false;
                 btnSave.Text = "Save";

@@ -5,7 +5,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Data;
 using bravoDor.BusinessRules;
-using bravoDor.BusinessEntities;
 using System.Data.SqlClient;
 namespace bravoDor.WebUI.Admin
 {

@@ -8,8 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using bravoDor.DataAccess;
 using bravoDor.BusinessRules;
-using bravoDor.BusinessEntities;
-using bravoDor.WebUI.BasePages;
 using bravoDor.SystemFrameworks;
 using System.Data.SqlClient;
 using System.Text;

@@ -1,9 +1,7 @@
 using System;
-using bravoDor.BusinessEntities;
 using bravoDor.BusinessRules;
 using bravoDor.SystemFrameworks;
 using System.Data;
-using bravoDor.WebUI.BasePages;
 using System.Text;
 using System.IO;
 

@@ -6,8 +6,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using bravoDor.WebUI.BasePages;
-using bravoDor.BusinessEntities;
 using bravoDor.BusinessRules;
 using System.Text;
 using bravoDor.SystemFrameworks;

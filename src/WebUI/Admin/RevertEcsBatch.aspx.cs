@@ -13,7 +13,6 @@ using System.Web.UI.HtmlControls;
 using bravoDor.BusinessRules;
 using bravoDor.SystemFrameworks;
 using bravoDor.WebUI.UserControls;
-using Utils;
 
 namespace bravoDor.WebUI.Admin
 {

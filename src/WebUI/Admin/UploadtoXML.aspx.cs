@@ -7,7 +7,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using bravoDor.WebUI.SecurityModule;
 using bravoDor.BusinessRules;
 using bravoDor.WebUI.UserControls;
 using System.Data.SqlClient;

@@ -7,14 +7,11 @@ using System.Web.UI.HtmlControls;
 using bravoDor.BusinessRules;
 using System.Data.SqlTypes;
 using System.Data;
-using bravoDor.DataModel;
 using System.Data.SqlClient;
 using Microsoft.Reporting.WebForms;
 using System.Runtime.Remoting;
 using System.Text;
 using bravoDor.SystemFrameworks;
-using bravoDor.Utilities;
-using bravoDor.DataAccessLayer;
 
 namespace bravoDor.WebUI.Admin
 {

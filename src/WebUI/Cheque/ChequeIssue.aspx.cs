@@ -114,7 +114,7 @@ namespace bravoDor.WebUI.Cheque
 			//set save button caption according to form mode
 			AppGlobal.APP_MODE tempMode = (AppGlobal.APP_MODE)Session["appmode"];
 			
-			if (tempMode == AppGlobal.APP_MODE.NEW)
+			if (tempMode == AppGlobal.APP_MODE.BILL_PROCESS)
 			{
 				btnSave.Text = "Save";
 				MakeControlsReadOnly(false);

@@ -7,7 +7,6 @@ using System.Data;
 using System.Data.SqlClient;
 using bravoDor.BusinessRules;
 using bravoDor.WebUI.UserControls;
-using bravoDor.DataAccessLayer;
 using bravoDor.SystemFrameworks;
 
 

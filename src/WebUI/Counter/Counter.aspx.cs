@@ -8,10 +8,8 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
 using bravoDor.SystemFrameworks;
-using bravoDor.Entities;
 using bravoDor.BusinessRules;
 using bravoDor.DataAccess;
-using bravoDor.SQLManager;
 
 namespace bravoDor.WebUI.Counter
 {

@@ -445,7 +445,7 @@ namespace bravoDor.WebUI.Input
         private void SetSaveButtonCaption()
         {
             AppGlobal.APP_MODE mode = (AppGlobal.APP_MODE)Session["appmode"];
-            if (mode == AppGlobal.APP_MODE.BILL_ENTRY)
+            if (mode == AppGlobal.APP_MODE.BILL_PROCESS)
             {
                 btnSave.Text = "Save";
             }

@@ -252,7 +252,7 @@ namespace bravoDor.WebUI.Input
                 userId = Session["userid"].ToString();
 
                 appmode = (AppGlobal.APP_MODE)Session["appmode"];
-                if (appmode == AppGlobal.APP_MODE.CREATE)
+                if (appmode == AppGlobal.APP_MODE.BILL_PROCESS)
                 {
                     dtr = common.CheckBillStatus4InputProcess(tokenNo, userTypeId);
                 }

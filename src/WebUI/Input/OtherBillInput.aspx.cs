@@ -59,7 +59,7 @@ namespace bravoDor.WebUI.Input
                 }
                 if (!IsPostBack)
                 {
-                    if (appMode == AppGlobal.APP_MODE.BILL_INPUT)
+                    if (appMode == AppGlobal.APP_MODE.BILL_PROCESS)
                     {
                         OtherBillBreakup1.ClearSessionVars();
 
@@ -322,7 +322,7 @@ namespace bravoDor.WebUI.Input
         {
 
             AppGlobal.APP_MODE mode = (AppGlobal.APP_MODE)Session["appmode"];
-            if (mode == AppGlobal.APP_MODE.BILL_INPUT)
+            if (mode == AppGlobal.APP_MODE.BILL_PROCESS)
             {
                 btnSave.Text = "Save";
                 return;

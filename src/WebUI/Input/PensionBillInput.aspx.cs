@@ -80,7 +80,7 @@ namespace bravoDor.WebUI.Input
             {
                 // Fresh input clears the grids' session state so rows from an earlier bill do not
                 // carry over; edit mode reloads them from the stored bill instead.
-                if (appMode == AppGlobal.APP_MODE.BILL_INPUT && Session["InputEditMode"].ToString() != "1")
+                if (appMode == AppGlobal.APP_MODE.BILL_PROCESS && Session["InputEditMode"].ToString() != "1")
                 {
                     this.PensionBreakup1.ClearSessionVars();
                     this.PensionDeductions1.ClearSessionVars();
@@ -455,7 +455,7 @@ namespace bravoDor.WebUI.Input
         private void SetSaveButtonCaption()
         {
             AppGlobal.APP_MODE mode = (AppGlobal.APP_MODE)Session["appmode"];
-            if (mode == AppGlobal.APP_MODE.BILL_INPUT)
+            if (mode == AppGlobal.APP_MODE.BILL_PROCESS)
             {
                 this.btnSave.Text = "Save";
             }

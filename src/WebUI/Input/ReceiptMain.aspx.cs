@@ -9,9 +9,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using bravoDor.BusinessRules;
 using System.Text;
-using bravoDor.WebUI.UserClass;
 using bravoDor.SystemFrameworks;
-using bravoDor.WebUI.common;
 using bravoDor.WebUI.UserControls;
 using System.Data.SqlClient;
 

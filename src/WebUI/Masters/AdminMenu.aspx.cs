@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using bravoDor.SystemFrameworks;
-using bravoDor.SystemFrameworks.Utils;
 using bravoDor.BusinessRules;
 using bravoDor.DataAccess;
 

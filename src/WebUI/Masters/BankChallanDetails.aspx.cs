@@ -5,7 +5,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Linq;
 using bravoDor.BusinessRules;
-using bravoDor.SystemFrameworks.Security;
+using static bravoDor.SystemFrameworks.Security;
 using System.Data.SqlClient;
 using System.Configuration;
 

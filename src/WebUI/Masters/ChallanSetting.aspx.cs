@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using bravoDor.BusinessRules;
-using bravoDor.SystemFrameworks.Security;
 using System.Data.SqlClient;
 
 namespace bravoDor.WebUI.Masters

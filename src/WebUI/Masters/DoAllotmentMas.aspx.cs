@@ -7,7 +7,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using bravoDor.BusinessRules;
-using bravoDor.DataAccessLayer;
 using bravoDor.SystemFrameworks;
 using System.Data.SqlClient;
 namespace bravoDor.WebUI.Masters

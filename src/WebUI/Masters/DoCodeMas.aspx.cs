@@ -6,7 +6,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using bravoDor.BusinessRules;
-using bravoDor.DataAccessLayer;
 using bravoDor.SystemFrameworks;
 using System.Data.SqlClient;
 

@@ -7,7 +7,8 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using bravoDor.BusinessRules;
-using bravoDor.SystemFrameworks.Security;
+using bravoDor.SystemFrameworks;
+using static bravoDor.SystemFrameworks.Security;
 
 namespace bravoDor.WebUI.Masters
 {

@@ -5,7 +5,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using bravoDor.SystemFrameworks.Security;
+using bravoDor.SystemFrameworks;
 
 namespace bravoDor.WebUI.Masters
 {
@@ -25,7 +25,7 @@ namespace bravoDor.WebUI.Masters
                ErrorLabel1.ErrorText  = "Enter valid Input";
                 return;
             }
-            txtencrypted.Text = EncryptionHelper.Encrypt(txtConnection.Text);
+            txtencrypted.Text = Security.EncryptionHelper.Encrypt(txtConnection.Text);
         }
     }
 }

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 
 using bravoDor.SystemFrameworks;
-using bravoDor.BusinessEntities;
 using bravoDor.BusinessRules;
 using bravoDor.WebUI.UserControls;
 using System.Data.SqlClient;

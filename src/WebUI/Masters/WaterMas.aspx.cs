@@ -12,7 +12,6 @@ using System.Text;
 using bravoDor.WebUI.UserControls;
 using bravoDor.DataAccess;
 using bravoDor.BusinessRules;
-using bravoDor.BusinessRules.ReportsBZ;
 using bravoDor.WebUI;
 using bravoDor.SystemFrameworks;
 using System.Web.Services;

@@ -7,7 +7,6 @@ namespace bravoDor.WebUI.MiseReports
     using System.Web.UI.HtmlControls;
     using System.Web.UI.WebControls;
     using System.Web.UI.WebControls.WebParts;
-    using bravoDor.Entities;
     using bravoDor.SystemFrameworks;
     using bravoDor.BusinessRules;
     using Microsoft.Reporting.WebForms;

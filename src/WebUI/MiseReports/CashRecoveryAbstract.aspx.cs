@@ -7,11 +7,9 @@ namespace bravoDor.WebUI.MiseReports
     using System.Web.UI.HtmlControls;
     using System.Web.UI.WebControls;
     using System.Web.UI.WebControls.WebParts;
-    using bravoDor.Entities;
     using bravoDor.SystemFrameworks;
     using bravoDor.BusinessRules;
     using Microsoft.Reporting.WebForms;
-    using bravoDor.Exceptions;
     using bravoDor.DataAccess;
 
     public partial class CashRecoveryAbstract : System.Web.UI.Page

@@ -9,7 +9,6 @@ namespace bravoDor.WebUI.MiseReports
     using System.Web.UI.WebControls.WebParts;
     using bravoDor.SystemFrameworks;
     using bravoDor.BusinessRules;
-    using bravoDor.Exceptions;
     using System.Globalization;
     using DataAccess;
 

@@ -3,7 +3,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
-using bravoDor.BusinessRules.ReportsBZ;
 using bravoDor.DataAccess;
 using bravoDor.WebUI.UserControls;
 

@@ -7,7 +7,6 @@ using System.Web.UI.HtmlControls;
 
 using bravoDor.WebUI.UserControls;
 using bravoDor.BusinessRules;
-using bravoDor.BusinessRules.ReportsBZ;
 using bravoDor.DataAccess;
 using bravoDor.SystemFrameworks;
 

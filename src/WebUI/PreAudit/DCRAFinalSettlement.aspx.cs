@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 using bravoDor.BusinessRules.PreAuditBZ;
-using bravoDor.BusinessEntities.PreAuditBE;
 using bravoDor.SystemFrameworks;
 using System.Text;
 using System.Configuration.Assemblies;

@@ -6,7 +6,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 using bravoDor.BusinessRules.PreAuditBZ;
-using bravoDor.BusinessRules.Miscellaneous;
 
 namespace bravoDor.WebUI.PreAudit
 {

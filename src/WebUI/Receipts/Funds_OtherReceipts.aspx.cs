@@ -10,7 +10,6 @@ using System.Data.SqlClient;
 
 using bravoDor.BusinessRules;
 using baseApp = bravoDor.WebUI;
-using AppGlobal = bravoDor.WebUI.Globals;
 
 
 

@@ -592,7 +592,7 @@ namespace bravoDor.WebUI.Receipts
                         long amount = Convert.ToInt64(txtBillAmount.Text);
 
 
-                       int X= receipts.depositmasterIns(txtName.Text, cboDepositType.SelectedItem.Value,
+                       long X= receipts.depositmasterIns(txtName.Text, cboDepositType.SelectedItem.Value,
                             DateOfTransaction, amount, ChallanNo.ToString(), DPCode
                             , txtAuth.Text, txtDepositPlace.Text, txtPurpose.Text, Session["TOCode"].ToString());
                     }
@@ -763,7 +763,7 @@ namespace bravoDor.WebUI.Receipts
         private void SetSaveButtonCaption()
         {
             AppGlobal.APP_MODE thisMode = (AppGlobal.APP_MODE)Session["appmode"];
-            if (thisMode == AppGlobal.APP_MODE.BILL_PREPARATION)
+            if (thisMode == AppGlobal.APP_MODE.BILL_PROCESS)
             {
                 btnSave.Text = "Save";
                 MakeControlsReadOnly(false);

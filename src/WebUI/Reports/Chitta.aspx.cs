@@ -8,7 +8,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.IO;
 using bravoDor.BusinessRules;
-using bravoDor.Util;
 namespace bravoDor.WebUI.Reports
 {
     /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using Util = bravoDor.Util;
 
 namespace bravoDor.WebUI.Reports
 {

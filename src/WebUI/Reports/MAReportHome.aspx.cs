@@ -8,7 +8,6 @@ using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 using bravoDor.BusinessRules;
 using bravoDor.BusinessRules.ReportClass;
-using bravoDor.WebUI.Reports.MAccountReport;
 
 namespace bravoDor.WebUI.Reports
 {

@@ -6,7 +6,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using bravoDor.BusinessRules.PreAuditReportBZ;
-using bravoDor.WebUI.UIClasses;
 using bravoDor.BusinessRules;
 using bravoDor.SystemFrameworks;
 using System.Xml.Xsl;

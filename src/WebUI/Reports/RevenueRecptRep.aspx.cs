@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using bravoDor.BusinessRules.ReportClass;
-using bravoDor.WebUI.DsReports;
 using bravoDor.WebUI.UserControls;
 
 

@@ -10,8 +10,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.IO;
 using bravoDor.BusinessRules;
-using bravoDor.DataAccess.DAO;
-using bravoDor.dal;
 using bravoDor.SystemFrameworks;
 using System.Data.SqlClient;
 

@@ -12,7 +12,6 @@ using bravoDor.BusinessRules;
 using bravoDor.BusinessRules.ReportClass;
 using System.IO;
 using System.Data.SqlClient;
-using bravoDor.DataLayer;
 using System.Data;
 
 namespace bravoDor.WebUI.SAReports

@@ -1,9 +1,6 @@
 namespace bravoDor.WebUI.SuperUser
 {
     using bravoDor.BusinessRules;
-    using bravoDor.BusinessObject;
-    using bravoDor.BusinessObject.EC;
-    using bravoDor.BusinessObject.EC.Collections;
     using bravoDor.SystemFrameworks;
     using System;
     using System.Data;

@@ -2,7 +2,6 @@ namespace bravoDor.WebUI.UserControls
 {
     using bravoDor.SystemFrameworks;
     using bravoDor.BusinessRules;
-    using bravoDor.BusinessObject;
     using System;
     using System.Web;
     using System.Web.UI;

@@ -7,7 +7,6 @@ namespace bravoDor.WebUI.UserControls
 	using System.Web.UI.HtmlControls;
 	using System.Data.SqlClient;
 	using bravoDor.BusinessRules;
-	using bravoDor.BusinessRules.MASBZRules;
 	using System.Text;
 	using bravoDor;
 	/// <summary>
@@ -723,7 +722,7 @@ namespace bravoDor.WebUI.UserControls
 				}
 				else
 				{
-					if ((int)Session["appmode"]==(int)AppGlobal.APP_MODE.BILL_INSERT ||
+					if ((int)Session["appmode"]==(int)AppGlobal.APP_MODE.BILL_PROCESS ||
 						(AppGlobal.APP_MODE)Session["appmode"]==AppGlobal.APP_MODE.BILL_UPDATE)
 					{
 						AppGlobal.USER_TYPE userTypeId = (AppGlobal.USER_TYPE)Session["userTypeid"];

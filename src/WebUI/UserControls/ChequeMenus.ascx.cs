@@ -11,7 +11,6 @@ using System.Data.SqlClient;
 using bravoDor;
 using bravoDor.BusinessRules;
 using bravoDor.SystemFrameworks;
-using bravoDor.MessageFramework;
 
 namespace bravoDor.WebUI.UserControls
 {

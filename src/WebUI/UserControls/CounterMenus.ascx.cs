@@ -11,7 +11,6 @@ using System.Web.UI.HtmlControls;
 using bravoDor;
 using bravoDor.BusinessRules;
 using bravoDor.SystemFrameworks;
-using bravoDor.MessageFramework;
 
 namespace bravoDor.WebUI.UserControls
 {
@@ -159,11 +158,11 @@ namespace bravoDor.WebUI.UserControls
 
             lblFormMode.Text = Session["appmode"].ToString();
 
-            if (loggedUserType == bravoDor.AppGlobal.USER_TYPE.Counter)
+            if (loggedUserType == AppGlobal.USER_TYPE.Counter)
             {
                 lbtnlevel.Text = "( Counter )";
             }
-            else if (loggedUserType == bravoDor.AppGlobal.USER_TYPE.OnLineCounter)
+            else if (loggedUserType == AppGlobal.USER_TYPE.OnLineCounter)
             {
                 lbtnlevel.Text = "( OnLineCounter )";
             }

@@ -14,7 +14,6 @@ namespace bravoDor.WebUI.UserControls
     using System.Web.UI.HtmlControls;
     using System.Timers;
     using bravoDor;
-    using bravoDor.UI;
     using bravoDor.SystemFrameworks;
     using bravoDor.BusinessRules;
 

@@ -10,7 +10,6 @@ using System.Data.SqlTypes;
 using System.Data.SqlClient;
 using bravoDor.SystemFrameworks;
 using bravoDor.BusinessRules;
-using bravoDor.OutputLayer;
 
 namespace bravoDor.WebUI.UserControls
 {

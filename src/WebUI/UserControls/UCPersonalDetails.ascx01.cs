@@ -9,7 +9,6 @@ using System.Web.UI.WebControls.WebParts;
 using AjaxControlToolkit;
 using System.Data.SqlClient;
 using bravoDor.BusinessRules.PreAuditBZ;
-using bravoDor.BusinessRules.Audit;
 using bravoDor.BusinessRules;
 using System.Data.OleDb;
 

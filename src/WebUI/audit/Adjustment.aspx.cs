@@ -102,7 +102,7 @@ namespace bravoDor.WebUI.audit
             {
                 switch (appMode)
                 {
-                    case AppGlobal.APP_MODE.BILL_ENTRY:
+                    case AppGlobal.APP_MODE.BILL_PROCESS:
                         btnSave.Text = "Save";
                         MakeControlsReadOnly(false);
                         break;

@@ -228,11 +228,11 @@ namespace bravoDor.WebUI.audit
                     Session["sBillTypecode"] = dr.GetValue(3).ToString();
                     // A "Bill Mode" of "c" in any case stores "f". Every other value stores "t".
                     Session["onlinebillflag"] = dr["Bill Mode"].ToString().ToLower()=="c"?"f":"t"; 
-                    if (appMode == AppGlobal.APP_MODE.BILL_ENTRY && _strStcokthru == "1")
+                    if (appMode == AppGlobal.APP_MODE.BILL_PROCESS && _strStcokthru == "1")
                     {
                         rootPage = common.CheckBillStatus4Process(tokenno, grp);
                     }
-                    else if ((appMode == AppGlobal.APP_MODE.BILL_ENTRY && _strStcokthru == "2") || (appMode == AppGlobal.APP_MODE.BILL_UPDATE && _strStcokthru == "3"))
+                    else if ((appMode == AppGlobal.APP_MODE.BILL_PROCESS && _strStcokthru == "2") || (appMode == AppGlobal.APP_MODE.BILL_UPDATE && _strStcokthru == "3"))
                     {
                         appMode = AppGlobal.APP_MODE.BILL_UPDATE;
                         Session["appmode"] = AppGlobal.APP_MODE.BILL_UPDATE;
@@ -242,12 +242,12 @@ namespace bravoDor.WebUI.audit
                         appMode = AppGlobal.APP_MODE.BILL_UPDATE;
                         Session["appmode"] = AppGlobal.APP_MODE.BILL_UPDATE;
                     }
-                    else if ((appMode == AppGlobal.APP_MODE.BILL_ENTRY && _strStcokthru == "3") || (appMode == AppGlobal.APP_MODE.BILL_UPDATE && _strStcokthru == "4"))
+                    else if ((appMode == AppGlobal.APP_MODE.BILL_PROCESS && _strStcokthru == "3") || (appMode == AppGlobal.APP_MODE.BILL_UPDATE && _strStcokthru == "4"))
                     {
                         appMode = AppGlobal.APP_MODE.BILL_UPDATE;
                         Session["appmode"] = AppGlobal.APP_MODE.BILL_UPDATE;
                     }
-                    else if ((appMode == AppGlobal.APP_MODE.BILL_ENTRY && _strStcokthru == "5") || (appMode == AppGlobal.APP_MODE.BILL_UPDATE && _strStcokthru == "6"))
+                    else if ((appMode == AppGlobal.APP_MODE.BILL_PROCESS && _strStcokthru == "5") || (appMode == AppGlobal.APP_MODE.BILL_UPDATE && _strStcokthru == "6"))
                     {
                         appMode = AppGlobal.APP_MODE.BILL_UPDATE;
                         Session["appmode"] = AppGlobal.APP_MODE.BILL_UPDATE;

@@ -170,7 +170,7 @@ namespace bravoDor.WebUI.audit
             try
             {
                
-                if (appMode == AppGlobal.APP_MODE.BILL_ENTRY)
+                if (appMode == AppGlobal.APP_MODE.BILL_PROCESS)
                 {
                     btnSave.Text = "Save";
                     MakeControlsReadOnly(false);

@@ -102,7 +102,7 @@ namespace bravoDor.WebUI.audit
 			try
 			{
 				AppGlobal.APP_MODE amode = (AppGlobal.APP_MODE) Session["appmode"];
-				if(amode == AppGlobal.APP_MODE.BILL_ADD)
+				if(amode == AppGlobal.APP_MODE.BILL_PROCESS)
 				{
 					btnSave.Text = "Save";
 					MakeControlsReadOnly(false);

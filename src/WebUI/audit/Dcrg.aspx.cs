@@ -133,7 +133,7 @@ namespace bravoDor.WebUI.audit
         {
             try
             {
-                if (appMode == AppGlobal.APP_MODE.BILL_SUBMIT)
+                if (appMode == AppGlobal.APP_MODE.BILL_PROCESS)
                 {
                     btnsave.Text = "Save";
                     MakeControlsReadOnly(false);

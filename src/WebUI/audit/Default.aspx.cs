@@ -3,7 +3,6 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using bravoDor.AppException;
 using bravoDor.BusinessRules;
 using bravoDor.BusinessRules.PreAuditBZ;
 using bravoDor.SystemFrameworks; 
@@ -200,7 +199,7 @@ namespace bravoDor.WebUI.audit
                     Session["DOCode"] = rsTemp.GetValue(2).ToString();
                     Session["sBillTypecode"] = rsTemp.GetValue(3).ToString();
                  
-                    if (appMode == AppGlobal.APP_MODE.ONLINE )
+                    if (appMode == AppGlobal.APP_MODE.ONLINE_BILL_SUBMISSION )
                     {
                         if (Fwdstatus == "99")
                         {

@@ -172,7 +172,7 @@ namespace bravoDor.WebUI.audit
         {
             try
             {
-                if (appMode == AppGlobal.APP_MODE.NEW)
+                if (appMode == AppGlobal.APP_MODE.BILL_PROCESS)
                 {
                     this.btnSave.Text = "Save";
                     MakeControlsReadOnly(false);

@@ -6,7 +6,6 @@ namespace bravoDor.WebUI.audit
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
 	using System.Data.SqlClient;
-	using bravoDor.BAO;
 	using bravoDor.WebUI.UserControls;
 	using bravoDor.Common;
 	using bravoDor.BusinessRules;
@@ -215,7 +214,7 @@ namespace bravoDor.WebUI.audit
         {
             try
             {
-                if (appMode == AppGlobal.APP_MODE.BILL_ENTRY)
+                if (appMode == AppGlobal.APP_MODE.BILL_PROCESS)
                 {
                     this.btnSave.Text = "Save All";
                     MakeControlsReadOnly(false);
@@ -546,7 +545,7 @@ namespace bravoDor.WebUI.audit
          // Session token is cleared and mode reset before redirecting so the next page does not
          // reuse this bill.
          Session["Tokenno"] = "";
-         Session["appmode"] = bravoDor.BAO.AppGlobal.APP_MODE.BILL_UPDATE;
+         Session["appmode"] = AppGlobal.APP_MODE.BILL_UPDATE;
          Response.Redirect("../Audit/AuditDefault.aspx");
      }
      else

@@ -312,7 +312,7 @@ namespace bravoDor.WebUI.audit
         {
             try
             {
-                if (this.appMode == AppGlobal.APP_MODE.SAVE)
+                if (this.appMode == AppGlobal.APP_MODE.BILL_PROCESS)
                 {
                     this.btnSave.Text = "Save";
                     this.MakeControlsReadOnly(false);

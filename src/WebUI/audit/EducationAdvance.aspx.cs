@@ -90,7 +90,7 @@ namespace bravoDor.WebUI.audit
             try
             {
                 //Save or Show checklist
-                if (appMode == AppGlobal.APP_MODE.BILL_ENTRY)
+                if (appMode == AppGlobal.APP_MODE.BILL_PROCESS)
                 {
                     btnSave.Text = "Save";
                     MakeControlsReadOnly(false);

@@ -149,7 +149,7 @@ namespace bravoDor.WebUI.audit
         {
             try
             {
-                if (appMode == AppGlobal.APP_MODE.NEW_BILL)
+                if (appMode == AppGlobal.APP_MODE.BILL_PROCESS)
                 {
                     btnSave.Text = "Save";
                     this.MakeControlsReadOnly(false);

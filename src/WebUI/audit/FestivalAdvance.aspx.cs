@@ -191,7 +191,7 @@ namespace bravoDor.WebUI.audit
         {
             try
             {
-                if (this.appMode == AppGlobal.APP_MODE.BILL_ENTRY)
+                if (this.appMode == AppGlobal.APP_MODE.BILL_PROCESS)
                 {
                     this.lblSave.Text = "Save";
                     MakeControlsReadOnly(false);

@@ -289,7 +289,7 @@ namespace bravoDor.WebUI.audit
 			try
 			{
 
-				if (appMode == AppGlobal.APP_MODE.BILL_INSERT)
+				if (appMode == AppGlobal.APP_MODE.BILL_PROCESS)
 				{
 					btnSave.Text = "Save";
 					MakeControlsReadOnly(false);

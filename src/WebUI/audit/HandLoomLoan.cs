@@ -123,7 +123,7 @@ namespace bravoDor.WebUI.audit
 		{
 			try
 			{
-				if(appMode == AppGlobal.APP_MODE.NEW_BILL)
+				if(appMode == AppGlobal.APP_MODE.BILL_PROCESS)
 				{
 					this.btnSave.Text = "Save";
 

@@ -168,7 +168,7 @@ namespace bravoDor.WebUI.audit
 			{
 
                 
-				if(appMode == AppGlobal.APP_MODE.BILL_ENTRY)
+				if(appMode == AppGlobal.APP_MODE.BILL_PROCESS)
 				{
 					this.btnSave.Text = "Save";
 					this.MakeControlsReadOnly(false);
@@ -412,7 +412,7 @@ namespace bravoDor.WebUI.audit
             try
             {
                 GetHouseBuildingAdvance();
-                decimal amt = BillInfo1.billAmount;
+                double amt = BillInfo1.billAmount;
                 // An empty or non-numeric installment count, or one above the Int16 range, throws
                 // here. The catch below shows the message and no objection is raised.
                 noofinstall = System.Convert.ToInt16(txtInstallmentNo.Text);

@@ -79,7 +79,7 @@ namespace bravoDor.WebUI.audit
                 BindRelationShip();
             }
 
-            if (appMode == AppGlobal.APP_MODE.NEW_BILL)
+            if (appMode == AppGlobal.APP_MODE.BILL_PROCESS)
             {
                 btnSave.Enabled = false;
             }
@@ -140,7 +140,7 @@ namespace bravoDor.WebUI.audit
         {
             try
             {
-                if (appMode == AppGlobal.APP_MODE.NEW_BILL)
+                if (appMode == AppGlobal.APP_MODE.BILL_PROCESS)
                 {
                     btnSave.Text = "Save";
                     this.MakeControlsReadOnly(false);

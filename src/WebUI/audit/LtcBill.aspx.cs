@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using bravoDor.BusinessRules;
-using bravoDor.DataAccessObjects;
 using System.Data.SqlClient;
 using System.Text;
 
@@ -84,7 +83,7 @@ namespace bravoDor.WebUI.audit
             // the checklist instead.
             if (!(Page.IsPostBack) && (Session["gPaoSto"].ToString().ToUpper().Trim() == "PAO"))
             {
-                bravoDor.BusinessRules.AppGlobal.USER_TYPE userTypeId = (AppGlobal.USER_TYPE)Session["userTypeid"];
+                AppGlobal.USER_TYPE userTypeId = (AppGlobal.USER_TYPE)Session["userTypeid"];
 
                 if (AppGlobal.USER_TYPE.Auditor4 == userTypeId)
                 {
@@ -136,7 +135,7 @@ namespace bravoDor.WebUI.audit
         {
             try
             {
-                if (appMode == AppGlobal.APP_MODE.NEW_BILL )
+                if (appMode == AppGlobal.APP_MODE.BILL_PROCESS )
                 {
                     btnSave.Text = "Save";
                     MakeControlsReadOnly(false);
@@ -147,7 +146,7 @@ namespace bravoDor.WebUI.audit
                     PopulateForm4Ltc();
                     MakeControlsReadOnly(false);
                 }
-                else if (System.Convert.ToInt32(Session["appmode"]) == System.Convert.ToInt16(bravoDor.BusinessRules.AppGlobal.APP_MODE.BILL_PASSING))
+                else if (System.Convert.ToInt32(Session["appmode"]) == System.Convert.ToInt16(AppGlobal.APP_MODE.BILL_PASSING))
                 {
                     btnSave.Text = "Pass";
                     PopulateForm4Ltc();

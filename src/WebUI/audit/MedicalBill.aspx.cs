@@ -116,7 +116,7 @@ namespace bravoDor.WebUI.audit
         {
             try
             {
-                if (appMode == AppGlobal.APP_MODE.APPLICATION_NEW)
+                if (appMode == AppGlobal.APP_MODE.BILL_PROCESS)
                 {
                     btnSave.Text = "Save";
                     MakeControlsReadOnly(false);

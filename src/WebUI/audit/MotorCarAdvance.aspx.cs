@@ -179,7 +179,7 @@ namespace bravoDor.WebUI.audit
             AppGlobal.APP_MODE appmode = (AppGlobal.APP_MODE)Session["appmode"];
             switch(appmode)
             {
-                case AppGlobal.APP_MODE.BILL_CREATION:
+                case AppGlobal.APP_MODE.BILL_PROCESS:
                     this.btnSave.Text="Save";
                     MakeControlsReadOnly(false);
                     break;

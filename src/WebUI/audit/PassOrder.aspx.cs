@@ -10,8 +10,6 @@ using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 using bravoDor.SystemFrameworks;
 using bravoDor.BusinessRules;
-using bravoDor.BusinessEntities;
-using bravoDor.ExceptionManagement;
 using System.Text;
 using System.Data.Sql;
 namespace bravoDor.WebUI.audit

@@ -97,7 +97,7 @@ namespace bravoDor.WebUI.audit
         {
             try
             {
-                if ((int)this.appMode == (int)AppGlobal.APP_MODE.NEW)
+                if ((int)this.appMode == (int)AppGlobal.APP_MODE.BILL_PROCESS)
                 {
                     this.btnSave.Text = "Save";
                     this.MakeControlsReadOnly(false);

@@ -41,7 +41,7 @@ namespace bravoDor.WebUI.audit
         protected Label lblSanctionDate;
         protected TextBox txtSanctionDate;
         protected RegularExpressionValidator Regularexpressionvalidator4;
-        protected Bank Bank1;
+        protected bravoDor.WebUI.UserControls.Bank Bank1;
         protected Label lblBankAccountNo;
         protected TextBox txtBanckAccountNo;
         protected Label lblPpoNo;
@@ -65,7 +65,7 @@ namespace bravoDor.WebUI.audit
         protected DropDownList cboDoublePension;
         protected Label lblDAccountNo;
         protected TextBox txtDPAccountNo;
-        protected Bank Bank2;
+        protected bravoDor.WebUI.UserControls.Bank Bank2;
         protected Label lblCatagory;
         protected DropDownList cboCatagory;
         protected Label lblDeathDate;
@@ -151,7 +151,7 @@ namespace bravoDor.WebUI.audit
             {
                 SetSaveButtonCaption();
             }
-            if (!Page.IsPostBack && appMode == AppGlobal.APP_MODE.NEW)
+            if (!Page.IsPostBack && appMode == AppGlobal.APP_MODE.BILL_PROCESS)
             {
                 btnSave.Text = "Save";
                 
@@ -255,7 +255,7 @@ namespace bravoDor.WebUI.audit
         {
             try
             {
-                if (appMode == AppGlobal.APP_MODE.NEW)
+                if (appMode == AppGlobal.APP_MODE.BILL_PROCESS)
                 {
                     btnSave.Text = "Save";
                     MakeControlsReadOnly(false);

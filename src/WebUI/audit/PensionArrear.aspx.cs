@@ -288,7 +288,7 @@ namespace bravoDor.WebUI.audit
             try
             {
 
-             if (appMode == AppGlobal.APP_MODE.BILL_SAVE)
+             if (appMode == AppGlobal.APP_MODE.BILL_PROCESS)
                 {
                     btnSave.Text = "Save"; MakeControlsReadOnly(false);
                 }

@@ -90,7 +90,7 @@ namespace bravoDor.WebUI.audit
             {
                 AppGlobal.APP_MODE appModeTemp = (AppGlobal.APP_MODE)Session["appmode"];
 
-                if (appModeTemp == AppGlobal.APP_MODE.BILL_INSERT)
+                if (appModeTemp == AppGlobal.APP_MODE.BILL_PROCESS)
                 {
                     btnSave.Text = "Save";
                     MakeControlsReadOnly(false);

@@ -14,15 +14,7 @@ namespace bravoDor.WebUI.audit
 
 
     using BusinessRules;
-    using BusinessEntities;
-    using AppExceptions;
-    using AppIOCuration;
     using DataAccess;
-    using AppConfigBridge;
-    using AppConflictLogger;
-    using AppDBUpdator;
-    using AppImpExp;
-    using AppIOCuration.DBScriptOperations;
 
 
     using System.Text;
@@ -125,7 +117,7 @@ namespace bravoDor.WebUI.audit
         {
             try
             {                
-                if ((int)appMode == (int)AppGlobal.APP_MODE.BILL_ENTRY)
+                if ((int)appMode == (int)AppGlobal.APP_MODE.BILL_PROCESS)
                 {
                     btnSave.Text = "Save";
                     MakeControlsReadOnly(false);

@@ -13,11 +13,6 @@ namespace bravoDor.WebUI.audit
     using System.Text;
 
     using BusinessRules;
-    using AppExceptions;
-    using AppIOCuration;
-    using AppIOCuration.DBScriptOperations;
-    using AppConfigBridge;
-    using AppDBUpdator;
 
     public partial class TansiLoan : System.Web.UI.Page
     {
@@ -80,7 +75,7 @@ namespace bravoDor.WebUI.audit
                 // The mode is read from the session again here, not taken from the appMode field.
                 AppGlobal.APP_MODE appmode = (AppGlobal.APP_MODE)Session["appmode"];
                              
-                if ((int)appmode == (int)AppGlobal.APP_MODE.BILL_ENTRY)
+                if ((int)appmode == (int)AppGlobal.APP_MODE.BILL_PROCESS)
                 {
                     btnSave.Text = "Save";
                     MakeControlsReadOnly(false);

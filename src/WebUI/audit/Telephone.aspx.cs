@@ -7,7 +7,6 @@ using System.Text;
 using System.Web.UI.WebControls;
 using bravoDor.BusinessRules;
 using bravoDor.WebUI.UserControls;
-using bravoDor.WebUI.WebParts;
 #endregion
 
 
@@ -290,7 +289,7 @@ namespace bravoDor.WebUI.audit
 		{
 			try
 			{
-				if ((int)appMode==(int)AppGlobal.APP_MODE.BILL_SUBMIT)
+				if ((int)appMode==(int)AppGlobal.APP_MODE.BILL_PROCESS)
 				{
 					this.btnSave.Text="Save";
 					MakeControlsReadOnly(false);

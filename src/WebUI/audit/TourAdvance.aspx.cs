@@ -8,8 +8,6 @@ using System.Text;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using bravoDor.BusinessRules;
-using bravoDor.DataAccessObject;
-using bravoDor.HelperUtilities;
 using bravoDor.WebUI.UserControls;
 using System.Data.SqlClient;
 
@@ -157,7 +155,7 @@ namespace bravoDor.WebUI.audit
 			try
 			{
 				//Adding
-				if ((int)appMode == (int)AppGlobal.APP_MODE.BILL_ADD)
+				if ((int)appMode == (int)AppGlobal.APP_MODE.BILL_PROCESS)
 				{
 					btnSave.Text = "Save";
 					MakeControlsReadOnly(false);

@@ -78,8 +78,8 @@ namespace bravoDor.WebUI.audit
             // present or ToString throws.
             if (!IsPostBack && Session["gPaoSto"].ToString().ToUpper().Trim() == "PAO")
             {
-                bravoDor.AppGlobal.USER_TYPE userType = (bravoDor.AppGlobal.USER_TYPE)Session["userTypeid"];
-                if (bravoDor.AppGlobal.USER_TYPE.Auditor4 == userType)
+                AppGlobal.USER_TYPE userType = (AppGlobal.USER_TYPE)Session["userTypeid"];
+                if (AppGlobal.USER_TYPE.Auditor4 == userType)
                 {
                     AppGlobal ag = new AppGlobal();
                     ag.HideControls4Auditor4(pnlControls);
@@ -123,8 +123,8 @@ namespace bravoDor.WebUI.audit
             {
                 // This local reads the session afresh and hides the appMode field set by
                 // DoFormInit.
-                AppGlobal.APP_MODE appMode = (bravoDor.AppGlobal.APP_MODE)Session["appmode"];
-                if (appMode == AppGlobal.APP_MODE.BILL_SAVE)
+                AppGlobal.APP_MODE appMode = (AppGlobal.APP_MODE)Session["appmode"];
+                if (appMode == AppGlobal.APP_MODE.BILL_PROCESS)
                 {
                     btnSave.Text = "Save";
                     MakeControlsReadOnly(false);

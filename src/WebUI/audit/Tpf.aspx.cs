@@ -107,7 +107,7 @@ namespace bravoDor.WebUI.audit
             // Because && binds tighter than ||, the postback test applies only to BILL_UPDATE; in
             // BILL_PASSING and BILL_INSERT the caption is set again on every postback, which also
             // reloads the form from the database in passing mode.
-            if (!Page.IsPostBack && appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING || appMode == AppGlobal.APP_MODE.BILL_INSERT)
+            if (!Page.IsPostBack && appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING || appMode == AppGlobal.APP_MODE.BILL_PROCESS)
             {
                 SetSaveButtonCaption();
 
@@ -232,7 +232,7 @@ namespace bravoDor.WebUI.audit
                     PopulateForm4TPF();
                     MakeControlsReadOnly(true);
                 }
-                else if (appMode == AppGlobal.APP_MODE.BILL_INSERT)
+                else if (appMode == AppGlobal.APP_MODE.BILL_PROCESS)
                 {
                     btnSave.Text = "Save";
                     MakeControlsReadOnly(false);

@@ -47,14 +47,14 @@ namespace bravoDor.WebUI.audit
             // && binds tighter than ||, so in BILL_PASSING mode this runs on every postback as
             // well.
             if ((!this.Page.IsPostBack) &&
-                (appMode == AppGlobal.APP_MODE.BILL_UPDATE) || (appMode == bravoDor.AppGlobal.APP_MODE.BILL_PASSING))
+                (appMode == AppGlobal.APP_MODE.BILL_UPDATE) || (appMode == AppGlobal.APP_MODE.BILL_PASSING))
             {
                 this.SetSaveButtonCaption();
             }
             if (!IsPostBack && Session["gPaoSto"].ToString().ToUpper().Trim() == "PAO")
             {
-                bravoDor.AppGlobal.USER_TYPE userType = (bravoDor.AppGlobal.USER_TYPE)Session["userTypeid"];
-                if (bravoDor.AppGlobal.USER_TYPE.Auditor4 == userType)
+                AppGlobal.USER_TYPE userType = (AppGlobal.USER_TYPE)Session["userTypeid"];
+                if (AppGlobal.USER_TYPE.Auditor4 == userType)
                 {
                     AppGlobal ag = new AppGlobal();
                     ag.HideControls4Auditor4(pnlControls);
@@ -72,7 +72,7 @@ namespace bravoDor.WebUI.audit
         {
             try
             {
-                if (appMode == AppGlobal.APP_MODE.BILL_SAVE)
+                if (appMode == AppGlobal.APP_MODE.BILL_PROCESS)
                 {
                     btnSave.Text = "Save";
                     MakeControlsReadOnly(false);

@@ -10,7 +10,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Data.Sql;
 using System.Data.SqlClient;
 using bravoDor.BusinessRules;
-using bravoDor.CommonUtilities;
 using bravoDor.WebUI.UserControls;
 
 namespace bravoDor.WebUI.audit
@@ -103,7 +102,7 @@ namespace bravoDor.WebUI.audit
                 // This local hides the appMode field set in DoFormInit and reads the session
                 // again.
                 AppGlobal.APP_MODE appMode = (AppGlobal.APP_MODE)Session["appmode"];
-                if (appMode == AppGlobal.APP_MODE.NEW_BILL)
+                if (appMode == AppGlobal.APP_MODE.BILL_PROCESS)
                 {
                     btnSave.Text = "Save";
                     MakeControlsReadOnly(false);

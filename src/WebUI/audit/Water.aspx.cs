@@ -137,7 +137,7 @@ namespace bravoDor.WebUI.audit
             try
             {
                 AppGlobal.APP_MODE appMode = (AppGlobal.APP_MODE)Session["appmode"];
-                if (appMode == (AppGlobal.APP_MODE.ADD))
+                if (appMode == (AppGlobal.APP_MODE.BILL_PROCESS))
                 {
                     btnSave.Text = "Save";
                     MakeControlsReadOnly(false); //setting all controls Enabled

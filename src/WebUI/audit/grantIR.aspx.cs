@@ -33,7 +33,7 @@ namespace bravoDor.WebUI.audit
             // these words. Any other text does nothing.
             string btnCaption = this.btnsave.Text.ToUpper();
             // Read but not used by any branch.
-            Int64 billAmt = this.BillInfo1.billAmount;
+            double billAmt = this.BillInfo1.billAmount;
 
             string strcheck = string.Empty;
             

@@ -100,7 +100,7 @@ namespace WebUI.audit
             {
                 switch(this.appMode)
                 {
-                    case AppGlobal.APP_MODE.BILL_CREATION:
+                    case AppGlobal.APP_MODE.BILL_PROCESS:
                         btnSave.Text="Save";
                         this.MakeControlsReadOnly(false);
                         break;

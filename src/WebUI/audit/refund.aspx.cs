@@ -145,7 +145,7 @@ namespace bravoDor.WebUI.audit
             try
             {
 
-                if (appMode == AppGlobal.APP_MODE.BILL_NEW)
+                if (appMode == AppGlobal.APP_MODE.BILL_PROCESS)
                 {
                     btnSave.Text = "Save";
                     MakeControlsReadOnly(false);

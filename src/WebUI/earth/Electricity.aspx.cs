@@ -165,7 +165,7 @@ namespace bravoDor.WebUI.earth
         {
             try
             {
-                if (appMode == AppGlobal.APP_MODE.BILL_ENTRY)
+                if (appMode == AppGlobal.APP_MODE.BILL_PROCESS)
                 {
                     btnSave.Text = "Save";
                     MakeControlsReadOnly(false);

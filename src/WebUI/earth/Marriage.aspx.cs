@@ -121,7 +121,7 @@ namespace bravoDor.WebUI.earth
         {
             try 
             {
-                if (appMode == AppGlobal.APP_MODE.NEW) 
+                if (appMode == AppGlobal.APP_MODE.BILL_PROCESS) 
                 {
                     btnsave.Text = "Save";
                     MakeControlsReadOnly(false);
