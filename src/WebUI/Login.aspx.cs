@@ -359,9 +359,9 @@ namespace bravoDor.WebUI
                 {
                     iUserType = 0;
                 }
-                if (Session["TOCode"].ToString().Length < 4)
+                if (Convert.ToString(Session["TOCode"]).Length < 4)
                 {
-                    Session["TOCode"] = Session["TOCode"].ToString().PadLeft(4, '0');
+                    Session["TOCode"] = Convert.ToString(Session["TOCode"]).PadLeft(4, '0');
                 }
                 if ((int)iUserType > 0)
                 {

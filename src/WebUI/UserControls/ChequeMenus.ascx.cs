@@ -96,12 +96,12 @@ namespace bravoDor.WebUI.UserControls
 
         protected void lbtnChequeEntry_Click(object sender, System.EventArgs e)
         {
-            Response.Redirect("../cheque/chequeentry.aspx");
+            Response.Redirect("../Cheque/chequeentry.aspx");
         }
 
         protected void lbtnChequePrepare_Click(object sender, System.EventArgs e)
         {
-            Response.Redirect("../cheque/ChequeDataGenerate.aspx");
+            Response.Redirect("../Cheque/ChequeDataGenerate.aspx");
         }
 
         protected void lnkChequeprt_Click(object sender, System.EventArgs e)
@@ -111,7 +111,7 @@ namespace bravoDor.WebUI.UserControls
 
         protected void lbtnChequeCancel_Click(object sender, System.EventArgs e)
         {
-            Response.Redirect("../cheque/chequecancellation.aspx");
+            Response.Redirect("../Cheque/chequecancellation.aspx");
         }
 
         /// <summary>
@@ -193,27 +193,27 @@ namespace bravoDor.WebUI.UserControls
 
         protected void lnlalterchqname_Click(object sender, System.EventArgs e)
         {
-            Response.Redirect("../cheque/Chequenamealter.aspx");
+            Response.Redirect("../Cheque/Chequenamealter.aspx");
         }
 
         protected void ChequeRevalidation_Click(object sender, System.EventArgs e)
         {
-            Response.Redirect("../cheque/ChequeRevalidation.aspx");
+            Response.Redirect("../Cheque/ChequeRevalidation.aspx");
         }
 
         protected void ChequeRealisation_Click(object sender, System.EventArgs e)
         {
-            Response.Redirect("../cheque/ChequeRealised.aspx");
+            Response.Redirect("../Cheque/ChequeRealised.aspx");
         }
 
         protected void lblBillStatus_Click(object sender, System.EventArgs e)
         {
-            Response.Redirect("../cheque/BillStatus.aspx");
+            Response.Redirect("../Cheque/BillStatus.aspx");
         }
 
         protected void lblresetbillstatus_Click(object sender, System.EventArgs e)
         {
-            Response.Redirect("../cheque/ResetBillStatus.aspx");
+            Response.Redirect("../Cheque/ResetBillStatus.aspx");
         }
 
         protected void lnkpaochequenew_Click(object sender, System.EventArgs e)
@@ -223,11 +223,11 @@ namespace bravoDor.WebUI.UserControls
 
         protected void LnkPaoCheckSBI_Click(object sender, System.EventArgs e)
         {
-            Response.Redirect("../cheque/ChequePrintSBI.aspx");
+            Response.Redirect("../Cheque/ChequePrintSBI.aspx");
         }
         protected void LnkPaoSouthSBI_Click(object sender, System.EventArgs e)
         {
-            Response.Redirect("../cheque/ChequePrintSBIPaoSouth.aspx");
+            Response.Redirect("../Cheque/ChequePrintSBIPaoSouth.aspx");
         }
     }
 }

@@ -88,7 +88,7 @@ namespace bravoDor.WebUI.UserControls
 
         protected void lnkBillStatus_Click(object sender, System.EventArgs e)
         {
-            Response.Redirect("../counter/BillStatus.aspx");
+            Response.Redirect("../Counter/BillStatus.aspx");
         }
 
         protected void lnkChequeissue_Click(object sender, System.EventArgs e)
@@ -98,12 +98,12 @@ namespace bravoDor.WebUI.UserControls
 
         protected void lnkBillAccept_Click(object sender, System.EventArgs e)
         {
-            Response.Redirect("../counter/NewCounterMain.aspx");
+            Response.Redirect("../Counter/NewCounterMain.aspx");
         }
 
         protected void lnkBillReturn_Click(object sender, System.EventArgs e)
         {
-            Response.Redirect("../counter/BillReturn.aspx");
+            Response.Redirect("../Counter/BillReturn.aspx");
         }
 
         /// <summary>
@@ -190,12 +190,12 @@ namespace bravoDor.WebUI.UserControls
 
         protected void lnkBillAcceptNew_Click(object sender, System.EventArgs e)
         {
-            Response.Redirect("../counter/EcsNewCounterMain.aspx");
+            Response.Redirect("../Counter/EcsNewCounterMain.aspx");
         }
 
         protected void LnkBillAcceptOnline_Click(object sender, System.EventArgs e)
         {
-            Response.Redirect("../counter/OnlineBillCounter.aspx");
+            Response.Redirect("../Counter/OnlineBillCounter.aspx");
         }
     }
 }

@@ -123,41 +123,41 @@ using System.Data.SqlClient ;
 			// same.
 			if(Session["Usertype"].ToString().Trim().ToLower()=="15")//login is pension admin
 			{
-				Response.Redirect(@"~\webui\Admin\EcsHome.aspx");
+				Response.Redirect(@"~/Admin/EcsHome.aspx");
 				return;
 			}
 			if(Session["Usertype"].ToString().Trim().ToLower()=="17")//login is budget allotment user
 			{
-				Response.Redirect(@"~\webui\Admin\BudgetHome.aspx");
+				Response.Redirect(@"~/Admin/BudgetHome.aspx");
 				return;
 			}
 			if(Session["Usertype"].ToString().Trim().ToLower()=="14")//login is ag user
 			{
-				Response.Redirect(@"~\webui\Reports\AGReportMenus.aspx");
+				Response.Redirect(@"~/Reports/AGReportMenus.aspx");
 				return;
 			}	
 			if(Session["Usertype"].ToString().Trim().ToLower()=="18")
 			{
-				Response.Redirect(@"~\webui\Reports\uploadMenus.aspx");
+				Response.Redirect(@"~/Reports/uploadMenus.aspx");
 				return;
 			}
 			if(Session["Usertype"].ToString().Trim().ToLower()=="20")
 			{
-				Response.Redirect(@"~\webui\AMReports\recipt.aspx");
+				Response.Redirect(@"~/AMReports/Recipt.aspx");
 			}
 			if(Session["Usertype"].ToString().Trim().ToLower()=="6")//login is treasury admin/pension default
 			{
-				Response.Redirect(@"~\webui\Admin\AdminHome.aspx");
+				Response.Redirect(@"~/Admin/AdminHome.aspx");
 				return;
 			}
 			if(Session["Usertype"].ToString().Trim().ToLower()=="23")
 			{
-				Response.Redirect(@"~\webui\Super\MainMenu.aspx");
+				Response.Redirect(@"~/Super/MainMenu.aspx");
 				return;
 			}
 			if(Session["Usertype"].ToString().Trim().ToLower()=="25")//login is master data admin
 			{
-				Response.Redirect(@"~\webui\Admin\MasterHome.aspx");
+				Response.Redirect(@"~/Admin/MasterHome.aspx");
 			}            
 		}
 		#endregion event handler for access controls in header

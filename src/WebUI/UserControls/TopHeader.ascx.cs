@@ -184,7 +184,7 @@ namespace bravoDor.WebUI.UserControls
         {
 
             Common.Globlization.Language = strLanguage;
-            Common.Globlization.ResourceFilePath = Request.PhysicalApplicationPath + "webui\\resfiles";
+            Common.Globlization.ResourceFilePath = Request.PhysicalApplicationPath + "resfiles";
 
 
             lbtnBillProcess.Text = Common.Globlization.ConvertString("TNA00001");

@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS DDOLoginTreasuryCodeGet;
+DELIMITER //
+CREATE PROCEDURE DDOLoginTreasuryCodeGet()
+BEGIN
+  SELECT StoCode, StoName FROM StoMas ORDER BY StoCode;
+END //
+DELIMITER ;

@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS GetFinancialYear;
+DELIMITER //
+CREATE PROCEDURE GetFinancialYear()
+BEGIN
+  SELECT Fin_Year AS Fin_year FROM Fin_Year ORDER BY Fin_Year;
+END //
+DELIMITER ;

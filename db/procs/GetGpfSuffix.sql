@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS GetGpfSuffix;
+DELIMITER //
+CREATE PROCEDURE GetGpfSuffix()
+BEGIN
+  SELECT GpfSuffix, `Desc` FROM GpfSuffixMas ORDER BY GpfSuffix;
+END //
+DELIMITER ;

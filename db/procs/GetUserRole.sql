@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS GetUserRole;
+DELIMITER //
+CREATE PROCEDURE GetUserRole(IN `@UserTypeId` INT)
+BEGIN
+  SELECT UserRole FROM masUserTypes WHERE UserTypeId = `@UserTypeId`;
+END //
+DELIMITER ;

@@ -1,0 +1,11 @@
+CREATE TABLE BillTypeMas (
+  BillType VARCHAR(6) NOT NULL PRIMARY KEY,
+  BillDesc VARCHAR(100),
+  FormNo VARCHAR(20),
+  Budget CHAR(1),
+  FormCategory TINYINT UNSIGNED,
+  FormUrl VARCHAR(200),
+  InputUrl VARCHAR(200),
+  BillNature VARCHAR(2),
+  NATR VARCHAR(10)
+);

@@ -1,0 +1,3 @@
+CREATE TABLE Fin_Year (
+  Fin_Year VARCHAR(9) NOT NULL PRIMARY KEY
+);

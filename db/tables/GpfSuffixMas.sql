@@ -1,0 +1,4 @@
+CREATE TABLE GpfSuffixMas (
+  GpfSuffix VARCHAR(10) NOT NULL PRIMARY KEY,
+  `Desc` VARCHAR(100)
+);

@@ -1,0 +1,3 @@
+CREATE TABLE OnlineBillTypes (
+  BillType VARCHAR(6) NOT NULL PRIMARY KEY
+);

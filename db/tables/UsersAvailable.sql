@@ -1,0 +1,8 @@
+CREATE TABLE UsersAvailable (
+  UserId VARCHAR(10) NOT NULL PRIMARY KEY,
+  SessionId VARCHAR(50) NOT NULL,
+  MachineIP VARCHAR(100),
+  MachineName VARCHAR(100),
+  TOCode VARCHAR(4),
+  LoginTime DATETIME
+);

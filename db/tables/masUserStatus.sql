@@ -1,0 +1,4 @@
+CREATE TABLE masUserStatus (
+  StatusId VARCHAR(6) NOT NULL PRIMARY KEY,
+  StatusDesc VARCHAR(50)
+);

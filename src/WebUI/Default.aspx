@@ -1,0 +1,1 @@
+<%@ Page Language="C#" %><% Response.Redirect("Admin/login.aspx"); %>

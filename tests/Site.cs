@@ -1,0 +1,173 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Text.RegularExpressions;
+
+namespace bravoDor.Tests
+{
+    // A browser for the started site: keeps cookies, posts forms back with their hidden fields, follows redirects.
+    public class Site
+    {
+        public static readonly Uri Base = new Uri("http://127.0.0.1:8080/");
+        const int TimeoutMs = 60000;
+
+        readonly CookieContainer cookies = new CookieContainer();
+        public Uri Url;
+        public string Html = "";
+        public int Status;
+
+        public string Get(string path)
+        {
+            return Send(new Uri(Url ?? Base, path), null);
+        }
+
+        // Posts the current page's form: its hidden fields, the given fields (by control id or name) and the clicked
+        // button (an ImageButton posts name.x/name.y; a LinkButton is an __EVENTTARGET, see PostEvent).
+        public string PostBack(IDictionary<string, string> fields, string button, bool imageButton)
+        {
+            Dictionary<string, string> form = Hidden(Html);
+            if (fields != null)
+                foreach (KeyValuePair<string, string> f in fields)
+                    form[NameOf(f.Key)] = f.Value;
+            if (button != null)
+            {
+                string name = NameOf(button);
+                if (imageButton)
+                {
+                    form[name + ".x"] = "5";
+                    form[name + ".y"] = "5";
+                }
+                else
+                    form[name] = button;
+            }
+            StringBuilder body = new StringBuilder();
+            foreach (KeyValuePair<string, string> f in form)
+                body.Append(body.Length == 0 ? "" : "&").Append(Uri.EscapeDataString(f.Key)).Append('=').Append(Uri.EscapeDataString(f.Value));
+            Match action = Regex.Match(Html, "<form[^>]*\\baction=\"([^\"]*)\"", RegexOptions.IgnoreCase);
+            Uri target = action.Success && action.Groups[1].Value.Length > 0 ? new Uri(Url, WebUtility.HtmlDecode(action.Groups[1].Value)) : Url;
+            return Send(target, body.ToString());
+        }
+
+        // Raises a control's postback event (LinkButton, AutoPostBack) as __doPostBack would.
+        public string PostEvent(string controlId, string argument)
+        {
+            string decoded = WebUtility.HtmlDecode(Html);
+            Match m = Regex.Match(decoded, "(?:__doPostBack\\(|WebForm_PostBackOptions\\()[\"']([^\"']*\\b" + Regex.Escape(controlId) + ")[\"']");
+            if (!m.Success)
+                throw new InvalidOperationException("no postback control " + controlId + " on " + Url);
+            Dictionary<string, string> fields = new Dictionary<string, string>();
+            fields["__EVENTTARGET"] = m.Groups[1].Value;
+            fields["__EVENTARGUMENT"] = argument;
+            return PostBack(fields, null, false);
+        }
+
+        // The posted name of a control given by its id (inside naming containers the name is "Parent$id").
+        public string NameOf(string id)
+        {
+            Match m = Regex.Match(Html, "name=\"([^\"]*\\$)?" + Regex.Escape(id) + "\"");
+            return m.Success ? m.Groups[1].Value + id : id;
+        }
+
+        public static Dictionary<string, string> Hidden(string html)
+        {
+            Dictionary<string, string> form = new Dictionary<string, string>();
+            foreach (Match input in Regex.Matches(html, "<input[^>]*type=\"hidden\"[^>]*>", RegexOptions.IgnoreCase))
+            {
+                Match name = Regex.Match(input.Value, "\\bname=\"([^\"]*)\"");
+                Match value = Regex.Match(input.Value, "\\bvalue=\"([^\"]*)\"");
+                if (name.Success)
+                    form[name.Groups[1].Value] = value.Success ? WebUtility.HtmlDecode(value.Groups[1].Value) : "";
+            }
+            return form;
+        }
+
+        // The text of an element by id, tags removed (e.g. a Label's span).
+        public string TextOf(string id)
+        {
+            Match m = Regex.Match(Html, "<(\\w+)[^>]*\\bid=\"([^\"]*_)?" + Regex.Escape(id) + "\"[^>]*>(.*?)</\\1>", RegexOptions.Singleline);
+            return m.Success ? WebUtility.HtmlDecode(Regex.Replace(m.Groups[3].Value, "<[^>]*>", "")).Trim() : null;
+        }
+
+        string Send(Uri uri, string body)
+        {
+            CheckListening();
+            for (int hops = 0; hops < 10; hops++)
+            {
+                HttpWebRequest req = (HttpWebRequest)WebRequest.Create(uri);
+                req.CookieContainer = cookies;
+                req.AllowAutoRedirect = false;
+                req.Timeout = TimeoutMs;
+                req.ReadWriteTimeout = TimeoutMs;
+                if (body != null)
+                {
+                    req.Method = "POST";
+                    req.ContentType = "application/x-www-form-urlencoded";
+                    byte[] bytes = Encoding.UTF8.GetBytes(body);
+                    using (Stream s = req.GetRequestStream())
+                        s.Write(bytes, 0, bytes.Length);
+                }
+                HttpWebResponse resp;
+                try
+                {
+                    resp = (HttpWebResponse)req.GetResponse();
+                }
+                catch (WebException ex)
+                {
+                    resp = ex.Response as HttpWebResponse;
+                    if (resp == null)
+                        throw new Exception("no answer from " + uri + ": " + ex.Message, ex);
+                }
+                using (resp)
+                {
+                    Status = (int)resp.StatusCode;
+                    Url = uri;
+                    using (StreamReader r = new StreamReader(resp.GetResponseStream()))
+                        Html = r.ReadToEnd();
+                    string location = resp.Headers["Location"];
+                    if (Status < 300 || Status >= 400 || location == null)
+                        return Html;
+                    uri = new Uri(uri, location);
+                    body = null;
+                }
+            }
+            throw new Exception("too many redirects, last " + uri);
+        }
+
+        static bool listening;
+
+        static void CheckListening()
+        {
+            if (listening)
+                return;
+            using (TcpClient c = new TcpClient())
+            {
+                IAsyncResult ar = c.BeginConnect(Base.Host, Base.Port, null, null);
+                if (!ar.AsyncWaitHandle.WaitOne(3000) || !c.Connected)
+                    throw new Exception("the site is not running at " + Base + " (start it with ./site start)");
+                c.EndConnect(ar);
+            }
+            listening = true;
+        }
+
+        // The staff login page: fills the user's three secrets and the captcha shown on the page, then clicks cmdLogin.
+        public string Login(string user, string password, string secondary, bool rightCaptcha = true)
+        {
+            Get("/Admin/login.aspx");
+            Match code = Regex.Match(Html, "<span[^>]*class=\"captcha\"[^>]*>([A-Z0-9]+)</span>");
+            if (!code.Success)
+                throw new Exception("no captcha code on the login page (" + Status + ")");
+            string captcha = code.Groups[1].Value;
+            if (!rightCaptcha)
+                captcha = (captcha[0] == 'A' ? "B" : "A") + captcha.Substring(1);
+            Dictionary<string, string> fields = new Dictionary<string, string>();
+            fields["txtUserID"] = user;
+            fields["txtPassword"] = password;
+            fields["txtSecondaryPwd"] = secondary;
+            fields["txtimgcode"] = captcha;
+            return PostBack(fields, "cmdLogin", true);
+        }
+    }
+}
