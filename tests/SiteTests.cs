@@ -44,7 +44,7 @@ namespace bravoDor.Tests
             foreach (string path in paths)
                 if (string.Equals(site.Url.AbsolutePath, path, StringComparison.OrdinalIgnoreCase))
                     return;
-            Assert.Fail("expected " + string.Join(" or ", paths) + ", at " + site.Url + " (" + site.TextOf("errmsg") + ")");
+            Assert.Fail("expected " + string.Join(" or ", paths) + ", at " + site.Url + " (" + site.TextOf("errmsg") + " " + site.TextOf("lblMessage") + ")");
         }
 
         static string SeedValue(string file, string table, string column)

@@ -60,6 +60,7 @@ namespace bravoDor.WebUI.UserControls
                     lblTOCode.Text = Session["TOCode"].ToString();
                 }
             }
+            catch (System.Threading.ThreadAbortException) { throw; }
             catch (Exception ex)
             {
                 throw new System.ApplicationException(ex.Message);

@@ -111,7 +111,7 @@ namespace bravoDor.WebUI.UserControls
 
 		protected void lnkPassword_Click(object sender, System.EventArgs e)
 		{
-			Response.Redirect(Request.ApplicationPath +	"webui/Admin/ChangePassword.aspx");
+			Response.Redirect(Request.ApplicationPath +	"Admin/ChangePassword.aspx");
 		}
 	
 	}

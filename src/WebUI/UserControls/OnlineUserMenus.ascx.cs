@@ -41,8 +41,7 @@ namespace bravoDor.WebUI.UserControls
                 
 
                     // SetAppDefaults may redirect; Response.Redirect ends the request by throwing
-                    // ThreadAbortException, and the catch below wraps that exception into an
-                    // ApplicationException.
+                    // ThreadAbortException, which the first catch below passes on unchanged.
                     SetAppDefaults();
                     userTypeId = Convert.ToInt32(Session["userTypeid"]);
                     // The stored audit level is shown one higher than the value kept in the
@@ -56,6 +55,7 @@ namespace bravoDor.WebUI.UserControls
                 }
 
             }
+            catch (System.Threading.ThreadAbortException) { throw; }
             catch (Exception err) { throw new ApplicationException(err.Message); }
         }
 

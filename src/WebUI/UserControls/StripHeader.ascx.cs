@@ -164,7 +164,7 @@ using System.Data.SqlClient ;
 
 		protected void lnkPassword_Click(object sender, System.EventArgs e)
 		{
-			Response.Redirect(@"~\webui\Admin\ChangePassword.aspx");
+			Response.Redirect(@"~/Admin/ChangePassword.aspx");
 		}
 
 	#endregion

@@ -128,6 +128,7 @@ namespace bravoDor.WebUI.UserControls
                     Disablelinks4OnlineUser();
                 }
             }
+            catch (System.Threading.ThreadAbortException) { throw; }
             catch (Exception err)
             {
                 // Only the message is kept here; the original exception type and stack trace are
@@ -184,7 +185,7 @@ namespace bravoDor.WebUI.UserControls
         {
 
             Common.Globlization.Language = strLanguage;
-            Common.Globlization.ResourceFilePath = Request.PhysicalApplicationPath + "resfiles";
+            Common.Globlization.ResourceFilePath = Request.PhysicalApplicationPath + "WebUI\\resfiles";
 
 
             lbtnBillProcess.Text = Common.Globlization.ConvertString("TNA00001");
