@@ -83,7 +83,7 @@ namespace bravoDor.Tests
         [InlineData(9, "/Query/QueryDefault.aspx")]
         [InlineData(10, "/Bank/BankChallanAccept.aspx")]
         [InlineData(11, "/SuperUser/SPDefault.aspx")]
-        [InlineData(12, "/OnlineUser/OnlineMain.aspx", "/OnlineMain/OnlineMain.aspx")]
+        [InlineData(12, "/OnlineUser/OnlineMain.aspx")]
         [InlineData(13, "/Audit/AuditDefault.aspx")]
         [InlineData(14, "/Reports/AGReportMenus.aspx")]
         [InlineData(15, "/Admin/EcsHome.aspx")]
@@ -94,7 +94,7 @@ namespace bravoDor.Tests
         [InlineData(20, "/AMReports/Recipt.aspx")]
         [InlineData(21, "/MiseReports/Main.aspx")]
         [InlineData(22, "/MiseReports/Main.aspx")]
-        [InlineData(23, "/Super/MainMenu.aspx", "/SuperUser/MainMenu.aspx")]
+        [InlineData(23, "/Super/MainMenu.aspx")]
         [InlineData(24, "/MiseReports/Main.aspx")]
         [InlineData(25, "/Admin/DDOLogin.aspx")]
         [InlineData(26, "/Counter/OnlineBillCounter.aspx")]
@@ -110,12 +110,14 @@ namespace bravoDor.Tests
         }
 
         [Theory]
-        [InlineData("Pass@124", true, "Login Failed (Invalid UserId/Password)")]
-        [InlineData(Password, false, "Captcha Text Not Valid")]
-        public void Login_RefusesAWrongPasswordOrCaptcha(string password, bool rightCaptcha, string message)
+        [InlineData("u1", "Pass@124", true, "Login Failed (Invalid UserId/Password)")]
+        // an id with no user row at all (LoginCtaUser finds nothing)
+        [InlineData("nosuch", Password, true, "Login Failed (Invalid UserId/Password)")]
+        [InlineData("u1", Password, false, "Captcha Text Not Valid")]
+        public void Login_RefusesAWrongUserPasswordOrCaptcha(string user, string password, bool rightCaptcha, string message)
         {
             Site site = new Site();
-            site.Login("u1", password, Secondary, rightCaptcha);
+            site.Login(user, password, Secondary, rightCaptcha);
             AssertAt(site, "/Admin/login.aspx");
             Assert.Equal(message, site.TextOf("errmsg"));
         }
