@@ -2,6 +2,7 @@ DROP PROCEDURE IF EXISTS ControlMasGet;
 DELIMITER //
 CREATE PROCEDURE ControlMasGet(IN `@TOCode` VARCHAR(4))
 BEGIN
-  SELECT * FROM ControlMas WHERE TOCode = `@TOCode`;
+  -- the office's control row, as the login reads it
+  CALL GetControlMas(`@TOCode`);
 END //
 DELIMITER ;
