@@ -5,6 +5,10 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
+using Xunit;
+
+// every test class drives the one started site and shares the users' browsers: one test at a time
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace bravoDor.Tests
 {
@@ -18,6 +22,52 @@ namespace bravoDor.Tests
         public Uri Url;
         public string Html = "";
         public int Status;
+
+        public const string Password = "Pass@123", Secondary = "sec123";
+
+        // One browser per user for the whole run, shared by every test class: the login refuses a second session of a
+        // user whose earlier session still holds its UsersAvailable row.
+        static readonly Dictionary<string, Site> browsers = new Dictionary<string, Site>();
+
+        public static Site Of(string user)
+        {
+            lock (browsers)
+            {
+                if (!browsers.ContainsKey(user))
+                    browsers[user] = new Site();
+                return browsers[user];
+            }
+        }
+
+        // The user's browser, signed in afresh with the start password: it stands on the user's home page.
+        public static Site As(string user)
+        {
+            Site site = Of(user);
+            site.Login(user, Password, Secondary);
+            return site;
+        }
+
+        public static void AssertPageRendered(Site site)
+        {
+            Assert.True(site.Status == 200, site.Url + " answered " + site.Status + ": " + Excerpt(site.Html));
+            Assert.DoesNotContain("Server Error in", site.Html);
+            string error = site.TextOf("errmsg");
+            Assert.True(string.IsNullOrEmpty(error), site.Url + " shows an error: " + error);
+        }
+
+        public static string Excerpt(string html)
+        {
+            string text = Regex.Replace(html, "<[^>]*>", " ");
+            return text.Length > 600 ? text.Substring(0, 600) : text;
+        }
+
+        public static void AssertAt(Site site, params string[] paths)
+        {
+            foreach (string path in paths)
+                if (string.Equals(site.Url.AbsolutePath, path, StringComparison.OrdinalIgnoreCase))
+                    return;
+            Assert.Fail("expected " + string.Join(" or ", paths) + ", at " + site.Url + " (" + site.TextOf("errmsg") + " " + site.TextOf("lblMessage") + ")");
+        }
 
         public string Get(string path)
         {

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -9,44 +8,6 @@ namespace bravoDor.Tests
     // Drives the started site (./site start) over HTTP as a user would.
     public class SiteTests
     {
-        const string Password = "Pass@123", Secondary = "sec123";
-
-        // One browser per user for the whole run: the login refuses a second session of a user whose
-        // earlier session still holds its UsersAvailable row.
-        static readonly Dictionary<string, Site> browsers = new Dictionary<string, Site>();
-
-        static Site BrowserOf(string user)
-        {
-            lock (browsers)
-            {
-                if (!browsers.ContainsKey(user))
-                    browsers[user] = new Site();
-                return browsers[user];
-            }
-        }
-
-        static void AssertPageRendered(Site site)
-        {
-            Assert.True(site.Status == 200, site.Url + " answered " + site.Status + ": " + Excerpt(site.Html));
-            Assert.DoesNotContain("Server Error in", site.Html);
-            string error = site.TextOf("errmsg");
-            Assert.True(string.IsNullOrEmpty(error), site.Url + " shows an error: " + error);
-        }
-
-        static string Excerpt(string html)
-        {
-            string text = Regex.Replace(html, "<[^>]*>", " ");
-            return text.Length > 600 ? text.Substring(0, 600) : text;
-        }
-
-        static void AssertAt(Site site, params string[] paths)
-        {
-            foreach (string path in paths)
-                if (string.Equals(site.Url.AbsolutePath, path, StringComparison.OrdinalIgnoreCase))
-                    return;
-            Assert.Fail("expected " + string.Join(" or ", paths) + ", at " + site.Url + " (" + site.TextOf("errmsg") + " " + site.TextOf("lblMessage") + ")");
-        }
-
         static string SeedValue(string file, string table, string column)
         {
             DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
@@ -66,7 +27,7 @@ namespace bravoDor.Tests
         {
             Site site = new Site();
             site.Get("/Admin/login.aspx");
-            AssertPageRendered(site);
+            Site.AssertPageRendered(site);
             Assert.Equal(SeedValue("01-office.sql", "FtpInform", "AppVersion"), site.TextOf("Label2"));
         }
 
@@ -103,38 +64,38 @@ namespace bravoDor.Tests
         [InlineData(31, "/Admin/RevertEcsBatch.aspx")]
         public void Login_LandsOnTheHomePageOfItsType(int userType, params string[] home)
         {
-            Site site = BrowserOf("u" + userType);
-            site.Login("u" + userType, Password, Secondary);
-            AssertAt(site, home);
-            AssertPageRendered(site);
+            Site site = Site.Of("u" + userType);
+            site.Login("u" + userType, Site.Password, Site.Secondary);
+            Site.AssertAt(site, home);
+            Site.AssertPageRendered(site);
         }
 
         [Theory]
         [InlineData("u1", "Pass@124", true, "Login Failed (Invalid UserId/Password)")]
         // an id with no user row at all (LoginCtaUser finds nothing)
-        [InlineData("nosuch", Password, true, "Login Failed (Invalid UserId/Password)")]
-        [InlineData("u1", Password, false, "Captcha Text Not Valid")]
+        [InlineData("nosuch", Site.Password, true, "Login Failed (Invalid UserId/Password)")]
+        [InlineData("u1", Site.Password, false, "Captcha Text Not Valid")]
         public void Login_RefusesAWrongUserPasswordOrCaptcha(string user, string password, bool rightCaptcha, string message)
         {
             Site site = new Site();
-            site.Login(user, password, Secondary, rightCaptcha);
-            AssertAt(site, "/Admin/login.aspx");
+            site.Login(user, password, Site.Secondary, rightCaptcha);
+            Site.AssertAt(site, "/Admin/login.aspx");
             Assert.Equal(message, site.TextOf("errmsg"));
         }
 
         [Fact]
         public void Logout_EndsTheSessionAndTheUserCanSignInAgain()
         {
-            Site site = BrowserOf("u6");
-            site.Login("u6", Password, Secondary);
-            AssertAt(site, "/Admin/AdminHome.aspx");
+            Site site = Site.Of("u6");
+            site.Login("u6", Site.Password, Site.Secondary);
+            Site.AssertAt(site, "/Admin/AdminHome.aspx");
             site.PostEvent("lbtnLogout", "");
-            AssertAt(site, "/Admin/login.aspx");
+            Site.AssertAt(site, "/Admin/login.aspx");
             site.Get("/Admin/AdminHome.aspx");
-            AssertAt(site, "/Admin/login.aspx");
-            site.Login("u6", Password, Secondary);
-            AssertAt(site, "/Admin/AdminHome.aspx");
-            AssertPageRendered(site);
+            Site.AssertAt(site, "/Admin/login.aspx");
+            site.Login("u6", Site.Password, Site.Secondary);
+            Site.AssertAt(site, "/Admin/AdminHome.aspx");
+            Site.AssertPageRendered(site);
         }
     }
 }
