@@ -7,5 +7,6 @@ CREATE TABLE BillTypeMas (
   FormUrl VARCHAR(200),
   InputUrl VARCHAR(200),
   BillNature VARCHAR(2),
-  NATR VARCHAR(10)
+  NATR VARCHAR(10),
+  DHCode VARCHAR(3)
 );

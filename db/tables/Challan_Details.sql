@@ -2,5 +2,6 @@ CREATE TABLE Challan_Details (
   STOCode VARCHAR(4) NOT NULL PRIMARY KEY,
   ChallanYear SMALLINT,
   LastChallanNo BIGINT,
-  LastTokenNo BIGINT
+  LastTokenNo BIGINT,
+  LastDepositNo BIGINT DEFAULT 0
 );

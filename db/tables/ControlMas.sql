@@ -11,5 +11,19 @@ CREATE TABLE ControlMas (
   PassOrderSign2 VARCHAR(100),
   HillStation VARCHAR(1),
   bpbudget VARCHAR(1),
-  TokenYear SMALLINT
+  TokenYear SMALLINT,
+  AcctDate VARCHAR(10),
+  SPF_Amt INT,
+  SPF_Refund INT,
+  Cycle_Advance DECIMAL(12,2),
+  FA INT,
+  RetirementAge INT,
+  SubType VARCHAR(1),
+  HBAIns INT,
+  KhadiIns INT,
+  SalEcsSetDate VARCHAR(10),
+  ecsbatch VARCHAR(11),
+  NonSalEcssetdate VARCHAR(10),
+  LastTokenNo BIGINT,
+  OfficeId INT NOT NULL AUTO_INCREMENT UNIQUE
 );

@@ -9,11 +9,17 @@ CREATE TABLE CounterStage (
   CounterUserId VARCHAR(50),
   SerialNo VARCHAR(50),
   ecs VARCHAR(1),
-  Lnkcode VARCHAR(15),
+  Lnkcode VARCHAR(18),
   BAS_UNIT INT,
   BillStatus INT,
   PresentedDate DATETIME,
   passeddate DATETIME,
   ecsbatch VARCHAR(11),
-  BillMode CHAR(1)
+  BillMode CHAR(1),
+  BillSub1 VARCHAR(6),
+  BillSub2 VARCHAR(6),
+  InputDate DATETIME,
+  ChqPrintedBy VARCHAR(10),
+  ReturnBy VARCHAR(50),
+  ReturnDate DATETIME
 );

@@ -18,5 +18,6 @@ CREATE TABLE DdoMas (
   LOGID INT,
   TANNo VARCHAR(20),
   Multiple CHAR(1),
+  DDOPassword VARCHAR(50),
   PRIMARY KEY (TOCode, DOCODE)
 );

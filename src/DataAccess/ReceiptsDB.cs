@@ -209,7 +209,7 @@ namespace bravoDor.DataAccess
                 SqlParameter[] param = new SqlParameter[2];
 
                 param[0] = ModHelper.CreateParameter("@VoucherNumber", SqlDbType.Int, 4, ParameterDirection.Input, voucherNo);
-                param[1] = ModHelper.CreateParameter("@DpCode", SqlDbType.NVarChar, 5, ParameterDirection.Input, DpCode);
+                param[1] = ModHelper.CreateParameter("@DpCode", SqlDbType.NVarChar, 15, ParameterDirection.Input, DpCode);
                 
                 int Result = SqlHelper.ExecuteNonQuery(connection, CommandType.StoredProcedure, "ReceiptTranDel", param);
                 if (Result == 1)
@@ -834,7 +834,7 @@ namespace bravoDor.DataAccess
                 param[1] = ModHelper.CreateParameter("@deposit_type", SqlDbType.NVarChar, 20, ParameterDirection.Input, deposit_type);
                 param[2] = ModHelper.CreateParameter("@depositdate", SqlDbType.NVarChar, 10, ParameterDirection.Input, depositdate);
                 param[3] = ModHelper.CreateParameter("@depositamount", SqlDbType.BigInt, 8, ParameterDirection.Input, depositamount);
-                param[4] = ModHelper.CreateParameter("@bankchallannumber", SqlDbType.NVarChar, 15, ParameterDirection.Input, bankchallannumber);
+                param[4] = ModHelper.CreateParameter("@bankchallannumber", SqlDbType.NVarChar, 17, ParameterDirection.Input, bankchallannumber);
                 param[5] = ModHelper.CreateParameter("@Dpcode", SqlDbType.NVarChar, 15, ParameterDirection.Input, Dpcode);
                 // Output only. Its value is read after execution and is meaningful only when the
                 // row-count check below passes.

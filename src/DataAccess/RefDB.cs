@@ -45,8 +45,8 @@ namespace bravoDor.DataAccess
                 // here must match the SP_refp2 parameter declarations or values are cut short.
                 sqlParams[0] = ModHelper.CreateParameter("@mode", SqlDbType.NVarChar, 1, ParameterDirection.Input, Mode);
                 sqlParams[1] = ModHelper.CreateParameter("@CODE", SqlDbType.NVarChar, 7, ParameterDirection.Input, CODE);
-                sqlParams[2] = ModHelper.CreateParameter("@NATR", SqlDbType.NVarChar, 75, ParameterDirection.Input, NATR);            
-                sqlParams[3] = ModHelper.CreateParameter("@SUBJECT", SqlDbType.NVarChar, 10, ParameterDirection.Input, SUBJECT);              
+                sqlParams[2] = ModHelper.CreateParameter("@NATR", SqlDbType.NVarChar, 10, ParameterDirection.Input, NATR);            
+                sqlParams[3] = ModHelper.CreateParameter("@SUBJECT", SqlDbType.NVarChar, 75, ParameterDirection.Input, SUBJECT);              
                 sqlParams[4] = ModHelper.CreateParameter("@SortOrderNo", SqlDbType.Int, 10, ParameterDirection.Input, SortOrderNo);            
                 // ID is sent in both modes, so callers pass a value even when adding.
                 sqlParams[5] = ModHelper.CreateParameter("@ID", SqlDbType.Int, 10, ParameterDirection.Input, ID);

@@ -199,7 +199,7 @@ namespace bravoDor.SystemFrameworks
                         return System.Convert.ToInt32(rep_ch_if_ascii_text);
                     else
                         // ok plain text found and check digit valid
-                        return 0;
+                        return rep_ch_if_ascii;
                 }
                 else if (
                             nature.ToUpper() == "R"
@@ -211,7 +211,7 @@ namespace bravoDor.SystemFrameworks
                     int CD = System.Convert.ToInt32(character_content_at_position_16.ToString());
 
                     if (check_digit == CD)
-                        return 0;
+                        return CD;
                     else
                         return System.Convert.ToInt32(check_digit);
                 }
@@ -225,7 +225,7 @@ namespace bravoDor.SystemFrameworks
                     int iRepCh = GetReplaceChar(character_content_at_position_16);
 
                     if (iRepCh == check_digit)
-                        return 0;
+                        return check_digit;
                     else
                         return System.Convert.ToInt32(check_digit);
                 }

@@ -100,7 +100,7 @@ namespace bravoDor.WebUI
                         while (m_dr.Read())
                         {
 
-                            m_ReturnPage = "counter/EcsNewCounterMain.aspx";
+                            m_ReturnPage = "Counter/EcsNewCounterMain.aspx";
                         }
                     }
                     Response.Redirect(m_ReturnPage);

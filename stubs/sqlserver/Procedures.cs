@@ -186,7 +186,20 @@ namespace SqlServerStandIn
                     r.GetValues(results);
                 }
                 if (!info.NoCount) w.Done(0xFF, 0x11, 0xC3, affected);
-                w.ReturnStatus(results[0] is DBNull ? 0 : Convert.ToInt32(results[0]));
+                long number;
+                string text = results[0] as string;
+                if (text != null && !long.TryParse(text, out number))
+                {
+                    // a procedure standing for a scalar function sets @__ret to its text result
+                    w.ReturnStatus(0);
+                    w.FunctionResult(text);
+                }
+                else
+                {
+                    long ret = results[0] is DBNull ? 0 : Convert.ToInt64(results[0]);
+                    w.ReturnStatus(ret >= int.MinValue && ret <= int.MaxValue ? (int)ret : 0);
+                    if (ret < int.MinValue || ret > int.MaxValue) w.FunctionResult(ret);
+                }
                 foreach (RpcArg a in args)
                 {
                     if (!a.ByRef) continue;

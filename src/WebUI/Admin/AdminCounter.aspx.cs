@@ -670,7 +670,7 @@ namespace bravoDor.WebUI.Admin
 				string m_Stocode = dr.GetValue(1).ToString();
 
 				CboTokenYear.Items.FindByValue(m_TokenYear.ToString()).Selected=true;
-				DrpStocode.SelectedItem.Value=m_Stocode;
+				DrpStocode.SelectedValue=m_Stocode;
 			}
 		}
 		#endregion

@@ -151,7 +151,7 @@ namespace bravoDor.WebUI.Admin
 
 		protected void btnMasterFormGo_Click(object sender, System.EventArgs e)
 		{
-			Response.Redirect(Request.ApplicationPath + "/Masters/" +cboMasters.SelectedItem.Value.ToString());
+			Response.Redirect("~/Masters/" +cboMasters.SelectedItem.Value.ToString());
 		}
 	}
 }

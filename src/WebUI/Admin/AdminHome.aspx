@@ -10,6 +10,7 @@
 <uc1:StripHeader ID="StripHeader1" runat="server" />
 <h3>Administrator</h3>
 <table>
+<tr><td><a href="AdminDefault.aspx">Master Forms and Logged-in Users</a></td></tr>
 <tr><td><a href="Users.aspx">Users</a></td></tr>
 <tr><td><a href="ResetPassword.aspx">Reset Password</a></td></tr>
 <tr><td><a href="ManageUsers.aspx">Manage Logged-in Users</a></td></tr>
@@ -20,6 +21,8 @@
 <tr><td><a href="PostingAbsReport.aspx">Posting Abstract Report</a></td></tr>
 <tr><td><a href="UploadtoXML.aspx">Export to Text Files</a></td></tr>
 <tr><td><a href="DataBaseBackUp.aspx">Database Backup</a></td></tr>
+<tr><td><a href="uploadfile/Uploadfile.aspx">Upload File</a></td></tr>
+<tr><td><a href="Indmas.aspx">Ind Master</a></td></tr>
 <tr><td><a href="../Twenntyfour/TweentyFourG.aspx">24G Statement</a></td></tr>
 </table>
 <uc1:ErrorLabel ID="ErrorLabel1" runat="server" />

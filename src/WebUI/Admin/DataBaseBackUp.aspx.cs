@@ -59,12 +59,16 @@ namespace bravoDor.WebUI.Admin
                 string PrimaryDrive = (ddldrive.SelectedItem.Text).ToString();
                 string SField = ddldrive0.SelectedValue.ToString();
                 CreateFolder("Atbps_DailyBackup", thisDir);
-                string directoryName = thisDir + "\\Atbps_DailyBackup";
-                DirectoryInfo dInfo = new DirectoryInfo(directoryName);
-                DirectorySecurity dSecurity = dInfo.GetAccessControl();
-                dSecurity.AddAccessRule(new FileSystemAccessRule("everyone", FileSystemRights.FullControl,InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit, PropagationFlags.None, AccessControlType.Allow));
-                                                                                                                                       
-                dInfo.SetAccessControl(dSecurity);
+                string directoryName = Path.Combine(thisDir, "Atbps_DailyBackup");
+                // the folder ACL exists on Windows only; elsewhere the database server writes as its own user
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                {
+                    DirectoryInfo dInfo = new DirectoryInfo(directoryName);
+                    DirectorySecurity dSecurity = dInfo.GetAccessControl();
+                    dSecurity.AddAccessRule(new FileSystemAccessRule("everyone", FileSystemRights.FullControl,InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit, PropagationFlags.None, AccessControlType.Allow));
+                                                                                                                                           
+                    dInfo.SetAccessControl(dSecurity);
+                }
 
                 string[] part = connectionString.Split(' ');
                 var part1 = part[1];

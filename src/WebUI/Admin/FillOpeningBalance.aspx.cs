@@ -56,6 +56,7 @@ namespace bravoDor.WebUI.Admin
                 DrpDOCode.DataBind();
 
                 ddlList.Items.Insert(0, StartingText);
+                ddlList.ClearSelection();
                 ddlList.Items[0].Selected = true;
                 ddlList.SelectedItem.Value = "-1";
             }
@@ -72,6 +73,7 @@ namespace bravoDor.WebUI.Admin
                 DrpDPCode.DataBind();
 
                 ddlList.Items.Insert(0, StartingText);
+                ddlList.ClearSelection();
                 ddlList.Items[0].Selected = true;
                 ddlList.SelectedItem.Value = "-1";
             }

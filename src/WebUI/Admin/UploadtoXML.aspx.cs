@@ -759,7 +759,7 @@ namespace bravoDor.WebUI.Admin
         }
         private static string GetUploadFilePath(string fileName)
         {
-            string baseDir = Path.GetFullPath(@"C:\upload\");
+            string baseDir = Path.GetFullPath("c:/upload/");
             string fullPath = Path.GetFullPath(Path.Combine(baseDir, fileName));
             // Comparison ignores case because Windows paths are case-insensitive.
             if (!fullPath.StartsWith(baseDir, StringComparison.OrdinalIgnoreCase)

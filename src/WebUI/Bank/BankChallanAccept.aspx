@@ -9,6 +9,7 @@
 <form id="form1" runat="server">
 <uc1:StripHeader ID="StripHeader1" runat="server" />
 <h3>Bank Challan Accept</h3>
+<a href="BankChallanAccept.aspx">Challan Accept</a> | <a href="BankChallanRealization.aspx">Challan Realization</a> | <a href="BankScrollReport.aspx">Bank Scroll</a>
 <table>
 <tr><td><asp:Label ID="lblChallanno" runat="server" Text="Challan No" /></td>
   <td><asp:DropDownList ID="CboChallanYear" runat="server" />
@@ -33,9 +34,9 @@
 <tr><td>Remarks</td><td><asp:Label ID="clblRemarks" runat="server" /></td></tr>
 <tr><td>Payment Mode</td>
   <td><asp:RadioButtonList ID="radPaymentMode" runat="server" RepeatDirection="Horizontal">
-    <asp:ListItem Value="C" Selected="True">Cash</asp:ListItem>
-    <asp:ListItem Value="Q">Cheque</asp:ListItem>
-    <asp:ListItem Value="D">Demand Draft</asp:ListItem>
+    <asp:ListItem Value="0" Selected="True">Cash</asp:ListItem>
+    <asp:ListItem Value="1">Demand Draft</asp:ListItem>
+    <asp:ListItem Value="2">Cheque</asp:ListItem>
   </asp:RadioButtonList></td></tr>
 <tr><td></td><td><asp:Button ID="btnAccept" runat="server" Text="Accept" OnClick="btnAccept_Click" />
   <asp:Button ID="btnIgnore" runat="server" Text="Ignore" CausesValidation="False" OnClick="btnIgnore_Click" />

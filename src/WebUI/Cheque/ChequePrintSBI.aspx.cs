@@ -646,6 +646,7 @@ namespace bravoDor.WebUI.Cheque
                         // 1 in brackets, plus "(R)" when the cheque is revalidated.
                         payeeName = dr1.GetString(0) + "-(" + dr1.GetValue(1) + ")";
                         docode = dr1.GetValue(0).ToString();
+                        token = Convert.ToInt64(dr1.GetValue(6));
                         line1 = " " + payeeName + ChequeRevalidation(0, dr1.GetString(7), dr1.GetString(0), Session["TOCode"].ToString());
                     }
                     // The date column must have at least 10 characters. Characters 0–1, 3–4 and
@@ -761,6 +762,7 @@ namespace bravoDor.WebUI.Cheque
                     {
                         payeeName = dr1.GetString(0) + "-(" + dr1.GetValue(1) + ")";
                         docode = dr1.GetValue(0).ToString();
+                        token = Convert.ToInt64(dr1.GetValue(6));
                         line1 = " " + payeeName + ChequeRevalidation(0, dr1.GetString(7), dr1.GetString(0), Session["TOCode"].ToString());
                     }
                     dtline = dr1.GetString(3);

@@ -690,6 +690,7 @@ namespace bravoDor.WebUI.Cheque
                     {
                         toKenInDoNo = dr1.GetString(0) + "-(" + dr1.GetValue(1) + ")";
                         docode = dr1.GetValue(0).ToString();
+                        token = Convert.ToInt64(dr1.GetValue(6));
                         line1 = " " + toKenInDoNo + this.ChequeRevalidation(0, dr1.GetString(7), dr1.GetString(0), Session["TOCode"].ToString());
                     }
                     dtline = dr1.GetString(3);
@@ -823,6 +824,7 @@ namespace bravoDor.WebUI.Cheque
                     {
                         toKenInDoNo = dr1.GetString(0) + "-(" + dr1.GetValue(1) + ")";
                         docode = dr1.GetValue(0).ToString();
+                        token = Convert.ToInt64(dr1.GetValue(6));
                         line1 = " " + toKenInDoNo + this.ChequeRevalidation(0, dr1.GetString(7), dr1.GetString(0), Session["TOCode"].ToString());
                     }
                     dtline = dr1.GetString(3);

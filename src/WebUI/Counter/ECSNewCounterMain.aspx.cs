@@ -575,7 +575,7 @@ namespace bravoDor.WebUI.Counter
                     int rest = filename.ToString().Length - 9;
 
                     bc = filename.ToString().Substring(5, rest);
-                    lnkcd = Session["TOCode"].ToString() + DSofCounter.Tables["EcsData"].Rows[0]["DOCode"].ToString() + DSofCounter.Tables["EcsData"].Rows[0]["BillSlNo"].ToString() + string.Format("{0:00}", Convert.ToInt32(MonthCombo1.SelectItemValue) + 2) + Convert.ToString(YearCombo1.SelectItemValue);
+                    lnkcd = Session["TOCode"].ToString() + DSofCounter.Tables["EcsData"].Rows[0]["DOCode"].ToString() + DSofCounter.Tables["EcsData"].Rows[0]["BillSlNo"].ToString() + string.Format("{0:00}", Convert.ToInt32(MonthCombo1.SelectItemValue) + 1) + Convert.ToString(YearCombo1.SelectItemValue);
                     txtLinkCode.Text = lnkcd;
                     if (success)
                     {

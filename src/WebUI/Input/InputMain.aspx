@@ -9,6 +9,8 @@
 <form id="form1" runat="server">
 <uc1:TopHeader ID="TopHeader1" runat="server" />
 <h3>Input</h3>
+<a href="InputDefault.aspx">Bill Input</a>
+<a href="../Masters/DOMaster.aspx">Drawing Officers</a>
 <table>
 <tr><td><asp:Label ID="Label2" runat="server" Text="STO" /></td>
   <td><asp:DropDownList ID="DrpStocode" runat="server" AutoPostBack="True" OnSelectedIndexChanged="DrpStocode_SelectedIndexChanged" /></td></tr>

@@ -237,10 +237,10 @@ namespace bravoDor.WebUI.Input
                 switch (cboReportType.SelectedIndex)
                 {
                     case 1:
-                        Response.Redirect("../Reports/input1.aspx");
+                        Response.Redirect("../Reports/Input1.aspx");
                         break;
                     case 2:
-                        Response.Redirect("../Reports/input2.aspx");
+                        Response.Redirect("../Reports/Input2.aspx");
                         break;
                     case 3:
                         Response.Redirect("../Reports/Funds.aspx");
@@ -249,10 +249,10 @@ namespace bravoDor.WebUI.Input
                         Response.Redirect("../Reports/PayFund.aspx");
                         break;
                     case 5:
-                        Response.Redirect("../Reports/deposit.aspx");
+                        Response.Redirect("../Reports/Deposit.aspx");
                         break;
                     case 6:
-                        Response.Redirect("../Reports/Receiptdeposit.aspx");
+                        Response.Redirect("../Reports/ReceiptDeposit.aspx");
                         break;
                     case 7:
                         Response.Redirect("../Reports/rbd.aspx");

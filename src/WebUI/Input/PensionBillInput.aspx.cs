@@ -120,7 +120,7 @@ namespace bravoDor.WebUI.Input
             }
             // A PPO number held in session overrides the loaded one and locks the box when
             // non-empty.
-            if (Session["USRPPONO"] != null)
+            if (Session["USRPPONO"] != null && Session["USRPPONO"].ToString().Length > 0)
             {
                 this.txtPPO.Text = Session["USRPPONO"].ToString();
                 this.txtPPO.Enabled = Session["USRPPONO"].ToString().Length > 0 ? false : true;

@@ -24,6 +24,7 @@
 <tr><td><asp:Label ID="lblReceiptType" runat="server" Text="Receipt Type" /></td>
   <td><asp:DropDownList ID="cboReceiptType" runat="server" AutoPostBack="True" OnSelectedIndexChanged="cboReceiptType_SelectedIndexChanged" /></td></tr>
 </table>
+<asp:LinkButton ID="lnkBankChallanStatus" runat="server" CausesValidation="False" OnClick="lnkBankChallanStatus_Click">Bank Challan Status</asp:LinkButton>
 <uc1:ErrorLabel ID="ErrorLabel1" runat="server" />
 <uc1:Footer ID="Footer1" runat="server" />
 </form>

@@ -309,7 +309,7 @@ namespace bravoDor.WebUI.Input
             ClientScript.RegisterStartupScript(this.GetType(), "change", ss.ToString());
         }
 
-        private void lnkBankChallanStatus_Click(object sender, System.EventArgs e)
+        protected void lnkBankChallanStatus_Click(object sender, System.EventArgs e)
         {
             Response.Redirect("../Receipts/BankChallanStatus.aspx");
         }

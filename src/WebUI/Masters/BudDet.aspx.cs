@@ -56,6 +56,7 @@ namespace bravoDor.WebUI.Masters
         private void InitializeComponent()
         {
             this.dgItems.EditCommand += new System.Web.UI.WebControls.DataGridCommandEventHandler(this.dgItems_EditCommand);
+            this.Button1.Click += new System.EventHandler(this.btnSearch_Click);
 
         }
         #endregion
@@ -119,8 +120,8 @@ namespace bravoDor.WebUI.Masters
         }
 
         /// <summary>
-        /// This handler is not wired in InitializeComponent. Its screening matches btnSave_Click,
-        /// but it then always loads the full list regardless of the fields.
+        /// Its screening matches btnSave_Click, but it then always loads the full list regardless
+        /// of the fields.
         /// </summary>
         private void btnSearch_Click(object sender, System.EventArgs e)
         {

@@ -78,7 +78,7 @@ namespace bravoDor.WebUI.Masters
             ddlBasCode.DataTextField = "BASDESC";
             ddlBasCode.DataBind();
             ddlList.Items.Insert(0, StartingText);
-            ddlList.Items[0].Selected = true;
+            ddlList.SelectedIndex = 0;
             ddlList.SelectedItem.Value = "-1";
 
         }
@@ -93,7 +93,7 @@ namespace bravoDor.WebUI.Masters
             ddlUnitCode.DataTextField = "UnitDESC";
             ddlUnitCode.DataBind();
             ddlList.Items.Insert(0, StartingText);
-            ddlList.Items[0].Selected = true;
+            ddlList.SelectedIndex = 0;
             ddlList.SelectedItem.Value = "-1";
         }
 
@@ -281,7 +281,7 @@ namespace bravoDor.WebUI.Masters
         {
             string bastitle = ddlBasCode.SelectedItem.Text;
             
-            string unit = null;
+            string unit = ddlUnitCode.SelectedItem.Text;
 
             if (ddlBasCode.SelectedItem.Text == "--Select--")
             {

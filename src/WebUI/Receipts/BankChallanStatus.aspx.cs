@@ -79,11 +79,8 @@ namespace bravoDor.WebUI.Receipts
 
                 _dtRecords = _objRecordview.GetBankChallanStatus(FormateGivenDate(txtTransDate.Text));
 
-                if (_dtRecords.Rows.Count > 0)
-                {
-                    this.dgrdBankChallanStatus.DataSource = _dtRecords;
-                    this.dgrdBankChallanStatus.DataBind();
-                }
+                this.dgrdBankChallanStatus.DataSource = _dtRecords;
+                this.dgrdBankChallanStatus.DataBind();
             }
             catch (Exception ex)
             {

@@ -113,7 +113,7 @@ namespace bravoDor.WebUI.Receipts
                     {
                         this.BindFundsCode();
                         txtfundscode.Text = cboFundsCode.SelectedItem.Value;
-                        ReceiptFundsCodeDetailsGet(cboFundsCode.SelectedItem.Text);
+                        ReceiptFundsCodeDetailsGet(cboFundsCode.SelectedItem.Value);
                         lblHeader.Text = "Funds Remittance";
                         lblFundsCode.Visible = true;
                         lblSaNo.Visible = true;

@@ -1124,7 +1124,7 @@ namespace bravoDor.WebUI.Receipts
             cboDepositType.DataValueField = "deposittype";
             cboDepositType.DataTextField = "description";
             cboDepositType.DataBind();
-            cboDepositType.SelectedItem.Text = "--Select--";
+            cboDepositType.Items.Insert(0, li);
         }
 
         protected void cboYesNo_SelectedIndexChanged(object sender, EventArgs e)

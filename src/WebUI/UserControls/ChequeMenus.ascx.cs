@@ -106,7 +106,7 @@ namespace bravoDor.WebUI.UserControls
 
         protected void lnkChequeprt_Click(object sender, System.EventArgs e)
         {
-            Response.Redirect("../cheque/chequeprinting.aspx");
+            Response.Redirect("../Cheque/chequeprinting.aspx");
         }
 
         protected void lbtnChequeCancel_Click(object sender, System.EventArgs e)
@@ -173,7 +173,7 @@ namespace bravoDor.WebUI.UserControls
 
         protected void lnkpaochequeprt_Click(object sender, System.EventArgs e)
         {
-            Response.Redirect("../cheque/Paochequeprinting1.aspx");
+            Response.Redirect("../Cheque/Paochequeprinting1.aspx");
         }
 
         protected void lnlchkreport_Click(object sender, System.EventArgs e)

@@ -195,8 +195,9 @@ namespace bravoDor.WebUI.audit
         private void GetTokenDetails()
         {
             SqlDataReader dr = null;
-            // Cleared first, so a failed lookup leaves no token from an earlier bill in session.
+            // Cleared first, so a failed lookup leaves no token (nor its chosen sub-category) from an earlier bill in session.
             Session["Tokenno"] = "";
+            Session["tempbillsub1"] = null;
             try
             {
                 lblMessage.Text = null;

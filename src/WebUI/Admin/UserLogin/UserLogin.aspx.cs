@@ -229,6 +229,7 @@ namespace bravoDor.WebUI.Admin.UserLogin
                         switch (userTypeId)
                         {
                             case AppGlobal.USER_TYPE.OnlineUser:
+                                Session["TOCode"] = login.LoginCtaUser(txtUserID.Text).Rows[0]["TOCode"].ToString();
                                 InitApplicationVars(userTypeId);
                                 Session["billsubmitmode"] = "O"; //Via Online(Mobile App)
                                 strURL = "../OnlineUser/OnlineMain.aspx".ToString();

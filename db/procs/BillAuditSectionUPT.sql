@@ -1,0 +1,8 @@
+DROP PROCEDURE IF EXISTS BillAuditSectionUPT;
+DELIMITER //
+CREATE PROCEDURE BillAuditSectionUPT(`@BASCode` SMALLINT, `@Desc` VARCHAR(50), `@TOCode` VARCHAR(4))
+BEGIN
+  UPDATE BillAuditSection SET BASDESC = `@Desc` WHERE BASCode = `@BASCode` AND TOCode = `@TOCode` AND `@Desc` <> ''
+    AND NOT EXISTS (SELECT 1 FROM (SELECT BASCode FROM BillAuditSection WHERE TOCode = `@TOCode` AND BASDESC = `@Desc` AND BASCode <> `@BASCode`) d);
+END //
+DELIMITER ;

@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS BillStatusMasGet;
+DELIMITER //
+CREATE PROCEDURE BillStatusMasGet()
+BEGIN
+  SELECT BillStatus, BillStatusDesc FROM BillStatusMas ORDER BY BillStatus;
+END //
+DELIMITER ;

@@ -1,0 +1,9 @@
+DROP PROCEDURE IF EXISTS BindSearchByUNITCode;
+DELIMITER //
+CREATE PROCEDURE BindSearchByUNITCode(`@UNITCode` SMALLINT, `@UNIT` VARCHAR(5), `@TOCode` VARCHAR(4))
+BEGIN
+  SELECT UnitCode, UnitDESC FROM UnitMaster
+  WHERE TOCode = `@TOCode` AND (`@UNITCode` = 0 OR UnitCode = `@UNITCode`) AND UnitDESC LIKE CONCAT('%', IFNULL(`@UNIT`, ''), '%')
+  ORDER BY UnitCode;
+END //
+DELIMITER ;

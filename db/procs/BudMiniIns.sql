@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS BudMiniIns;
+DELIMITER //
+CREATE PROCEDURE BudMiniIns(`@MH_SM_MI` VARCHAR(9), `@Descr1` VARCHAR(50), `@Descr2` VARCHAR(50), `@Descr3` VARCHAR(50))
+BEGIN
+  INSERT IGNORE INTO BudMini (MH_SM_MI, Descr1, Descr2, Descr3) VALUES (`@MH_SM_MI`, `@Descr1`, `@Descr2`, `@Descr3`);
+END //
+DELIMITER ;

@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS BudMiniUpt;
+DELIMITER //
+CREATE PROCEDURE BudMiniUpt(`@MH_SM_MI` VARCHAR(9), `@Descr1` VARCHAR(50), `@Descr2` VARCHAR(50), `@Descr3` VARCHAR(50))
+BEGIN
+  UPDATE BudMini SET Descr1 = `@Descr1`, Descr2 = `@Descr2`, Descr3 = `@Descr3` WHERE MH_SM_MI = `@MH_SM_MI`;
+END //
+DELIMITER ;

@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS DELETEDetailsOB;
+DELIMITER //
+CREATE PROCEDURE DELETEDetailsOB(IN `@DOCode` VARCHAR(5), IN `@Month` TINYINT, IN `@Year` SMALLINT, IN `@TOCode` VARCHAR(4))
+BEGIN
+  DELETE FROM DDOOpeningBalance WHERE TOCode = `@TOCode` AND DOCode = `@DOCode` AND `Month` = `@Month` AND `Year` = `@Year`;
+END //
+DELIMITER ;

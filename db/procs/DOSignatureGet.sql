@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS DOSignatureGet;
+DELIMITER //
+CREATE PROCEDURE DOSignatureGet(`@DOCode` VARCHAR(5), `@TOCode` VARCHAR(4))
+BEGIN
+  SELECT DOCode, imageType, DOSignature FROM DOSignatureMas WHERE DOCode = `@DOCode` AND TOCode = `@TOCode`;
+END //
+DELIMITER ;

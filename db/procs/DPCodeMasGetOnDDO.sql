@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS DPCodeMasGetOnDDO;
+DELIMITER //
+CREATE PROCEDURE DPCodeMasGetOnDDO(`@TOCode` VARCHAR(5), `@DOCode` VARCHAR(5))
+BEGIN
+  SELECT docode, dpcode, BillType, TOCode FROM DPCodeMas WHERE TOCode = `@TOCode` AND docode = `@DOCode` ORDER BY dpcode;
+END //
+DELIMITER ;

@@ -1,0 +1,10 @@
+DROP PROCEDURE IF EXISTS DdoMasUpt;
+DELIMITER //
+CREATE PROCEDURE DdoMasUpt(`@DOCODE` VARCHAR(5), `@DODESC` VARCHAR(20), `@ADD1` VARCHAR(20), `@ADD2` VARCHAR(20), `@ADD3` VARCHAR(20), `@SUBCODE` VARCHAR(5), `@MAIN_DOCODE` VARCHAR(50), `@TOCode` VARCHAR(4), `@CHEQUE1` VARCHAR(70), `@CHEQUE2` VARCHAR(70), `@SactionID` INT, `@NG` VARCHAR(1), `@LOGID` INT, `@TANNo` VARCHAR(10), `@Address4` VARCHAR(25), `@City` VARCHAR(25), `@State` VARCHAR(25), `@PinCode` VARCHAR(25), `@Multiple` CHAR(1))
+BEGIN
+  UPDATE DdoMas SET DODESC = `@DODESC`, ADD1 = `@ADD1`, ADD2 = `@ADD2`, ADD3 = `@ADD3`, SUBCODE = `@SUBCODE`, MAIN_DOCODE = `@MAIN_DOCODE`,
+    CHEQUE1 = `@CHEQUE1`, CHEQUE2 = `@CHEQUE2`, SactionID = `@SactionID`, NG = `@NG`, LOGID = `@LOGID`, TANNo = `@TANNo`,
+    Address4 = `@Address4`, City = `@City`, State = `@State`, PinCode = `@PinCode`, Multiple = `@Multiple`
+  WHERE DOCODE = `@DOCODE` AND TOCode = `@TOCode`;
+END //
+DELIMITER ;

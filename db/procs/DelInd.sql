@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS DelInd;
+DELIMITER //
+CREATE PROCEDURE DelInd(IN `@indcode` VARCHAR(5), IN `@TOCode` VARCHAR(4))
+BEGIN
+  DELETE FROM Indmas WHERE Indcode = `@indcode` AND TOCode = `@TOCode`;
+END //
+DELIMITER ;

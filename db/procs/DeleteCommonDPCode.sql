@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS DeleteCommonDPCode;
+DELIMITER //
+CREATE PROCEDURE DeleteCommonDPCode(`@DPCode` VARCHAR(15), `@BillType` VARCHAR(4))
+BEGIN
+  DELETE FROM CommonDPCode WHERE DPCode = `@DPCode` AND BillType = `@BillType`;
+END //
+DELIMITER ;

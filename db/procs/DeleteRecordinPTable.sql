@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS DeleteRecordinPTable;
+DELIMITER //
+CREATE PROCEDURE DeleteRecordinPTable(IN `@TokenNo` BIGINT)
+BEGIN
+  DELETE FROM P1 WHERE TokenNo = `@TokenNo`;
+END //
+DELIMITER ;

@@ -1,0 +1,8 @@
+DROP PROCEDURE IF EXISTS DoMasUpd;
+DELIMITER //
+CREATE PROCEDURE DoMasUpd(`@DoCode` VARCHAR(5), `@DoDesc` VARCHAR(100), `@DoAdd1` VARCHAR(100), `@DoAdd2` VARCHAR(100), `@DoAdd3` VARCHAR(100), `@DoGaz` VARCHAR(1), `@DoLocn` VARCHAR(50))
+BEGIN
+  UPDATE DdoMas SET DODESC = `@DoDesc`, ADD1 = `@DoAdd1`, ADD2 = `@DoAdd2`, ADD3 = `@DoAdd3`, NG = `@DoGaz`, City = `@DoLocn`
+  WHERE DOCODE = `@DoCode`;
+END //
+DELIMITER ;

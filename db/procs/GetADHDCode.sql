@@ -1,0 +1,8 @@
+DROP PROCEDURE IF EXISTS GetADHDCode;
+DELIMITER //
+CREATE PROCEDURE GetADHDCode(IN `@dpcode` VARCHAR(20))
+BEGIN
+  -- Demand (ADHD) code of the head of account.
+  SELECT ADHD FROM BudSub WHERE MHCODE = LEFT(`@dpcode`, 11);
+END //
+DELIMITER ;

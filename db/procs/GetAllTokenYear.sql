@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS GetAllTokenYear;
+DELIMITER //
+CREATE PROCEDURE GetAllTokenYear()
+BEGIN
+  CALL GetFinancialYear();
+END //
+DELIMITER ;

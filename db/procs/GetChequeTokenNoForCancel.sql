@@ -1,0 +1,8 @@
+DROP PROCEDURE IF EXISTS GetChequeTokenNoForCancel;
+DELIMITER //
+CREATE PROCEDURE GetChequeTokenNoForCancel(`@ChequeFrNo` VARCHAR(10), `@ChequeToNo` VARCHAR(10), `@TOCode` VARCHAR(4))
+BEGIN
+  SELECT DISTINCT TokenNo FROM ChequeInd
+  WHERE TOCode = `@TOCode` AND ChequeType <> 'd' AND CAST(ChequeNo AS UNSIGNED) BETWEEN CAST(`@ChequeFrNo` AS UNSIGNED) AND CAST(`@ChequeToNo` AS UNSIGNED);
+END //
+DELIMITER ;

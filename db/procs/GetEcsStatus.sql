@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS GetEcsStatus;
+DELIMITER //
+CREATE PROCEDURE GetEcsStatus(`@TokenNo` BIGINT)
+BEGIN
+  SELECT IFNULL(ecs, '0') AS ecs FROM CounterStage WHERE TokenNo = `@TokenNo`;
+END //
+DELIMITER ;

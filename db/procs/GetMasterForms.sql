@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS GetMasterForms;
+DELIMITER //
+CREATE PROCEDURE GetMasterForms()
+BEGIN
+  SELECT FormTitle, FormUrl FROM MasterForms ORDER BY SlNo;
+END //
+DELIMITER ;

@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS GetOfficeDetails;
+DELIMITER //
+CREATE PROCEDURE GetOfficeDetails()
+BEGIN
+  SELECT Office, Officer1 FROM ControlMas ORDER BY OfficeId LIMIT 1;
+END //
+DELIMITER ;

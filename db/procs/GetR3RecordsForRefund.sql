@@ -1,0 +1,8 @@
+DROP PROCEDURE IF EXISTS GetR3RecordsForRefund;
+DELIMITER //
+CREATE PROCEDURE GetR3RecordsForRefund(IN `@dateTr` VARCHAR(10), IN `@Stocode` VARCHAR(4))
+BEGIN
+  -- Refund rows of the challans keyed on the day.
+  SELECT r3.ChallanNo, r3.DPCode FROM R3 r3 JOIN R1 r ON r.ChallanNo = r3.ChallanNo WHERE DATE(r.InputDate) = STR_TO_DATE(`@dateTr`, '%d/%m/%Y') AND (`@Stocode` = '9999' OR SUBSTRING(r.ChallanNo, 5, 4) = `@Stocode`) ORDER BY r3.ChallanNo, r3.SlNo;
+END //
+DELIMITER ;

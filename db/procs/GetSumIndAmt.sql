@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS GetSumIndAmt;
+DELIMITER //
+CREATE PROCEDURE GetSumIndAmt(`@TokenNo` BIGINT)
+BEGIN
+  SET @__ret = (SELECT IFNULL(SUM(Amount), 0) FROM ChequeInd WHERE TokenNo = `@TokenNo`);
+END //
+DELIMITER ;

@@ -1,0 +1,9 @@
+DROP PROCEDURE IF EXISTS Get_CountReturn;
+DELIMITER //
+CREATE PROCEDURE Get_CountReturn(`@FromDate` DATE, `@Todate` DATE, `@flag` INT, `@TOCode` VARCHAR(4))
+BEGIN
+  SELECT CAST(COUNT(*) AS SIGNED) FROM CounterStage c LEFT JOIN BillTypeMas t ON t.BillType = c.BillType
+  WHERE c.TOCode = `@TOCode` AND DATE(c.ReturnDate) BETWEEN `@FromDate` AND `@Todate`
+    AND (`@flag` % 2 = 1) = (IFNULL(t.BillNature, '') <> 'P');
+END //
+DELIMITER ;

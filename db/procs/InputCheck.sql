@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS InputCheck;
+DELIMITER //
+CREATE PROCEDURE InputCheck(`@TokenNo` BIGINT)
+BEGIN
+  SELECT InputDate FROM CounterStage WHERE TokenNo = `@TokenNo` AND InputDate IS NOT NULL;
+END //
+DELIMITER ;

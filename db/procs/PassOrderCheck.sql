@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS PassOrderCheck;
+DELIMITER //
+CREATE PROCEDURE PassOrderCheck(IN `@TokenNo` BIGINT)
+BEGIN
+  SELECT TokenNo FROM PassOrder WHERE TokenNo = `@TokenNo`;
+END //
+DELIMITER ;

@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS PayBillP1Get;
+DELIMITER //
+CREATE PROCEDURE PayBillP1Get(IN `@tokenNo` BIGINT)
+BEGIN
+  SELECT PaymentType, DOType, Part FROM P1 WHERE TokenNo = `@tokenNo`;
+END //
+DELIMITER ;

@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS PensionP1Get;
+DELIMITER //
+CREATE PROCEDURE PensionP1Get(IN `@tokenNo` BIGINT)
+BEGIN
+  SELECT PaymentType, DOCode, gpf_ppo FROM P1 WHERE TokenNo = `@tokenNo`;
+END //
+DELIMITER ;

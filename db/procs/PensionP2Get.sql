@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS PensionP2Get;
+DELIMITER //
+CREATE PROCEDURE PensionP2Get(IN `@tokenNo` BIGINT)
+BEGIN
+  SELECT DPCode, Amt, IFNULL(Remarks, '') AS Remarks FROM P2 WHERE TokenNo = `@tokenNo` ORDER BY OrderNo;
+END //
+DELIMITER ;

@@ -1,0 +1,8 @@
+DROP PROCEDURE IF EXISTS PensionP3Get;
+DELIMITER //
+CREATE PROCEDURE PensionP3Get(IN `@tokenNo` BIGINT)
+BEGIN
+  SELECT DPCode, Amt, IFNULL(RSANo, '') AS RSANo, IFNULL(SANo, '') AS SANo, IFNULL(SRCode, '') AS ServiceCode
+  FROM P3 WHERE TokenNo = `@tokenNo` ORDER BY OrderNo;
+END //
+DELIMITER ;

@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS ReceiptFundsCodeGet;
+DELIMITER //
+CREATE PROCEDURE ReceiptFundsCodeGet()
+BEGIN
+  SELECT SACode, Code FROM FundsCodeMas ORDER BY Code;
+END //
+DELIMITER ;

@@ -1,0 +1,20 @@
+DROP PROCEDURE IF EXISTS ReceiptsFundsIns;
+DELIMITER //
+CREATE PROCEDURE ReceiptsFundsIns(IN `@Type` VARCHAR(1), IN `@DoType` VARCHAR(1), IN `@Name` VARCHAR(40), IN `@DPCode` VARCHAR(15),
+  IN `@SaNo` VARCHAR(3), IN `@SRCode` VARCHAR(15), IN `@Remarks` VARCHAR(50), IN `@Amount` BIGINT, IN `@PAY_NATURE` VARCHAR(1),
+  IN `@ReceiptDate` VARCHAR(10), IN `@UserID` VARCHAR(6), IN `@FundsCode` VARCHAR(2), IN `@TOCode` VARCHAR(4), IN `@DOCode` VARCHAR(5))
+BEGIN
+  -- a funds/other receipts challan under the office's next challan number: header (R1), its one head (R2),
+  -- its sub-account (Rn) and the number taken (4 rows)
+  DECLARE c BIGINT;
+  SET c = (SELECT CAST(CONCAT(ChallanYear, STOCode, LPAD(IFNULL(LastChallanNo, 0) + 1, 9, '0')) AS SIGNED)
+    FROM Challan_Details WHERE STOCode = `@TOCode`);
+  INSERT INTO R1 (ChallanNo, TOCode, Nature, PaymentType, DOType, DOCode, DPCode, GPay, NPay, Deduction, NOC, Remitter, SANo,
+    SRCode, FundsCode, Remarks, `date`, InputBy, CounterUserID, InputDate)
+  VALUES (c, `@TOCode`, `@PAY_NATURE`, `@Type`, `@DoType`, `@DOCode`, LEFT(`@DPCode`, 4), `@Amount`, `@Amount`, 0, 1, `@Name`,
+    `@SaNo`, `@SRCode`, `@FundsCode`, `@Remarks`, STR_TO_DATE(`@ReceiptDate`, '%d/%m/%Y'), `@UserID`, `@UserID`, NOW());
+  INSERT INTO R2 (ChallanNo, SlNo, DPCode, Amount, Remarks) VALUES (c, 1, `@DPCode`, `@Amount`, `@Remarks`);
+  INSERT INTO Rn (ChallanNo, SANo, SRCode, Amount) VALUES (c, `@SaNo`, `@SRCode`, `@Amount`);
+  CALL ChallanNoTaken(c);
+END //
+DELIMITER ;

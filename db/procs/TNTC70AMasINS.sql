@@ -1,0 +1,9 @@
+DROP PROCEDURE IF EXISTS TNTC70AMasINS;
+DELIMITER //
+CREATE PROCEDURE TNTC70AMasINS(`@BASCode` SMALLINT, `@UnitCode` SMALLINT, `@TOCode` VARCHAR(4))
+BEGIN
+  INSERT IGNORE INTO TNTC70AMas (BASCode, UnitCode, TOCode)
+  SELECT `@BASCode`, `@UnitCode`, `@TOCode` FROM BillAuditSection b JOIN UnitMaster u ON u.TOCode = b.TOCode
+  WHERE b.TOCode = `@TOCode` AND b.BASCode = `@BASCode` AND u.UnitCode = `@UnitCode`;
+END //
+DELIMITER ;

@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS UnitMasterDEL;
+DELIMITER //
+CREATE PROCEDURE UnitMasterDEL(`@UnitCode` SMALLINT, `@TOCode` VARCHAR(4))
+BEGIN
+  DELETE FROM UnitMaster WHERE UnitCode = `@UnitCode` AND TOCode = `@TOCode`;
+END //
+DELIMITER ;

@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS UpdateDDOUserPassword;
+DELIMITER //
+CREATE PROCEDURE UpdateDDOUserPassword(IN `@UserId` VARCHAR(10), IN `@TOCode` VARCHAR(4), IN `@NewPwd` VARCHAR(50))
+BEGIN
+  UPDATE DdoMas SET DDOPassword = `@NewPwd` WHERE DOCODE = `@UserId` AND TOCode = `@TOCode`;
+END //
+DELIMITER ;

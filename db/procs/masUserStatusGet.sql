@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS masUserStatusGet;
+DELIMITER //
+CREATE PROCEDURE masUserStatusGet()
+BEGIN
+  SELECT StatusId, StatusDesc FROM masUserStatus ORDER BY StatusId;
+END //
+DELIMITER ;

@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS masUserTypesGet;
+DELIMITER //
+CREATE PROCEDURE masUserTypesGet()
+BEGIN
+  SELECT UserTypeId, UserTypeDesc FROM masUserTypes ORDER BY UserTypeId;
+END //
+DELIMITER ;

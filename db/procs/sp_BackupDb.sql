@@ -1,0 +1,22 @@
+DROP PROCEDURE IF EXISTS sp_BackupDb;
+DELIMITER //
+CREATE PROCEDURE sp_BackupDb(IN `@drive` VARCHAR(5), IN `@dbName` VARCHAR(50), IN `@backupTypeToRun` CHAR(1))
+COMMENT 'NOCOUNT'
+BEGIN
+  DECLARE done INT DEFAULT 0;
+  DECLARE t VARCHAR(64);
+  DECLARE prefix VARCHAR(300) DEFAULT CONCAT(`@drive`, 'Atbps_DailyBackup/', DATABASE(), '_', `@backupTypeToRun`, '_', DATE_FORMAT(NOW(), '%Y%m%d%H%i%s'), '_');
+  DECLARE c CURSOR FOR SELECT TABLE_NAME FROM information_schema.TABLES WHERE TABLE_SCHEMA = DATABASE() AND TABLE_TYPE = 'BASE TABLE';
+  DECLARE CONTINUE HANDLER FOR NOT FOUND SET done = 1;
+  OPEN c;
+  l: LOOP
+    FETCH c INTO t;
+    IF done THEN LEAVE l; END IF;
+    SET @bk = CONCAT('SELECT * FROM `', t, '` INTO OUTFILE ''', prefix, t, '.txt''');
+    PREPARE s FROM @bk;
+    EXECUTE s;
+    DEALLOCATE PREPARE s;
+  END LOOP;
+  CLOSE c;
+END //
+DELIMITER ;

@@ -1,0 +1,4 @@
+CREATE TABLE BillStatusMas (
+  BillStatus TINYINT UNSIGNED NOT NULL PRIMARY KEY,
+  BillStatusDesc VARCHAR(50)
+);

@@ -1,0 +1,5 @@
+CREATE TABLE BillStatusUserType (
+  UserTypeId TINYINT UNSIGNED NOT NULL,
+  BillStatus TINYINT UNSIGNED NOT NULL,
+  PRIMARY KEY (UserTypeId, BillStatus)
+);

@@ -1,0 +1,10 @@
+CREATE TABLE ChequeDO (
+  DOChequeID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  TOCode VARCHAR(4),
+  DOCode VARCHAR(5),
+  Amount BIGINT,
+  NoofTokens INT,
+  ChequeNo VARCHAR(10),
+  ChequeDate DATETIME,
+  ChequePrinted TINYINT NOT NULL DEFAULT 0
+);

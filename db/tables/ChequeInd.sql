@@ -1,0 +1,20 @@
+CREATE TABLE ChequeInd (
+  TokenNo BIGINT NOT NULL,
+  ChequeType VARCHAR(8) NOT NULL,
+  MemberNo INT NOT NULL,
+  MemberName VARCHAR(150),
+  Amount BIGINT,
+  DOCode VARCHAR(5),
+  IndCode VARCHAR(10),
+  TOCode VARCHAR(4),
+  DOChequeID INT,
+  ChequeNo VARCHAR(10),
+  ChequeAlpha VARCHAR(10),
+  ChequeDate DATETIME,
+  ChequePrinted TINYINT NOT NULL DEFAULT 0,
+  ChqDyDate DATETIME,
+  ChqDeliveredTo VARCHAR(100),
+  ChqDeliveredBy VARCHAR(50),
+  ChequeRealisedDate DATETIME,
+  PRIMARY KEY (TokenNo, ChequeType, MemberNo)
+);

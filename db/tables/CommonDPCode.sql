@@ -1,0 +1,6 @@
+CREATE TABLE CommonDPCode (
+  DPCode VARCHAR(15) NOT NULL,
+  Descr VARCHAR(50),
+  BillType VARCHAR(4) NOT NULL,
+  PRIMARY KEY (DPCode, BillType)
+);

@@ -1,0 +1,14 @@
+CREATE TABLE CompMiscAdvBr (
+  TokenNo BIGINT NOT NULL PRIMARY KEY,
+  GPFNo VARCHAR(20),
+  GpfSuffix VARCHAR(5),
+  SanctionOrder VARCHAR(50),
+  SanctionDate VARCHAR(10),
+  Basic BIGINT,
+  Name VARCHAR(100),
+  Designation VARCHAR(100),
+  LoanAmount BIGINT,
+  NoofInstallments INT,
+  UserTypeId TINYINT UNSIGNED,
+  UserID VARCHAR(10)
+);

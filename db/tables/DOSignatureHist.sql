@@ -1,0 +1,7 @@
+CREATE TABLE DOSignatureHist (
+  DOCode VARCHAR(5) NOT NULL,
+  TOCode VARCHAR(4) NOT NULL,
+  DOSignature LONGBLOB,
+  imageType VARCHAR(50),
+  ReplacedOn DATETIME NOT NULL
+);

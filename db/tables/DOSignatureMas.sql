@@ -1,0 +1,7 @@
+CREATE TABLE DOSignatureMas (
+  DOCode VARCHAR(5) NOT NULL,
+  TOCode VARCHAR(4) NOT NULL,
+  DOSignature LONGBLOB,
+  imageType VARCHAR(50),
+  PRIMARY KEY (TOCode, DOCode)
+);

@@ -1,0 +1,3 @@
+CREATE TABLE DesignationMas (
+  Designation VARCHAR(100) NOT NULL PRIMARY KEY
+);

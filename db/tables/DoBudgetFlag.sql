@@ -1,0 +1,7 @@
+CREATE TABLE DoBudgetFlag (
+  DOCode VARCHAR(5) NOT NULL,
+  DPCode VARCHAR(15) NOT NULL,
+  Budgetflag CHAR(1) NOT NULL,
+  Username VARCHAR(50),
+  PRIMARY KEY (DOCode, DPCode)
+);

@@ -1,0 +1,21 @@
+CREATE TABLE ECSMas (
+  LinkCode VARCHAR(18) NOT NULL PRIMARY KEY,
+  DOCode VARCHAR(5),
+  BillNo VARCHAR(3),
+  BillMonth INT,
+  BillYear INT,
+  BillNet BIGINT,
+  PTax BIGINT,
+  NSDeduction BIGINT,
+  ECSNet BIGINT,
+  NOEmployee INT,
+  DPCode VARCHAR(15),
+  PAOSTOCode VARCHAR(4),
+  BillType VARCHAR(6),
+  nsdecs BIGINT,
+  nsdchq BIGINT,
+  noe INT,
+  repflg VARCHAR(1),
+  offcode VARCHAR(10),
+  tanno VARCHAR(15)
+);

@@ -1,0 +1,9 @@
+CREATE TABLE GpfMas (
+  GpfNo VARCHAR(20) NOT NULL,
+  GpfSuffix VARCHAR(5) NOT NULL,
+  EmpName VARCHAR(100),
+  DOB DATE,
+  DOR DATE,
+  BillNature VARCHAR(2),
+  PRIMARY KEY (GpfNo, GpfSuffix)
+);

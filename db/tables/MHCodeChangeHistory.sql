@@ -1,0 +1,13 @@
+CREATE TABLE MHCodeChangeHistory (
+  Id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  TokenNo BIGINT NOT NULL,
+  DOCode VARCHAR(5),
+  DPCode VARCHAR(15),
+  BillType VARCHAR(6),
+  BillAmount BIGINT,
+  P1Xml LONGTEXT,
+  ChangedBy VARCHAR(15),
+  ChangedOn DATETIME,
+  ApprovedBy VARCHAR(15),
+  KEY (TokenNo)
+);

@@ -1,0 +1,13 @@
+CREATE TABLE P2 (
+  Id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  TokenNo BIGINT NOT NULL,
+  DPCode VARCHAR(15),
+  Amt BIGINT,
+  Part VARCHAR(10),
+  OrderNo INT,
+  LCode VARCHAR(15),
+  Remarks VARCHAR(200),
+  ADHDCode VARCHAR(10),
+  `date` DATE,
+  KEY (TokenNo)
+);

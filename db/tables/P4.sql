@@ -1,0 +1,12 @@
+CREATE TABLE P4 (
+  Id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  TokenNo BIGINT NOT NULL,
+  Nature VARCHAR(1),
+  DPCode VARCHAR(15),
+  Amt BIGINT,
+  OrderNo INT,
+  LCode VARCHAR(15),
+  SubAccountNo VARCHAR(15),
+  `date` DATE,
+  KEY (TokenNo)
+);

@@ -1,0 +1,9 @@
+CREATE TABLE R2 (
+  ChallanNo BIGINT NOT NULL,
+  SlNo INT NOT NULL,
+  DPCode VARCHAR(15),
+  Amount BIGINT,
+  Remarks VARCHAR(200),
+  ADHDCode VARCHAR(10),
+  PRIMARY KEY (ChallanNo, SlNo)
+);

@@ -1,0 +1,9 @@
+CREATE TABLE R3 (
+  ChallanNo BIGINT NOT NULL,
+  SlNo INT NOT NULL,
+  MHCode VARCHAR(4),
+  DPCode VARCHAR(15),
+  Amount BIGINT,
+  SubAccountNo VARCHAR(15),
+  PRIMARY KEY (ChallanNo, SlNo)
+);

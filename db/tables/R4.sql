@@ -1,0 +1,8 @@
+CREATE TABLE R4 (
+  ChallanNo BIGINT NOT NULL,
+  SlNo INT NOT NULL,
+  DPCode VARCHAR(15),
+  Amount BIGINT,
+  Remarks VARCHAR(200),
+  PRIMARY KEY (ChallanNo, SlNo)
+);

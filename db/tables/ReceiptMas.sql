@@ -1,0 +1,6 @@
+CREATE TABLE ReceiptMas (
+  VoucherNumber INT NOT NULL PRIMARY KEY,
+  VoucherDate DATETIME,
+  DoCode VARCHAR(5),
+  ReceiptType VARCHAR(2)
+);

@@ -1,0 +1,4 @@
+CREATE TABLE ReceiptTypeMas (
+  ReceiptTypeCode VARCHAR(2) NOT NULL PRIMARY KEY,
+  ReceiptType VARCHAR(50)
+);

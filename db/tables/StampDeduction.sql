@@ -1,0 +1,3 @@
+CREATE TABLE StampDeduction (
+  DPCode VARCHAR(15) NOT NULL PRIMARY KEY
+);

@@ -1,0 +1,11 @@
+CREATE TABLE TempP3 (
+  TokenNo BIGINT NOT NULL,
+  MHCode VARCHAR(15),
+  DPCode VARCHAR(15),
+  Amount BIGINT,
+  RSANo VARCHAR(10),
+  SlNo INT,
+  SRCode VARCHAR(15),
+  SANo VARCHAR(10),
+  KEY (TokenNo)
+);

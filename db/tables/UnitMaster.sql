@@ -1,0 +1,7 @@
+CREATE TABLE UnitMaster (
+  UnitCode SMALLINT NOT NULL,
+  UnitDESC VARCHAR(50) NOT NULL,
+  TOCode VARCHAR(4) NOT NULL,
+  PRIMARY KEY (TOCode, UnitCode),
+  UNIQUE KEY (TOCode, UnitDESC)
+);

@@ -1,0 +1,43 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="bravoDor.WebUI.Admin.AdminCounter" %>
+<%@ Register TagPrefix="uc1" TagName="StripHeader" Src="~/UserControls/StripHeader.ascx" %>
+<%@ Register TagPrefix="uc1" TagName="ErrorLabel" Src="~/UserControls/ErrorLabel.ascx" %>
+<%@ Register TagPrefix="uc1" TagName="Footer" Src="~/UserControls/Footer.ascx" %>
+<!DOCTYPE html>
+<html>
+<head><title>Counter Details Correction</title></head>
+<body>
+<form id="Counter" runat="server">
+<uc1:StripHeader ID="StripHeader1" runat="server" />
+<h3><asp:Label ID="lblFormTitle" runat="server" Text="Counter Details Correction" /></h3>
+<table>
+<tr><td><asp:Label ID="lblTokenNo" runat="server" Text="Token No" /></td>
+  <td><asp:DropDownList ID="CboTokenYear" runat="server" /> <asp:DropDownList ID="DrpStocode" runat="server" />
+  <asp:TextBox ID="txtTokenNo" runat="server" MaxLength="7" AutoPostBack="True" OnTextChanged="txtTokenNo_TextChanged" />
+  <asp:RequiredFieldValidator ID="rfvTokenNo" runat="server" ControlToValidate="txtTokenNo" ErrorMessage="Enter Token No" Text="*" />
+  <asp:Button ID="btnSearch" runat="server" Text="Search" OnClick="btnSearch_Click" /> <asp:Label ID="Label1" runat="server" /></td></tr>
+<tr><td><asp:Label ID="lblDOCode" runat="server" Text="DO Code" /></td>
+  <td><asp:TextBox ID="txtDOCode" runat="server" MaxLength="5" AutoPostBack="True" OnTextChanged="txtDOCode_TextChanged" />
+  <asp:DropDownList ID="cboDrawingOfficer" runat="server" AutoPostBack="True" OnSelectedIndexChanged="DropDownList1_SelectedIndexChanged" /></td></tr>
+<tr><td><asp:Label ID="lblBillType" runat="server" Text="Bill Type" /></td>
+  <td><asp:TextBox ID="txtBillType" runat="server" Visible="False" />
+  <asp:DropDownList ID="cboBillType" runat="server" AutoPostBack="True" OnSelectedIndexChanged="cboBillType_SelectedIndexChanged" /></td></tr>
+<tr><td><asp:Label ID="lblDPCode" runat="server" Text="DP Code" /></td>
+  <td><asp:TextBox ID="txtDPCode" runat="server" MaxLength="15" />
+  <asp:DropDownList ID="cbodpcode" runat="server" AutoPostBack="True" OnSelectedIndexChanged="cbodpcode_SelectedIndexChanged" />
+  <asp:DropDownList ID="drpsubdpcode" runat="server" AutoPostBack="True" OnSelectedIndexChanged="drpsubdpcode_SelectedIndexChanged" /></td></tr>
+<tr><td><asp:Label ID="lblEcs" runat="server" Text="ECS" /></td>
+  <td><asp:DropDownList ID="CboEcs" runat="server">
+    <asp:ListItem Value="0">Non ECS</asp:ListItem><asp:ListItem Value="1">ECS Non Salary</asp:ListItem><asp:ListItem Value="2">ECS Salary</asp:ListItem>
+  </asp:DropDownList></td></tr>
+<tr><td><asp:Label ID="lblBillAmount" runat="server" Text="Bill Amount" /></td><td><asp:TextBox ID="txtBillAmount" runat="server" MaxLength="12" /></td></tr>
+<tr><td><asp:Label ID="lblCounterID" runat="server" Text="Counter ID" /></td><td><asp:TextBox ID="txtCounterID" runat="server" MaxLength="4" /></td></tr>
+</table>
+<asp:Button ID="btnSave" runat="server" Text="Save" OnClick="btnSave_Click" />
+<asp:Button ID="btnCancel" runat="server" Text="Cancel" CausesValidation="False" OnClick="btnCancel_Click" />
+<br /><asp:Label ID="lblMessage" runat="server" ForeColor="Red" />
+<asp:DataGrid ID="dgItems" runat="server" Visible="False" />
+<uc1:ErrorLabel ID="ErrorLabel1" runat="server" />
+<uc1:Footer ID="Footer1" runat="server" />
+</form>
+</body>
+</html>

@@ -1,0 +1,246 @@
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace bravoDor.Tests
+{
+    // Issue 13: challans at the receipt desk (u19) and the bank's pages (u10).
+    public class ReceiptsTests
+    {
+        // The receipt desk's home: the day, "Add/Edit Receipts Entry", then the receipt type's entry page, cleared of
+        // the break-up rows an earlier entry left in the session.
+        static Site Desk(string receiptType, Dictionary<string, string> f)
+        {
+            Site site = Site.As("u19");
+            Post(site, f, "cboInputType", "txtTransDate", "02/12/2026", "cboInputType", "Add/Edit Receipts Entry");
+            Post(site, f, "cboReceiptType", "cboReceiptType", receiptType);
+            Site.AssertPageRendered(site);
+            f.Clear();
+            Click(site, f, receiptType == "CR Challan" ? "btnClear" : "btnclear");
+            return site;
+        }
+
+        // Posts the fields kept so far plus the given name/value pairs, as a change of the control named by target.
+        static void Post(Site site, Dictionary<string, string> f, string target, params string[] pairs)
+        {
+            for (int i = 0; i < pairs.Length; i += 2)
+                f[pairs[i]] = pairs[i + 1];
+            f["__EVENTTARGET"] = target ?? "";
+            site.PostBack(f, null, false);
+        }
+
+        static void Click(Site site, Dictionary<string, string> f, string button, params string[] pairs)
+        {
+            for (int i = 0; i < pairs.Length; i += 2)
+                f[pairs[i]] = pairs[i + 1];
+            f["__EVENTTARGET"] = "";
+            site.PostBack(f, button, button == "ibtnTokenGo");
+        }
+
+        static string ValueOf(Site site, string id)
+        {
+            Match m = Regex.Match(site.Html, "<input[^>]*\\bid=\"" + Regex.Escape(id) + "\"[^>]*>");
+            Match v = Regex.Match(m.Value, "value=\"([^\"]*)\"");
+            return v.Groups[1].Value;
+        }
+
+        static string NewChallan(Site site)
+        {
+            Match m = Regex.Match(site.TextOf("lblMessage") ?? "", "Challan Number is (\\d{17})");
+            Assert.True(m.Success, "no challan number: " + site.TextOf("lblMessage") + " " + site.TextOf("errmsg"));
+            return m.Groups[1].Value;
+        }
+
+        // A CR challan with the header of MH 2054 / DO 10001.
+        static Dictionary<string, string> CRHeader(Site site)
+        {
+            Dictionary<string, string> f = new Dictionary<string, string>();
+            Post(site, f, "txtDPCode", "CboChallanYear", "2026", "DrpStocode", "0101", "cboPaymentType", "Cash",
+                "cboDOType", "Non-Gazetted", "txtDateofTr", "02/12/2026", "txtDPCode", "2054");
+            Post(site, f, "txtDOCode", "txtDOCode", "10001", "cboDrawingOfficer", "10001", "txtRName", "K. Raman");
+            return f;
+        }
+
+        static void AddCR(Site site, Dictionary<string, string> f, string code, string amount)
+        {
+            Click(site, f, "CRDetails1$btnAdd", "CRDetails1$txtDPCode", code, "CRDetails1$txtAmount", amount, "CRDetails1$txtRemarks", "recovery");
+        }
+
+        // Job 18: a CR challan with two credit heads is saved under a new number and loaded again by that number.
+        [Fact]
+        public void CRChallan_SavedWithItsBreakupAndLoadedAgain()
+        {
+            Site site = Desk("CR Challan", new Dictionary<string, string>());
+            Site.AssertAt(site, "/Input/CRChallanInput.aspx");
+            Dictionary<string, string> f = CRHeader(site);
+            AddCR(site, f, "00095AA7720", "500");
+            AddCR(site, f, "00095AA7739", "300");
+            Assert.Equal("800", site.TextOf("CRDetails1_lblBreakupTotal"));
+            f.Remove("CRDetails1$txtDPCode");
+            Click(site, f, "btnSave", "txtBillAmount", "800");
+            string challan = NewChallan(site);
+
+            Click(site, f, "ibtnTokenGo", "txtChallanNo", challan.Substring(8).TrimStart('0'));
+            Assert.Equal(challan, ValueOf(site, "txtChallanNo"));
+            Assert.Equal("800", ValueOf(site, "txtBillAmount"));
+            Assert.Contains("205400095AA7739", site.Html);
+        }
+
+        // Job 18's checks: a major head without heads of account, a detailed head other than 492/772/773 and a
+        // break-up that does not add up to the amount each get the page's own message.
+        [Fact]
+        public void CRChallan_RefusesAWrongHeadAndAnAmountTheBreakupDoesNotMake()
+        {
+            Site site = Desk("CR Challan", new Dictionary<string, string>());
+            Dictionary<string, string> f = new Dictionary<string, string>();
+            Post(site, f, "txtDPCode", "txtDPCode", "9999");
+            Assert.Equal("9999 not valid.", site.TextOf("lblMessage"));
+            f = CRHeader(site);
+            AddCR(site, f, "00095AA1110", "100");
+            Assert.StartsWith("Valid Detailed & Subdetailed Head 492", site.TextOf("CRDetails1_lblHint"));
+            AddCR(site, f, "00095AA7720", "500");
+            f.Remove("CRDetails1$txtDPCode");
+            Click(site, f, "btnSave", "txtBillAmount", "700");
+            Assert.Equal("PayBreakup is not matching Challan Amount", site.TextOf("lblMessage"));
+        }
+
+        // A departmental receipt of MH 0030 with a stamp deduction: the amount is the break-up less the stamps.
+        static Dictionary<string, string> StampReceipt(Site site)
+        {
+            Dictionary<string, string> f = new Dictionary<string, string>();
+            Post(site, f, "cboType", "CboChallanYear", "2026", "DrpStocode", "0101", "txtDateofTr", "02/12/2026",
+                "cboType", "Departmental", "cboYesNo", "N", "cboDOType", "Non-Gazetted", "txtName", "Sub Registrar");
+            Post(site, f, "txtDPCode", "txtDPCode", "0030");
+            Click(site, f, "ReceiptDetails1$btnAdd", "ReceiptDetails1$txtDPCode", "00102AA0002", "ReceiptDetails1$txtAmount", "1000");
+            f.Remove("ReceiptDetails1$txtDPCode");
+            Click(site, f, "StampDeductions1$btnAdd", "StampDeductions1$ddlDPCode", "003000103AA0004", "StampDeductions1$txtAmount", "100");
+            return f;
+        }
+
+        // Job 19: a receipt challan with its break-up and a stamp deduction is saved and loaded again by its number.
+        [Fact]
+        public void ReceiptChallan_SavedWithStampDeductionAndLoadedAgain()
+        {
+            Site site = Desk("Receipts", new Dictionary<string, string>());
+            Site.AssertAt(site, "/Receipts/Refunds_Receipts.aspx");
+            Dictionary<string, string> f = StampReceipt(site);
+            Click(site, f, "btnSave", "txtBillAmount", "900");
+            string challan = NewChallan(site);
+
+            Click(site, f, "ibtnTokenGo", "txtChallanNo", challan.Substring(8).TrimStart('0'));
+            Assert.Equal("900", ValueOf(site, "txtBillAmount"));
+            Assert.Contains("003000103AA0004", site.Html);
+        }
+
+        // Job 19's checks: the amount must be the break-up less the stamps, and a code's check digit must be right.
+        [Fact]
+        public void ReceiptChallan_RefusesAnAmountOffTheBreakupAndAWrongCheckDigit()
+        {
+            Site site = Desk("Receipts", new Dictionary<string, string>());
+            Dictionary<string, string> f = StampReceipt(site);
+            Click(site, f, "btnSave", "txtBillAmount", "1000");
+            Assert.Equal("Bill Amount should match with Sum of Breakups.", site.TextOf("lblMessage"));
+            Click(site, f, "ReceiptDetails1$btnAdd", "ReceiptDetails1$txtDPCode", "00103AA0009", "ReceiptDetails1$txtAmount", "5");
+            Assert.Equal("Pl. verify your 15digit DP Code 003000103AA0009", site.TextOf("ReceiptDetails1_lblHint"));
+        }
+
+        // Job 20: a funds remittance takes its DP code from the funds code, the remitter from the DO and the SR code
+        // from the SA number; it is saved under the number shown and loaded again. A wrong SA number is refused.
+        [Fact]
+        public void FundsRemittance_SavedUnderTheNumberShownAndLoadedAgain()
+        {
+            Site site = Desk("Funds Remittence", new Dictionary<string, string>());
+            Site.AssertAt(site, "/Receipts/Funds_OtherReceipts.aspx");
+            Dictionary<string, string> f = new Dictionary<string, string>();
+            Post(site, f, "cboFundsCode", "CboChallanYear", "2026", "DrpStocode", "0101", "cboType", "Cash",
+                "cboDOType", "Non-Gazetted", "cboFundsCode", "SP");
+            Assert.Equal("801100105AA0009", ValueOf(site, "txtDPCode"));
+            Post(site, f, "cboDrawingOfficer", "cboDrawingOfficer", "10002");
+            Assert.Equal("Headmaster, Govt. Higher Secondary School", ValueOf(site, "txtName"));
+            Post(site, f, "txtSANo", "txtName", "Govt. Hr. Sec. School", "txtSANo", "99");
+            Assert.Equal("Invalid SA Number", site.TextOf("lblMessage"));
+            Post(site, f, "txtSANo", "txtSANo", "02");
+            Click(site, f, "btnSave", "txtAmount", "12000", "txtRemarks", "SPF");
+            string challan = NewChallan(site);
+
+            Click(site, f, "ibtnTokenGo", "txtChallanNo", challan.Substring(8).TrimStart('0'));
+            Assert.Equal("12000", ValueOf(site, "txtAmount"));
+            Assert.Equal("801100105AA0009", ValueOf(site, "txtSRCode"));
+        }
+
+        // Job 21: from the receipt desk's home, the bank status of the challans of a day (start data of 01/12/2026).
+        [Fact]
+        public void BankChallanStatus_ListsTheDaysChallansWithWhatTheBankDid()
+        {
+            Site site = Site.As("u19");
+            site.PostEvent("lnkBankChallanStatus", "");
+            Site.AssertAt(site, "/Receipts/BankChallanStatus.aspx");
+            Dictionary<string, string> f = new Dictionary<string, string>();
+            Click(site, f, "btnSubmit", "txtTransDate", "01/12/2026");
+            Site.AssertPageRendered(site);
+            Assert.Matches("20260101000042003</td>.*?<td>400</td><td>01/12/2026</td><td>Received</td>", Regex.Replace(site.Html, "\\s+", " "));
+            Assert.Contains("20260101000042001", site.Html);
+        }
+
+        static Dictionary<string, string> BankFields(params string[] pairs)
+        {
+            Dictionary<string, string> f = new Dictionary<string, string>();
+            f["CboChallanYear"] = "2026";
+            for (int i = 0; i < pairs.Length; i += 2)
+                f[pairs[i]] = pairs[i + 1];
+            return f;
+        }
+
+        // Job 22: a challan entered at the receipt desk is found by the bank (u10, its home page) by its serial and
+        // taken in as cash; it is then on the bank's scroll of that day.
+        [Fact]
+        public void BankChallanAccept_TakesInAChallanEnteredAtTheDesk()
+        {
+            Site desk = Desk("Receipts", new Dictionary<string, string>());
+            Dictionary<string, string> f = StampReceipt(desk);
+            Click(desk, f, "btnSave", "txtBillAmount", "900");
+            string challan = NewChallan(desk);
+
+            Site bank = Site.As("u10");
+            Site.AssertAt(bank, "/Bank/BankChallanAccept.aspx");
+            bank.PostBack(BankFields("txtChallanno", challan.Substring(8).TrimStart('0')), "ibtnTokenGo", true);
+            Assert.Equal(challan, bank.TextOf("clblChallanNo"));
+            Assert.Equal("Sub Registrar", bank.TextOf("clblRemittername"));
+            bank.PostBack(BankFields("txtChallanno", challan, "txtTransDate", "03/12/2026", "radPaymentMode", "0"), "btnAccept", false);
+            Assert.Contains("Challan Accepted Successfully...", bank.Html);
+
+            bank.Get("BankScrollReport.aspx");
+            bank.PostBack(BankFields("txtTransdate", "03/12/2026"), "btnAccept", false);
+            Assert.Matches(challan + " .*Sub Registrar +900 +Cash", bank.Html);
+        }
+
+        // Job 23: a cheque challan the bank has taken in (start data) is realized; then it is no longer pending and
+        // the page says the number is invalid.
+        [Fact]
+        public void BankChallanRealization_RealizesATakenInCheque()
+        {
+            Site bank = Site.As("u10");
+            bank.Get("BankChallanRealization.aspx");
+            Site.AssertAt(bank, "/Bank/BankChallanRealization.aspx");
+            bank.PostBack(BankFields("txtChallanno", "42002"), "ibtnTokenGo", true);
+            Assert.Equal("750", bank.TextOf("clblAmount"));
+            Assert.Matches("value=\"2\" checked=\"checked\"|checked=\"checked\" value=\"2\"", bank.Html);
+            bank.PostBack(BankFields("txtChallanno", "20260101000042002", "txtTransDate", "04/12/2026", "radPaymentMode", "2"), "btnAccept", false);
+            Assert.Contains("Challan Accepted Successfully...", bank.Html);
+            bank.PostBack(BankFields("txtChallanno", "42002"), "ibtnTokenGo", true);
+            Assert.Equal("Invalid Challan Number...", bank.TextOf("errmsg"));
+        }
+
+        // Job 24: the bank scroll of a day lists the cash taken in that day, with the total (start data of 01/12/2026).
+        [Fact]
+        public void BankScroll_ListsTheDaysChallansWithTheirTotal()
+        {
+            Site bank = Site.As("u10");
+            bank.Get("BankScrollReport.aspx");
+            bank.PostBack(BankFields("txtTransdate", "01/12/2026"), "btnAccept", false);
+            Site.AssertPageRendered(bank);
+            Assert.Matches("20260101000042003 +10001 +2054 +Treasury Officer +400 +Cash", bank.Html);
+            Assert.Matches("Total : +400", bank.Html);
+        }
+    }
+}
