@@ -1,12 +1,13 @@
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace bravoDor.Tests
 {
-    // Issue 16: the auditor picks a token, is routed to its bill type's audit form, saves it and sees it again.
+    // Issue 16: the auditor picks a token keyed at the counter and input desk (db/seed/50-audit.sql), is routed to its
+    // sub-category's audit form, saves it, passes the check list and sees the bill again in update mode.
     public class AuditTests
     {
-        // The auditor's home with the running part of a seeded token (db/seed/50-audit.sql) entered.
         static Site Token(string user, string token)
         {
             Site site = Site.As(user);
@@ -14,24 +15,48 @@ namespace bravoDor.Tests
             return site;
         }
 
-        // Bill Sub Category-1 chosen in the bill header: BillInfo sends the auditor to that sub-category's form.
-        static void Pick(Site site, string subCategory)
+        // An AutoPostBack control's change (a drop-down or text box raises it through setTimeout, which PostEvent does not read).
+        static void Change(Site site, string id, params string[] fields)
         {
-            string list = site.NameOf("cboBillSubCategory1");
-            site.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", list }, { list, subCategory } }, null, false);
+            Dictionary<string, string> form = Form(fields);
+            form["__EVENTTARGET"] = site.NameOf(id);
+            site.PostBack(form, null, false);
         }
 
-        static void Post(Site site, string button, params string[] fields)
+        // The token's form: Bill Sub Category-1 chosen in the bill header on the auditor's home.
+        static Site Open(string token, string subCategory)
+        {
+            Site site = Token("u2", token);
+            Change(site, "cboBillSubCategory1", "cboBillSubCategory1", subCategory);
+            return site;
+        }
+
+        static Dictionary<string, string> Form(string[] fields)
         {
             Dictionary<string, string> form = new Dictionary<string, string>();
             for (int i = 0; i < fields.Length; i += 2)
                 form[fields[i]] = fields[i + 1];
-            site.PostBack(form, button, false);
+            return form;
         }
 
-        static void AssertShows(Site site, string text)
+        static void Post(Site site, string button, params string[] fields)
         {
-            Assert.True(site.Html.Contains(text), "expected \"" + text + "\" on " + site.Url + ": " + Site.Excerpt(site.Html));
+            site.PostBack(Form(fields), button, false);
+        }
+
+        // Continue with every check item of the auditor's column left ticked: no objection, back to the bill in update mode.
+        static void Continue(Site site)
+        {
+            Dictionary<string, string> form = new Dictionary<string, string>();
+            foreach (Match m in Regex.Matches(site.Html, "<input[^>]*type=\"checkbox\" name=\"([^\"]*)\" checked=\"checked\" />"))
+                form[m.Groups[1].Value] = "on";
+            site.PostBack(form, "btnContinue", false);
+        }
+
+        static void AssertShows(Site site, params string[] texts)
+        {
+            foreach (string text in texts)
+                Assert.True(site.Html.Contains(text), "expected \"" + text + "\" on " + site.Url + ": " + Site.Excerpt(site.Html));
         }
 
         [Fact]
@@ -41,32 +66,245 @@ namespace bravoDor.Tests
             Site.AssertAt(site, "/Audit/AuditDefault.aspx");
             Site.AssertPageRendered(site);
             AssertShows(site, "Book Adjustment Bills");
-            Pick(site, "150100");
+            Change(site, "cboBillSubCategory1", "cboBillSubCategory1", "150100");
             Site.AssertAt(site, "/audit/Adjustment.aspx");
             Site.AssertPageRendered(site);
         }
 
         [Fact]
-        public void PickToken_RefusesAnUnknownToken()
+        public void PickToken_RefusesAnUnknownTokenAndATokenOfAnotherLevel()
         {
             Site site = Token("u2", "50999");
             AssertShows(site, "Incorrect Token Number");
+            site = Token("u3", "50017");
+            AssertShows(site, "Token Number is not valid in this level");
         }
 
         [Fact]
         public void Adjustment_IsSavedAndShownAgainForUpdate()
         {
-            Site site = Token("u2", "50002");
-            Pick(site, "150100");
+            Site site = Open("50002", "150100");
             Post(site, "btnSave", "YesNo1", "Y", "txtCreditDPCode", "205400095AA0101", "txtPrev_TokenNo", "202601010050001",
                 "txtPrev_Tokendt", "01/12/2026", "txtAmount", "0");
             AssertShows(site, "Saved successfully.");
-            site.PostBack(new Dictionary<string, string> { { site.NameOf("chkSelection"), "on" } }, "btnContinue", false);
+            Continue(site);
             Site.AssertAt(site, "/audit/Adjustment.aspx");
-            AssertShows(site, "value=\"205400095AA0101\"");
-            AssertShows(site, "value=\"Update\"");
+            AssertShows(site, "value=\"205400095AA0101\"", "value=\"Update\"");
             Post(site, "btnSave", "YesNo1", "Y", "txtCreditDPCode", "999999999AA0209", "txtAmount", "0");
             AssertShows(site, "DPCode Not valid");
+        }
+
+        [Fact]
+        public void ComputerAdvance_IsSavedWithTheSubscriberOfTheGpfNumber()
+        {
+            Site site = Open("50003", "070100");
+            Change(site, "txtGPFNo", "txtGPFNo", "50001", "cboGpfSuffix", "AGS");
+            AssertShows(site, "value=\"R. Kumar\"");
+            Post(site, "btnSave", "txtGPFNo", "50001", "cboGpfSuffix", "AGS", "txtName", "R. Kumar", "drpDesignation", "Assistant",
+                "txtSanctionOrder", "SO/50003", "txtSanctionDate", "01/12/2026", "txtBasic", "25000", "txtnoinstall", "40");
+            AssertShows(site, "Bill Saved");
+            Continue(site);
+            AssertShows(site, "value=\"SO/50003\"", "value=\"25000\"", "value=\"Update\"");
+        }
+
+        [Fact]
+        public void Commutation_IsSavedAndShownAgain()
+        {
+            Site site = Open("50004", "120100");
+            Post(site, "btnSave", "txtPpoNo", "PPO50004", "txtName", "K. Ravi", "txtOriginalPension", "12000", "txtCommutedPortion", "4000",
+                "txtDeductions", "0");
+            AssertShows(site, "Click on Look up to see any previous payments");
+            Continue(site);
+            AssertShows(site, "value=\"PPO50004\"", "value=\"4000\"", "value=\"Update\"");
+        }
+
+        [Fact]
+        public void Dcrg_TakesTheAuthorisationOfTheTapalAndTalliesWithTheBill()
+        {
+            Site site = Open("50005", "120200");
+            Change(site, "txtTapalNo", "txtTapalDate", "20/11/2026", "txtTapalNo", "T50005");
+            AssertShows(site, "value=\"PPO50005\"", "value=\"305000\"");
+            Post(site, "btnsave", "txtTapalDate", "20/11/2026", "txtTapalNo", "T50005", "txtDeductions", "0");
+            AssertShows(site, "Consolidate Amount should match with Bill Amount");
+            Post(site, "btnsave", "txtTapalDate", "20/11/2026", "txtTapalNo", "T50005", "txtDeductions", "5000");
+            AssertShows(site, "Data Saved");
+            Continue(site);
+            AssertShows(site, "value=\"T50005\"", "value=\"5000\"", "value=\"Update\"");
+        }
+
+        [Fact]
+        public void DepositRefund_ShowsTheDepositAndItsEarlierRefunds()
+        {
+            Site site = Open("50006", "160100");
+            Change(site, "txtDepositNo", "txtDepositNo", "50006");
+            AssertShows(site, "value=\"V. Murugan\"", "value=\"10000\"");
+            Post(site, "btnSave", "txtDepositNo", "202601010050006", "cboCreditVer", "Yes", "txtRefundOrderNo", "RO/50006",
+                "txtPaymentDate", "05/12/2026", "txtRefAuth", "COL", "txtDateofRefund", "05/12/2026", "txtToWhom", "V. Murugan",
+                "txtDrawingOfficer", "10001", "textDpCode", "843500101AA0001", "txtRefundAmt", "2500");
+            AssertShows(site, "Data Saved");
+            Continue(site);
+            AssertShows(site, "value=\"RO/50006\"", "RO/50090", "value=\"Update\"");
+        }
+
+        [Fact]
+        public void EarnedLeave_IsSavedForTheSubscriber()
+        {
+            Site site = Open("50008", "120300");
+            Change(site, "txtGPFNo", "txtGPFNo", "50003", "cboGpfSuffix", "AIS");
+            Post(site, "btnSave", "txtGPFNo", "50003", "cboGpfSuffix", "AIS", "txtName", "P. Raman", "txtSanctionOrderNo", "SO/50008",
+                "txtSanctionDate", "01/12/2026", "txtElDays", "240", "txtElAmount", "60000", "txtELPADays", "0", "txtELPAAmount", "0");
+            AssertShows(site, "Data Saved");
+            Continue(site);
+            AssertShows(site, "value=\"P. Raman\"", "value=\"240\"", "value=\"Update\"");
+        }
+
+        [Fact]
+        public void EducationAdvance_TakesTheCoursesAdmissibleAmount()
+        {
+            Site site = Open("50009", "070300");
+            Assert.Equal("20000", site.TextOf("lblAmountText"));
+            Change(site, "txtGPFNo", "txtGPFNo", "50002", "cboGpfSuffix", "AGS");
+            Post(site, "btnSave", "txtGPFNo", "50002", "cboGpfSuffix", "AGS", "txtSanctionOrder", "SO/50009", "txtSanctionDate", "02/12/2026",
+                "cboCourseType", "E1", "txtnoinstall", "10");
+            AssertShows(site, "Data Saved");
+            Continue(site);
+            AssertShows(site, "value=\"SO/50009\"", "value=\"Update\"");
+        }
+
+        [Fact]
+        public void Fbf_ChecksTheClaimAmountAndTheDates()
+        {
+            Site site = Open("50010", "120400");
+            Change(site, "txtGPFNo", "txtGPFNo", "50002", "cboGpfSuffix", "AGS");
+            string[] claim = { "txtGPFNo", "50002", "cboGpfSuffix", "AGS", "txtSanctionOrder", "SO/50010", "txtSanctionDate", "01/12/2026" };
+            Post(site, "btnSave", Join(claim, "cboTypeofClaim", "2", "txtDeath", "10/11/2026"));
+            AssertShows(site, "Claim Amount Should Be Equal to 145000");
+            Post(site, "btnSave", Join(claim, "cboTypeofClaim", "1", "txtDeath", "10/12/2026"));
+            AssertShows(site, "Death date should be before Sanction date");
+            Post(site, "btnSave", Join(claim, "cboTypeofClaim", "1", "txtDeath", "10/11/2026"));
+            AssertShows(site, "Bill saved successfully.");
+        }
+
+        static string[] Join(string[] a, params string[] b)
+        {
+            List<string> all = new List<string>(a);
+            all.AddRange(b);
+            return all.ToArray();
+        }
+
+        [Fact]
+        public void FestivalAdvance_AllowsTheAdvanceOfTheNumberOfPersons()
+        {
+            Site site = Open("50011", "070400");
+            string[] bill = { "txtSanctionOrder", "SO/50011", "txtSanctionDate", "03/12/2026", "cboFestival", "1", "txtAuthority", "Collector",
+                "txtDepartment", "Revenue" };
+            Post(site, "lblSave", Join(bill, "txtNumberofPersons", "1"));
+            AssertShows(site, "Bill Amount is Incorrect for the Number of Persons entered");
+            Post(site, "lblSave", Join(bill, "txtNumberofPersons", "2"));
+            AssertShows(site, "Data Saved");
+            Continue(site);
+            AssertShows(site, "value=\"Collector\"", "value=\"Update\"");
+        }
+
+        [Fact]
+        public void GrantsInAid_TalliesGrossAndDeductionsWithTheBill()
+        {
+            Site site = Open("50013", "130100");
+            string[] bill = { "txtSanctionOrder", "GO/50013", "txtSanctionDate", "01/12/2026", "txtGross", "100000" };
+            Post(site, "btnSave", Join(bill, "txtDeductions", "0"));
+            AssertShows(site, "Incorrect Gross and Deduction Values");
+            Post(site, "btnSave", Join(bill, "txtDeductions", "5000"));
+            AssertShows(site, "Data saved");
+            Continue(site);
+            AssertShows(site, "value=\"GO/50013\"", "value=\"Update\"");
+            site = Open("50014", "130200");
+            Post(site, "btnsave", "txtSO", "GO/50014", "txtDate", "01/12/2026", "txtAmt", "100000", "txtDrawAmt", "40000", "txtbalance", "60000");
+            AssertShows(site, "Data saved");
+        }
+
+        [Fact]
+        public void FinalAuditor_ReturnsTheBillWithTheObjectionMemo()
+        {
+            Site site = Token("u4", "50020");
+            Site.AssertAt(site, "/audit/Adjustment.aspx");
+            Post(site, "btnSave", "YesNo1", "Y", "txtCreditDPCode", "205400095AA0101", "txtAmount", "0");
+            AssertShows(site, "Updated successfully.");
+            site.PostBack(null, "btnContinue", false);
+            AssertShows(site, "Following items are selected for Bill Objection");
+            site.PostBack(null, "btnConfirm", false);
+            AssertShows(site, "FORM NUMBER 69", "Earlier token and adjustment amount verified - not in order");
+        }
+
+        [Fact]
+        public void CounterEntry_IsCorrectedByTheAuditor()
+        {
+            Site site = Site.As("u3");
+            site.PostEvent("lnkEditTokenNo", "");
+            Site.AssertAt(site, "/audit/AuditCounter.aspx");
+            Change(site, "txtTokenNo", "txtTokenNo", "50015");
+            AssertShows(site, "value=\"7000\"");
+            Post(site, "btnSave", "txtDOCode", "10001", "txtDPCode", "205400095AA0209", "txtBillAmount", "7500");
+            AssertShows(site, "If you changed DOCODE/DPCODE/BILLAMOUNT Process Bill from Auditor-1");
+            Change(site, "txtTokenNo", "txtTokenNo", "50015");
+            AssertShows(site, "value=\"7500\"");
+        }
+
+        [Fact]
+        public void BillStatus_IsResetToAnEarlierStageAndShownInTheEnquiry()
+        {
+            Site site = Site.As("u3");
+            site.PostEvent("lnkResetBillStatus", "");
+            Site.AssertAt(site, "/audit/AuditResetBillStatus.aspx");
+            Change(site, "txtTokenNo", "txtTokenNo", "50016");
+            AssertShows(site, "value=\"8000\"", "With Auditor-2");
+            Post(site, "btnSave", "drpSetBillStatus", "1");
+            AssertShows(site, "Bill Status Updated successfully.");
+            site.PostEvent("lnlbillstatus", "");
+            Site.AssertAt(site, "/audit/AudtBillStatus.aspx");
+            Post(site, "btnSubmitbyToken", "radbillStatusby", "1", "txtQueryTokenNo", "50016");
+            AssertShows(site, "value=\"202601010050016\"", "value=\"Bill Received\"");
+            Post(site, "btnSubmitbyDate", "radbillStatusby", "0", "txtTransactionDate", "02/12/2026");
+            AssertShows(site, "202601010050019");
+        }
+
+        [Fact]
+        public void MhCodeChange_IsApprovedOrRejectedByTheFinalAuditor()
+        {
+            Site site = Site.As("u4");
+            site.PostEvent("LinkMHChange", "");
+            Site.AssertAt(site, "/audit/ApproveMHCodeChange.aspx");
+            AssertShows(site, "202601010050018", "202601010050021");
+            site.PostEvent("lnkToken", "");
+            AssertShows(site, "220201101AA0105");
+            site.PostBack(null, "btnApprove", false);
+            AssertShows(site, "202601010050018Approved successfully.");
+            string reject = site.NameOf("chkReject");
+            site.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", reject }, { reject, "on" } }, null, false);
+            AssertShows(site, "202601010050021 Rejected successfully.");
+        }
+
+        [Fact]
+        public void EcsBill_ListsItsEmployeesWithTheDecryptedNet()
+        {
+            Site site = Token("u2", "50019");
+            AssertShows(site, "ECS Non Salary", "EmployeeDetailsDisplay.aspx");
+            site.Get("/audit/EmployeeDetailsDisplay.aspx");
+            Site.AssertPageRendered(site);
+            AssertShows(site, "A. Devi", "18500", "22300");
+        }
+
+        [Fact]
+        public void ChangePassword_ChecksTheOldPasswordAndSetsTheNewOne()
+        {
+            Site site = Site.As("u50002");
+            site.Get("/audit/ChangePassword.aspx");
+            Post(site, "btnSubmit", "txtoldPassword", "Wrong@123", "txtPassword", "Pass@456", "txtConfirmpassword", "Pass@456");
+            AssertShows(site, "Old Password is Not Correct...");
+            Post(site, "btnSubmit", "txtoldPassword", Site.Password, "txtPassword", "Pass@456", "txtConfirmpassword", "Pass@456");
+            AssertShows(site, "Password is Changed Successfully...");
+            site.PostEvent("lbtnLogout", "");
+            site.Login("u50002", "Pass@456", Site.Secondary);
+            Site.AssertAt(site, "/Audit/AuditDefault.aspx");
         }
     }
 }

@@ -61,7 +61,7 @@ namespace bravoDor.Tests
         public void InputHome_Reports_FixesTheSubAccountsOfTheDay()
         {
             Site site = InputMenu("Reports");
-            Assert.True(false, site.Url + " " + System.Text.RegularExpressions.Regex.Replace(site.Html, "<script.*?</script>", "", RegexOptions.Singleline).Substring(0, 3000));
+            Assert.DoesNotContain("No Records Found", site.Html);
             Site verify = Site.As("u16");
             Click(verify, "ibtnTokenGo", "cbostatus", "v", "txtTokenNo", "41006");
             Assert.Matches("SA NO\\.\\s*:412", verify.TextOf("txtReportText"));
@@ -196,12 +196,14 @@ namespace bravoDor.Tests
             Assert.Equal("DP Code 207101101AA0007 is not valid.", site.TextOf("errmsg"));
         }
 
-        // Job 15: a cheque entry of this month is corrected from "Update Cheque/Other Pension Entry".
+        // Job 15: an unknown token is reported; a cheque entry of this month is corrected from "Update Cheque/Other Pension Entry".
         [Fact]
         public void UpdateChequeEntry_CorrectsTheAmount()
         {
             Site site = InputMenu("Update Cheque/Other Pension Entry");
             Site.AssertAt(site, "/Input/UpdateChequeEntry.aspx");
+            Click(site, "ibtnTokenGo", "txtTokenNo", "41999");
+            Assert.Equal("Cheque Entry is not Found", Alert(site));
             Click(site, "ibtnTokenGo", "txtTokenNo", "41010");
             Assert.Equal("4101001", ValueOf(site, "txtChequeNo"));
             Click(site, "btnSave", "txtDOCode", "10001", "cboDrawingOfficer", "10001", "txtDPCode", "205400095AA0503", "txtChequeNo", "4101001",

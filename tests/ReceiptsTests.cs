@@ -9,9 +9,10 @@ namespace bravoDor.Tests
     {
         // The receipt desk's home: the day, "Add/Edit Receipts Entry", then the receipt type's entry page, cleared of
         // the break-up rows an earlier entry left in the session.
-        static Site Desk(string receiptType, Dictionary<string, string> f)
+        static Site Desk(string receiptType)
         {
             Site site = Site.As("u19");
+            Dictionary<string, string> f = new Dictionary<string, string>();
             Post(site, f, "cboInputType", "txtTransDate", "02/12/2026", "cboInputType", "Add/Edit Receipts Entry");
             Post(site, f, "cboReceiptType", "cboReceiptType", receiptType);
             Site.AssertPageRendered(site);
@@ -70,7 +71,7 @@ namespace bravoDor.Tests
         [Fact]
         public void CRChallan_SavedWithItsBreakupAndLoadedAgain()
         {
-            Site site = Desk("CR Challan", new Dictionary<string, string>());
+            Site site = Desk("CR Challan");
             Site.AssertAt(site, "/Input/CRChallanInput.aspx");
             Dictionary<string, string> f = CRHeader(site);
             AddCR(site, f, "00095AA7720", "500");
@@ -91,7 +92,7 @@ namespace bravoDor.Tests
         [Fact]
         public void CRChallan_RefusesAWrongHeadAndAnAmountTheBreakupDoesNotMake()
         {
-            Site site = Desk("CR Challan", new Dictionary<string, string>());
+            Site site = Desk("CR Challan");
             Dictionary<string, string> f = new Dictionary<string, string>();
             Post(site, f, "txtDPCode", "txtDPCode", "9999");
             Assert.Equal("9999 not valid.", site.TextOf("lblMessage"));
@@ -121,7 +122,7 @@ namespace bravoDor.Tests
         [Fact]
         public void ReceiptChallan_SavedWithStampDeductionAndLoadedAgain()
         {
-            Site site = Desk("Receipts", new Dictionary<string, string>());
+            Site site = Desk("Receipts");
             Site.AssertAt(site, "/Receipts/Refunds_Receipts.aspx");
             Dictionary<string, string> f = StampReceipt(site);
             Click(site, f, "btnSave", "txtBillAmount", "900");
@@ -132,16 +133,20 @@ namespace bravoDor.Tests
             Assert.Contains("003000103AA0004", site.Html);
         }
 
-        // Job 19's checks: the amount must be the break-up less the stamps, and a code's check digit must be right.
+        // Job 19's checks: the amount must be the break-up less the stamps, a code's check digit must be right, and a
+        // deposit needs its DO.
         [Fact]
         public void ReceiptChallan_RefusesAnAmountOffTheBreakupAndAWrongCheckDigit()
         {
-            Site site = Desk("Receipts", new Dictionary<string, string>());
+            Site site = Desk("Receipts");
             Dictionary<string, string> f = StampReceipt(site);
             Click(site, f, "btnSave", "txtBillAmount", "1000");
             Assert.Equal("Bill Amount should match with Sum of Breakups.", site.TextOf("lblMessage"));
             Click(site, f, "ReceiptDetails1$btnAdd", "ReceiptDetails1$txtDPCode", "00103AA0009", "ReceiptDetails1$txtAmount", "5");
             Assert.Equal("Pl. verify your 15digit DP Code 003000103AA0009", site.TextOf("ReceiptDetails1_lblHint"));
+            Post(site, f, "cboYesNo", "cboYesNo", "Y");
+            Click(site, f, "btnSave", "txtBillAmount", "900", "txtDOCode", "");
+            Assert.Equal("DOCode not valid", site.TextOf("lblMessage"));
         }
 
         // Job 20: a funds remittance takes its DP code from the funds code, the remitter from the DO and the SR code
@@ -149,7 +154,7 @@ namespace bravoDor.Tests
         [Fact]
         public void FundsRemittance_SavedUnderTheNumberShownAndLoadedAgain()
         {
-            Site site = Desk("Funds Remittence", new Dictionary<string, string>());
+            Site site = Desk("Funds Remittence");
             Site.AssertAt(site, "/Receipts/Funds_OtherReceipts.aspx");
             Dictionary<string, string> f = new Dictionary<string, string>();
             Post(site, f, "cboFundsCode", "CboChallanYear", "2026", "DrpStocode", "0101", "cboType", "Cash",
@@ -196,7 +201,7 @@ namespace bravoDor.Tests
         [Fact]
         public void BankChallanAccept_TakesInAChallanEnteredAtTheDesk()
         {
-            Site desk = Desk("Receipts", new Dictionary<string, string>());
+            Site desk = Desk("Receipts");
             Dictionary<string, string> f = StampReceipt(desk);
             Click(desk, f, "btnSave", "txtBillAmount", "900");
             string challan = NewChallan(desk);
@@ -241,6 +246,31 @@ namespace bravoDor.Tests
             Site.AssertPageRendered(bank);
             Assert.Matches("20260101000042003 +10001 +2054 +Treasury Officer +400 +Cash", bank.Html);
             Assert.Matches("Total : +400", bank.Html);
+        }
+
+        // Job 25 (no link reaches the page): a receipt voucher is saved, two DP code rows are added through the
+        // grid's Update, and the list shows them with their total.
+        [Fact]
+        public void VoucherReceipts_SavesAVoucherAndListsItsRowsWithTheTotal()
+        {
+            Site site = Site.As("u19");
+            site.Get("/Receipts/Receipts.aspx");
+            Site.AssertPageRendered(site);
+            Dictionary<string, string> f = new Dictionary<string, string>();
+            Click(site, f, "btnSave", "txtVoucherNo", "42102", "txtVoucherDate", "12/02/2026", "cboDoCode", "10002", "cboReceiptType", "02");
+            Assert.Equal("Saved successfully.", site.TextOf("lblMessage"));
+            foreach (string[] row in new string[][] { new string[] { "007000800AA0000", "300" }, new string[] { "004100101AA0003", "200" } })
+            {
+                Click(site, f, "btnAdd");
+                Match update = Regex.Match(site.Html, "__doPostBack\\(&#39;([^&]*)&#39;,&#39;&#39;\\)\">Update<");
+                Dictionary<string, string> g = new Dictionary<string, string>(f);
+                g[site.NameOf("txtDpCode")] = row[0];
+                g[site.NameOf("txtAmount")] = row[1];
+                Post(site, g, update.Groups[1].Value);
+                Assert.Equal("DP Code:" + row[0] + " added successfully.", site.TextOf("lblMessage"));
+            }
+            Post(site, f, "lbtnList");
+            Assert.Matches("<td>Total</td><td>&nbsp;</td><td>500</td>", Regex.Replace(site.Html, "\\s+", ""));
         }
     }
 }

@@ -141,7 +141,24 @@ namespace bravoDor.Tests
             return m.Success ? WebUtility.HtmlDecode(Regex.Replace(m.Groups[3].Value, "<[^>]*>", "")).Trim() : null;
         }
 
-        string Send(Uri uri, string body)
+        // Posts the current page's form as multipart/form-data with one file (an HtmlInputFile, text content) and the clicked button.
+        public string PostFile(IDictionary<string, string> fields, string button, string fileId, string fileName, string content)
+        {
+            Dictionary<string, string> form = Hidden(Html);
+            if (fields != null)
+                foreach (KeyValuePair<string, string> f in fields)
+                    form[NameOf(f.Key)] = f.Value;
+            form[NameOf(button)] = button;
+            string boundary = "----" + Guid.NewGuid().ToString("N"), part = "--" + boundary + "\r\nContent-Disposition: form-data; name=\"";
+            StringBuilder body = new StringBuilder();
+            foreach (KeyValuePair<string, string> f in form)
+                body.Append(part).Append(f.Key).Append("\"\r\n\r\n").Append(f.Value).Append("\r\n");
+            body.Append(part).Append(NameOf(fileId)).Append("\"; filename=\"").Append(fileName)
+                .Append("\"\r\nContent-Type: application/octet-stream\r\n\r\n").Append(content).Append("\r\n--").Append(boundary).Append("--\r\n");
+            return Send(Url, body.ToString(), "multipart/form-data; boundary=" + boundary);
+        }
+
+        string Send(Uri uri, string body, string contentType = "application/x-www-form-urlencoded")
         {
             CheckListening();
             for (int hops = 0; hops < 10; hops++)
@@ -154,7 +171,7 @@ namespace bravoDor.Tests
                 if (body != null)
                 {
                     req.Method = "POST";
-                    req.ContentType = "application/x-www-form-urlencoded";
+                    req.ContentType = contentType;
                     byte[] bytes = Encoding.UTF8.GetBytes(body);
                     using (Stream s = req.GetRequestStream())
                         s.Write(bytes, 0, bytes.Length);

@@ -8,9 +8,9 @@ BEGIN
     (SELECT DATE_FORMAT(MIN(i.ChqDyDate), '%d/%m/%Y') FROM ChequeInd i WHERE i.TokenNo = c.TokenNo) AS ChqDyDate,
     t.BillDesc, c.CounterUserId AS ReceivedBy, NULL AS Auditor1, NULL AS Auditor2, NULL AS Auditor3,
     c.ChqPrintedBy, (SELECT MIN(i.ChqDeliveredBy) FROM ChequeInd i WHERE i.TokenNo = c.TokenNo) AS ChqDeliveredBy,
-    b.NoofCheques, NULL AS ReturnBy, NULL AS ReturnDate, c.passeddate,
+    b.NoofCheques, c.ReturnBy, DATE_FORMAT(c.ReturnDate, '%d/%m/%Y') AS ReturnDate, c.passeddate,
     (SELECT DATE_FORMAT(MIN(i.ChequeDate), '%d/%m/%Y') FROM ChequeInd i WHERE i.TokenNo = c.TokenNo) AS ChequeDate,
-    c.BillType, NULL AS OverruleRemark, c.ecs, c.ecsbatch
+    c.BillStatus AS BillStatusCode, NULL AS OverruleRemark, LOWER(c.BillMode) AS BillMode, c.ecs, c.ecsbatch, c.BillType
   FROM CounterStage c
   LEFT JOIN BillStatusMas s ON s.BillStatus = c.BillStatus
   LEFT JOIN BillTypeMas t ON t.BillType = c.BillType

@@ -2,7 +2,8 @@ DROP PROCEDURE IF EXISTS DdoMasDel;
 DELIMITER //
 CREATE PROCEDURE DdoMasDel(`@DOCODE` VARCHAR(5), `@TOCode` VARCHAR(4))
 BEGIN
+  -- a drawing officer whose bills are keyed (P1) stays
   DELETE FROM DdoMas WHERE DOCODE = `@DOCODE` AND TOCode = `@TOCode`
-    AND NOT EXISTS (SELECT 1 FROM CounterStage WHERE DOCode = `@DOCODE` AND TOCode = `@TOCode`);
+    AND NOT EXISTS (SELECT 1 FROM P1 WHERE DOCode = `@DOCODE`);
 END //
 DELIMITER ;

@@ -26,3 +26,12 @@ INSERT INTO DdoMas (DOCODE, TOCode, DODESC, ADD1, ADD2, ADD3, City, State, PinCo
 -- The office's control settings kept by the control master.
 UPDATE ControlMas SET SPF_Amt = 20, SPF_Refund = 10, Cycle_Advance = 500, FA = 5000, RetirementAge = 60, SubType = 'B',
   HBAIns = 180, KhadiIns = 10, LastTokenNo = 0 WHERE TOCode = '0101';
+
+-- Office 3201 of this module's own with its administrator u32006 (password Pass@123, secondary sec123), so that the
+-- control and challan/token settings can be changed without touching the start office.
+INSERT INTO ControlMas (TOCode, Office, Fin_Year, Officer1, Officer2, PaoSto, StoCode, Audit_Level, PassOrderSign1, PassOrderSign2,
+  HillStation, bpbudget, TokenYear, SPF_Amt, SPF_Refund, Cycle_Advance, FA, RetirementAge, SubType, HBAIns, KhadiIns, LastTokenNo)
+VALUES ('3201', 'PAO - Masters Test', '2024-2025', 'Pay and Accounts Officer', 'Asst. PAO', 'PAO', '3201', 3,
+  'Pay and Accounts Officer', 'Asst. PAO', 'N', 'Y', 2026, 20, 10, 500, 5000, 60, 'B', 180, 10, 0);
+INSERT INTO masUsers (UserId, UserName, OriginalPassword, SecondaryPassword, UserTypeID, StatusID, TOCode) VALUES
+  ('u32006', 'Admin 3201', 'F1-5B-3B-D4-AA-F2-5B-69-45-8C-DB-90-B7-2B-7C-A6', 'sec123', 6, 'A', '3201');

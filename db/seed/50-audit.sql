@@ -27,7 +27,21 @@ INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount,
   BillStatus, PresentedDate, BillMode, InputDate) VALUES
   (202601010050001, '0101', '205400095AA0209', '10001', '150000', 0, 10, 'u1', '', '0', 0, 1, '2026-12-01 10:00:00', 'C', '2026-12-01 11:00:00'),
   (202601010050002, '0101', '205400095AA0209', '10001', '150000', 0, 10, 'u1', '', '0', 0, 1, '2026-12-01 10:05:00', 'C', '2026-12-01 11:00:00'),
-  (202601010050003, '0101', '205400095AA0209', '10001', '070000', 40000, 10, 'u1', '', '0', 0, 1, '2026-12-01 10:10:00', 'C', '2026-12-01 11:00:00');
+  (202601010050003, '0101', '205400095AA0209', '10001', '070000', 40000, 10, 'u1', '', '0', 0, 1, '2026-12-01 10:10:00', 'C', '2026-12-01 11:00:00'),
+  (202601010050004, '0101', '205400095AA0209', '10001', '120000', 150000, 10, 'u1', '', '0', 0, 1, '2026-12-01 10:04:00', 'C', '2026-12-01 11:00:00'),
+  (202601010050005, '0101', '205400095AA0209', '10001', '120000', 300000, 10, 'u1', '', '0', 0, 1, '2026-12-01 10:05:00', 'C', '2026-12-01 11:00:00'),
+  (202601010050006, '0101', '205400095AA0209', '10001', '160000', 2500, 10, 'u1', '', '0', 0, 1, '2026-12-01 10:06:00', 'C', '2026-12-01 11:00:00'),
+  (202601010050007, '0101', '205400095AA0209', '10001', '140000', 1500, 10, 'u1', '', '0', 0, 1, '2026-12-01 10:07:00', 'C', '2026-12-01 11:00:00'),
+  (202601010050008, '0101', '205400095AA0209', '10001', '120000', 60000, 10, 'u1', '', '0', 0, 1, '2026-12-01 10:08:00', 'C', '2026-12-01 11:00:00'),
+  (202601010050009, '0101', '205400095AA0209', '10001', '070000', 20000, 10, 'u1', '', '0', 0, 1, '2026-12-01 10:09:00', 'C', '2026-12-01 11:00:00'),
+  (202601010050010, '0101', '205400095AA0209', '10001', '120000', 5000, 10, 'u1', '', '0', 0, 1, '2026-12-01 10:10:00', 'C', '2026-12-01 11:00:00'),
+  (202601010050011, '0101', '205400095AA0209', '10001', '070000', 10000, 10, 'u1', '', '0', 0, 1, '2026-12-01 10:11:00', 'C', '2026-12-01 11:00:00'),
+  (202601010050012, '0101', '205400095AA0209', '10001', '050000', 30000, 10, 'u1', '', '0', 0, 1, '2026-12-01 10:12:00', 'C', '2026-12-01 11:00:00'),
+  (202601010050013, '0101', '205400095AA0209', '10001', '130000', 95000, 10, 'u1', '', '0', 0, 1, '2026-12-01 10:13:00', 'C', '2026-12-01 11:00:00'),
+  (202601010050014, '0101', '205400095AA0209', '10001', '130000', 40000, 10, 'u1', '', '0', 0, 1, '2026-12-01 10:14:00', 'C', '2026-12-01 11:00:00'),
+  (202601010050015, '0101', '205400095AA0209', '10001', '110000', 7000, 10, 'u1', '', '0', 0, 1, '2026-12-01 10:15:00', 'C', '2026-12-01 11:00:00'),
+  (202601010050016, '0101', '205400095AA0209', '10001', '110000', 8000, 10, 'u1', '', '0', 0, 1, '2026-12-01 10:16:00', 'C', '2026-12-01 11:00:00'),
+  (202601010050017, '0101', '205400095AA0209', '10001', '110000', 9000, 10, 'u1', '', '0', 0, 1, '2026-12-01 10:17:00', 'C', '2026-12-01 11:00:00');
 
 -- GPF subscribers, designations and advance limits the audit forms look up.
 INSERT INTO GpfMas (GpfNo, GpfSuffix, EmpName, DOB, DOR, BillNature) VALUES
@@ -39,9 +53,103 @@ INSERT INTO LoanAdvanceLimit (LoanNatureID, MinBasic, MaxAmount, MaxInstalments)
 
 -- Audit check items (stage A) and system objections (stage S) of the bill types here.
 INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES
-  ('070000', 1, 'A', 'Sanction order of the competent authority enclosed'),
-  ('070000', 2, 'A', 'Recovery schedule noted'),
   ('070000', 100, 'S', 'Bill amount exceeds the maximum advance'),
   ('070000', 101, 'S', 'Instalments exceed the maximum allowed'),
-  ('070000', 102, 'S', 'Basic pay below the minimum for the advance'),
-  ('150000', 1, 'A', 'Earlier token and adjustment amount verified');
+  ('070000', 102, 'S', 'Basic pay below the minimum for the advance');
+INSERT INTO EducationCourseMas (CourseType, CourseDesc, Amount, MaxInstalments) VALUES
+  ('E1', 'Degree Course', 20000, 20),
+  ('E2', 'Professional Course', 50000, 40);
+INSERT INTO FestivalMas (FestivalCode, FestivalName, FestDate) VALUES (1, 'Pongal', '2027-01-14'), (2, 'Deepavali', '2026-11-08');
+INSERT INTO FestivalAdvanceAmt (TOCode, Amount) VALUES ('0101', 5000);
+INSERT INTO FbfClaimType (TypeofClaim, Cdesc, ClaimAmount) VALUES
+  ('1', 'Immediate Relief', 5000), ('2', 'Final Settlement', 145000), ('3', 'Final Settlement (AIS)', 150000);
+INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES
+  ('140000', 200, 'S', 'Sum of the settlements does not match the bill amount'),
+  ('160000', 100, 'S', 'Credit of the deposit not verified'),
+  ('160000', 101, 'S', 'Refunds exceed the deposit amount'),
+  ('050000', 100, 'S', 'Sanction order not given'),
+  ('050000', 106, 'S', 'Bill amount exceeds the admissible amount');
+-- AG authorisations registered under tapals (PreAudit final-settlement registers) for the DCRG and GPF tokens.
+INSERT INTO Final_Settlement (TokenNo, DDOCode, TapalNo, TapalDate, AGAuthNo, AGAuthDate, Name, Designation, PPOGPFNo, DOR, Amount, Status, TOCode) VALUES
+  (NULL, '10001', 'T50005', '2026-11-20', 'AG50005', '2026-11-15', 'M. Selvi', NULL, 'PPO50005', '2026-10-31', 305000, 'DCRG', '0101'),
+  (NULL, '10001', 'T50012', '2026-11-21', 'AG50012', '2026-11-16', 'S. Lakshmi', NULL, '50002-AGS', '2026-12-31', 30000, 'GPF', '0101');
+-- A deposit with an earlier refund, for the deposit refund token.
+INSERT INTO DepositMaster (DepositNo, RemittersName, Deposit_Type, DepositDate, DepositAmount, BankChallanNumber, DPCode, RefAuthority, DepositPlace, Purpose, TOCode)
+VALUES (202601010050006, 'V. Murugan', 'EMD', '2026-06-10', 10000, 'BC50006', '843500101AA0001', 'Collector', 'Chennai', 'Earnest money', '0101');
+INSERT INTO DepositRefundBr (TokenNo, DepositNo, RefundOrderNo, PaymentDate, RefAuth, DateOfRefund, ToWhom, DOCode, DPCode, RefundAmt, UserTypeId, UserID)
+VALUES (202601010050090, 202601010050006, 'RO/50090', '01/09/2026', 'COL', '01/09/2026', 'V. Murugan', '10001', '843500101AA0001', 4000, 4, 'u4');
+INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr, Descr3) VALUES
+  ('150100', 1, 'A', 'Earlier token and adjustment amount verified', 'Earlier token and adjustment amount verified - not in order'),
+  ('150100', 2, 'A', 'Bill signed by the drawing officer', 'Bill not signed by the drawing officer'),
+  ('070100', 1, 'A', 'Sanction order of the competent authority enclosed', 'Sanction order of the competent authority enclosed - not in order'),
+  ('070100', 2, 'A', 'Bill signed by the drawing officer', 'Bill not signed by the drawing officer'),
+  ('070200', 1, 'A', 'Sanction order of the competent authority enclosed', 'Sanction order of the competent authority enclosed - not in order'),
+  ('070200', 2, 'A', 'Bill signed by the drawing officer', 'Bill not signed by the drawing officer'),
+  ('070300', 1, 'A', 'Course admission and sanction verified', 'Course admission and sanction verified - not in order'),
+  ('070300', 2, 'A', 'Bill signed by the drawing officer', 'Bill not signed by the drawing officer'),
+  ('070400', 1, 'A', 'Festival and number of persons verified', 'Festival and number of persons verified - not in order'),
+  ('070400', 2, 'A', 'Bill signed by the drawing officer', 'Bill not signed by the drawing officer'),
+  ('120100', 1, 'A', 'Pension payment order and commutation sanction verified', 'Pension payment order and commutation sanction verified - not in order'),
+  ('120100', 2, 'A', 'Bill signed by the drawing officer', 'Bill not signed by the drawing officer'),
+  ('120200', 1, 'A', 'AG authorisation of the gratuity verified', 'AG authorisation of the gratuity verified - not in order'),
+  ('120200', 2, 'A', 'Bill signed by the drawing officer', 'Bill not signed by the drawing officer'),
+  ('120300', 1, 'A', 'Leave at credit and sanction verified', 'Leave at credit and sanction verified - not in order'),
+  ('120300', 2, 'A', 'Bill signed by the drawing officer', 'Bill not signed by the drawing officer'),
+  ('120400', 1, 'A', 'Death certificate and claim verified', 'Death certificate and claim verified - not in order'),
+  ('120400', 2, 'A', 'Bill signed by the drawing officer', 'Bill not signed by the drawing officer'),
+  ('130100', 1, 'A', 'Grant sanction and utilisation certificate enclosed', 'Grant sanction and utilisation certificate enclosed - not in order'),
+  ('130100', 2, 'A', 'Bill signed by the drawing officer', 'Bill not signed by the drawing officer'),
+  ('130200', 1, 'A', 'Grant sanction and earlier drawals verified', 'Grant sanction and earlier drawals verified - not in order'),
+  ('130200', 2, 'A', 'Bill signed by the drawing officer', 'Bill not signed by the drawing officer'),
+  ('140100', 1, 'A', 'Tour advance and settlement particulars verified', 'Tour advance and settlement particulars verified - not in order'),
+  ('140100', 2, 'A', 'Bill signed by the drawing officer', 'Bill not signed by the drawing officer'),
+  ('160100', 1, 'A', 'Deposit credit verified in the register', 'Deposit credit verified in the register - not in order'),
+  ('160100', 2, 'A', 'Bill signed by the drawing officer', 'Bill not signed by the drawing officer'),
+  ('050100', 1, 'A', 'GPF balance and eligibility verified', 'GPF balance and eligibility verified - not in order'),
+  ('050100', 2, 'A', 'Bill signed by the drawing officer', 'Bill not signed by the drawing officer'),
+  ('050400', 1, 'A', 'AG authorisation of the final settlement verified', 'AG authorisation of the final settlement verified - not in order'),
+  ('050400', 2, 'A', 'Bill signed by the drawing officer', 'Bill not signed by the drawing officer');
+-- A book adjustment audited by Auditor1 and Auditor2 and transferred to Auditor3 (status 5).
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate, BillSub1) VALUES
+  (202601010050020, '0101', '205400095AA0209', '10001', '150000', 0, 10, 'u1', '', '0', 0, 5, '2026-12-01 10:20:00', 'C', '2026-12-01 11:00:00', '150100');
+INSERT INTO AdjustmentBr (TokenNo, BookAdjustment, CreditDPCode, Prev_TokenNo, Prev_Tokendt, Amount, Type, UserTypeId, UserID) VALUES
+  (202601010050020, 'Y', '205400095AA0101', '202601010050001', '01/12/2026', 0, 'A', 3, 'u3');
+-- Audit stages of a bill, and the earlier stages each auditor may send a bill back to.
+INSERT IGNORE INTO BillStatusMas (BillStatus, BillStatusDesc) VALUES
+  (2, 'Audited by Auditor-1'), (3, 'With Auditor-2'), (4, 'Audited by Auditor-2'), (5, 'With Auditor-3'), (6, 'Audited by Auditor-3'),
+  (7, 'Passed'), (21, 'Returned with objections');
+INSERT INTO BillStatusUserType (UserTypeId, BillStatus) VALUES (2, 1), (3, 1), (3, 3), (4, 1), (4, 3), (4, 5);
+-- Bills at Auditor-2's stage for the token entry correction and the status reset.
+UPDATE CounterStage SET BillStatus = 3, BillSub1 = NULL WHERE TokenNo IN (202601010050015, 202601010050016);
+INSERT IGNORE INTO DoAllotmentMas (Docode, Dpcode, Fin_year, TOCode, Amt_sanc, Quarter1, Quarter2, Quarter3, Quarter4, Revised, Fma, BillType, Addl_allot) VALUES
+  ('10001', '205400095AA0209', '2026-2027', '0101', 40000000, 10000000, 10000000, 10000000, 10000000, 0, 0, '110000', 0);
+-- An ECS (non-salary) bill with its employees, the net, account and bank code encrypted as the ECS upload leaves them.
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, Lnkcode, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate) VALUES
+  (202601010050019, '0101', '205400095AA0209', '10001', '110000', 40800, 10, 'u1', '', '1', 'L50019', 0, 1, '2026-12-02 10:00:00', 'C', '2026-12-02 11:00:00');
+INSERT INTO ECSMas (LinkCode, DOCode, BillNo, BillMonth, BillYear, BillNet, ECSNet, NOEmployee, DPCode, PAOSTOCode, BillType) VALUES
+  ('L50019', '10001', '019', 11, 2026, 40800, 40800, 2, '205400095AA0209', '0101', '110000');
+INSERT INTO ECSData (LinkCode, ECODE, BILLSLNO, NAME, BNET, ECSNET, BANKCODE, ACCTNO, docode, ecs, evalue) VALUES
+  ('L50019', 'E50191', 1, 'A. Devi', 18500, 0, '', '', '10001', '1', 'Apx9AlXfNacD6SLoCpoo8tejf9ix3iWvEAcUCiTD4vekW2Rgg8IvNxLQ270OUh/EtY4IRmGWkAEBP/4lMKbIfw=='),
+  ('L50019', 'E50192', 2, 'K. Arun', 22300, 0, '', '', '10001', '1', 'NH1yL3LtCK2SlgE0zShADFM4G/359ZMxwIOfVTAgh2P6wvXWHKT5L312AluSub/A98ZPMOTQsXeis40OTzTMtQ==');
+-- An auditor of this section's own, whose password the change-password job changes.
+INSERT INTO masUsers (UserId, UserName, OriginalPassword, SecondaryPassword, UserTypeID, StatusID, TOCode) VALUES
+  ('u50002', 'Auditor 50', 'F1-5B-3B-D4-AA-F2-5B-69-45-8C-DB-90-B7-2B-7C-A6', 'sec123', 2, 'A', '0101');
+-- Two pay bills keyed by the input desk whose MH code the MH-change user changed, waiting for approval.
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate) VALUES
+  (202601010050018, '0101', '205400095AA0101', '10001', '100000', 45000, 10, 'u1', '', '0', 0, 5, '2026-12-03 10:00:00', 'C', '2026-12-03 11:00:00'),
+  (202601010050021, '0101', '205400095AA0101', '10001', '100000', 30000, 10, 'u1', '', '0', 0, 5, '2026-12-03 10:05:00', 'C', '2026-12-03 11:00:00');
+INSERT INTO P1 (TokenNo, Nature, PaymentType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, InputBy, InputDate) VALUES
+  (202601010050018, 'P', 'C', '10001', '205400095AA0101', 50000, 5000, 45000, 1, 1, 0, 'u5', '2026-12-03 11:00:00'),
+  (202601010050021, 'P', 'C', '10001', '205400095AA0101', 30000, 0, 30000, 1, 0, 0, 'u5', '2026-12-03 11:00:00');
+INSERT INTO P2 (TokenNo, DPCode, Amt, Part, OrderNo) VALUES
+  (202601010050018, '205400095AA0101', 50000, 'A', 1), (202601010050021, '205400095AA0101', 30000, 'A', 1);
+INSERT INTO P3 (TokenNo, MHCode, DPCode, Amt, RSANo, OrderNo) VALUES (202601010050018, '800901101AA', '800901101AA0000', 5000, '01', 1);
+INSERT INTO MHCodeChangeHistory (TokenNo, DOCode, DPCode, BillType, BillAmount, ChangedBy, ChangedOn, ApprovedBy) VALUES
+  (202601010050018, '10002', '220201101AA0105', '100000', 45000, 'u27', '2026-12-04 10:00:00', ''),
+  (202601010050021, '10002', '220201101AA0105', '100000', 30000, 'u27', '2026-12-04 10:05:00', '');
+INSERT INTO TempP2 (TokenNo, DPCode, Amount, Part, Slno) VALUES
+  (202601010050018, '220201101AA0105', 50000, 'A', 1), (202601010050021, '220201101AA0105', 30000, 'A', 1);
+INSERT INTO TempP3 (TokenNo, MHCode, DPCode, Amount, RSANo, SlNo) VALUES (202601010050018, '800901101AA', '800901101AA0000', 5000, '01', 1);

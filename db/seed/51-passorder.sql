@@ -9,3 +9,61 @@ INSERT INTO P1 (TokenNo, Nature, PaymentType, DOCode, DPCode, GPay, Deduction, N
 
 INSERT INTO PayBill (TokenNo, BillMonth, BillYear, Gross, Deductions, PTax, NSDTotal, BillType, ToMonth, ToYear, NOdays, Rate, UserTypeId, UserID) VALUES
   (202601010051001, 11, 2026, 50000, 5000, 200, 1200, 'P', 11, 2026, 0, 0, 2, 'u2');
+
+-- Bills submitted on line and received at the counter, transferred to Auditor2.
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate) VALUES
+  (202601010051011, '0101', '220201101AA0105', '10002', '100000', 82000, 26, 'u26', '', '0', 0, 3, '2026-12-02 09:30:00', 'O', '2026-12-02 10:00:00'),
+  (202601010051012, '0101', '220201101AA0203', '10002', '110000', 9100, 26, 'u26', '', '0', 0, 3, '2026-12-02 09:40:00', 'O', '2026-12-02 10:00:00');
+
+-- Sub-categories of the bill types audited here, with their audit forms, and their audit check items (stage A).
+INSERT IGNORE INTO BillTypeMas (BillType, BillDesc, FormCategory, FormUrl) VALUES
+  ('120000', 'Pension Bills', 1, NULL),
+  ('160000', 'Refund Bills', 1, NULL),
+  ('100100', 'Pay Bill', 2, '../audit/Pay_Bill.aspx'),
+  ('100200', 'Wages Bill', 2, '../audit/WagesBill.aspx'),
+  ('110900', 'Miscellaneous Claims', 2, '../audit/misc1.aspx'),
+  ('120500', 'Pension Bill', 2, '../audit/Pension.aspx'),
+  ('120600', 'Pension Arrear Bill', 2, '../audit/PensionArrear.aspx'),
+  ('120700', 'Pensioner Festival Advance', 2, '../audit/PensionFa.aspx'),
+  ('160200', 'Refund of Revenue', 2, '../audit/refund.aspx');
+INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES
+  ('100000', 1, 'A', 'Pay drawn as per the sanctioned scale'),
+  ('100000', 2, 'A', 'Deductions schedule enclosed'),
+  ('120000', 1, 'A', 'PPO number and pensioner identity verified'),
+  ('110000', 1, 'A', 'Sanction and vouchers enclosed');
+
+-- A pay bill at the counter stage for Auditor1, whose sub-category is still to be chosen.
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate) VALUES
+  (202601010051021, '0101', '205400095AA0101', '10001', '100000', 64000, 1, 'u1', '', '0', 0, 1, '2026-12-03 10:00:00', 'C', '2026-12-03 11:00:00');
+
+-- Bills at the counter stage for Auditor1, keyed by the input desk: pay (51031), wages (51032), pension (51033),
+-- pension arrear (51034), pensioner festival advance (51035), miscellaneous claim (51036), refund (51037).
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate) VALUES
+  (202601010051031, '0101', '205400095AA0101', '10001', '100000', 47500, 1, 'u1', '', '0', 0, 1, '2026-12-04 10:00:00', 'C', '2026-12-04 11:00:00'),
+  (202601010051032, '0101', '205400095AA0101', '10001', '100000', 18000, 1, 'u1', '', '0', 0, 1, '2026-12-04 10:05:00', 'C', '2026-12-04 11:00:00'),
+  (202601010051033, '0101', '205400095AA0101', '10001', '120000', 15500, 1, 'u1', '', '0', 0, 1, '2026-12-04 10:10:00', 'C', '2026-12-04 11:00:00'),
+  (202601010051034, '0101', '205400095AA0101', '10001', '120000', 24000, 1, 'u1', '', '0', 0, 1, '2026-12-04 10:15:00', 'C', '2026-12-04 11:00:00'),
+  (202601010051035, '0101', '205400095AA0101', '10001', '120000', 5000, 1, 'u1', '', '0', 0, 1, '2026-12-04 10:20:00', 'C', '2026-12-04 11:00:00'),
+  (202601010051036, '0101', '220201101AA0203', '10002', '110000', 7200, 1, 'u1', '', '0', 0, 1, '2026-12-04 10:25:00', 'C', '2026-12-04 11:00:00'),
+  (202601010051037, '0101', '220201101AA0203', '10002', '160000', 3300, 1, 'u1', '', '0', 0, 1, '2026-12-04 10:30:00', 'C', '2026-12-04 11:00:00');
+
+-- Pension categories (02, 04, 08, 12 and 14 are family pensions, which take a date of death).
+INSERT INTO PensionCatagory (CatagoryCode, Catagory) VALUES
+  ('01', 'Service Pension'), ('02', 'Family Pension'), ('03', 'Invalid Pension'), ('04', 'Family Pension (Enhanced)'), ('05', 'Compensation Pension');
+
+-- A festival advance audited last year for the pensioner of token 51035.
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate, BillSub1) VALUES
+  (202501010051901, '0101', '205400095AA0101', '10001', '120000', 4000, 1, 'u1', '', '0', 0, 6, '2025-10-10 10:00:00', 'C', '2025-10-10 11:00:00', '120700');
+INSERT INTO PensionFaBr (TokenNo, PpoNo, Name, BankCode, FestivalCode, PensionType, UserTypeId, UserID) VALUES
+  (202501010051901, 'PPO51035', 'S. Meena', '320010001', 2, 5, 4, 'u4');
+
+-- A miscellaneous claim audited earlier for GPF 51001/AGS, October 2026.
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate, BillSub1) VALUES
+  (202601010051902, '0101', '220201101AA0203', '10002', '110000', 6100, 1, 'u1', '', '0', 0, 6, '2026-11-05 10:00:00', 'C', '2026-11-05 11:00:00', '110900');
+INSERT INTO MiscBr (TokenNo, GpfNo, GpfSuffix, FromDate, ToDate, Amount, EName, Article99, UserTypeId, UserID) VALUES
+  (202601010051902, '51001', 'AGS', '01/10/2026', '31/10/2026', 6100, 'R. Kumar', 'N', 4, 'u4');

@@ -21,5 +21,6 @@ CREATE TABLE CounterStage (
   InputDate DATETIME,
   ChqPrintedBy VARCHAR(10),
   ReturnBy VARCHAR(50),
-  ReturnDate DATETIME
+  ReturnDate DATETIME,
+  ReturnTo VARCHAR(100)
 );

@@ -1293,11 +1293,8 @@ namespace bravoDor.DataAccess
 				// Declared as ReturnValue, so the name "@reccnt" is not matched to a procedure
 				// parameter; the count is whatever the procedure passes to RETURN.
 				prmMarrReccnt[2] = ModHelper.CreateParameter("@reccnt", SqlDbType.Int, 4, ParameterDirection.ReturnValue);
-				SqlHelper.ExecuteReader(CommandType.StoredProcedure, "GetMarrriageReccnt", prmMarrReccnt);
-				// The count is read from the return-value parameter, which is populated only once
-				// the procedure has finished and its result set is consumed; the reader returned
-				// by ExecuteReader is discarded without being read or closed, so the value seen
-				// here depends on how the helper executes the command.
+				SqlHelper.ExecuteReader(CommandType.StoredProcedure, "GetMarrriageReccnt", prmMarrReccnt).Close();
+				// The return-value parameter is populated once the reader is closed.
 				return Convert.ToInt32(prmMarrReccnt[2].Value);
 				
 			}

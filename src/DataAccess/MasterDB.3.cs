@@ -649,7 +649,7 @@ namespace bravoDor.DataAccess
 				parameter[13] = ModHelper.CreateParameter("@rele4",SqlDbType.BigInt,8,ParameterDirection.Input,rele4);
 				parameter[14] = ModHelper.CreateParameter("@BillType",SqlDbType.NVarChar,2,ParameterDirection.Input,BillType);
 				parameter[15] = ModHelper.CreateParameter("@Addl_allot" ,SqlDbType.BigInt,8,ParameterDirection.Input,Addl_allot);
-				parameter[16] = ModHelper.CreateParameter("@reserv15per",SqlDbType.NVarChar,2,ParameterDirection.Input,reserv15per);
+				parameter[16] = ModHelper.CreateParameter("@reserv15per",SqlDbType.NVarChar,20,ParameterDirection.Input,reserv15per);
 				parameter[17] = ModHelper.CreateParameter("@gonumber",SqlDbType.NVarChar,50,ParameterDirection.Input,gonumber);
 				parameter[18] = ModHelper.CreateParameter("@govaliddate",SqlDbType.NVarChar,10,ParameterDirection.Input,govaliddate);
 				parameter[19] = ModHelper.CreateParameter("@authorisedby",SqlDbType.NVarChar,50,ParameterDirection.Input,authorisedby);
@@ -701,7 +701,7 @@ namespace bravoDor.DataAccess
 				parameter[13] = ModHelper.CreateParameter("@rele4",SqlDbType.BigInt,8,ParameterDirection.Input,rele4);
 				parameter[14] = ModHelper.CreateParameter("@BillType",SqlDbType.NVarChar,2,ParameterDirection.Input,BillType);
 				parameter[15] = ModHelper.CreateParameter("@Addl_allot" ,SqlDbType.BigInt,8,ParameterDirection.Input,Addl_allot);
-				parameter[16] = ModHelper.CreateParameter("@reserv15per",SqlDbType.NVarChar,2,ParameterDirection.Input,reserv15per);
+				parameter[16] = ModHelper.CreateParameter("@reserv15per",SqlDbType.NVarChar,20,ParameterDirection.Input,reserv15per);
 				parameter[17] = ModHelper.CreateParameter("@gonumber",SqlDbType.NVarChar,50,ParameterDirection.Input,gonumber);
 				parameter[18] = ModHelper.CreateParameter("@govaliddate",SqlDbType.NVarChar,10,ParameterDirection.Input,govaliddate);
 				parameter[19] = ModHelper.CreateParameter("@authorisedby",SqlDbType.NVarChar,50,ParameterDirection.Input,authorisedby);

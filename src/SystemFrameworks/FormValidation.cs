@@ -11,10 +11,10 @@ namespace bravoDor.SystemFrameworks
         {
         }
 
-        // the part of the token number the clerk types: up to 7 digits
+        // the part of the token number the clerk types (up to 7 digits), or the full 15-digit token the form shows once loaded
         public string TokenNoRegx
         {
-            get { return @"\d{1,7}"; }
+            get { return @"\d{1,7}|\d{15}"; }
         }
 
         public string TokenNoRegxMsg

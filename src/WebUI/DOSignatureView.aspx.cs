@@ -71,6 +71,7 @@ namespace bravoDor.WebUI
                 // the raw image bytes rather than HTML.
                 Response.ContentType = oReader["imageType"].ToString();
                 Response.BinaryWrite((byte[])oReader["DOSignature"]);
+                Response.End();
             }
         }
 

@@ -1,6 +1,6 @@
 // A small stand-in for SQL Server, used because SQL Server can't be had here.
 // This file hands a stored-procedure RPC on to MariaDB: parameters matched by name (omitted ones NULL),
-// OUT/INOUT through user variables, RETURN through @__ret, result sets and row counts sent back as SQL Server does,
+// OUT/INOUT through user variables, RETURN through @__ret (wider than an int: as a scalar function's result), result sets and row counts sent back as SQL Server does,
 // and SqlCommandBuilder.DeriveParameters (sp_procedure_params_100_managed) answered from information_schema.
 using System;
 using System.Collections.Concurrent;

@@ -78,7 +78,7 @@ namespace bravoDor.WebUI.BillRegister
                     // "05/06/2024" becomes "06/05/2024".
                     _objReports.GenerateGetBillDistReportDetails(FormatGivenDate(_date));
                     this.ReportPage1.ReportData = _objReports.ReportText;
-                    ReportPage1.ReportFileName = "BILL DISTRIBUTION" + "\t" + "REPORT";
+                    ReportPage1.ReportFileName = "BILL DISTRIBUTION" + " " + "REPORT";
 
 
                 }

@@ -924,7 +924,7 @@ namespace bravoDor.WebUI.Counter
                         if (budget == "1")
                         {
                             lnkBudgetDetails.Visible = true;
-                            lnkBudgetDetails.NavigateUrl = "~/WebUI/Counter/EmployeeDetails.aspx?msg=bud&docode=" + this.txtDOCode.Text + "&dpcode=" + this.txtDPCode.Text;
+                            lnkBudgetDetails.NavigateUrl = "~/Counter/EmployeeDetails.aspx?msg=bud&docode=" + this.txtDOCode.Text + "&dpcode=" + this.txtDPCode.Text;
                             lblMessage.Text = "Bill amount Exceeds the quarter Amount";
                             this.CheckList1.Visible = false;
                         }
@@ -1089,7 +1089,7 @@ namespace bravoDor.WebUI.Counter
                     else
                     {
                         this.lnkBudgetDetails.Visible = true;
-                        lnkBudgetDetails.NavigateUrl = "~/WebUI/Counter/EmployeeDetails.aspx?msg=bud&docode=" + this.txtDOCode.Text + "&dpcode=" + this.txtDPCode.Text;
+                        lnkBudgetDetails.NavigateUrl = "~/Counter/EmployeeDetails.aspx?msg=bud&docode=" + this.txtDOCode.Text + "&dpcode=" + this.txtDPCode.Text;
                         this.lblMessage.Text = ("Bill amount Exceeds the Budget allotment");
                         this.txtDOCode.Text = "";
 
@@ -2289,7 +2289,7 @@ namespace bravoDor.WebUI.Counter
             if (sMISError != "")
             {
                 lnkMISError.Visible = false;
-                lnkMISError.NavigateUrl = "~/WebUI/Counter/EmployeeDetails.aspx?msg=mis&error=" + sMISError + "&docode=" + txtDOCode.Text + "&billtype=" + cboBillType.SelectedItem.Text;
+                lnkMISError.NavigateUrl = "~/Counter/EmployeeDetails.aspx?msg=mis&error=" + sMISError + "&docode=" + txtDOCode.Text + "&billtype=" + cboBillType.SelectedItem.Text;
             }
         }
         private void SynchronizeFormValueWithHeader(DataTable EcsHeader)

@@ -31,7 +31,7 @@
 </table>
 <asp:Button ID="btnSave" runat="server" Text="Save" OnClick="btnSave_Click" />
 <asp:Button ID="btnUpdate" runat="server" Text="Update" Visible="False" OnClick="btnUpdate_Click" />
-<asp:Button ID="btnDelete" runat="server" Text="Delete" Visible="False" CausesValidation="False" OnClick="btnDelete_Click" OnClientClick="return confirm('Delete this entry?');" />
+<asp:Button ID="btnDelete" runat="server" Text="Delete" Visible="False" CausesValidation="False" OnClick="btnDelete_Click" />
 <asp:Button ID="btnCancel" runat="server" Text="Cancel" CausesValidation="False" OnClick="btnCancel_Click" />
 <uc1:ErrorLabel ID="ErrorLabel1" runat="server" />
 <uc1:Footer ID="Footer1" runat="server" />

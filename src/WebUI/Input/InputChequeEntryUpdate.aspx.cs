@@ -142,7 +142,7 @@ namespace WebUI.Input
 
 
                 DataSet ds = bz.TNDate(tokenNo); //Getting record from TNData
-                if (ds.Tables[0].Rows[0]["TNDate"] == null)
+                if (ds.Tables[0].Rows.Count == 0)
                 {
                     GettokenDetails(tokenNo);
                 }

@@ -287,7 +287,7 @@ namespace bravoDor.WebUI.Masters
             {
                 bastitle = "";
             }
-            else if (ddlUnitCode.SelectedItem.Text == "--Select--")
+            if (ddlUnitCode.SelectedItem.Text == "--Select--")
             {
                 unit = "";
             }

@@ -161,10 +161,10 @@ namespace bravoDor.WebUI.OnlineUser
             {
                 string TNOPrefix = null;
                 FullTokenNo=txtQueryTokenNo.Text;
-                myReader = common.GetFullTokenNo(Session["TOCode"].ToString());
+                myReader = common.GetChallanFirstPart(Session["TOCode"].ToString());
                 if (myReader.Read())
                 {
-                   TNOPrefix = (myReader.IsDBNull(0) ? "" : myReader.GetString(0));
+                   TNOPrefix = myReader.GetValue(0).ToString() + myReader.GetValue(1).ToString();
                 }
                 FullTokenNo=FullTokenNo.PadLeft(7,'0');
                 FullTokenNo=TNOPrefix + FullTokenNo;

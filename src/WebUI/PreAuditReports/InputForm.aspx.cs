@@ -69,7 +69,7 @@ namespace bravoDor.WebUI.PreAuditReports
             Session["EmpIdNo"] = txtEmpIdNo.Text;
             Session["EmpIdSuffix"] = drpEMPSuffix.SelectedItem.Text;
             Session["date"] = txtdate.Text;
-            Response.Redirect("/WebUI/PreAuditReports/MainReports.aspx");
+            Response.Redirect("../PreAuditReports/MainReports.aspx");
         }
 
         private void FillEmpIdSuffix()

@@ -13,6 +13,7 @@
 <tr><td><asp:Label ID="txtQueryType" runat="server" Text="Query" /></td>
   <td><asp:DropDownList ID="cboMasters" runat="server" /> <asp:Button ID="btnMasterFormGo" runat="server" Text="Go" /></td></tr>
 <tr><td colspan="2"><asp:Label ID="lblMessage" runat="server" ForeColor="Red" /></td></tr>
+<tr><td><a href="Datewise_BillDetails.aspx">Date-wise Bill Details</a></td><td><a href="Acknowledgement.aspx">Acknowledgement</a></td></tr>
 </table>
 <uc1:ErrorLabel ID="ErrorLabel1" runat="server" />
 <uc1:Footer ID="Footer1" runat="server" />

@@ -93,9 +93,9 @@ namespace bravoDor.WebUI.SuperUser
         }
         /// <summary>
         /// Builds the numeric token by left-padding the typed number to 7 digits with zeros and
-        /// prefixing the year value read from the first column of the first row. For example, a
-        /// year value of "2014" and input "123" give "20140000123", which is 20140000123. With no
-        /// row or a null column the prefix is empty, so the result is just the padded input.
+        /// prefixing the office's token year and STO code (GetChallanFirstPart). For example,
+        /// "2014", "0101" and input "123" give 201401010000123. With no row the prefix is empty,
+        /// so the result is just the padded input.
         /// </summary>
         private long GetFullTokenNo()
         {
@@ -107,10 +107,10 @@ namespace bravoDor.WebUI.SuperUser
                 fullTokenNo = txtQTokenNo.Text;
                 // Session["TOCode"] must be set before this runs; if it is missing, ToString
                 // throws and the caller shows the message in the error label.
-                sqlReader = common.GetFullTokenNo(Session["TOCode"].ToString());
+                sqlReader = common.GetChallanFirstPart(Session["TOCode"].ToString());
 
                 if (sqlReader.Read())
-                    finYear = (sqlReader.IsDBNull(0)) ? "" : sqlReader.GetString(0);
+                    finYear = sqlReader.GetValue(0).ToString() + sqlReader.GetValue(1).ToString();
                 fullTokenNo = fullTokenNo.PadLeft(7, '0');
                 fullTokenNo = finYear + fullTokenNo;
                 if (null != (sqlReader))

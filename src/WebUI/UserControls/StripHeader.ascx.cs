@@ -164,7 +164,7 @@ using System.Data.SqlClient ;
 
 		protected void lnkPassword_Click(object sender, System.EventArgs e)
 		{
-			Response.Redirect(@"~/Admin/ChangePassword.aspx");
+			Response.Redirect("ChangePassword.aspx");
 		}
 
 	#endregion

@@ -35,6 +35,7 @@ function fnOpenWindow(url) { window.open(url, 'help', 'width=640,height=480,scro
   <li><asp:LinkButton ID="lnkbtnBillRegister" runat="server" CausesValidation="False" OnClick="lnkbtnBillRegister_Click">Bill Register</asp:LinkButton></li>
   <li><asp:LinkButton ID="lnkBillregisterBAS" runat="server" CausesValidation="False" OnClick="lnkBillregisterBAS_Click">Bill Register (Audit Section)</asp:LinkButton></li>
   <li><asp:LinkButton ID="lnkUnitRegister" runat="server" CausesValidation="False" OnClick="lnkUnitRegister_Click">Unit Bill Register</asp:LinkButton></li>
+  <li><asp:HyperLink ID="lnkPreAuditReports" runat="server" NavigateUrl="~/PreAuditReports/InputForm.aspx">Pre-Audit Reports</asp:HyperLink></li>
   <li><asp:LinkButton ID="lnkbtnVolume" runat="server" CausesValidation="False" OnClick="lnkbtnVolume_Click">Volume</asp:LinkButton></li>
   <li><asp:LinkButton ID="LinkBtnDCRA" runat="server" CausesValidation="False" OnClick="LinkBtnDCRA_Click">DCRG Final Settlement</asp:LinkButton></li>
   <li><asp:LinkButton ID="LinkBtnGPF" runat="server" CausesValidation="False" OnClick="LinkBtnGPF_Click">GPF Final Settlement</asp:LinkButton></li>
@@ -45,6 +46,7 @@ function fnOpenWindow(url) { window.open(url, 'help', 'width=640,height=480,scro
 <asp:Panel ID="PnlAM" runat="server" Visible="False">
 <ul>
   <li><asp:LinkButton ID="linkAM" runat="server" CausesValidation="False" OnClick="linkAM_Click">Accounts Modification</asp:LinkButton></li>
+  <li><a href="../Admin/AMMainForm.aspx">Modify Bill / Challan</a></li>
   <li><asp:LinkButton ID="lnkAMReceipt" runat="server" CausesValidation="False" OnClick="lnkAMReceipt_Click">AM Receipt</asp:LinkButton></li>
   <li><asp:LinkButton ID="lnkAMCRChallan" runat="server" CausesValidation="False" OnClick="lnkAMCRChallan_Click">AM CR Challan</asp:LinkButton></li>
   <li><asp:LinkButton ID="lnkAMFunds" runat="server" CausesValidation="False" OnClick="lnkAMFunds_Click">AM Funds</asp:LinkButton></li>

@@ -777,7 +777,7 @@ namespace bravoDor.WebUI.UserControls
 
         protected void lnkPassword_Click(object sender, System.EventArgs e)
         {
-            Response.Redirect("../Admin/ChangePassword.aspx");
+            Response.Redirect("ChangePassword.aspx");
         }
 
         protected void lnlbillstatus_Click(object sender, System.EventArgs e)

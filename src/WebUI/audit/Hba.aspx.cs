@@ -96,10 +96,8 @@ namespace bravoDor.WebUI.audit
                 // Designations are bound only on first load; the list is kept in view state after
                 // that.
                 bindDesignation(this.drpDesignation, "--Select--");
+				BindHbaType();
 			}
-			// The HBA types are rebound on every request, postbacks included. This runs before
-			// PopulateForm4Hba, so the stored type can be found in the list.
-			BindHbaType();
 			// && binds tighter than ||, so this runs on first load in update mode, but in passing
 			// mode it runs on every request, postbacks included, and refills the form from the
 			// database each time.

@@ -152,8 +152,8 @@ namespace bravoDor.WebUI.audit
         private void BindNPA_NPB()
         {
             ArrayList values = new ArrayList();
-            values.Add("Not Payable Before-NPB");
             values.Add("Not Payable After-NPA");
+            values.Add("Not Payable Before-NPB");
 
             cboNPA_NPB.DataSource = values;
             cboNPA_NPB.DataBind();
@@ -603,11 +603,11 @@ namespace bravoDor.WebUI.audit
             {
                 if (this.cboNPA_NPB.SelectedIndex == 0)
                 {
-                    npbnpa = "Not Payable Before : ";
+                    npbnpa = "Not Payable After : ";
                 }
                 else if (this.cboNPA_NPB.SelectedIndex == 1)
                 {
-                    npbnpa = "Not Payable After : ";
+                    npbnpa = "Not Payable Before : ";
                 }
             }
             //--------------------------

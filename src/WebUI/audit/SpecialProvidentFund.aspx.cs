@@ -167,6 +167,7 @@ namespace bravoDor.WebUI.audit
                     // -1, which leaves the list with no selection.
                     ListItem li = cboSpfType.Items.FindByValue(spfId);
                     cboSpfType.SelectedIndex = cboSpfType.Items.IndexOf(li);
+                    BindTypeWD(spfId);
 
                     String TWD = (loopdr.IsDBNull(5) ? "" : (loopdr.GetString(5)).ToString());
                     ListItem li1 = cboTypeWD.Items.FindByValue(TWD);

@@ -1,0 +1,17 @@
+DROP PROCEDURE IF EXISTS CounterStageOnlineIns;
+DELIMITER //
+CREATE PROCEDURE CounterStageOnlineIns(IN `@DPCode` VARCHAR(15), IN `@DOCode` VARCHAR(5), IN `@BillType` VARCHAR(6), IN `@BillAmount` DECIMAL(14,2),
+  IN `@CounterID` INT, IN `@CounterUserId` VARCHAR(50), OUT `@TokenNo` BIGINT, IN `@SerialNo` VARCHAR(50), IN `@ecs` VARCHAR(1))
+BEGIN
+  -- A bill submitted on line by a DDO: the next token of the online user's office, waiting for the counter (BillMode 'O', BillStatus 0).
+  DECLARE office VARCHAR(4);
+  SELECT TOCode INTO office FROM masUsers WHERE UserId = `@CounterUserId`;
+  UPDATE Challan_Details SET LastTokenNo = IFNULL(LastTokenNo, 0) + 1 WHERE STOCode = office;
+  SELECT CAST(CONCAT(c.TokenYear, office, LPAD(d.LastTokenNo, 7, '0')) AS SIGNED) INTO `@TokenNo`
+  FROM ControlMas c JOIN Challan_Details d ON d.STOCode = c.TOCode WHERE c.TOCode = office;
+  INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs,
+    BillStatus, PresentedDate, BillMode)
+  VALUES (`@TokenNo`, office, `@DPCode`, `@DOCode`, `@BillType`, `@BillAmount`, `@CounterID`, `@CounterUserId`, `@SerialNo`, `@ecs`,
+    0, NOW(), 'O');
+END //
+DELIMITER ;

@@ -1,0 +1,12 @@
+DROP PROCEDURE IF EXISTS DepositRefundIns;
+DELIMITER //
+CREATE PROCEDURE DepositRefundIns(IN `@TokenNo` BIGINT, IN `@DepositNo` BIGINT, IN `@RefundOrderNo` VARCHAR(30), IN `@PaymentDate` VARCHAR(10), IN `@RefAuth` VARCHAR(5),
+  IN `@DateOfRefund` VARCHAR(10), IN `@ToWhom` VARCHAR(30), IN `@DOCode` VARCHAR(5), IN `@DPCode` VARCHAR(15), IN `@RefundAmt` BIGINT,
+  IN `@billSub1` VARCHAR(6), IN `@billSub2` VARCHAR(6), IN `@UserTypeId` TINYINT UNSIGNED, IN `@UserID` VARCHAR(10))
+BEGIN
+  INSERT INTO DepositRefundBr (TokenNo, DepositNo, RefundOrderNo, PaymentDate, RefAuth, DateOfRefund, ToWhom, DOCode, DPCode, RefundAmt, UserTypeId, UserID)
+  VALUES (`@TokenNo`, `@DepositNo`, `@RefundOrderNo`, `@PaymentDate`, `@RefAuth`, `@DateOfRefund`, `@ToWhom`, `@DOCode`, `@DPCode`, `@RefundAmt`, `@UserTypeId`, `@UserID`);
+  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
+    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+END //
+DELIMITER ;

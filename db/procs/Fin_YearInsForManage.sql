@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS Fin_YearInsForManage;
+DELIMITER //
+CREATE PROCEDURE Fin_YearInsForManage(`@Fin_Year` VARCHAR(4))
+BEGIN
+  INSERT IGNORE INTO Fin_Year (Fin_Year) VALUES (`@Fin_Year`);
+END //
+DELIMITER ;

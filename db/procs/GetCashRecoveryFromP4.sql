@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS GetCashRecoveryFromP4;
+DELIMITER //
+CREATE PROCEDURE GetCashRecoveryFromP4(IN `@TokenNo` BIGINT)
+BEGIN
+  SELECT Nature, DPCode, Amt FROM P4 WHERE TokenNo = `@TokenNo` ORDER BY OrderNo;
+END //
+DELIMITER ;

@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS GetEBDeptlist;
+DELIMITER //
+CREATE PROCEDURE GetEBDeptlist(`@DOCode` VARCHAR(5), `@TOCode` VARCHAR(4))
+BEGIN
+  SELECT OfficeCode, OfficeName FROM EBOfficeMas WHERE DOCode = `@DOCode` AND TOCode = `@TOCode` ORDER BY OfficeName;
+END //
+DELIMITER ;

@@ -1,0 +1,8 @@
+DROP PROCEDURE IF EXISTS GetEmployeeDetails;
+DELIMITER //
+CREATE PROCEDURE GetEmployeeDetails(IN `@TokenNo` BIGINT)
+BEGIN
+  SELECT e.BILLSLNO, e.ECODE, e.NAME, e.BNET, e.NSDTOTAL, e.PTAX, e.ECSNET, e.BANKCODE, e.ACCTNO
+  FROM ECSData e JOIN CounterStage c ON c.Lnkcode = e.LinkCode WHERE c.TokenNo = `@TokenNo` ORDER BY e.BILLSLNO;
+END //
+DELIMITER ;

@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS GetFbfClaimType;
+DELIMITER //
+CREATE PROCEDURE GetFbfClaimType()
+BEGIN
+  SELECT TypeofClaim, Cdesc FROM FbfClaimType ORDER BY TypeofClaim;
+END //
+DELIMITER ;

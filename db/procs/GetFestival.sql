@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS GetFestival;
+DELIMITER //
+CREATE PROCEDURE GetFestival()
+BEGIN
+  SELECT FestivalCode, FestivalName FROM FestivalMas ORDER BY FestDate;
+END //
+DELIMITER ;

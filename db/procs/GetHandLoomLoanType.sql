@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS GetHandLoomLoanType;
+DELIMITER //
+CREATE PROCEDURE GetHandLoomLoanType()
+BEGIN
+  SELECT LoanType, LoanDesc FROM HandLoomLoanTypeMas ORDER BY LoanType;
+END //
+DELIMITER ;

@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS GetMarriageLoanAmount;
+DELIMITER //
+CREATE PROCEDURE GetMarriageLoanAmount(`@Sex` VARCHAR(8))
+BEGIN
+  SELECT IFNULL((SELECT Amount FROM MarriageLoanLimit WHERE Sex = `@Sex`), 0);
+END //
+DELIMITER ;

@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS GetNewAuditRule;
+DELIMITER //
+CREATE PROCEDURE GetNewAuditRule(IN `@TokenNo` BIGINT)
+BEGIN
+  SELECT NewAuditRule FROM BillAuditRemarks WHERE TokenNo = `@TokenNo` AND NewAuditRule IS NOT NULL;
+END //
+DELIMITER ;

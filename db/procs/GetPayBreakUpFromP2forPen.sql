@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS GetPayBreakUpFromP2forPen;
+DELIMITER //
+CREATE PROCEDURE GetPayBreakUpFromP2forPen(IN `@TokenNo` BIGINT)
+BEGIN
+  SELECT DPCode, Amt, Part, Remarks FROM P2 WHERE TokenNo = `@TokenNo` ORDER BY OrderNo;
+END //
+DELIMITER ;

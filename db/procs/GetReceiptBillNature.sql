@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS GetReceiptBillNature;
+DELIMITER //
+CREATE PROCEDURE GetReceiptBillNature(IN `@ChallanNo` BIGINT)
+BEGIN
+  SELECT Nature FROM R1 WHERE ChallanNo = `@ChallanNo`;
+END //
+DELIMITER ;

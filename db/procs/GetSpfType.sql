@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS GetSpfType;
+DELIMITER //
+CREATE PROCEDURE GetSpfType()
+BEGIN
+  SELECT spfid, spftype FROM SpfTypeMas ORDER BY spfid;
+END //
+DELIMITER ;

@@ -1,0 +1,8 @@
+DROP PROCEDURE IF EXISTS GetTansiLoanAmt;
+DELIMITER //
+CREATE PROCEDURE GetTansiLoanAmt(IN `@LoanType` VARCHAR(5))
+BEGIN
+  -- "maximum loan amount,maximum instalments" of the loan type.
+  SELECT CONCAT(MaxAmount, ',', MaxInstalments) FROM LoanAdvanceLimit WHERE LoanNatureID = `@LoanType`;
+END //
+DELIMITER ;

@@ -1,0 +1,13 @@
+DROP PROCEDURE IF EXISTS GrantsBRUpt;
+DELIMITER //
+-- Called with the gross and deductions (GrantsBill) or with the sanctioned, drawn and balance amounts (grantIR); the other set is NULL.
+CREATE PROCEDURE GrantsBRUpt(IN `@TokenNo` BIGINT, IN `@SanctionOrder` VARCHAR(50), IN `@SanctionDate` VARCHAR(10), IN `@billSub1` VARCHAR(6), IN `@billSub2` VARCHAR(6),
+  IN `@UserTypeId` TINYINT UNSIGNED, IN `@UserID` VARCHAR(10), IN `@Grossamt` BIGINT, IN `@Deductionamt` BIGINT, IN `@Totalamt` BIGINT, IN `@drawamt` BIGINT,
+  IN `@balance` BIGINT)
+BEGIN
+  UPDATE GrantsBr SET SanctionOrder = `@SanctionOrder`, SanctionDate = `@SanctionDate`, Grossamt = `@Grossamt`, Deductionamt = `@Deductionamt`,
+    Totalamt = `@Totalamt`, drawamt = `@drawamt`, balance = `@balance`, UserTypeId = `@UserTypeId`, UserID = `@UserID` WHERE TokenNo = `@TokenNo`;
+  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
+    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+END //
+DELIMITER ;

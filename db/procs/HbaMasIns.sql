@@ -1,0 +1,15 @@
+DROP PROCEDURE IF EXISTS HbaMasIns;
+DELIMITER //
+CREATE PROCEDURE HbaMasIns(IN `@TokenNo` BIGINT, IN `@GPFNo` VARCHAR(20), IN `@GpfSuffix` VARCHAR(5), IN `@SanctionOrder` VARCHAR(50),
+  IN `@SanctionDate` VARCHAR(10), IN `@HbaType` VARCHAR(10), IN `@BasicPay` DECIMAL(12,2), IN `@Name` VARCHAR(100), IN `@Designation` VARCHAR(100),
+  IN `@SanctionAmount` DECIMAL(12,2), IN `@ReleaseOrder` VARCHAR(20), IN `@ReleaseDate` VARCHAR(10), IN `@ReleaseAmount` DECIMAL(12,2),
+  IN `@InstallmentNo` INT, IN `@billSub1` VARCHAR(6), IN `@billSub2` VARCHAR(6), IN `@UserTypeId` TINYINT UNSIGNED, IN `@UserID` VARCHAR(10))
+BEGIN
+  INSERT INTO HbaMas (TokenNo, GPFNo, GpfSuffix, SanctionOrder, SanctionDate, HbaType, BasicPay, Name, Designation, SanctionAmount,
+    ReleaseOrder, ReleaseDate, ReleaseAmount, InstallmentNo, UserTypeId, UserID)
+  VALUES (`@TokenNo`, `@GPFNo`, `@GpfSuffix`, `@SanctionOrder`, `@SanctionDate`, `@HbaType`, `@BasicPay`, `@Name`, `@Designation`, `@SanctionAmount`,
+    `@ReleaseOrder`, `@ReleaseDate`, `@ReleaseAmount`, `@InstallmentNo`, `@UserTypeId`, `@UserID`);
+  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
+    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+END //
+DELIMITER ;

@@ -1,0 +1,13 @@
+DROP PROCEDURE IF EXISTS SpfBRUpt;
+DELIMITER //
+CREATE PROCEDURE SpfBRUpt(IN `@TokenNo` BIGINT, IN `@GPFNo` VARCHAR(20), IN `@GpfSuffix` VARCHAR(5), IN `@SanctionOrder` VARCHAR(50),
+  IN `@SanctionDate` VARCHAR(10), IN `@spfid` VARCHAR(5), IN `@TypeWD` VARCHAR(5), IN `@billSub1` VARCHAR(6), IN `@billSub2` VARCHAR(6),
+  IN `@UserTypeId` TINYINT UNSIGNED, IN `@UserID` VARCHAR(10))
+BEGIN
+  UPDATE SpfMas SET GPFNo = `@GPFNo`, GpfSuffix = `@GpfSuffix`, SanctionOrder = `@SanctionOrder`, SanctionDate = `@SanctionDate`, spfid =
+    `@spfid`, TypeWD = `@TypeWD`, UserTypeId = `@UserTypeId`, UserID = `@UserID`
+  WHERE TokenNo = `@TokenNo`;
+  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
+    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+END //
+DELIMITER ;

@@ -1,0 +1,75 @@
+DROP PROCEDURE IF EXISTS ToweentyfourGFrom;
+DELIMITER //
+CREATE PROCEDURE ToweentyfourGFrom(`@Mode` VARCHAR(1),
+  `@AccountsOfficeIdentificationNo` VARCHAR(7),
+  `@Aoname` VARCHAR(75),
+  `@AOAddressLine1` VARCHAR(25),
+  `@AOAddressLine2` VARCHAR(25),
+  `@AOAddressLine3` VARCHAR(25),
+  `@AOAddressLine4` VARCHAR(25),
+  `@AOCity` VARCHAR(25),
+  `@AOState` VARCHAR(2),
+  `@AOPin` VARCHAR(6),
+  `@StdCode` VARCHAR(5),
+  `@PhoneNo` VARCHAR(10),
+  `@EmailID` VARCHAR(75),
+  `@ResponsibalePersonName` VARCHAR(75),
+  `@ResponsibalePersonDesignation` VARCHAR(75),
+  `@Financialyear` VARCHAR(25),
+  `@AOCategory` VARCHAR(2),
+  `@ResponsibalePersonAddress1` VARCHAR(25),
+  `@ResponsibalePersonAddress2` VARCHAR(25),
+  `@ResponsibalePersonAddress3` VARCHAR(25),
+  `@ResponsibalePersonAddress4` VARCHAR(25),
+  `@ResponsibalePersonCity` VARCHAR(25),
+  `@ResponsibalePersonState` VARCHAR(2),
+  `@ResponsibalePersonStdCode` VARCHAR(5),
+  `@ResponsibalePersonPhoneno` VARCHAR(10),
+  `@ResponsibalePersonEmailID` VARCHAR(75),
+  `@ResponsibalePersonMobileno` VARCHAR(10),
+  `@StateName` VARCHAR(2),
+  `@MinistryDepartmentName` VARCHAR(3),
+  `@SubMinistryName` VARCHAR(3),
+  `@PAORegistrationNo` VARCHAR(7),
+  `@ResponsiblepersonPin` VARCHAR(6), `@TOCode` VARCHAR(4))
+BEGIN
+  -- the office's Form 24G header: I inserts it, U updates it
+  IF `@Mode` = 'I' THEN
+    INSERT INTO ITHeader (TOCode, AccountsOfficeIdentificationNo, Aoname, AOAddressLine1, AOAddressLine2, AOAddressLine3, AOAddressLine4, AOCity, AOState, AOPin, StdCode, PhoneNo, EmailID, ResponsibalePersonName, ResponsibalePersonDesignation, Financialyear, AOCategory, ResponsibalePersonAddress1, ResponsibalePersonAddress2, ResponsibalePersonAddress3, ResponsibalePersonAddress4, ResponsibalePersonCity, ResponsibalePersonState, ResponsibalePersonStdCode, ResponsibalePersonPhoneno, ResponsibalePersonEmailID, ResponsibalePersonMobileno, StateName, MinistryDepartmentName, SubMinistryName, PAORegistrationNo, ResponsiblepersonPin)
+    VALUES (`@TOCode`, `@AccountsOfficeIdentificationNo`, `@Aoname`, `@AOAddressLine1`, `@AOAddressLine2`, `@AOAddressLine3`, `@AOAddressLine4`, `@AOCity`, `@AOState`, `@AOPin`, `@StdCode`, `@PhoneNo`, `@EmailID`, `@ResponsibalePersonName`, `@ResponsibalePersonDesignation`, `@Financialyear`, `@AOCategory`, `@ResponsibalePersonAddress1`, `@ResponsibalePersonAddress2`, `@ResponsibalePersonAddress3`, `@ResponsibalePersonAddress4`, `@ResponsibalePersonCity`, `@ResponsibalePersonState`, `@ResponsibalePersonStdCode`, `@ResponsibalePersonPhoneno`, `@ResponsibalePersonEmailID`, `@ResponsibalePersonMobileno`, `@StateName`, `@MinistryDepartmentName`, `@SubMinistryName`, `@PAORegistrationNo`, `@ResponsiblepersonPin`);
+  ELSEIF `@Mode` = 'U' THEN
+    UPDATE ITHeader SET AccountsOfficeIdentificationNo = `@AccountsOfficeIdentificationNo`,
+      Aoname = `@Aoname`,
+      AOAddressLine1 = `@AOAddressLine1`,
+      AOAddressLine2 = `@AOAddressLine2`,
+      AOAddressLine3 = `@AOAddressLine3`,
+      AOAddressLine4 = `@AOAddressLine4`,
+      AOCity = `@AOCity`,
+      AOState = `@AOState`,
+      AOPin = `@AOPin`,
+      StdCode = `@StdCode`,
+      PhoneNo = `@PhoneNo`,
+      EmailID = `@EmailID`,
+      ResponsibalePersonName = `@ResponsibalePersonName`,
+      ResponsibalePersonDesignation = `@ResponsibalePersonDesignation`,
+      Financialyear = `@Financialyear`,
+      AOCategory = `@AOCategory`,
+      ResponsibalePersonAddress1 = `@ResponsibalePersonAddress1`,
+      ResponsibalePersonAddress2 = `@ResponsibalePersonAddress2`,
+      ResponsibalePersonAddress3 = `@ResponsibalePersonAddress3`,
+      ResponsibalePersonAddress4 = `@ResponsibalePersonAddress4`,
+      ResponsibalePersonCity = `@ResponsibalePersonCity`,
+      ResponsibalePersonState = `@ResponsibalePersonState`,
+      ResponsibalePersonStdCode = `@ResponsibalePersonStdCode`,
+      ResponsibalePersonPhoneno = `@ResponsibalePersonPhoneno`,
+      ResponsibalePersonEmailID = `@ResponsibalePersonEmailID`,
+      ResponsibalePersonMobileno = `@ResponsibalePersonMobileno`,
+      StateName = `@StateName`,
+      MinistryDepartmentName = `@MinistryDepartmentName`,
+      SubMinistryName = `@SubMinistryName`,
+      PAORegistrationNo = `@PAORegistrationNo`,
+      ResponsiblepersonPin = `@ResponsiblepersonPin`
+    WHERE TOCode = `@TOCode`;
+  END IF;
+END //
+DELIMITER ;

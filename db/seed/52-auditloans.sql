@@ -1,0 +1,53 @@
+-- Audit B loans and office bills (issue 18): sub-categories with their audit forms, masters, and tokens keyed by the input desk,
+-- waiting for Auditor1 (office 0101, keys 52xxx).
+INSERT IGNORE INTO BillTypeMas (BillType, BillDesc, FormCategory, FormUrl) VALUES
+  ('075200', 'House Building Advance', 2, '../audit/Hba.aspx');
+INSERT INTO HbaTypeMas (HBAType, HBATypedesc) VALUES ('1', 'Construction of a new house'), ('2', 'Purchase of a ready-built house'),
+  ('3', 'Enlargement of a house');
+INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES
+  ('075200', 1, 'A', 'Mortgage deed and title documents verified');
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate) VALUES
+  (202601010052001, '0101', '205400095AA0101', '10001', '070000', 250000, 1, 'u1', '', '0', 0, 1, '2026-12-05 10:00:00', 'C', '2026-12-05 11:00:00');
+
+-- Vehicle advances: the sub-category, its vehicles (sub-category 2, whose last two digits are the loan type) and their limits.
+INSERT IGNORE INTO BillTypeMas (BillType, BillDesc, FormCategory, FormUrl) VALUES
+  ('075300', 'Motor Vehicle Advance', 2, '../audit/MotorCarAdvance.aspx'),
+  ('075311', 'Motor Car', 3, NULL), ('075312', 'Motor Cycle', 3, NULL), ('075313', 'Scooter', 3, NULL), ('075314', 'Moped', 3, NULL),
+  ('075315', 'Cycle', 3, NULL);
+INSERT INTO MotorCarLoanTypeMas (VechicleType, VechicleDesc) VALUES
+  ('11', 'Motor Car'), ('12', 'Motor Cycle'), ('13', 'Scooter'), ('14', 'Moped'), ('15', 'Cycle');
+INSERT INTO LoanAdvanceLimit (LoanNatureID, MinBasic, MaxAmount, MaxInstalments) VALUES
+  ('11', 35000, 300000, 150), ('12', 15000, 50000, 60), ('13', 15000, 40000, 60), ('14', 10000, 25000, 50), ('15', 0, 3000, 20);
+INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES
+  ('075311', 1, 'A', 'Vehicle purchase invoice enclosed'),
+  ('075312', 1, 'A', 'Vehicle purchase invoice enclosed');
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate) VALUES
+  (202601010052002, '0101', '205400095AA0101', '10001', '070000', 45000, 1, 'u1', '', '0', 0, 1, '2026-12-05 10:05:00', 'C', '2026-12-05 11:00:00');
+
+-- Handloom, TANSI and warm-clothing advances with their loan limits.
+INSERT IGNORE INTO BillTypeMas (BillType, BillDesc, FormCategory, FormUrl) VALUES
+  ('075400', 'Handloom Cloth Advance', 2, '../audit/HandLoomLoan.aspx'),
+  ('075500', 'TANSI Loan', 2, '../audit/TansiLoan.aspx'),
+  ('075600', 'Warm Clothing Advance', 2, '../audit/WarmClothAdvance.aspx');
+INSERT INTO HandLoomLoanTypeMas (LoanType, LoanDesc) VALUES ('HL', 'Handloom Cloth'), ('KH', 'Khadi Cloth');
+INSERT INTO LoanAdvanceLimit (LoanNatureID, MinBasic, MaxAmount, MaxInstalments) VALUES
+  ('HL', 0, 5000, 10), ('KH', 0, 5000, 12), ('T', 0, 10000, 20), ('W', 0, 3000, 10);
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate) VALUES
+  (202601010052003, '0101', '205400095AA0101', '10001', '070000', 4000, 1, 'u1', '', '0', 0, 1, '2026-12-05 10:10:00', 'C', '2026-12-05 11:00:00'),
+  (202601010052004, '0101', '205400095AA0101', '10001', '070000', 12000, 1, 'u1', '', '0', 0, 1, '2026-12-05 10:15:00', 'C', '2026-12-05 11:00:00'),
+  (202601010052005, '0101', '205400095AA0101', '10001', '070000', 2500, 1, 'u1', '', '0', 0, 1, '2026-12-05 10:20:00', 'C', '2026-12-05 11:00:00');
+
+-- Special Provident Fund: its schemes and kinds of withdrawal.
+INSERT IGNORE INTO BillTypeMas (BillType, BillDesc, FormCategory, FormUrl) VALUES
+  ('055200', 'Special Provident Fund', 2, '../audit/SpecialProvidentFund.aspx');
+INSERT INTO SpfTypeMas (spfid, spftype) VALUES ('1', 'SPF 1984'), ('2', 'SPF 2000');
+INSERT INTO SpfWithdrawalMas (spfid, TypeWD, WDDesc) VALUES
+  ('1', 'F', 'Final withdrawal on retirement'), ('1', 'D', 'Withdrawal on death'), ('2', 'F', 'Final withdrawal on retirement'),
+  ('2', 'V', 'Withdrawal on voluntary retirement');
+INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES ('055200', 1, 'A', 'SPF subscription recoveries verified');
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate) VALUES
+  (202601010052006, '0101', '205400095AA0101', '10001', '050000', 35000, 1, 'u1', '', '0', 0, 1, '2026-12-05 10:25:00', 'C', '2026-12-05 11:00:00');

@@ -1,0 +1,7 @@
+CREATE TABLE ConVouchers (
+  VoucherId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  TokenNo BIGINT NOT NULL,
+  VoucherNo VARCHAR(50),
+  Amount BIGINT,
+  OfficeName VARCHAR(100)
+);

@@ -1,0 +1,6 @@
+CREATE TABLE EBOfficeMas (
+  OfficeCode VARCHAR(11) NOT NULL PRIMARY KEY,
+  OfficeName VARCHAR(100),
+  DOCode VARCHAR(5),
+  TOCode VARCHAR(4)
+);

@@ -1,0 +1,15 @@
+CREATE TABLE ELBr (
+  TokenNo BIGINT NOT NULL PRIMARY KEY,
+  GpfNo VARCHAR(10),
+  GpfSuffix VARCHAR(5),
+  Name VARCHAR(40),
+  SanctionOrderNo VARCHAR(50),
+  SanctionDate VARCHAR(10),
+  ELDays INT,
+  ELAmount INT,
+  ELPADays INT,
+  ELPAAmount INT,
+  PensionType TINYINT UNSIGNED,
+  UserTypeId TINYINT UNSIGNED,
+  UserID VARCHAR(10)
+);

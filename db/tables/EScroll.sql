@@ -1,0 +1,12 @@
+CREATE TABLE EScroll (
+  ID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  TOCode VARCHAR(4),
+  BankCode VARCHAR(11),
+  ChallanSlNo VARCHAR(50),
+  ScrollDate DATE,
+  DDOCode VARCHAR(5),
+  DPCode VARCHAR(15),
+  DeptCode VARCHAR(10),
+  Amount DECIMAL(14,2),
+  Remitter VARCHAR(100)
+);

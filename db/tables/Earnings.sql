@@ -1,0 +1,9 @@
+CREATE TABLE Earnings (
+  EmpIdNo CHAR(10) NOT NULL,
+  EmpIdSuffix CHAR(6) NOT NULL,
+  EarnDate DATETIME NOT NULL,
+  McNo VARCHAR(10),
+  PayBreakUp VARCHAR(10) NOT NULL,
+  Amount DECIMAL(12,2),
+  Reason VARCHAR(10)
+);

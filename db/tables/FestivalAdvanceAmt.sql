@@ -1,0 +1,4 @@
+CREATE TABLE FestivalAdvanceAmt (
+  TOCode VARCHAR(4) NOT NULL PRIMARY KEY,
+  Amount INT
+);

@@ -1,0 +1,16 @@
+CREATE TABLE Final_Settlement (
+  Id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  TokenNo BIGINT,
+  DDOCode VARCHAR(5),
+  TapalNo VARCHAR(20),
+  TapalDate DATE,
+  AGAuthNo VARCHAR(10),
+  AGAuthDate DATE,
+  Name VARCHAR(100),
+  Designation VARCHAR(10),
+  PPOGPFNo VARCHAR(50),
+  DOR DATE,
+  Amount DOUBLE,
+  Status CHAR(4),
+  TOCode VARCHAR(4)
+);

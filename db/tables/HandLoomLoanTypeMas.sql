@@ -1,0 +1,4 @@
+CREATE TABLE HandLoomLoanTypeMas (
+  LoanType VARCHAR(5) NOT NULL PRIMARY KEY,
+  LoanDesc VARCHAR(100)
+);

@@ -1,0 +1,4 @@
+CREATE TABLE MarriageLoanLimit (
+  Sex VARCHAR(6) NOT NULL PRIMARY KEY,
+  Amount BIGINT
+);

@@ -1,0 +1,4 @@
+CREATE TABLE MotorCarLoanTypeMas (
+  VechicleType VARCHAR(5) NOT NULL PRIMARY KEY,
+  VechicleDesc VARCHAR(100)
+);

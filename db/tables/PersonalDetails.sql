@@ -1,0 +1,23 @@
+CREATE TABLE PersonalDetails (
+  EmpIdNo CHAR(10) NOT NULL,
+  EmpIdSuffix CHAR(6) NOT NULL,
+  EmpName VARCHAR(40),
+  EmpDesignation VARCHAR(30),
+  EmpPay VARCHAR(20),
+  EmpDOB DATETIME,
+  EmpDCS DATETIME,
+  EmpDOR DATETIME,
+  EmpDOI DATETIME,
+  EmpPerm VARCHAR(1),
+  EmpUpto DATETIME,
+  EmpDPCode VARCHAR(15),
+  HomeTown VARCHAR(20),
+  ServiceType VARCHAR(1),
+  EarnedLeave INT,
+  UnEarnedPersonal INT,
+  UnEarnedMedical INT,
+  HalfPayLeave INT,
+  ExtraordinaryLeave INT,
+  Dept VARCHAR(30),
+  PRIMARY KEY (EmpIdNo, EmpIdSuffix)
+);

@@ -1,0 +1,11 @@
+CREATE TABLE SpfMas (
+  TokenNo BIGINT NOT NULL PRIMARY KEY,
+  GPFNo VARCHAR(20),
+  GpfSuffix VARCHAR(5),
+  SanctionOrder VARCHAR(50),
+  SanctionDate VARCHAR(10),
+  spfid VARCHAR(5),
+  TypeWD VARCHAR(5),
+  UserTypeId TINYINT UNSIGNED,
+  UserID VARCHAR(10)
+);

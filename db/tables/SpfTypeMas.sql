@@ -1,0 +1,4 @@
+CREATE TABLE SpfTypeMas (
+  spfid VARCHAR(5) NOT NULL PRIMARY KEY,
+  spftype VARCHAR(100)
+);

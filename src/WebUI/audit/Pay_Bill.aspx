@@ -1,0 +1,43 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="bravoDor.WebUI.audit.PayBill" %>
+<%@ Register TagPrefix="uc1" TagName="TopHeader" Src="~/UserControls/TopHeader.ascx" %>
+<%@ Register TagPrefix="uc1" TagName="BillInfo" Src="~/UserControls/BillInfo.ascx" %>
+<%@ Register TagPrefix="uc1" TagName="MonthCombo" Src="~/UserControls/MonthCombo.ascx" %>
+<%@ Register TagPrefix="uc1" TagName="YearCombo" Src="~/UserControls/YearCombo.ascx" %>
+<%@ Register TagPrefix="uc1" TagName="CheckList" Src="~/UserControls/CheckList.ascx" %>
+<%@ Register TagPrefix="uc1" TagName="ErrorLabel" Src="~/UserControls/ErrorLabel.ascx" %>
+<%@ Register TagPrefix="uc1" TagName="Footer" Src="~/UserControls/Footer.ascx" %>
+<!DOCTYPE html>
+<html>
+<head><title>Pay Bill</title><script type="text/javascript" src="../Scripts/common.js"></script></head>
+<body>
+<form id="form1" runat="server">
+<uc1:TopHeader ID="TopHeader1" runat="server" />
+<uc1:BillInfo ID="BillInfo1" runat="server" />
+<asp:Panel ID="pnlControls" runat="server">
+<table>
+<tr><td><asp:Label ID="lblFromMonth" runat="server" Text="From" /></td><td><uc1:MonthCombo ID="MonthCombo1" runat="server" />
+  <asp:Label ID="lblFromYr" runat="server" /><uc1:YearCombo ID="YearCombo1" runat="server" /></td></tr>
+<tr><td><asp:Label ID="lblToMonth" runat="server" Text="To" /></td><td><uc1:MonthCombo ID="MonthCombo2" runat="server" />
+  <asp:Label ID="lblToYr" runat="server" /><uc1:YearCombo ID="YearCombo2" runat="server" /></td></tr>
+<tr><td><asp:Label ID="lblDOType" runat="server" Text="DO Type" /></td><td><asp:DropDownList ID="cboDOType" runat="server" /></td></tr>
+<tr><td><asp:Label ID="Label4" runat="server" Text="Arrear" /> <asp:Label ID="Label1" runat="server" Text="Days" /></td>
+  <td><asp:TextBox ID="txtdays" runat="server" AutoPostBack="True" OnTextChanged="txtdays_TextChanged" onkeypress="return numeralsOnly(event)" />
+  <asp:Label ID="Label2" runat="server" Text="Rate" /> <asp:TextBox ID="txtrate" runat="server" AutoPostBack="True" OnTextChanged="txtrate_TextChanged" onkeypress="return numeralsOnly(event)" /></td></tr>
+<tr><td><asp:Label ID="lblGross" runat="server" Text="Gross" /></td><td><asp:TextBox ID="txtGross" runat="server" onkeypress="return numeralsOnly(event)" />
+  <asp:RequiredFieldValidator ID="rfvdGross" runat="server" ControlToValidate="txtGross" ErrorMessage="Enter Gross" /></td></tr>
+<tr><td><asp:Label ID="lnldeductions" runat="server" Text="Deductions" /></td><td><asp:TextBox ID="txtDeductions" runat="server" onkeypress="return numeralsOnly(event)" />
+  <asp:RangeValidator ID="rngtxtdeductions" runat="server" ControlToValidate="txtDeductions" Type="Double" MinimumValue="0" MaximumValue="999999999999" ErrorMessage="Enter a valid amount" /></td></tr>
+<tr><td><asp:Label ID="lblptax" runat="server" Text="Professional Tax" /></td><td><asp:TextBox ID="txtPtax" runat="server" onkeypress="return numeralsOnly(event)" />
+  <asp:RangeValidator ID="rngtxtPTax" runat="server" ControlToValidate="txtPtax" Type="Double" MinimumValue="0" MaximumValue="999999999999" ErrorMessage="Enter a valid amount" /></td></tr>
+<tr><td><asp:Label ID="lblnsdtotal" runat="server" Text="NSD Total" /></td><td><asp:TextBox ID="txtNsdtotal" runat="server" onkeypress="return numeralsOnly(event)" />
+  <asp:RangeValidator ID="rngtxtNSDTotal" runat="server" ControlToValidate="txtNsdtotal" Type="Double" MinimumValue="0" MaximumValue="999999999999" ErrorMessage="Enter a valid amount" /></td></tr>
+</table>
+</asp:Panel>
+<asp:Button ID="btnSave" runat="server" Text="Save" OnClick="btnSave_Click" />
+<asp:Label ID="lblMessage" runat="server" ForeColor="Red" /> <asp:Label ID="lblsaved" runat="server" />
+<uc1:CheckList ID="CheckList1" runat="server" />
+<uc1:ErrorLabel ID="ErrorLabel1" runat="server" />
+<uc1:Footer ID="Footer1" runat="server" />
+</form>
+</body>
+</html>

@@ -1,0 +1,204 @@
+using System;
+using System.Collections.Generic;
+using Xunit;
+
+namespace bravoDor.Tests
+{
+    // Issue 17: the pass order of an audited bill, the on-line bills list and the bill pages of Audit B.
+    public class PassOrderTests
+    {
+        // The auditor's home with the running part of a seeded token (db/seed/51-passorder.sql) entered.
+        static Site Token(string user, string token)
+        {
+            Site site = Site.As(user);
+            site.PostBack(new Dictionary<string, string> { { "txtTokenNo", token } }, "ibtnTokenGo", true);
+            return site;
+        }
+
+        // Bill Sub Category-1 chosen in the bill header: BillInfo sends the auditor to that sub-category's form.
+        static void Pick(Site site, string subCategory)
+        {
+            string list = site.NameOf("cboBillSubCategory1");
+            site.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", list }, { list, subCategory } }, null, false);
+        }
+
+        static void Post(Site site, string button, params string[] fields)
+        {
+            Dictionary<string, string> form = new Dictionary<string, string>();
+            for (int i = 0; i < fields.Length; i += 2)
+                form[fields[i]] = fields[i + 1];
+            site.PostBack(form, button, false);
+        }
+
+        static void AssertShows(Site site, string text)
+        {
+            Assert.True(site.Html.Contains(text), "expected \"" + text + "\" on " + site.Url + ": " + Site.Excerpt(site.Html));
+        }
+
+        [Fact]
+        public void PassOrder_IsSavedAndPrinted()
+        {
+            Site site = Token("u4", "51001");
+            site.PostEvent("lbtnWages", "");
+            Site.AssertAt(site, "/Audit/PassOrder.aspx");
+            Site.AssertPageRendered(site);
+            AssertShows(site, "value=\"45000\"");
+            Post(site, "btnSave", "cboNPA_NPB", "Not Payable Before-NPB", "txtDate", DateTime.Now.ToString("dd/MM/yyyy"),
+                "txtAmountByCash", "45000", "txtTotalCheques", "2");
+            Assert.Equal("Saved successfully.", site.TextOf("lblMessage1"));
+            site.PostBack(null, "btnPrint", false);
+            AssertShows(site, "Passed for Rs.45000/-( Rupees");
+            AssertShows(site, "Token No:0051001**");
+            AssertShows(site, "Not Payable Before : " + DateTime.Now.ToString("dd/MM/yyyy"));
+        }
+
+        [Fact]
+        public void PassOrder_RefusesACashAmountOtherThanTheBillAmount()
+        {
+            Site site = Token("u4", "51001");
+            site.PostEvent("lbtnWages", "");
+            Post(site, "btnSave", "txtDate", DateTime.Now.ToString("dd/MM/yyyy"), "txtAmountByCash", "40000", "txtTotalCheques", "1");
+            Assert.Equal("Cash Amount must be equal to Bill Amount", site.TextOf("lblMessage"));
+        }
+
+        [Fact]
+        public void PassOrder_NeedsTheBillsInput()
+        {
+            Site site = Token("u4", "51002");
+            site.PostEvent("lbtnWages", "");
+            Site.AssertAt(site, "/Audit/AuditDefault.aspx");
+            AssertShows(site, "Input is required for - Pass Order");
+        }
+
+        [Fact]
+        public void OnlineBills_ListsTheBillsAndOpensOne()
+        {
+            Site site = Site.As("u3");
+            site.PostEvent("lbtnOnlineBills", "");
+            Site.AssertAt(site, "/Audit/OnlineBills.aspx");
+            Site.AssertPageRendered(site);
+            AssertShows(site, "202601010051012");
+            site.PostEvent("lnkDetails", "");
+            Site.AssertAt(site, "/Audit/AuditDefault.aspx");
+            AssertShows(site, "value=\"202601010051011\"");
+        }
+
+        [Fact]
+        public void ObjectBill_ShowsTheBillAndItsCheckList()
+        {
+            Site site = Site.As("u2");
+            site.Get("/audit/objectbill.aspx");
+            site.PostBack(new Dictionary<string, string> { { "txtTokenNo", "202601010051021" } }, "ibtnTokenGo", true);
+            Site.AssertPageRendered(site);
+            AssertShows(site, "value=\"64000\"");
+            string list = site.NameOf("cboBillSubCategory1");
+            site.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", list }, { list, "100100" } }, null, false);
+            AssertShows(site, "Pay drawn as per the sanctioned scale");
+        }
+
+        [Fact]
+        public void PayBill_IsSavedAndShownAgainForUpdate()
+        {
+            Site site = Token("u2", "51031");
+            Pick(site, "100100");
+            Site.AssertAt(site, "/audit/Pay_Bill.aspx");
+            Site.AssertPageRendered(site);
+            string year = DateTime.Now.Year.ToString();
+            Post(site, "btnSave", "MonthCombo1$cboMonth", "January", "YearCombo1$cboYear", year, "MonthCombo2$cboMonth", "February",
+                "YearCombo2$cboYear", year, "txtGross", "50000", "txtDeductions", "2500", "txtPtax", "200", "txtNsdtotal", "700");
+            Assert.Equal("Saved successfully.", site.TextOf("lblsaved"));
+            AssertShows(site, "Pay drawn as per the sanctioned scale");
+            Site.AssertPageRendered(Token("u2", "51031"));
+            AssertShows(site, "value=\"2500\"");
+            AssertShows(site, "value=\"Update\"");
+            Post(site, "btnSave", "txtGross", "50000", "txtDeductions", "3000");
+            AssertShows(site, "alert('Incorrect Gross and Deduction Values')");
+        }
+
+        [Fact]
+        public void WagesBill_IsSavedAndShownAgainForUpdate()
+        {
+            Site site = Token("u2", "51032");
+            Pick(site, "100200");
+            Site.AssertAt(site, "/audit/WagesBill.aspx");
+            Post(site, "btnSave", "MonthCombo1$cboMonth", "October", "txtGross", "20000", "txtDeductions", "1000");
+            AssertShows(site, "alert('Incorrect Gross and Deduction Values')");
+            Post(site, "btnSave", "MonthCombo1$cboMonth", "October", "txtGross", "20000", "txtDeductions", "2000");
+            Assert.Equal("Saved successfully.", site.TextOf("lblMessage1"));
+            Token("u2", "51032");
+            Site.AssertAt(site, "/audit/WagesBill.aspx");
+            AssertShows(site, "value=\"2000\"");
+            AssertShows(site, "selected=\"selected\" value=\"October\"");
+        }
+
+        [Fact]
+        public void Pension_IsSavedForAnIndividualPensioner()
+        {
+            Site site = Token("u2", "51033");
+            Pick(site, "120500");
+            Site.AssertAt(site, "/audit/Pension.aspx");
+            Site.AssertPageRendered(site);
+            string[] fields = { "txtActualPension", "18000", "txtSanctionOrderNo", "SO/51/2026", "txtSanctionDate", "01/11/2026", "txtPpoNo", "PPO51033",
+                "txtName", "K. Raman", "txtDateofRetirement", "31/05/2020", "txtDateOfCommencement", "01/06/2020", "cboCatagory", "01",
+                "MonthCombo1$cboMonth", "November", "YearCombo1$cboYear", "2026", "txtPHF", "500", "txtFA", "1000", "txtTotalDeduction", "1500" };
+            Post(site, "btnSave", fields);
+            AssertShows(site, "alert('Actual Pension amount does not match with Bill Amount')");
+            fields[1] = "17000";
+            Post(site, "btnSave", fields);
+            Assert.Equal("Pension Bill Details Saved", site.TextOf("lblMessage1"));
+            Token("u2", "51033");
+            AssertShows(site, "value=\"PPO51033\"");
+        }
+
+        [Fact]
+        public void PensionArrear_IsSavedWithItsNetAmount()
+        {
+            Site site = Token("u2", "51034");
+            Pick(site, "120600");
+            Site.AssertAt(site, "/audit/PensionArrear.aspx");
+            string[] fields = { "txtActualPension", "26000", "cboGroup", "2", "txtSanctionOrderNo", "SO/51/34", "txtSanctionDate", "02/11/2026",
+                "txtPpoNo", "PPO51034", "txtName", "M. Devi", "txtDateofRetirement", "30/04/2019", "txtPensionRS", "20000", "txtPensionNoofDays", "30",
+                "txtDA", "4000", "txtDANoOfDays", "30", "txtMA", "1000", "txtMANoOfDays", "30", "cboCatagory", "01", "txtPHF", "600", "txtOthers", "400" };
+            Post(site, "btnSave", fields);
+            AssertShows(site, "alert('Net Pension amount does not match with Bill Amount')");
+            fields[1] = "25000";
+            Post(site, "btnSave", fields);
+            Assert.Equal("Pension Arrear Bill Details Saved", site.TextOf("lblMessage1"));
+            Token("u2", "51034");
+            AssertShows(site, "value=\"PPO51034\"");
+            AssertShows(site, "value=\"24000\"");
+        }
+
+        [Fact]
+        public void PensionFa_IsSavedAndLooksUpEarlierAdvances()
+        {
+            Site site = Token("u2", "51035");
+            Pick(site, "120700");
+            Site.AssertAt(site, "/audit/PensionFa.aspx");
+            Post(site, "btnSave", "txtPpoNo", "PPO51035", "txtName", "S. Meena", "Bank1$cboBank", "320010000", "Bank1$cboBranch", "320010002",
+                "cboFestival", "1");
+            Assert.Equal("Data Saved", site.TextOf("lblMessage1"));
+            Token("u2", "51035");
+            AssertShows(site, "value=\"PPO51035\"");
+            AssertShows(site, "selected=\"selected\" value=\"1\">Pongal");
+            site.PostBack(null, "ImageButton2", true);
+            AssertShows(site, "202501010051901");
+            AssertShows(site, "Deepavali");
+        }
+
+        [Fact]
+        public void MiscClaim_IsSavedUnlessThePeriodWasClaimed()
+        {
+            Site site = Token("u2", "51036");
+            Pick(site, "110900");
+            Site.AssertAt(site, "/audit/misc1.aspx");
+            Post(site, "btnSave", "txtGPFNo", "51001", "cboGpfSuffix", "AGS", "txtFromDate", "01/10/2026", "txtToDate", "31/10/2026", "txtName", "R. Kumar");
+            AssertShows(site, "Previous Token number is202601010051902");
+            Post(site, "btnSave", "txtGPFNo", "51001", "cboGpfSuffix", "AGS", "txtFromDate", "01/11/2026", "txtToDate", "30/11/2026", "txtName", "R. Kumar",
+                "drpArticle", "Y");
+            AssertShows(site, "alert('Saved successfully.')");
+            Token("u2", "51036");
+            AssertShows(site, "value=\"01/11/2026\"");
+        }
+    }
+}

@@ -1,0 +1,194 @@
+using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace bravoDor.Tests
+{
+    // Issue 15: bill registers, 70-A distribution, pre-audit reports, e-scroll upload, Form 24G and the earth audit forms,
+    // on the bills and service books of db/seed/44-registers.sql.
+    public class RegistersTests
+    {
+        static void Post(Site site, string button, params string[] pairs)
+        {
+            Dictionary<string, string> f = new Dictionary<string, string>();
+            for (int i = 0; i < pairs.Length; i += 2)
+                f[pairs[i]] = pairs[i + 1];
+            site.PostBack(f, button, false);
+        }
+
+        static void AssertShows(Site site, string text)
+        {
+            Assert.True(site.Html.Contains(text), "expected \"" + text + "\" on " + site.Url + ": " + Site.Excerpt(site.Html));
+        }
+
+        // An auditor's register link in the page header.
+        static Site Header(string link)
+        {
+            Site site = Site.As("u3");
+            site.PostEvent(link, "");
+            return site;
+        }
+
+        // The pre-audit report input form (header link), submitted with an employee and a date, then one report of its menu.
+        static Site Report(string date, string page)
+        {
+            Site site = Site.As("u3");
+            site.Get(Regex.Match(site.Html, "href=\"([^\"]*InputForm.aspx)\"").Groups[1].Value);
+            Post(site, "btnSubmit", "txtEmpIdNo", "44001", "drpEMPSuffix", "AGS", "txtdate", date);
+            Site.AssertAt(site, "/PreAuditReports/MainReports.aspx");
+            site.Get(Regex.Match(site.Html, "href=\"([^\"]*" + page + ")\"").Groups[1].Value);
+            Site.AssertPageRendered(site);
+            return site;
+        }
+
+        static Site Token(string token)
+        {
+            Site site = Site.As("u2");
+            site.PostBack(new Dictionary<string, string> { { "txtTokenNo", token } }, "ibtnTokenGo", true);
+            return site;
+        }
+
+        [Fact]
+        public void BillRegister_CountsOctoberPayBills()
+        {
+            Site site = Header("lnkbtnBillRegister");
+            Site.AssertAt(site, "/BillRegister/BillRegister.aspx");
+            Post(site, "btngrid", "txtFromDate", "01/10/2026", "txtToDate", "31/10/2026");
+            AssertShows(site, "202601010044003");
+            Assert.Equal(new[] { "1", "3", "1", "1", "2" },
+                new[] { site.TextOf("txtOB"), site.TextOf("txtRecived"), site.TextOf("txtDisposed"), site.TextOf("txtReturn"), site.TextOf("txtCB") });
+            Post(site, "btnNFDReport", "txtFromDate", "01/10/2026", "txtToDate", "31/10/2026");
+            Site.AssertAt(site, "/BillRegister/BillRegisterReport.aspx");
+            AssertShows(site, "( N . F . D )");
+            AssertShows(site, "202601010044006");
+        }
+
+        [Fact]
+        public void BillRegisterBAS_GroupsBySection()
+        {
+            Site site = Header("lnkBillregisterBAS");
+            Post(site, "btnFDReport", "txtFromDate", "01/10/2026", "txtToDate", "31/10/2026");
+            Site.AssertAt(site, "/BillRegister/BillRegisterReport.aspx");
+            AssertShows(site, "F . D BASWISE");
+            AssertShows(site, "Pay Section");
+            AssertShows(site, "202601010044004");
+        }
+
+        [Fact]
+        public void BillDistribution_MarksBillsReceivedForTheForm70ARegister()
+        {
+            Site site = Header("lnkbtnBillReceive");
+            Dictionary<string, string> f = new Dictionary<string, string>();
+            foreach (string token in new[] { "202601010044004", "202601010044006" })
+                f[Regex.Match(site.Html, token + "</span>.*?name=\"([^\"]*chkreceive)\"", RegexOptions.Singleline).Groups[1].Value] = "on";
+            site.PostBack(f, "btnSave", false);
+            AssertShows(site, "alert('Record Saved!')");
+            site.Get("BillDistribution.aspx");
+            Assert.DoesNotContain("202601010044004", site.Html);
+            site = Report(DateTime.Now.ToString("dd/MM/yyyy"), "BillDistributionReport.aspx");
+            AssertShows(site, "T.N.T.C.FORM 70-A");
+            AssertShows(site, "202601010044006");
+        }
+
+        [Fact]
+        public void DailyTokenStatus_ListsTheDaysTokens()
+        {
+            Site site = Report("20/10/2026", "DailyTokenDetails.aspx");
+            AssertShows(site, "D A I L Y");
+            AssertShows(site, "202601010044012");
+        }
+
+        [Fact]
+        public void Article99_ListsAdvancesAndTheirEarlierTokens()
+        {
+            Site site = Report("20/10/2026", "Adv_Drawn_Art99.aspx");
+            Assert.Matches("202601010044013\\s+10002\\s+220201101AA0203\\s+9500\\s+Y\\s+202601010044012\\s+9000", site.Html);
+        }
+
+        [Fact]
+        public void EmployeeReports_ShowServiceAndLastPay()
+        {
+            Site site = Report("20/10/2026", "HistoryOfService.aspx");
+            AssertShows(site, "K. Ramesh");
+            AssertShows(site, "Junior Assistant");
+            site.Get("LastPayCertificate.aspx");
+            Assert.Matches("Total:\\s*\\|\\s*53575.00", site.Html);
+        }
+
+        [Fact]
+        public void ScrollUpload_SavesTheFilesChallansOnce()
+        {
+            Site site = Site.As("u28");
+            site.Get("RBIScrollUpload.aspx");
+            string xml = "<scroll><data><cslno>44601</cslno><scdt>2026-10-21</scdt><bncd>320010000</bncd><amnt>700</amnt><napt>A</napt></data>"
+                + "<data><cslno>44602</cslno><scdt>2026-10-21</scdt><bncd>320010000</bncd><amnt>900</amnt><napt>B</napt></data></scroll>";
+            Dictionary<string, string> f = new Dictionary<string, string> { { "DropDownList1", "-1" } };
+            site.PostFile(f, "btnSave", "File1", "scroll44.xml", xml);
+            AssertShows(site, "File Converted Successfully..");
+            site.PostFile(f, "btnSave", "File1", "scroll44.xml", xml);
+            AssertShows(site, "File Already Uploaded..");
+            site.PostFile(f, "btnSave", "File1", "scroll44.txt", "x");
+            AssertShows(site, "Error: Select A XML File..");
+        }
+
+        [Fact]
+        public void Form24G_IsSavedAndShownAgain()
+        {
+            Site site = Site.As("u6");
+            site.Get("../Twenntyfour/TweentyFourG.aspx");
+            Post(site, "btnsave", "txtAccount", "4401234", "txtoffice", "PAO Chennai 44", "txtAddress1", "Rajaji Salai", "txtCity", "Chennai",
+                "txtstate", "33", "txtPincode", "600001", "txtCode", "044", "txtstd", "25671234", "txtEmail", "pao@example.in",
+                "txtresname", "K. Ramesh", "txtreDestination", "PAO", "txtresAddress1", "Rajaji Salai", "txtresCity", "Chennai",
+                "txtresState", "33", "txtresPin", "600001", "txtresCode", "044", "txtresstd", "25671235", "txtresEmail", "kr@example.in", "txtCategory", "S");
+            Assert.Equal("Data has been saved Sucessfully", site.TextOf("lblError"));
+            site.Get("TweentyFourG.aspx");
+            AssertShows(site, "value=\"PAO Chennai 44\"");
+            AssertShows(site, "value=\"UPDATE\"");
+        }
+
+        [Fact]
+        public void Electricity_MeterReadingsAddUpToTheBill()
+        {
+            Site site = Token("44020");
+            Site.AssertAt(site, "/earth/Electricity.aspx");
+            string[] bill = { "MonthCombo1$cboMonth", "October", "MonthCombo2$cboMonth", "November", "txtBillDate", "05/12/2026" };
+            site.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", "cboOfficeCode" }, { "cboOfficeCode", "4401" } }, null, false);
+            string[] meters = { "M44011", "100", "250", "1200", "M44012", "50", "200", "1800" };
+            for (int i = 0; i < meters.Length; i += 4)
+            {
+                Post(site, "btnaddebbilldetails", "cboOfficeCode", "4401", bill[0], bill[1], bill[2], bill[3], bill[4], bill[5], "cboMeterNo1", meters[i],
+                    "txtPreviousReading", meters[i + 1], "txtCurrentReading", meters[i + 2], "txtebamount", meters[i + 3]);
+                AssertShows(site, "alert('Meter Details added Successfully')");
+            }
+            AssertShows(site, "value=\"3000\"");
+            Post(site, "btnSave", "cboOfficeCode", "4401", bill[0], bill[1], bill[2], bill[3], bill[4], "05/12/2099");
+            AssertShows(site, "alert('Bill Date can not be greater than todays date')");
+            Post(site, "btnSave", "cboOfficeCode", "4401", bill[0], bill[1], bill[2], bill[3], bill[4], bill[5]);
+            Assert.Equal("Data Saved", site.TextOf("lblMessage1"));
+        }
+
+        [Fact]
+        public void Marriage_AdvanceIsSavedAndListed()
+        {
+            Site site = Token("44030");
+            Site.AssertAt(site, "/earth/Marriage.aspx");
+            Post(site, "btnsave", "txtGPFNo", "44001", "cboGpfSuffix", "AGS", "cboSex", "Male", "txtName", "K. Ramesh", "drpDesignation", "Assistant",
+                "txtSanctionOrderNo", "SO-44/2026", "txtSanctionDate", "05/12/2026", "cboWhom", "2 -> Son", "txtMarriageDate", "20/11/2026",
+                "txtAmt", "30000", "txtInstallments", "10");
+            Assert.Equal("Marriage Advance Details Saved", site.TextOf("lblMessage1"));
+            site.PostBack(new Dictionary<string, string> { { "txtGPFNo", "44001" }, { "cboGpfSuffix", "AGS" } }, "ImageButton1", true);
+            AssertShows(site, "SO-44/2026");
+        }
+
+        [Fact]
+        public void Marriage_ThirdAdvanceIsRefused()
+        {
+            Site site = Token("44031");
+            Post(site, "btnsave", "txtGPFNo", "44002", "cboGpfSuffix", "AGS", "cboSex", "Female", "txtName", "M. Lakshmi", "drpDesignation", "Superintendent",
+                "txtSanctionOrderNo", "SO-44/2026-3", "txtSanctionDate", "05/12/2026", "cboWhom", "3 -> Daughter", "txtMarriageDate", "20/11/2026",
+                "txtAmt", "90000", "txtInstallments", "10");
+            AssertShows(site, "alert('Marriage Advance Already Sanctioned Two Times')");
+        }
+    }
+}
