@@ -99,5 +99,18 @@ namespace bravoDor.Tests
             Site.AssertAt(site, "/audit/WarmClothAdvance.aspx");
             AssertShows(site, "value=\"WC/52/5\"");
         }
+            [Fact]
+        public void SpecialProvidentFund_IsSavedWithItsWithdrawalType()
+        {
+            Site site = Open("u2", "52006", "055200");
+            Site.AssertAt(site, "/audit/SpecialProvidentFund.aspx");
+            Post(site, null, "__EVENTTARGET", site.NameOf("cboSpfType"), "cboSpfType", "2");
+            Post(site, "btnSave", "txtGPFNo", "50002", "cboGpfSuffix", "AGS", "txtSanctionOrder", "SPF/52/6", "txtSanctionDate", "07/11/2026",
+                "cboSpfType", "2", "cboTypeWD", "V");
+            Assert.Equal("SPF Details Saved.", site.TextOf("lblMessage1"));
+            Open("u2", "52006", null);
+            AssertShows(site, "value=\"SPF/52/6\"");
+            AssertShows(site, "selected=\"selected\" value=\"V\"");
+        }
     }
 }

@@ -11,6 +11,7 @@ namespace bravoDor.Tests
         static Site Token(string user, string token)
         {
             Site site = Site.As(user);
+            System.IO.File.WriteAllText("/tmp/ab/login.html", site.Url + site.Html);
             site.PostBack(new Dictionary<string, string> { { "txtTokenNo", token } }, "ibtnTokenGo", true);
             return site;
         }

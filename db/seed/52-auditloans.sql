@@ -51,3 +51,16 @@ INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES ('055200', 1, '
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
   BillStatus, PresentedDate, BillMode, InputDate) VALUES
   (202601010052006, '0101', '205400095AA0101', '10001', '050000', 35000, 1, 'u1', '', '0', 0, 1, '2026-12-05 10:25:00', 'C', '2026-12-05 11:00:00');
+
+-- TPF: natures of advance/withdrawal (with the admissible share of the balance) and purposes.
+INSERT IGNORE INTO BillTypeMas (BillType, BillDesc, FormCategory, FormUrl) VALUES
+  ('055300', 'TPF Advance / Withdrawal', 2, '../audit/Tpf.aspx');
+INSERT INTO GpfLoanNature (NatureCode, NatureDesc, Percentage) VALUES
+  ('t', 'Temporary Advance', 50), ('p', 'Part Final Withdrawal', 75), ('S', 'Final Settlement', 100);
+INSERT INTO GpfLoanPurpose (PurposeCode, PurposeDesc) VALUES (1, 'Medical treatment'), (2, 'Education'), (3, 'Marriage'), (4, 'House building');
+INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES
+  ('055300', 1, 'A', 'TPF account balance verified'),
+  ('050000', 107, 'S', 'Sanctioned amount exceeds the admissible amount');
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate) VALUES
+  (202601010052007, '0101', '205400095AA0101', '10001', '050000', 30000, 1, 'u1', '', '0', 0, 1, '2026-12-05 10:30:00', 'C', '2026-12-05 11:00:00');

@@ -6,5 +6,6 @@ CREATE TABLE ChequeDO (
   NoofTokens INT,
   ChequeNo VARCHAR(10),
   ChequeDate DATETIME,
-  ChequePrinted TINYINT NOT NULL DEFAULT 0
+  ChequePrinted TINYINT NOT NULL DEFAULT 0,
+  EcsBatch VARCHAR(11)
 );

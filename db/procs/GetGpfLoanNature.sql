@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS GetGpfLoanNature;
+DELIMITER //
+CREATE PROCEDURE GetGpfLoanNature()
+BEGIN
+  SELECT NatureCode, NatureDesc FROM GpfLoanNature ORDER BY NatureCode;
+END //
+DELIMITER ;
