@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Net;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace bravoDor.Tests
@@ -27,6 +29,18 @@ namespace bravoDor.Tests
             for (int i = 0; i < fields.Length; i += 2)
                 form[fields[i]] = fields[i + 1];
             site.PostBack(form, button, false);
+        }
+
+        // Fills the text boxes of a grid's row in edit mode (in page order) and clicks the link with the given text, e.g. "Update".
+        static void GridRow(Site site, string link, Dictionary<string, string> more, params string[] texts)
+        {
+            Dictionary<string, string> form = new Dictionary<string, string>(more);
+            MatchCollection boxes = Regex.Matches(site.Html, "<input type=\"text\"[^>]* name=\"([^\"]*\\$ctl[^\"]*)\"");
+            for (int i = 0; i < texts.Length; i++)
+                form[boxes[i].Groups[1].Value] = texts[i];
+            Match target = Regex.Match(WebUtility.HtmlDecode(site.Html), "__doPostBack\\('([^']*)',''\\)\">" + link + "</a>");
+            form["__EVENTTARGET"] = target.Groups[1].Value;
+            site.PostBack(form, null, false);
         }
 
         static void AssertShows(Site site, string text)
@@ -111,6 +125,105 @@ namespace bravoDor.Tests
             Open("u2", "52006", null);
             AssertShows(site, "value=\"SPF/52/6\"");
             AssertShows(site, "selected=\"selected\" value=\"V\"");
+        }
+            [Fact]
+        public void Tpf_TakesItsSubscriberLinesAndIsSaved()
+        {
+            Site site = Open("u2", "52007", "055300");
+            Site.AssertAt(site, "/audit/Tpf.aspx");
+            string[] f = { "txtTPFNumber", "T52071", "txtName", "A. Selvam", "txtDOB", "10/06/1975", "txtDOR", "30/06/2035", "cboPFloanNature", "p",
+                "txtPay", "30000", "cboPFloanPurpose", "2", "txtSanctionOrder", "TPF/52/7", "txtSanctionDate", "08/11/2026", "txtAGamt", "0", "txtSubs", "0",
+                "txtRefund", "0", "txtIDA", "0", "txtWdl", "0", "txtpendingloanamt", "0", "txtBalance", "40000", "txtconamt", "0", "txtnoinstall", "0",
+                "txtCommencmentDt", "01/12/2026", "txtSanctionAmt", "18000" };
+            Post(site, "btnAdNew", f);
+            AssertShows(site, "alert('TPF Detail Added Successfully...')");
+            f[1] = "T52072"; f[3] = "B. Rani"; f[f.Length - 1] = "12000";
+            Post(site, "btnAdNew", f);
+            AssertShows(site, "<td>B. Rani</td><td>12000</td><td>30000</td>");
+            Post(site, "btnSave");
+            AssertShows(site, "alert('Data Saved successfully')");
+            AssertShows(site, "TPF account balance verified");
+            Open("u2", "52007", null);
+            Site.AssertAt(site, "/audit/Tpf.aspx");
+            AssertShows(site, "<td>A. Selvam</td><td>18000</td>");
+            AssertShows(site, "value=\"Update\"");
+        }
+            [Fact]
+        public void LtcBills_TakeTheFamilyMembersAndAreSaved()
+        {
+            Site site = Open("u2", "52008", "145200");
+            Site.AssertAt(site, "/audit/LtcBill.aspx");
+            site.PostEvent("lbtnEmpFamAdd", "");
+            GridRow(site, "Update", new Dictionary<string, string> { { site.NameOf("ddlRelationship"), "2" } }, "1", "K. Meena", "140", "F", "Y", "");
+            AssertShows(site, "alert('Check Age')");
+            GridRow(site, "Update", new Dictionary<string, string> { { site.NameOf("ddlRelationship"), "2" } }, "1", "K. Meena", "40", "F", "Y", "12/05/2005");
+            AssertShows(site, "alert('Emp.Fam.Member :1 added successfully.')");
+            string[] f = { "txtAdvDrawn", "15000", "txtGPFNo", "50001", "cboGpfSuffix", "AGS", "txtBasic", "42000", "txtBlockYear", "2026-2029",
+                "txtSanctionOrder", "LTC/52/8", "txtSanctionDate", "09/11/2026" };
+            Post(site, "btnSave", f);
+            AssertShows(site, "alert('Adv.Drawn  is NOT  the Bill Amount!')");
+            f[1] = "16000";
+            Post(site, "btnSave", f);
+            Assert.Equal("Bill Saved Successfully", site.TextOf("lblMessage1"));
+            Open("u2", "52008", null);
+            AssertShows(site, "value=\"2026-2029\"");
+            AssertShows(site, "<td>K. Meena</td><td>40</td><td>F</td>");
+
+            Open("u2", "52009", "145300");
+            Site.AssertAt(site, "/audit/LTCDetailed.aspx");
+            site.PostEvent("lbtnEmpFamAdd", "");
+            GridRow(site, "Update", new Dictionary<string, string> { { site.NameOf("ddlRelationship"), "3" } }, "2", "K. Arun", "12", "M", "R", "01/02/2014", "Chennai", "4200");
+            AssertShows(site, "alert('Emp.Fam.Member :2 added successfully.')");
+            f[1] = "21000"; f[11] = "LTC/52/9";
+            Post(site, "btnSave", f);
+            Assert.Equal("Bill Saved Successfully", site.TextOf("lblMessage1"));
+            Open("u2", "52009", null);
+            AssertShows(site, "value=\"LTC/52/9\"");
+            AssertShows(site, "<td>Chennai</td><td>4200</td>");
+        }
+            [Fact]
+        public void MedicalBill_TakesItsEmployeesAndIsSavedWhenTheyMakeTheBill()
+        {
+            Site site = Open("u2", "52010", "115200");
+            Site.AssertAt(site, "/audit/MedicalBill.aspx");
+            site.PostEvent("lbtnAddEmp", "");
+            GridRow(site, "Update", new Dictionary<string, string> { { site.NameOf("ddlGpfSuffix"), "AGS" } }, "50001", "R. Kumar", "6000", "5500", "5000");
+            AssertShows(site, "alert('GPF No.:50001 Added successfully.')");
+            Post(site, "btnSave");
+            AssertShows(site, "alert('Total of Individual Sanctioned Amount is lesser than the Bill Amount')");
+            site.PostEvent("lbtnAddEmp", "");
+            GridRow(site, "Update", new Dictionary<string, string> { { site.NameOf("ddlGpfSuffix"), "AGS" } }, "50002", "S. Lakshmi", "4500", "4200", "4000");
+            Post(site, "btnSave");
+            Assert.Equal("Data saved", site.TextOf("lblMessage1"));
+            Open("u2", "52010", null);
+            AssertShows(site, "S. Lakshmi");
+            AssertShows(site, "value=\"Update\"");
+        }
+            [Fact]
+        public void TourAdvanceAndItsSettlement_AreSaved()
+        {
+            Site site = Open("u2", "52011", "145400");
+            Site.AssertAt(site, "/audit/TourAdvance.aspx");
+            Post(site, "cmdAdd", "txtAdvamount", "4000");
+            AssertShows(site, "alert('GPF Number is Required')");
+            Post(site, "cmdAdd", "txtGpfNo", "50001", "cboGpfSuffix", "AGS", "txtAdvamount", "4000");
+            Post(site, "cmdAdd", "txtGpfNo", "50003", "cboGpfSuffix", "AIS", "txtAdvamount", "3000");
+            Post(site, "btnSave", "txtSanctionOrder", "TA/52/11", "txtSanctionDate", "10/11/2026");
+            Assert.Equal("Bill Saved Successfully", site.TextOf("lblMessage1"));
+            Open("u2", "52011", null);
+            AssertShows(site, "value=\"TA/52/11\"");
+            System.IO.File.WriteAllText("/tmp/al/ta.html", site.Html);
+            Assert.Equal(2, Regex.Matches(site.Html, "id=\"[^\"]*lblGpfNo\"").Count);
+
+            Open("u2", "52012", "145500");
+            Site.AssertAt(site, "/audit/TourAdvanceSet.aspx");
+            Post(site, null, "__EVENTTARGET", site.NameOf("txtAdvanceAmount"), "txtAdvanceAmount", "5000");
+            AssertShows(site, "alert('Enter Recovery Details ')");
+            Post(site, "btnSave", "txtGPFNo", "50002", "cboGpfSuffix", "AGS", "txtAdvanceAmount", "5000", "txtChalanNo", "CH52012",
+                "txtChalanDate", "11/11/2026", "txtChalanAmt", "1500");
+            AssertShows(site, "Recovery of the unspent advance credited");
+            Open("u2", "52012", null);
+            AssertShows(site, "value=\"CH52012\"");
         }
     }
 }

@@ -147,6 +147,32 @@ namespace bravoDor.Tests
         }
 
         [Fact]
+        public void TourAdvanceSettlement_TalliesTheSettledAdvancesWithTheBillAndKeepsTheAnnexure()
+        {
+            Site site = Open("50007", "140100");
+            Change(site, "txtdTokenNo", "txtdTokenNo", "202601010050070");
+            Change(site, "cboGpfSuffix", "txtdTokenNo", "202601010050070", "txtGpfNo", "50001", "cboGpfSuffix", "AGS");
+            AssertShows(site, "value=\"5000\"");
+            Change(site, "txtGrossAmount", "txtdTokenNo", "202601010050070", "txtGpfNo", "50001", "cboGpfSuffix", "AGS", "txtGrossAmount", "6500",
+                "txtAdvamount", "5000");
+            AssertShows(site, "value=\"1500\"");
+            Post(site, "cmdAdd", "txtdTokenNo", "202601010050070", "txtGpfNo", "50001", "cboGpfSuffix", "AGS", "txtGrossAmount", "6500",
+                "txtAdvamount", "5000", "txtAmount", "1500", "txtdtcompletion", "10/10/2026", "txtdtsubmission", "20/10/2026", "drpchallan", "No",
+                "txtchAmount", "0");
+            Post(site, "btnSave", "txtSanctionOrder", "TA/50007", "txtSanctionDate", "01/11/2026", "txtchAmount", "0");
+            AssertShows(site, "Bill Saved Successfully");
+            Continue(site);
+            AssertShows(site, "value=\"TA/50007\"", "202601010050070", "value=\"Update All\"");
+            site.Get("/audit/DetailTAAnnexure.aspx?KeyField=202601010050007-50001-AGS");
+            Post(site, "btnAdd", "txtBasic", "56100", "drpPayScale", "Level 10", "txtDStation", "Chennai", "txtDDate", "10/01/2026", "txtHour", "08",
+                "txtAStation", "Madurai", "txtADate", "10/02/2026", "txtAHour", "16", "txtPurpose", "Inspection", "txtKindofJourney", "Rail",
+                "txtNoofKms", "460", "txtRailClass", "II AC", "txtRailnooffares", "1", "txtRailAmount", "1200", "txtRoadFare", "0",
+                "txtRoadordrate", "0", "txtRoadothrate", "0", "txtAllownoofdays", "2", "txtAllownrate", "500", "txtAllownamount", "1000",
+                "txtincidentalcharge", "100", "txtterminalcharge", "0", "txtgrandtotal", "2300", "txtRemarks", "-");
+            AssertShows(site, "Madurai", "2300");
+        }
+
+        [Fact]
         public void EarnedLeave_IsSavedForTheSubscriber()
         {
             Site site = Open("50008", "120300");
@@ -220,6 +246,41 @@ namespace bravoDor.Tests
             site = Open("50014", "130200");
             Post(site, "btnsave", "txtSO", "GO/50014", "txtDate", "01/12/2026", "txtAmt", "100000", "txtDrawAmt", "40000", "txtbalance", "60000");
             AssertShows(site, "Data saved");
+        }
+
+        [Fact]
+        public void GpfAdvance_ChecksTheConsolidatedAmountAndIsSaved()
+        {
+            Site site = Open("50012", "050100");
+            Change(site, "txtGPFNo", "txtGPFNo", "50002", "cboGpfSuffix", "AGS");
+            AssertShows(site, "value=\"S. Lakshmi\"", "value=\"31/12/2026\"");
+            // the amounts typed post back one by one (balance, admissible and consolidated amounts are worked out)
+            Change(site, "txtAGamt", "txtGPFNo", "50002", "cboGpfSuffix", "AGS", "cboPFloanNature", "t", "txtAGamt", "100000", "txtSubs", "20000",
+                "txtnoinstall", "10");
+            string[] bill = { "cboBillSubCategory1", "050100", "txtGPFNo", "50002", "cboGpfSuffix", "AGS", "txtName", "S. Lakshmi", "txtDOB", "02/12/1966",
+                "txtDOR", "31/12/2026", "txtCommencmentDt", "01/06/1990", "cboPFloanNature", "t", "txtPay", "56100", "cboPFcategory", "t",
+                "cboPFloanPurpose", "1", "txtSanctionOrder", "SO/50012", "txtSanctionDate", "01/12/2026", "txtRefund", "0", "txtIDA", "0", "txtWdl", "0",
+                "txtAdmissibleAmt", "60000" };
+            Post(site, "btnSave", Join(bill, "txtconamt", "20000"));
+            AssertShows(site, "Consolidate Amount Should match with (Bill Amount + Loan Pending Amount)");
+            Post(site, "btnSave", Join(bill, "txtconamt", "30000"));
+            AssertShows(site, "Data Saved successfully");
+            Continue(site);
+            AssertShows(site, "value=\"SO/50012\"", "value=\"120000\"", "value=\"Update\"");
+        }
+
+        [Fact]
+        public void AuditedBill_IsPassedOnToTheNextAuditor()
+        {
+            Site site = Token("u2", "50022");
+            Site.AssertAt(site, "/audit/Adjustment.aspx");
+            Post(site, "btnSave", "YesNo1", "Y", "txtCreditDPCode", "205400095AA0101", "txtAmount", "0");
+            Continue(site);
+            site.PostEvent("lbtnBillPassing", "");
+            AssertShows(site, "Token No:202601010050022 - Bill Transfered Successfully...");
+            site = Token("u3", "50022");
+            Site.AssertAt(site, "/audit/Adjustment.aspx");
+            AssertShows(site, "value=\"205400095AA0101\"", "value=\"Update\"");
         }
 
         [Fact]

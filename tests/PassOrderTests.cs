@@ -7,11 +7,12 @@ namespace bravoDor.Tests
     // Issue 17: the pass order of an audited bill, the on-line bills list and the bill pages of Audit B.
     public class PassOrderTests
     {
-        // The auditor's home with the running part of a seeded token (db/seed/51-passorder.sql) entered.
+        // The auditor's home, in a fresh session (no check-list state of earlier tests), with the running part of a seeded token
+        // (db/seed/51-passorder.sql) entered.
         static Site Token(string user, string token)
         {
+            Site.As(user).PostEvent("lbtnLogout", "");
             Site site = Site.As(user);
-            System.IO.File.WriteAllText("/tmp/ab/login.html", site.Url + site.Html);
             site.PostBack(new Dictionary<string, string> { { "txtTokenNo", token } }, "ibtnTokenGo", true);
             return site;
         }
@@ -65,7 +66,7 @@ namespace bravoDor.Tests
         [Fact]
         public void PassOrder_NeedsTheBillsInput()
         {
-            Site site = Token("u4", "51002");
+            Site site = Token("u3", "51002");
             site.PostEvent("lbtnWages", "");
             Site.AssertAt(site, "/Audit/AuditDefault.aspx");
             AssertShows(site, "Input is required for - Pass Order");
@@ -200,6 +201,109 @@ namespace bravoDor.Tests
             AssertShows(site, "alert('Saved successfully.')");
             Token("u2", "51036");
             AssertShows(site, "value=\"01/11/2026\"");
+        }
+
+        [Fact]
+        public void Refund_IsSavedAndShownAgain()
+        {
+            Site site = Token("u2", "51037");
+            Pick(site, "160200");
+            Site.AssertAt(site, "/audit/refund.aspx");
+            AssertShows(site, "value=\"3300\"");
+            Post(site, "btnSave", "txtAmount", "3250");
+            Assert.Equal("Saved successfully.", site.TextOf("lblMessage1"));
+            Token("u2", "51037");
+            AssertShows(site, "value=\"3250\"");
+            AssertShows(site, "value=\"Update\"");
+        }
+
+        [Fact]
+        public void PutGpf_ShowsTheBillHeader()
+        {
+            Site site = Token("u2", "51038");
+            Pick(site, "050900");
+            Site.AssertAt(site, "/audit/PutGpf.aspx");
+            Site.AssertPageRendered(site);
+            AssertShows(site, "value=\"12000\"");
+        }
+
+        [Fact]
+        public void CheckList_ListsTheUntickedItemsAsObjections()
+        {
+            Site site = Token("u2", "51039");
+            Pick(site, "100200");
+            Post(site, "btnSave", "MonthCombo1$cboMonth", "September", "txtGross", "9000", "txtDeductions", "0");
+            Assert.Equal("Saved successfully.", site.TextOf("lblMessage1"));
+            Post(site, "btnContinue", "CheckList1$dgCheckList$ctl01$chkSelection", "on");
+            string selections = site.TextOf("lblSelections");
+            Assert.Contains("Deductions schedule enclosed", selections);
+            Assert.DoesNotContain("Pay drawn as per the sanctioned scale", selections);
+            AssertShows(site, "value=\"Confirm\"");
+        }
+
+        [Fact]
+        public void BillInfo_SharesAPayArrearAmongCpsSubscribers()
+        {
+            Site site = Token("u2", "51040");
+            Pick(site, "010200");
+            Site.AssertAt(site, "/audit/Pay_Bill.aspx");
+            site.PostBack(null, "btncps", false);
+            Post(site, "CmdAdd", "txtcpsno", "CPS51001", "ddlsuffix", "AGS", "txtmonth", "4", "txtyear", "2026", "txtamount", "1800");
+            Assert.Equal("Saved Successfully", site.TextOf("lblcpsdata"));
+            site.PostBack(null, "btnclosed", false);
+            AssertShows(site, "1800Sum of Total Amount is not equal to PayArrear");
+            Post(site, "CmdAdd", "txtcpsno", "CPS51002", "ddlsuffix", "AGS", "txtmonth", "4", "txtyear", "2026", "txtamount", "1200");
+            AssertShows(site, "CPS51002");
+            site.PostBack(null, "btnclosed", false);
+            AssertShows(site, "3000Sum of Total Amount is  equal to PayArrear");
+        }
+
+        [Fact]
+        public void PassOrder_IsNeededBeforeTheLastAuditorPassesTheBill()
+        {
+            Site site = Token("u4", "51041");
+            Site.AssertAt(site, "/audit/Pay_Bill.aspx");
+            Post(site, "btnSave", "txtGross", "40000", "txtDeductions", "4000");
+            Assert.Equal("Updated successfully.", site.TextOf("lblsaved"));
+            Post(site, "btnContinue", "CheckList1$dgCheckList$ctl01$chkSelection2", "on", "CheckList1$dgCheckList$ctl02$chkSelection2", "on");
+            site.PostEvent("lbtnBillPassing", "");
+            AssertShows(site, "alert('Pass Order is required for - Bill Passing...')");
+            site.PostEvent("lbtnWages", "");
+            Site.AssertAt(site, "/Audit/PassOrder.aspx");
+            AssertShows(site, "value=\"36000\"");
+            Post(site, "btnSave", "txtDate", DateTime.Now.ToString("dd/MM/yyyy"), "txtAmountByCash", "36000", "txtTotalCheques", "1");
+            Assert.Equal("Saved successfully.", site.TextOf("lblMessage1"));
+            site.PostEvent("lbtnBillPassing", "");
+            Site.AssertAt(site, "/audit/Pay_Bill.aspx");
+            AssertShows(site, "value=\"Pass\"");
+            site.PostBack(null, "btnSave", false);
+            Site.AssertAt(site, "/Audit/AuditDefault.aspx");
+            site.PostBack(new Dictionary<string, string> { { "txtTokenNo", "51041" } }, "ibtnTokenGo", true);
+            AssertShows(site, "Token Number is not valid in this level");
+        }
+
+        [Fact]
+        public void PassOrder_IsPrintedReadOnlyForThePaoAuditor4()
+        {
+            Site site = Token("u13", "51042");
+            site.PostEvent("lbtnWages", "");
+            Site.AssertAt(site, "/Audit/PassOrder.aspx");
+            AssertShows(site, "by Cheque");
+            AssertShows(site, "Token No:0051042**");
+        }
+
+        [Fact]
+        public void CheckList_ObjectionMemoOfTheLastAuditor()
+        {
+            Site site = Token("u4", "51043");
+            Site.AssertAt(site, "/audit/WagesBill.aspx");
+            AssertShows(site, "value=\"12000\"");
+            Post(site, "btnSave", "txtGross", "12000", "txtDeductions", "1000");
+            Assert.Equal("Updated successfully.", site.TextOf("lblMessage1"));
+            Post(site, "btnContinue", "CheckList1$dgCheckList$ctl01$chkSelection2", "on");
+            Post(site, "btnConfirm", "CheckList1$dgCheckList$ctl01$chkSelection2", "on");
+            AssertShows(site, "Your Bill 100000Pay Bills (Token No:202601010051043) is returned herewith following reasons:");
+            AssertShows(site, "1. ");
         }
     }
 }

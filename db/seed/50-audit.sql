@@ -153,3 +153,20 @@ INSERT INTO MHCodeChangeHistory (TokenNo, DOCode, DPCode, BillType, BillAmount, 
 INSERT INTO TempP2 (TokenNo, DPCode, Amount, Part, Slno) VALUES
   (202601010050018, '220201101AA0105', 50000, 'A', 1), (202601010050021, '220201101AA0105', 30000, 'A', 1);
 INSERT INTO TempP3 (TokenNo, MHCode, DPCode, Amount, RSANo, SlNo) VALUES (202601010050018, '800901101AA', '800901101AA0000', 5000, '01', 1);
+-- A tour advance drawn earlier (passed), settled by the tour-advance settlement token; pay scales for its TA annexure.
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate) VALUES
+  (202601010050070, '0101', '205400095AA0209', '10001', '140000', 5000, 10, 'u1', '', '0', 0, 7, '2026-10-01 10:00:00', 'C', '2026-10-01 11:00:00');
+INSERT INTO ScaleofPayMas (scaletype) VALUES ('Level 10'), ('Level 11');
+-- The GPF purpose the form sets for a final settlement (the natures and other purposes come with 52-auditloans).
+INSERT IGNORE INTO GpfLoanPurpose (PurposeCode, PurposeDesc) VALUES (6, 'Others');
+-- A book adjustment Auditor1 has audited (status 2), keyed by the input desk and with its pass order, ready to be passed on.
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate, BillSub1) VALUES
+  (202601010050022, '0101', '205400095AA0209', '10001', '150000', 0, 10, 'u1', '', '0', 0, 2, '2026-12-01 10:22:00', 'C', '2026-12-01 11:00:00', '150100');
+INSERT INTO AdjustmentBr (TokenNo, BookAdjustment, CreditDPCode, Prev_TokenNo, Prev_Tokendt, Amount, Type, UserTypeId, UserID) VALUES
+  (202601010050022, 'Y', '205400095AA0101', '202601010050001', '01/12/2026', 0, 'A', 2, 'u2');
+INSERT INTO P1 (TokenNo, Nature, PaymentType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, InputBy, InputDate) VALUES
+  (202601010050022, 'A', 'T', '10001', '205400095AA0209', 0, 0, 0, 0, 0, 0, 'u5', '2026-12-01 11:00:00');
+INSERT INTO PassOrder (TokenNo, NPA_NPB, NPA_NPB_Date, ByCashAmount, ByTransferAmount, NoofCheques, NPA_NPBDoneBy) VALUES
+  (202601010050022, 'A', '2026-12-01 12:00:00', 0, 0, 0, 'u2');

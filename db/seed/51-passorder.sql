@@ -2,7 +2,7 @@
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
   BillStatus, PresentedDate, BillMode, InputDate) VALUES
   (202601010051001, '0101', '205400095AA0101', '10001', '100000', 45000, 1, 'u1', '', '0', 0, 5, '2026-12-01 10:00:00', 'C', '2026-12-01 11:00:00'),
-  (202601010051002, '0101', '205400095AA0101', '10001', '100000', 30000, 1, 'u1', '', '0', 0, 5, '2026-12-01 10:10:00', 'C', NULL);
+  (202601010051002, '0101', '205400095AA0101', '10001', '100000', 30000, 1, 'u1', '', '0', 0, 3, '2026-12-01 10:10:00', 'C', NULL);
 
 INSERT INTO P1 (TokenNo, Nature, PaymentType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, InputBy, InputDate) VALUES
   (202601010051001, 'P', 'C', '10001', '205400095AA0101', 50000, 5000, 45000, 1, 1, 0, 'u5', '2026-12-01 11:00:00');
@@ -26,7 +26,8 @@ INSERT IGNORE INTO BillTypeMas (BillType, BillDesc, FormCategory, FormUrl) VALUE
   ('120500', 'Pension Bill', 2, '../audit/Pension.aspx'),
   ('120600', 'Pension Arrear Bill', 2, '../audit/PensionArrear.aspx'),
   ('120700', 'Pensioner Festival Advance', 2, '../audit/PensionFa.aspx'),
-  ('160200', 'Refund of Revenue', 2, '../audit/refund.aspx');
+  ('160200', 'Refund of Revenue', 2, '../audit/refund.aspx'),
+  ('050900', 'Put GPF', 2, '../audit/PutGpf.aspx');
 INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES
   ('100000', 1, 'A', 'Pay drawn as per the sanctioned scale'),
   ('100000', 2, 'A', 'Deductions schedule enclosed'),
@@ -67,3 +68,50 @@ INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount,
   (202601010051902, '0101', '220201101AA0203', '10002', '110000', 6100, 1, 'u1', '', '0', 0, 6, '2026-11-05 10:00:00', 'C', '2026-11-05 11:00:00', '110900');
 INSERT INTO MiscBr (TokenNo, GpfNo, GpfSuffix, FromDate, ToDate, Amount, EName, Article99, UserTypeId, UserID) VALUES
   (202601010051902, '51001', 'AGS', '01/10/2026', '31/10/2026', 6100, 'R. Kumar', 'N', 4, 'u4');
+
+-- A provident fund bill at the counter stage for Auditor1 (Put GPF).
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate) VALUES
+  (202601010051038, '0101', '205400095AA0101', '10001', '050000', 12000, 1, 'u1', '', '0', 0, 1, '2026-12-04 10:35:00', 'C', '2026-12-04 11:00:00');
+
+-- A wages bill at the counter stage for Auditor1, audited with an objection.
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate) VALUES
+  (202601010051039, '0101', '205400095AA0101', '10001', '100000', 9000, 1, 'u1', '', '0', 0, 1, '2026-12-04 10:40:00', 'C', '2026-12-04 11:00:00');
+
+-- An ECS pay arrear bill of November 2026 whose CPS (8342) deduction is to be shared among the subscribers.
+INSERT IGNORE INTO BillTypeMas (BillType, BillDesc, FormCategory, FormUrl) VALUES
+  ('010000', 'Salary Bills (ECS)', 1, NULL),
+  ('010200', 'Pay Arrear', 2, '../audit/Pay_Bill.aspx');
+INSERT INTO ECSMas (LinkCode, DOCode, BillNo, BillMonth, BillYear, BillNet, DPCode, PAOSTOCode, BillType) VALUES
+  ('0101510400001', '10001', '040', 11, 2026, 30000, '205400095AA0101', '0101', '010000');
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, Lnkcode, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate) VALUES
+  (202601010051040, '0101', '205400095AA0101', '10001', '010000', 30000, 1, 'u1', '', '1', '0101510400001', 0, 1, '2026-12-05 10:00:00', 'C', '2026-12-05 11:00:00');
+INSERT INTO P3 (TokenNo, MHCode, DPCode, Amt, OrderNo) VALUES
+  (202601010051040, '205400095AA', '834200101AA0101', 3000, 1);
+
+-- A pay bill audited by Auditor3 (status 6), waiting for its pass order and passing.
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate, BillSub1) VALUES
+  (202601010051041, '0101', '205400095AA0101', '10001', '100000', 36000, 1, 'u1', '', '0', 0, 6, '2026-12-01 10:20:00', 'C', '2026-12-01 11:00:00', '100100');
+INSERT INTO P1 (TokenNo, Nature, PaymentType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, InputBy, InputDate) VALUES
+  (202601010051041, 'P', 'C', '10001', '205400095AA0101', 40000, 4000, 36000, 1, 1, 0, 'u5', '2026-12-01 11:00:00');
+INSERT INTO PayBill (TokenNo, BillMonth, BillYear, Gross, Deductions, PTax, NSDTotal, BillType, ToMonth, ToYear, NOdays, Rate, UserTypeId, UserID) VALUES
+  (202601010051041, 11, 2026, 40000, 4000, 200, 0, 'P', 11, 2026, 0, 0, 4, 'u4');
+
+-- A pay bill audited by Auditor3 with its pass order recorded, for the PAO's Auditor4 to see.
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate) VALUES
+  (202601010051042, '0101', '205400095AA0101', '10001', '100000', 52000, 1, 'u1', '', '0', 0, 6, '2026-12-01 10:30:00', 'C', '2026-12-01 11:00:00');
+INSERT INTO P1 (TokenNo, Nature, PaymentType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, InputBy, InputDate) VALUES
+  (202601010051042, 'P', 'C', '10001', '205400095AA0101', 58000, 6000, 52000, 1, 1, 0, 'u5', '2026-12-01 11:00:00');
+INSERT INTO PassOrder (TokenNo, NPA_NPB, NPA_NPB_Date, ByCashAmount, ByTransferAmount, NoofCheques, NPA_NPBDoneBy) VALUES
+  (202601010051042, 'B', '2026-12-02', 52000, 6000, 1, 'u4');
+
+-- A wages bill audited by Auditor1 and transferred to Auditor3 (status 5), who raises objections.
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate, BillSub1) VALUES
+  (202601010051043, '0101', '205400095AA0101', '10001', '100000', 11000, 1, 'u1', '', '0', 0, 5, '2026-12-01 10:40:00', 'C', '2026-12-01 11:00:00', '100200');
+INSERT INTO WagesBill (TokenNo, BillMonth, BillYear, Gross, Deductions, BillType, UserTypeId, UserID) VALUES
+  (202601010051043, 10, 2026, 12000, 1000, 'W', 2, 'u2');

@@ -64,3 +64,36 @@ INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
   BillStatus, PresentedDate, BillMode, InputDate) VALUES
   (202601010052007, '0101', '205400095AA0101', '10001', '050000', 30000, 1, 'u1', '', '0', 0, 1, '2026-12-05 10:30:00', 'C', '2026-12-05 11:00:00');
+
+-- LTC: the advance bill and the detailed bill, relationships of family members and pay scales.
+INSERT IGNORE INTO BillTypeMas (BillType, BillDesc, FormCategory, FormUrl) VALUES
+  ('145200', 'LTC Advance', 2, '../audit/LtcBill.aspx'),
+  ('145300', 'LTC Detailed Bill', 2, '../audit/LTCDetailed.aspx');
+INSERT INTO RelationShipMas (RelationShip, RelationShipDesc) VALUES (1, 'Self'), (2, 'Spouse'), (3, 'Son'), (4, 'Daughter'), (5, 'Father'), (6, 'Mother');
+INSERT INTO ScaleMas (code, Scale) VALUES (1, 'Level 1-9'), (2, 'Level 10-16'), (3, 'Level 17 and above');
+INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES
+  ('145200', 1, 'A', 'Block year and eligibility of the family members verified'),
+  ('145300', 1, 'A', 'Tickets and journey particulars verified');
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate) VALUES
+  (202601010052008, '0101', '205400095AA0101', '10001', '140000', 16000, 1, 'u1', '', '0', 0, 1, '2026-12-05 10:35:00', 'C', '2026-12-05 11:00:00'),
+  (202601010052009, '0101', '205400095AA0101', '10001', '140000', 21000, 1, 'u1', '', '0', 0, 1, '2026-12-05 10:40:00', 'C', '2026-12-05 11:00:00');
+
+-- Medical reimbursement.
+INSERT IGNORE INTO BillTypeMas (BillType, BillDesc, FormCategory, FormUrl) VALUES
+  ('115200', 'Medical Reimbursement', 2, '../audit/MedicalBill.aspx');
+INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES ('115200', 1, 'A', 'Essentiality certificate and bills enclosed');
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate) VALUES
+  (202601010052010, '0101', '205400095AA0101', '10001', '110000', 9000, 1, 'u1', '', '0', 0, 1, '2026-12-05 10:45:00', 'C', '2026-12-05 11:00:00');
+
+-- Tour (TA) advance and its settlement.
+INSERT IGNORE INTO BillTypeMas (BillType, BillDesc, FormCategory, FormUrl) VALUES
+  ('145400', 'Tour Advance', 2, '../audit/TourAdvance.aspx'),
+  ('145500', 'Tour Advance Adjustment', 2, '../audit/TourAdvanceSet.aspx');
+INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES ('145400', 1, 'A', 'Tour programme approved by the controlling officer');
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate) VALUES
+  (202601010052011, '0101', '205400095AA0101', '10001', '140000', 7000, 1, 'u1', '', '0', 0, 1, '2026-12-05 10:50:00', 'C', '2026-12-05 11:00:00'),
+  (202601010052012, '0101', '205400095AA0101', '10001', '140000', 3500, 1, 'u1', '', '0', 0, 1, '2026-12-05 10:55:00', 'C', '2026-12-05 11:00:00');
+INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES ('145500', 1, 'A', 'Recovery of the unspent advance credited');

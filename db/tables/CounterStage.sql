@@ -15,6 +15,7 @@ CREATE TABLE CounterStage (
   PresentedDate DATETIME,
   passeddate DATETIME,
   ecsbatch VARCHAR(11),
+  ecssetdate VARCHAR(10),
   BillMode CHAR(1),
   BillSub1 VARCHAR(6),
   BillSub2 VARCHAR(6),

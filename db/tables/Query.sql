@@ -7,5 +7,8 @@ CREATE TABLE Query (
   Descr2 VARCHAR(500),
   Descr3 VARCHAR(500),
   Rules VARCHAR(500),
-  PRIMARY KEY (BillType, Stage, Orders)
+  display CHAR(1),
+  Id INT NOT NULL AUTO_INCREMENT,
+  PRIMARY KEY (BillType, Stage, Orders),
+  UNIQUE KEY (Id)
 );

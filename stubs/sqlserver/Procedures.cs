@@ -42,9 +42,10 @@ namespace SqlServerStandIn
         {
             m.SkipAllHeaders();
             int nameLength = m.ReadUInt16();
-            if (nameLength == 0xFFFF)
-                throw new NotSupportedException("The stand-in runs named stored procedures only (special procedure id " + m.ReadUInt16() + ").");
-            string[] parts = NameParts(m.ReadUnicode(nameLength));
+            int special = nameLength == 0xFFFF ? m.ReadUInt16() : 0;
+            if (nameLength == 0xFFFF && special != 10)
+                throw new NotSupportedException("The stand-in runs named stored procedures and sp_executesql only (special procedure id " + special + ").");
+            string[] parts = special == 10 ? null : NameParts(m.ReadUnicode(nameLength));
             m.ReadUInt16();     // option flags
             var args = new List<RpcArg>();
             while (!m.AtEnd)
@@ -56,6 +57,7 @@ namespace SqlServerStandIn
                 if (!a.Name.StartsWith("@")) a.Name = "@" + a.Name;
                 args.Add(a);
             }
+            if (special == 10) { ExecuteSql((string)args[0].Value, args.GetRange(Math.Min(2, args.Count), Math.Max(0, args.Count - 2))); return; }
             string proc = parts[parts.Length - 1];
             if (proc.Equals("sp_procedure_params_100_managed", StringComparison.OrdinalIgnoreCase)) { DeriveParameters(args); return; }
             CallProcedure(string.Join(".", parts), proc, args);
@@ -216,6 +218,41 @@ namespace SqlServerStandIn
                 var my = ex as MySqlException;
                 if (!wrote && mayRetry && my != null && (my.Number == 1318 || my.Number == 1305)) { retry = true; return; }
                 SendError(ex, info.Name, 0xFE);
+            }
+        }
+
+        // sp_executesql: SQL text the code itself sends, run as it is on MariaDB with its @parameters.
+        void ExecuteSql(string sql, List<RpcArg> args)
+        {
+            try
+            {
+                using (var cmd = new MySqlCommand(sql, db))
+                {
+                    foreach (RpcArg a in args) cmd.Parameters.AddWithValue(a.Name, a.Value ?? DBNull.Value);
+                    long affected;
+                    using (MySqlDataReader r = cmd.ExecuteReader())
+                    {
+                        do
+                        {
+                            if (r.FieldCount == 0) continue;
+                            List<TypeInfo> cols = MapColumns(r.GetColumnSchema());
+                            w.ColMetadata(cols);
+                            object[] values = new object[cols.Count];
+                            long rows = 0;
+                            while (r.Read()) { r.GetValues(values); w.Row(cols, values); rows++; }
+                            w.Done(0xFF, 0x11, 0xC1, rows);
+                        } while (r.NextResult());
+                        affected = Math.Max(0, r.RecordsAffected);
+                    }
+                    w.Done(0xFF, 0x11, 0xC3, affected);
+                    w.ReturnStatus(0);
+                    w.Done(0xFE, 0, 0xE0, 0);
+                    w.End();
+                }
+            }
+            catch (Exception ex) when (!(ex is System.IO.IOException))
+            {
+                SendError(ex, "sp_executesql", 0xFE);
             }
         }
 

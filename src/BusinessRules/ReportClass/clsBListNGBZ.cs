@@ -172,6 +172,7 @@ namespace bravoDor.BusinessRules.ReportClass
 					  string.Format(string.Format("{0:####.00}", ecsamt), new object()), "",
 					  string.Format(string.Format("{0:####.00}", totamt), new object())));
 				}
+				m_rptText = strrpttext.ToString();
 			}
 			catch (Exception ex)
 			{

@@ -19,6 +19,7 @@
 <tr><td><a href="refp.aspx">Pay Breakup Codes</a></td></tr>
 <tr><td><a href="FillOpeningBalance.aspx">DDO Opening Balance</a></td></tr>
 <tr><td><a href="PostingAbsReport.aspx">Posting Abstract Report</a></td></tr>
+<tr><td><a href="PayRecpt.aspx">Payment and Receipt B. List</a></td></tr>
 <tr><td><a href="UploadtoXML.aspx">Export to Text Files</a></td></tr>
 <tr><td><a href="DataBaseBackUp.aspx">Database Backup</a></td></tr>
 <tr><td><a href="uploadfile/Uploadfile.aspx">Upload File</a></td></tr>

@@ -126,8 +126,8 @@ namespace bravoDor.WebUI.Admin
 		{
 			objBlist = new bravoDor.BusinessRules.ReportClass.clsBListNGBZ();					
 			objBlist.Title = "B. List for Other than Cheque Payments";
-			objBlist.GeneratePayRecpt(Session["stocode"].ToString(),Convert.ToInt16 (MonthCombo1.SelectItemValue),Convert.ToInt16(YearCombo1.SelectItemValue));
-			ReportPage1.ReportFileName = "PayRecpt" + Session["stocode"].ToString() + ".txt";
+			objBlist.GeneratePayRecpt(Session["stocode"].ToString(),Convert.ToInt16 (MonthCombo1.SelectItemValue) + 1,Convert.ToInt16(YearCombo1.SelectItemValue));
+			ReportPage1.ReportFileName = "PayRecpt" + Session["stocode"].ToString();
 			ReportPage1.ReportHeading = "Payment and Receipt Report";
 			ReportPage1.ReportData = objBlist.ReportText;
 		}

@@ -10,7 +10,8 @@
 <uc1:StripHeader ID="Header" runat="server" />
 <table>
 <tr><td><asp:LinkButton ID="lnkRevertEcs" runat="server" CausesValidation="False" OnClick="lnkRevertEcs_Click">Revert ECS</asp:LinkButton></td>
-  <td><asp:LinkButton ID="lnkReports" runat="server" CausesValidation="False" OnClick="lnkReports_Click">Reports</asp:LinkButton></td></tr>
+  <td><asp:LinkButton ID="lnkReports" runat="server" CausesValidation="False" OnClick="lnkReports_Click">Reports</asp:LinkButton></td>
+  <td><a href="BillstatusAbstract.aspx?TOCode=<%= Session["TOCode"] %>">Bill Status Abstract</a></td></tr>
 </table>
 <asp:Panel ID="pnlECSRevert" runat="server">
 <h3>Revert ECS Batch</h3>
@@ -51,7 +52,8 @@
 <table>
 <tr><td><asp:Label ID="lblBillStatustoRevert" runat="server" Text="Revert Bill Status to" /></td>
   <td><asp:DropDownList ID="drbRevertedBillStatus" runat="server">
-    <asp:ListItem Value="">--Select--</asp:ListItem>
+    <asp:ListItem Value="">--Select--</asp:ListItem><asp:ListItem Value="1">Bill Received</asp:ListItem>
+    <asp:ListItem Value="3">With Auditor-2</asp:ListItem><asp:ListItem Value="5">With Auditor-3</asp:ListItem>
   </asp:DropDownList>
   <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="drbRevertedBillStatus" ValidationGroup="revert" ErrorMessage="Select Bill Status" Text="*" /></td></tr>
 <tr><td><asp:Label ID="lblRemarks" runat="server" Text="Remarks" /></td>

@@ -248,7 +248,7 @@ namespace bravoDor.WebUI.Masters
                 txtOfficeAdd3.Text = ((Label)e.Item.FindControl("dglbladd3")).Text;
                 txtSqft.Text = ((Label)e.Item.FindControl("dglblsqft")).Text;
                 txtRent.Text = ((Label)e.Item.FindControl("dglblrent")).Text;
-                txtIt.Text = ((Label)e.Item.FindControl("dglblrent")).Text;
+                txtIt.Text = ((Label)e.Item.FindControl("dglblit")).Text;
                 txtPeriodFrom.Text = ((Label)e.Item.FindControl("dglblpdfrom")).Text;
                 txtPeriodTo.Text = ((Label)e.Item.FindControl("dglblpdto")).Text;
                 txtDOCode.Enabled = false;

@@ -320,12 +320,12 @@ namespace bravoDor.WebUI.Masters
             {
                 ToCode = dtr.IsDBNull(0) ? "" : dtr.GetString(0);
             }
-            // The typed token is left-padded to seven digits and placed after the treasury code.
-            // For example, code "12" and input "45" give "12" + "0000045", which is 120000045.
+            // The typed token is left-padded to seven digits and placed after the current year and
+            // the treasury code, as tokens are numbered: "2026" + "0101" + "0000045".
             // Input longer than seven characters is kept whole, not cut. If no treasury code row
             // is found, ToCode stays null and the padded number is used on its own.
             lsDCode = lsToNo.PadLeft(7, '0');
-            lsToNo = ToCode + lsDCode;
+            lsToNo = DateTime.Now.Year + ToCode + lsDCode;
             // Convert.ToInt64 throws on non-digit text, on an empty result and on values beyond
             // the range of long. The caller does not catch this.
             return Convert.ToInt64(lsToNo);

@@ -73,5 +73,5 @@
 </Columns>
 </asp:DataGrid>
 <asp:Button ID="btnclosed" runat="server" Text="Close" CausesValidation="False" Visible="False" OnClick="btnclosed_Click" />
-<asp:Label ID="lblmsg" runat="server" />
 </asp:Panel>
+<asp:Label ID="lblmsg" runat="server" />

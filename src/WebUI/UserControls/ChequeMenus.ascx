@@ -31,5 +31,6 @@ function fnOpenWindow(url) { window.open(url, 'help', 'width=640,height=480,scro
   <li><asp:LinkButton ID="lblBillStatus" runat="server" CausesValidation="False" OnClick="lblBillStatus_Click">Bill Status</asp:LinkButton></li>
   <li><asp:LinkButton ID="lblresetbillstatus" runat="server" CausesValidation="False" OnClick="lblresetbillstatus_Click">Reset Bill Status</asp:LinkButton></li>
   <li><asp:LinkButton ID="lnlchkreport" runat="server" CausesValidation="False" OnClick="lnlchkreport_Click">Cheque Report</asp:LinkButton></li>
+  <li><a href="../Admin/UnEncahsedChq.aspx">Unencashed Cheques (T.N.T.C. 121)</a></li>
   <li><asp:LinkButton ID="InputDateAssign" runat="server" CausesValidation="False" OnClick="InputDateAssign_Click">Input Date Assign</asp:LinkButton></li>
 </ul>

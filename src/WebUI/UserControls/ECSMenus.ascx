@@ -5,4 +5,5 @@
   <li><asp:HyperLink ID="HyperLink1" runat="server" NavigateUrl="~/Masters/ECSBatchRemove.aspx">ECS Batch Remove</asp:HyperLink></li>
   <li><asp:HyperLink ID="lnkEcsCredit" runat="server" NavigateUrl="~/Masters/EcsCredit.aspx">ECS Credit</asp:HyperLink></li>
   <li><asp:HyperLink ID="lnkECSHistory" runat="server" NavigateUrl="~/Admin/ECSHistory.aspx">ECS Credit History</asp:HyperLink></li>
+  <li><a href="../Admin/DuplicateEmployeeAcnoDetails.aspx">Duplicate Names and Account Numbers</a></li>
 </ul>

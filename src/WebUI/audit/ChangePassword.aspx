@@ -5,7 +5,7 @@
 <%@ Register TagPrefix="uc1" TagName="Footer" Src="~/UserControls/Footer.ascx" %>
 <!DOCTYPE html>
 <html>
-<head><title>Change Password</title><script type="text/javascript" src="../Scripts/common.js"></script></head>
+<head><title>Change Password</title></head>
 <body>
 <form id="frmChangePassword" runat="server">
 <uc1:TopHeader ID="TopHeader1" runat="server" />

@@ -6,7 +6,7 @@
 <%@ Register TagPrefix="uc1" TagName="Footer" Src="~/UserControls/Footer.ascx" %>
 <!DOCTYPE html>
 <html>
-<head><title>Deposit Refund</title><script type="text/javascript" src="../Scripts/common.js"></script></head>
+<head><title>Deposit Refund</title></head>
 <body>
 <form id="form1" runat="server">
 <uc1:TopHeader ID="TopHeader1" runat="server" />

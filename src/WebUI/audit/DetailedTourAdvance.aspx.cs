@@ -685,9 +685,10 @@ namespace bravoDor.WebUI.audit
              alfToken = dr.IsDBNull(0) ? "" : dr.GetString(0);
          }
          // The entered number is padded to seven digits and prefixed with the treasury code's
-         // token prefix, e.g. "123" becomes the prefix followed by "0000123".
+         // token prefix, e.g. "123" becomes the prefix followed by "0000123"; a full 15-digit token is kept.
          n = n.PadLeft(7, '0');
-         n = alfToken + n;
+         if (n.Length != 15)
+             n = alfToken + n;
          return Convert.ToInt64(n);
      }
      catch (Exception ex)

@@ -627,7 +627,7 @@ namespace bravoDor.WebUI.audit
                     int xTotAmtSanc = Convert.ToInt32((int)ViewState["TotalAmtSanctioned"]);
                     int xTotAmtClaimed = Convert.ToInt32((int)ViewState["TotalAmtClaimed"]);
 
-                    SaveSuccess = venus.MedicalBillBrIns(Convert.ToInt64(BillInfo1.TokenNo), xTotAmtSanc, xTotAmtClaimed,
+                    SaveSuccess = venus.MedicalBillBrIns(Convert.ToInt64(BillInfo1.TokenNo), xTotAmtClaimed, xTotAmtSanc,
                                                        BillInfo1.BillSub1SelectedValue,
                                                         BillInfo1.BillSub2SelectedValue,
 

@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS ECSCreditDetailsGetBAtchNo;
+DELIMITER //
+CREATE PROCEDURE ECSCreditDetailsGetBAtchNo(`@ECSBatch` VARCHAR(11), `@TOCode` VARCHAR(4))
+BEGIN
+  SELECT ECSBatch FROM ECSCreditDetails WHERE ECSBatch = `@ECSBatch` AND TOCode = `@TOCode`;
+END //
+DELIMITER ;

@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS FillScaleofPay;
+DELIMITER //
+CREATE PROCEDURE FillScaleofPay()
+BEGIN
+  SELECT scaletype FROM ScaleofPayMas ORDER BY scaletype;
+END //
+DELIMITER ;

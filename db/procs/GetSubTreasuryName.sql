@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS GetSubTreasuryName;
+DELIMITER //
+CREATE PROCEDURE GetSubTreasuryName(IN `@TOCode` VARCHAR(4))
+BEGIN
+  SELECT StoName FROM StoMas WHERE StoCode = `@TOCode`;
+END //
+DELIMITER ;

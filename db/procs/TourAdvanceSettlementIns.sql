@@ -1,0 +1,13 @@
+DROP PROCEDURE IF EXISTS TourAdvanceSettlementIns;
+DELIMITER //
+CREATE PROCEDURE TourAdvanceSettlementIns(IN `@TokenNo` BIGINT, IN `@GPFNo` VARCHAR(20), IN `@GpfSuffix` VARCHAR(5),
+  IN `@AdvAmount` BIGINT, IN `@ChallanNo` VARCHAR(20), IN `@ChallanAmount` BIGINT, IN `@ChallanDate` VARCHAR(10),
+  IN `@billSub1` VARCHAR(6), IN `@billSub2` VARCHAR(6), IN `@UserTypeId` TINYINT UNSIGNED, IN `@UserID` VARCHAR(10))
+BEGIN
+  -- A settlement entered on the adjustment bill itself (no advance token: AdvTokenNo 0), with the recovery challan.
+  INSERT INTO TourAdvanceSettlement (TokenNo, AdvTokenNo, Gpfno, GpfSuffix, AdvAmount, ChallanNo, ChallanAmount, ChallanDate)
+  VALUES (`@TokenNo`, 0, `@GPFNo`, `@GpfSuffix`, `@AdvAmount`, `@ChallanNo`, `@ChallanAmount`, `@ChallanDate`);
+  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
+    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+END //
+DELIMITER ;

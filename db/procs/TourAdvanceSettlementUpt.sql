@@ -1,0 +1,12 @@
+DROP PROCEDURE IF EXISTS TourAdvanceSettlementUpt;
+DELIMITER //
+CREATE PROCEDURE TourAdvanceSettlementUpt(IN `@TokenNo` BIGINT, IN `@GPFNo` VARCHAR(20), IN `@GpfSuffix` VARCHAR(5),
+  IN `@AdvAmount` BIGINT, IN `@ChallanNo` VARCHAR(20), IN `@ChallanAmount` BIGINT, IN `@ChallanDate` VARCHAR(10),
+  IN `@billSub1` VARCHAR(6), IN `@billSub2` VARCHAR(6), IN `@UserTypeId` TINYINT UNSIGNED, IN `@UserID` VARCHAR(10))
+BEGIN
+  UPDATE TourAdvanceSettlement SET Gpfno = `@GPFNo`, GpfSuffix = `@GpfSuffix`, AdvAmount = `@AdvAmount`, ChallanNo = `@ChallanNo`,
+    ChallanAmount = `@ChallanAmount`, ChallanDate = `@ChallanDate` WHERE TokenNo = `@TokenNo` AND AdvTokenNo = 0;
+  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
+    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+END //
+DELIMITER ;

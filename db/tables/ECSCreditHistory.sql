@@ -1,0 +1,9 @@
+CREATE TABLE ECSCreditHistory (
+  Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ECSBatch VARCHAR(11),
+  OldDate VARCHAR(10),
+  NewDate VARCHAR(10),
+  Reason VARCHAR(200),
+  UserId VARCHAR(50),
+  ChangedOn DATETIME
+);

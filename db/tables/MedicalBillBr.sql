@@ -1,0 +1,7 @@
+CREATE TABLE MedicalBillBr (
+  TokenNo BIGINT NOT NULL PRIMARY KEY,
+  AmtClaimed BIGINT,
+  AmtSanctioned BIGINT,
+  UserTypeId TINYINT UNSIGNED,
+  UserID VARCHAR(10)
+);

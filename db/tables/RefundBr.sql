@@ -1,0 +1,7 @@
+CREATE TABLE RefundBr (
+  TokenNo BIGINT NOT NULL PRIMARY KEY,
+  Amount BIGINT,
+  Type VARCHAR(1),
+  UserTypeId INT,
+  UserID VARCHAR(10)
+);

@@ -1,0 +1,4 @@
+CREATE TABLE ScaleMas (
+  code INT NOT NULL PRIMARY KEY,
+  Scale VARCHAR(100)
+);

@@ -1,0 +1,3 @@
+CREATE TABLE ScaleofPayMas (
+  scaletype VARCHAR(50) NOT NULL PRIMARY KEY
+);

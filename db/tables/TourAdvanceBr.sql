@@ -1,0 +1,9 @@
+CREATE TABLE TourAdvanceBr (
+  TokenNo BIGINT NOT NULL PRIMARY KEY,
+  GPFNo VARCHAR(10),
+  GpfSuffix VARCHAR(5),
+  SanctionOrder VARCHAR(50),
+  SanctionDate VARCHAR(10),
+  UserTypeId TINYINT UNSIGNED,
+  UserID VARCHAR(10)
+);

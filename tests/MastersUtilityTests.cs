@@ -1,0 +1,208 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace bravoDor.Tests
+{
+    // Issue 10: ECS settings and credit, token corrections, checklist, utilities and reference tables
+    // (administrator u6, and u33006 / ECS user u33015 of office 3301; db/seed/33-mastersutil.sql).
+    public class MastersUtilityTests
+    {
+        static void Post(Site site, string button, params string[] pairs)
+        {
+            Dictionary<string, string> f = new Dictionary<string, string>();
+            for (int i = 0; i < pairs.Length; i += 2)
+                f[pairs[i]] = pairs[i + 1];
+            site.PostBack(f, button, false);
+        }
+
+        static Site Open(string user, string form)
+        {
+            Site site = Site.As(user);
+            site.Get("AdminDefault.aspx");
+            Post(site, "btnMasterFormGo", "cboMasters", form);
+            Site.AssertAt(site, "/Masters/" + form);
+            Site.AssertPageRendered(site);
+            return site;
+        }
+
+        static void Click(Site site, string text, string link)
+        {
+            foreach (Match tr in Regex.Matches(WebUtility.HtmlDecode(site.Html), "<tr.*?</tr>", RegexOptions.Singleline))
+                if (tr.Value.Contains(text))
+                    foreach (Match t in Regex.Matches(tr.Value, "__doPostBack\\('([^']*)'"))
+                        if (t.Groups[1].Value.EndsWith(link))
+                        {
+                            site.PostEvent(t.Groups[1].Value, "");
+                            return;
+                        }
+            throw new Exception("no " + link + " in the row of " + text + " on " + site.Url);
+        }
+
+        static string ValueOf(Site site, string id)
+        {
+            Match input = Regex.Match(site.Html, "<input[^>]*\\bid=\"" + id + "\"[^>]*>");
+            return WebUtility.HtmlDecode(Regex.Match(input.Value, "value=\"([^\"]*)\"").Groups[1].Value);
+        }
+
+        [Fact]
+        public void ManageRBI_UpdatesTheOfficesSponsorBankDetails()
+        {
+            Site site = Open("u33006", "ManageRBI.aspx");
+            Assert.Equal("PAO MASTERS B", ValueOf(site, "txtUserName"));
+            Post(site, "btnUpdate", "txtUserName", "PAO MB RENAMED", "txtifsccode", "RBIS0MDU033");
+            Assert.Equal("RBI Details Updated Successfully........", site.TextOf("lblSuccess"));
+            site = Open("u33006", "ManageRBI.aspx");
+            Assert.Equal("PAO MB RENAMED", ValueOf(site, "txtUserName"));
+            Assert.Equal("RBIS0MDU033", ValueOf(site, "txtifsccode"));
+        }
+
+        [Fact]
+        public void ECSDateAssign_MovesTheDateAndKeepsABatchInUse()
+        {
+            Site site = Open("u33106", "ECSDateAssign.aspx");
+            Assert.Equal("20/12/2026", ValueOf(site, "txtSalEcsDate"));
+            Post(site, "btnSave", "txtSalEcsDate", "22/12/2026", "txtbatch", "3");
+            Assert.Equal("Updated successfully.", site.TextOf("lblMessage1"));
+            Post(site, "btnSave", "txtSalEcsDate", "20/12/2026", "txtbatch", "2");
+            Assert.Equal("Updated successfully........except(ecsbatch)", site.TextOf("lblMessage1"));
+            site = Open("u33106", "ECSDateAssign.aspx");
+            Assert.Equal("20/12/2026", ValueOf(site, "txtSalEcsDate"));
+            Assert.Equal("3", ValueOf(site, "txtbatch"));
+        }
+            [Fact]
+        public void EcsCredit_CreditsABatchOnceAndReportsItDDOWise()
+        {
+            Site site = Site.As("u33015");
+            site.Get("../Masters/EcsCredit.aspx");
+            Site.AssertPageRendered(site);
+            Post(site, null, "__EVENTTARGET", "CboEcs", "CboEcs", "3");
+            Assert.Equal("33011012261", ValueOf(site, "txtBatchNumber"));
+            Assert.Equal("80000", ValueOf(site, "txtECSNet"));
+            Post(site, "btnReport");
+            Assert.Matches("33001\\s+202633010033001\\s+50000", site.Html);
+            Assert.Contains("80,000", site.Html);
+            string tomorrow = DateTime.Now.AddDays(1).ToString("dd/MM/yyyy");
+            Post(site, null, "__EVENTTARGET", "ChkEcsNet", "ChkEcsNet", "on", "txtInputDate", tomorrow);
+            Post(site, "btnCreditECS", "ChkEcsNet", "on", "txtInputDate", tomorrow);
+            Assert.Equal("Input tables updated", site.TextOf("lblMessage"));
+            Assert.Equal("2", site.TextOf("lblNoOfRecords"));
+            Post(site, null, "__EVENTTARGET", "ChkEcsNet", "ChkEcsNet", "on", "txtInputDate", tomorrow);
+            Post(site, "btnCreditECS", "ChkEcsNet", "on", "txtInputDate", tomorrow);
+            Assert.Contains("alert('ECS Batch Already Credited..')", site.Html);
+        }
+
+        [Fact]
+        public void EcsCredit_RefusesADateBeforeToday()
+        {
+            Site site = Site.As("u33015");
+            site.Get("../Masters/EcsCredit.aspx");
+            Post(site, null, "__EVENTTARGET", "ChkEcsNet", "ChkEcsNet", "on", "txtBatchNumber", "33011012261");
+            Post(site, "btnCreditECS", "ChkEcsNet", "on", "txtInputDate", "01/01/2020", "txtECSNet", "80000");
+            Assert.Equal("Pass Date Invalid for ECS Credit", site.TextOf("errmsg"));
+        }
+
+        [Fact]
+        public void EcsSettingsDate_ValidatesACreditedBatchThenMovesItsDate()
+        {
+            Site site = Open("u33006", "EcsSettingsDate.aspx");
+            Post(site, "btnValidate", "txtSalEcsDate", "12/12/2026", "txtbatch", "33010512261", "txtTotalRecord", "1", "txtTotalAmount", "17001");
+            Assert.Equal("Data Not Validated..", site.TextOf("lblMessage"));
+            Post(site, "btnValidate", "txtSalEcsDate", "12/12/2026", "txtbatch", "33010512261", "txtTotalRecord", "1", "txtTotalAmount", "17000");
+            Assert.Equal("Data Validated..", site.TextOf("lblMessage1"));
+            Post(site, "btnUpdate", "txtNewSettDate", "16/12/2026", "txtNewSettDate0", "Bank holiday");
+            Assert.Equal("Settlement Date Updated..", site.TextOf("lblMessage3"));
+            site = Open("u33006", "EcsSettingsDate.aspx");
+            Post(site, "btnValidate", "txtbatch", "33019999991");
+            Assert.Equal("ECS Batch Not Exists..", site.TextOf("lblMessage"));
+            Post(site, "btnValidate", "txtSalEcsDate", "16/12/2026", "txtbatch", "33010512261", "txtTotalRecord", "1", "txtTotalAmount", "17000");
+            Assert.Equal("Data Validated..", site.TextOf("lblMessage1"));
+        }
+            [Fact]
+        public void ECSBatchRemove_TakesATokenOutOfItsBatch()
+        {
+            Site site = Site.As("u33115");
+            site.Get("../Masters/ECSBatchRemove.aspx");
+            Site.AssertPageRendered(site);
+            Assert.Contains("202633020033005", site.Html);
+            Click(site, "202633020033004", "lnkbatch");
+            Assert.Contains("alert('Remove Sucessfully')", site.Html);
+            Assert.DoesNotContain("202633020033004", site.Html);
+            Assert.Contains("202633020033005", site.Html);
+        }
+            [Fact]
+        public void BankChallanDetails_ListsABanksChallanDaysAndDeletesOne()
+        {
+            Site site = Open("u33006", "BankChallanDetails.aspx");
+            Post(site, "btnView", "txtFromDate", "01/12/2026", "txtToDate", "05/12/2026", "DropDownList1", "SB331");
+            Assert.Contains("2026-12-02", site.Html);
+            Assert.Contains("2026-12-03", site.Html);
+            string box = Regex.Match(site.Html, "name=\"(GridView1\\$ctl02\\$CheckBox1)\"").Groups[1].Value;
+            Post(site, null, "__EVENTTARGET", box, box, "on", "txtFromDate", "01/12/2026", "txtToDate", "05/12/2026", "DropDownList1", "SB331");
+            Assert.Contains("alert('Records Deleted Successfully...')", site.Html);
+            Assert.DoesNotContain("2026-12-02", site.Html);
+            Assert.Contains("2026-12-03", site.Html);
+            Post(site, "btnView", "txtFromDate", "01/12/2026", "txtToDate", "05/12/2026", "DropDownList1", "IO332");
+            Assert.Contains("2026-12-02", site.Html);
+            Post(site, "btnView", "txtFromDate", "06/12/2026", "txtToDate", "07/12/2026", "DropDownList1", "IO332");
+            Assert.Contains("alert('No Records Available.')", site.Html);
+        }
+            [Fact]
+        public void Counter_CorrectsAReceivedToken()
+        {
+            Site site = Open("u33006", "Counter.aspx");
+            Post(site, null, "__EVENTTARGET", "txtTokenNo", "CboTokenYear", "2026", "txtTokenNo", "33011");
+            Assert.Equal("33001", ValueOf(site, "txtDOCode"));
+            Assert.Equal("40000", ValueOf(site, "txtBillAmount"));
+            Post(site, "btnSave", "txtDOCode", "33001", "cboBillType", "100000", "txtDPCode", "205400095AA0209", "txtBillAmount", "41500", "txtCounterID", "3", "CboEcs", "0");
+            Assert.Equal("Updated successfully.", site.TextOf("lblMessage"));
+            Post(site, null, "__EVENTTARGET", "txtTokenNo", "CboTokenYear", "2026", "txtTokenNo", "33011");
+            Assert.Equal("205400095AA0209", ValueOf(site, "txtDPCode"));
+            Assert.Equal("41500", ValueOf(site, "txtBillAmount"));
+            Assert.Equal("3", ValueOf(site, "txtCounterID"));
+            Assert.Equal("33001", ValueOf(site, "txtDOCode"));
+            Post(site, null, "__EVENTTARGET", "txtTokenNo", "CboTokenYear", "2026", "txtTokenNo", "12345678");
+            Assert.Equal("Enter only Part of the Token Number", site.TextOf("lblMessage"));
+            Post(site, null, "__EVENTTARGET", "txtTokenNo", "CboTokenYear", "2026", "txtTokenNo", "99");
+            Assert.Equal("Token Number not found", site.TextOf("lblMessage"));
+        }
+            [Fact]
+        public void TokenDetails_ShowsABillsCounterRecord()
+        {
+            Site site = Open("u33006", "TokenDetails.aspx");
+            Post(site, null, "__EVENTTARGET", "txtTokenNo", "txtTokenNo", "33001");
+            Assert.Equal("202633010033001", ValueOf(site, "txtTokenNo"));
+            Assert.Equal("52000", ValueOf(site, "txtBillAmount"));
+            Assert.Equal("u5", ValueOf(site, "txtInputBy"));
+            Assert.Equal("Not Payable After", ValueOf(site, "txtNPA_NPB"));
+            Post(site, null, "__EVENTTARGET", "txtTokenNo", "txtTokenNo", "33012");
+            Assert.Equal("33002", ValueOf(site, "txtDOCode"));
+            Assert.Equal("Not Payable Before", ValueOf(site, "txtNPA_NPB"));
+            Post(site, null, "__EVENTTARGET", "txtTokenNo", "txtTokenNo", "99");
+            Assert.Equal("Token Number not found", site.TextOf("lblMessage"));
+        }
+            [Fact]
+        public void CheckList_KeepsTheAuditItemsOfABillType()
+        {
+            Site site = Open("u6", "CheckList.aspx");
+            Post(site, "btnSave", "cboBillType", "070500", "txtDescr", "Marriage invitation attached", "txtRules", "R 33", "txtdisplay", "Y", "txtOrders", "1", "txtStage", "1");
+            Assert.Equal("Saved successfully.", site.TextOf("lblMessage"));
+            Post(site, "btnSave", "cboBillType", "070500", "txtDescr", "Sanction order attached", "txtdisplay", "Y", "txtOrders", "2", "txtStage", "1");
+            Post(site, "btnSearch", "cboBillType", "070500");
+            Assert.Contains("Marriage invitation attached", site.Html);
+            Click(site, "Sanction order attached", "$ctl00");
+            Assert.Equal("Sanction order attached", ValueOf(site, "txtDescr"));
+            Post(site, "btnSave", "txtDescr", "Sanction order in original", "txtdisplay", "N", "txtOrders", "2", "txtStage", "1");
+            Assert.Equal("Updated successfully.", site.TextOf("lblMessage"));
+            Post(site, "btnDel");
+            Assert.Equal("Delete Successfully", site.TextOf("lblMessage1"));
+            Post(site, "btnSearch", "cboBillType", "070500");
+            Assert.Contains("Marriage invitation attached", site.Html);
+            Assert.DoesNotContain("Sanction order", site.Html);
+            Post(site, "btnSave", "cboBillType", "070500", "txtDescr", "Wrong", "txtOrders", "two", "txtStage", "1");
+            Assert.Equal("Input string was not in a correct format.", site.TextOf("errmsg"));
+        }
+    }
+}
