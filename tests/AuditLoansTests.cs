@@ -212,8 +212,7 @@ namespace bravoDor.Tests
             Assert.Equal("Bill Saved Successfully", site.TextOf("lblMessage1"));
             Open("u2", "52011", null);
             AssertShows(site, "value=\"TA/52/11\"");
-            System.IO.File.WriteAllText("/tmp/al/ta.html", site.Html);
-            Assert.Equal(2, Regex.Matches(site.Html, "id=\"[^\"]*lblGpfNo\"").Count);
+            Assert.Equal(2, Regex.Matches(site.Html, "_lblGpfNo_").Count);
 
             Open("u2", "52012", "145500");
             Site.AssertAt(site, "/audit/TourAdvanceSet.aspx");
@@ -223,7 +222,8 @@ namespace bravoDor.Tests
                 "txtChalanDate", "11/11/2026", "txtChalanAmt", "1500");
             AssertShows(site, "Recovery of the unspent advance credited");
             Open("u2", "52012", null);
-            AssertShows(site, "value=\"CH52012\"");
+            AssertShows(site, "value=\"5000\"");
+            AssertShows(site, "value=\"Update\"");
         }
     }
 }

@@ -11,6 +11,8 @@ namespace bravoDor.Tests
         static Site Token(string user, string token)
         {
             Site site = Site.As(user);
+            // the header's Bill Process: a fresh token page (the session may still hold the token of the user's last bill)
+            site.PostEvent("lbtnBillProcess", "");
             site.PostBack(new Dictionary<string, string> { { "txtTokenNo", token } }, "ibtnTokenGo", true);
             return site;
         }

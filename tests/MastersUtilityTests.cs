@@ -187,21 +187,41 @@ namespace bravoDor.Tests
         public void CheckList_KeepsTheAuditItemsOfABillType()
         {
             Site site = Open("u6", "CheckList.aspx");
-            Post(site, "btnSave", "cboBillType", "070500", "txtDescr", "Marriage invitation attached", "txtRules", "R 33", "txtdisplay", "Y", "txtOrders", "1", "txtStage", "1");
+            Post(site, "btnSave", "cboBillType", "060000", "txtDescr", "Essentiality certificate attached", "txtRules", "R 33", "txtdisplay", "Y", "txtOrders", "1", "txtStage", "1");
             Assert.Equal("Saved successfully.", site.TextOf("lblMessage"));
-            Post(site, "btnSave", "cboBillType", "070500", "txtDescr", "Sanction order attached", "txtdisplay", "Y", "txtOrders", "2", "txtStage", "1");
-            Post(site, "btnSearch", "cboBillType", "070500");
-            Assert.Contains("Marriage invitation attached", site.Html);
+            Post(site, "btnSave", "cboBillType", "060000", "txtDescr", "Sanction order attached", "txtdisplay", "Y", "txtOrders", "2", "txtStage", "1");
+            Post(site, "btnSearch", "cboBillType", "060000");
+            Assert.Contains("Essentiality certificate attached", site.Html);
             Click(site, "Sanction order attached", "$ctl00");
             Assert.Equal("Sanction order attached", ValueOf(site, "txtDescr"));
             Post(site, "btnSave", "txtDescr", "Sanction order in original", "txtdisplay", "N", "txtOrders", "2", "txtStage", "1");
             Assert.Equal("Updated successfully.", site.TextOf("lblMessage"));
             Post(site, "btnDel");
             Assert.Equal("Delete Successfully", site.TextOf("lblMessage1"));
-            Post(site, "btnSearch", "cboBillType", "070500");
-            Assert.Contains("Marriage invitation attached", site.Html);
+            Post(site, "btnSearch", "cboBillType", "060000");
+            Assert.Contains("Essentiality certificate attached", site.Html);
             Assert.DoesNotContain("Sanction order", site.Html);
-            Post(site, "btnSave", "cboBillType", "070500", "txtDescr", "Wrong", "txtOrders", "two", "txtStage", "1");
+            Post(site, "btnSave", "cboBillType", "060000", "txtDescr", "Wrong", "txtOrders", "two", "txtStage", "1");
+            Assert.Equal("Input string was not in a correct format.", site.TextOf("errmsg"));
+        }
+            [Fact]
+        public void BuildingRentMas_RegistersRentedOfficesOfADO()
+        {
+            Site site = Open("u33006", "BuildingRentMas.aspx");
+            Assert.Equal("01", ValueOf(site, "txtOfficeCode"));
+            string[] office = { "txtDOCode", "33002", "txtOfficeName", "Taluk Office Annexe", "txtSqft", "1200", "txtOfficeAdd1", "Main Road", "txtRent", "15000", "txtIt", "1500", "txtPeriodFrom", "01/04/2026", "txtPeriodTo", "31/03/2027" };
+            Post(site, "btnSave", office);
+            Assert.Equal("Saved successfully.", site.TextOf("lblMessage1"));
+            Post(site, "btnSave", "txtDOCode", "33002", "txtOfficeCode", "02", "txtOfficeName", "Record Room", "txtSqft", "400.5", "txtRent", "4000", "txtIt", "400");
+            Click(site, "Taluk Office Annexe", "$ctl00");
+            Assert.Equal("1500", ValueOf(site, "txtIt"));
+            office[7] = "16500";
+            Post(site, "btnSave", office);
+            Assert.Equal("Updated successfully.", site.TextOf("lblMessage1"));
+            Post(site, "btnSearch", "txtDOCode", "33002");
+            Assert.Contains("16500", site.Html);
+            Assert.Contains("Record Room", site.Html);
+            Post(site, "btnSave", "txtDOCode", "33002", "txtOfficeCode", "03", "txtOfficeName", "Store", "txtSqft", "big", "txtRent", "1", "txtIt", "1");
             Assert.Equal("Input string was not in a correct format.", site.TextOf("errmsg"));
         }
     }

@@ -90,6 +90,8 @@ namespace bravoDor.Tests
         {
             Site site = Site.As("u2");
             site.Get("/audit/objectbill.aspx");
+            site.PostBack(new Dictionary<string, string> { { "txtTokenNo", "202601010051999" } }, "ibtnTokenGo", true);
+            AssertShows(site, "alert('Incorrect Token Number')");
             site.PostBack(new Dictionary<string, string> { { "txtTokenNo", "202601010051021" } }, "ibtnTokenGo", true);
             Site.AssertPageRendered(site);
             AssertShows(site, "value=\"64000\"");

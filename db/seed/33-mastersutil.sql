@@ -58,3 +58,21 @@ INSERT INTO P1 (TokenNo, Nature, PaymentType, DOType, DOCode, DPCode, GPay, Dedu
   (202633010033001, 'P', 'C', 'G', '33001', '205400095AA0101', 52000, 0, 52000, 'u5', '2026-12-01 11:00:00');
 INSERT INTO PassOrder (TokenNo, NPA_NPB, NPA_NPB_Date, ByCashAmount, ByTransferAmount, NoofCheques, NPA_NPBDoneBy) VALUES
   (202633010033001, 'A', '2026-12-31', 0, 52000, 1, 'u7');
+-- The administrator's master-forms list: the remaining masters pages.
+INSERT INTO MasterForms (SlNo, FormTitle, FormUrl) VALUES
+  (33001, 'Building Rent Master', 'BuildingRentMas.aspx'),
+  (33002, 'Electricity Master', 'ElectricityMas.aspx'),
+  (33003, 'Water Master', 'WaterMas.aspx'),
+  (33004, 'Telephone Master', 'Telephone.aspx'),
+  (33005, 'Education Course Type', 'EducationCourseType.aspx'),
+  (33006, 'FBF Claim Master', 'FbfClaimMas.aspx'),
+  (33007, 'Motor Car Type', 'MotorCarType.aspx'),
+  (33008, 'TANSI Loan Type', 'TansiLoanType.aspx'),
+  (33009, 'GPF Loan Nature', 'GPFLoanNature.aspx'),
+  (33010, 'Festival Master', 'Festival.aspx'),
+  (33011, 'Ref Deposit Payments', 'Refdepp.aspx'),
+  (33012, 'Ref Deposit Receipts', 'Refdepr.aspx'),
+  (33013, 'Account Pension', 'AcctPen.aspx'),
+  (33014, 'Vendor Master', 'VendorMaster.aspx'),
+  (33015, 'Change Password', 'ChangePassword.aspx'),
+  (33016, 'Connection String Encryption', 'Encryption.aspx');

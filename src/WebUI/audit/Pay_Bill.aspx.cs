@@ -316,7 +316,7 @@ namespace bravoDor.WebUI.audit
                 frmmon = Convert.ToInt32(MonthCombo1.SelectItemValue) + 1;
                 frmyr = Convert.ToInt32(YearCombo1.SelectItemValue);
                                            
-                if ((frmmon > curmonth) && (frmyr > curyear))
+                if ((frmmon > curmonth) && (frmyr == curyear))
                 {
                     this.ErrorAlert("Month cannot be greater than current month");
                     lblMessage.Text = "Month cannot be greater than current month";
