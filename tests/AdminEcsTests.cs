@@ -69,6 +69,8 @@ namespace bravoDor.Tests
             Assert.Contains("0000007600000", site.Html);
             Assert.Contains("P. Kumar", site.Html);
             Assert.Contains("31000031", site.Html);
+            site.Get("/AGReports/BankBrAbs01011012.txt");
+            Assert.Matches("SBI Main Branch\\s+32\\*{5}01\\s+51000", site.Html);
         }
 
         [Fact]
@@ -222,8 +224,8 @@ namespace bravoDor.Tests
             Post(site, "btnSubmit", false, "txtFromDate", "25/10/2026");
             string text = site.TextOf("txtReportText");
             Assert.Contains("Pending of Cheques not Realised as on 25/10/2026", text);
-            Assert.Contains("AB310001", text);
-            Assert.DoesNotContain("AB310002", text);
+            Assert.Contains("AB31001", text);
+            Assert.DoesNotContain("AB31002", text);
             Assert.Matches("Total Amount  :\\s+70000", text);
         }
     }

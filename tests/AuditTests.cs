@@ -286,6 +286,21 @@ namespace bravoDor.Tests
         }
 
         [Fact]
+        public void FinalAuditor_PassesAFullyAdjustedBillAsANilBill()
+        {
+            Site site = Token("u4", "50023");
+            Post(site, "btnSave", "YesNo1", "Y", "txtCreditDPCode", "205400095AA0101", "txtAmount", "0");
+            Continue(site);
+            site.PostEvent("lbtnBillPassing", "");
+            Site.AssertAt(site, "/audit/Adjustment.aspx");
+            AssertShows(site, "value=\"Pass\"");
+            Post(site, "btnSave", "txtCreditDPCode", "205400095AA0101");
+            Site.AssertAt(site, "/Audit/AuditDefault.aspx");
+            site = Token("u4", "50023");
+            AssertShows(site, "Token Number is not valid in this level");
+        }
+
+        [Fact]
         public void FinalAuditor_ReturnsTheBillWithTheObjectionMemo()
         {
             Site site = Token("u4", "50020");

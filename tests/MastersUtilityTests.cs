@@ -224,5 +224,59 @@ namespace bravoDor.Tests
             Post(site, "btnSave", "txtDOCode", "33002", "txtOfficeCode", "03", "txtOfficeName", "Store", "txtSqft", "big", "txtRent", "1", "txtIt", "1");
             Assert.Equal("Input string was not in a correct format.", site.TextOf("errmsg"));
         }
+            [Fact]
+        public void ElectricityMas_KeepsServiceConnectionsOfADO()
+        {
+            Site site = Open("u33006", "ElectricityMas.aspx");
+            Post(site, "btnSave", "txtDOCode", "33001", "txtOfficeCode", "01", "CboDept", "PWD1", "txtOfficeName", "Collectorate Block A", "txtMeterNo", "M33001", "txtServiceConnNo", "SC-33-001");
+            Assert.Equal("Saved successfully.", site.TextOf("lblMessage1"));
+            Post(site, "btnSave", "txtDOCode", "33001", "txtOfficeCode", "02", "CboDept", "REV1", "txtOfficeName", "Collectorate Block B", "txtMeterNo", "M33002", "txtServiceConnNo", "SC-33-002");
+            Assert.Equal("03", ValueOf(site, "txtOfficeCode"));
+            Click(site, "Collectorate Block A", "$ctl00");
+            Post(site, "btnSave", "txtDOCode", "33001", "CboDept", "PWD1", "txtOfficeName", "Collectorate Block A", "txtServiceConnNo", "SC-33-101");
+            Assert.Equal("Updated successfully.", site.TextOf("lblMessage1"));
+            Click(site, "Collectorate Block B", "$ctl00");
+            Post(site, "btnDel", "CboDept", "REV1");
+            Assert.Equal("Deleted successfully.", site.TextOf("lblMessage1"));
+            Post(site, "btnSearch", "txtDOCode", "33001");
+            Assert.Contains("SC-33-101", site.Html);
+            Assert.DoesNotContain(">Collectorate Block B<", site.Html);
+        }
+            [Fact]
+        public void WaterMas_KeepsWaterConnectionsOfADO()
+        {
+            Site site = Open("u33006", "WaterMas.aspx");
+            Post(site, "btnSave", "txtDOCode0", "33002", "txtOfficeCode", "01", "CboDept", "REV1", "txtMeterNo", "W33001", "txtOfficeName", "Taluk Office Main");
+            Assert.Equal("Saved successfully.", site.TextOf("lblMessage1"));
+            Post(site, "btnSave", "txtDOCode0", "33002", "txtOfficeCode", "02", "CboDept", "REV1", "txtMeterNo", "W33002", "txtOfficeName", "Taluk Godown");
+            Click(site, "Taluk Office Main", "$ctl00");
+            Post(site, "btnSave", "txtDOCode0", "33002", "CboDept", "HLT1", "txtOfficeName", "Taluk Office New Block", "txtOfficeAdd1", "Station Road");
+            Assert.Equal("Updated successfully.", site.TextOf("lblMessage1"));
+            Click(site, "Taluk Godown", "lnkDelete");
+            Assert.Contains("alert('Deleted Successfully...')", site.Html);
+            Post(site, "btnSearch", "txtDOCode0", "33002");
+            Assert.Contains("Station Road", site.Html);
+            Assert.DoesNotContain(">Taluk Godown<", site.Html);
+        }
+            [Fact]
+        public void Telephone_KeepsTelephonesOfADO()
+        {
+            Site site = Open("u33006", "Telephone.aspx");
+            Post(site, null, "__EVENTTARGET", "cboDrawingOfficer", "cboDrawingOfficer", "33001");
+            Assert.Equal("001", ValueOf(site, "txtmaxslno"));
+            Post(site, "btnSave", "txtDOCode", "33001", "txtmaxslno", "001", "txtOfficeName", "Collector Chamber", "txtTelephoneNo", "0443301001", "txtMaxCalls", "500", "txtMaxAmount", "2000", "txtNo_of_telephones", "1", "cboGroup", "I", "cboPhone", "O");
+            Assert.Equal("Saved successfully.", site.TextOf("lblMessage1"));
+            Post(site, "btnSave", "txtDOCode", "33001", "txtmaxslno", "002", "txtOfficeName", "Collector Camp Office", "txtTelephoneNo", "0443301002", "txtMaxCalls", "300", "txtMaxAmount", "1500", "txtNo_of_telephones", "2", "cboGroup", "G", "cboPhone", "R");
+            Click(site, "Collector Camp Office", "$ctl00");
+            Assert.Equal("0443301002", ValueOf(site, "txtTelephoneNo"));
+            Post(site, "btnSave", "txtmaxslno", "002", "txtOfficeName", "Collector Camp Office", "txtTelephoneNo", "0443301002", "txtMaxCalls", "300", "txtMaxAmount", "1800", "txtNo_of_telephones", "2", "cboGroup", "G", "cboPhone", "C");
+            Assert.Contains("successfully.", site.TextOf("lblMessage1"));
+            Assert.Contains("1800", site.Html);
+            Click(site, "Collector Chamber", "lnkDelete");
+            Assert.Contains("alert('Deleted Successfully...')", site.Html);
+            Assert.DoesNotContain(">Collector Chamber<", site.Html);
+            Post(site, "btnSave", "txtDOCode", "33001", "txtmaxslno", "003", "txtOfficeName", "Record Room", "txtTelephoneNo", "0443301003", "txtMaxCalls", "many", "txtMaxAmount", "1", "txtNo_of_telephones", "1", "cboGroup", "I", "cboPhone", "O");
+            Assert.Equal("Input string was not in a correct format.", site.TextOf("errmsg"));
+        }
     }
 }

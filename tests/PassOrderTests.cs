@@ -64,6 +64,15 @@ namespace bravoDor.Tests
         }
 
         [Fact]
+        public void PassOrder_OfAuditor1IsNotPayableBeforeToday()
+        {
+            Site site = Token("u2", "51044");
+            site.PostEvent("lbtnWages", "");
+            Post(site, "btnSave", "txtDate", DateTime.Now.AddDays(-1).ToString("dd/MM/yyyy"), "txtAmountByCash", "21000", "txtTotalCheques", "1");
+            AssertShows(site, "alert('Payment Date can not be lesser than todays date')");
+        }
+
+        [Fact]
         public void PassOrder_NeedsTheBillsInput()
         {
             Site site = Token("u3", "51002");

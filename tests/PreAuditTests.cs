@@ -17,9 +17,13 @@ namespace bravoDor.Tests
         // The auditor's home with the token picked, then the header's Volume link.
         static Site Volume(string user, string token)
         {
-            Site site = Site.As(user);
+            return Pick(Site.As(user), token);
+        }
+
+        static Site Pick(Site site, string token)
+        {
+            site.Get("/Audit/AuditDefault.aspx");
             site.PostBack(Form("txtTokenNo", token), "ibtnTokenGo", true);
-            Assert.True(false, Site.Excerpt(site.Html.Substring(site.Html.IndexOf("Token"))));
             site.PostEvent("lnkbtnVolume", "");
             return site;
         }
@@ -27,10 +31,19 @@ namespace bravoDor.Tests
         static Site Register(string page)
         {
             Site site = Volume("u2", "53001");
-            site.PostBack(Form("__EVENTTARGET", site.NameOf("drpvolume"), "drpvolume", "../PreAudit/" + page), null, false);
+            Change(site, "drpvolume", "../PreAudit/" + page);
             Site.AssertAt(site, "/PreAudit/" + page);
             Site.AssertPageRendered(site);
             return site;
+        }
+
+        // An AutoPostBack control's change, with the other fields given.
+        static void Change(Site site, string id, string value, params string[] fields)
+        {
+            Dictionary<string, string> form = Form(fields);
+            form["__EVENTTARGET"] = site.NameOf(id);
+            form[id] = value;
+            site.PostBack(form, null, false);
         }
 
         static void Shows(Site site, params string[] texts)
@@ -46,6 +59,55 @@ namespace bravoDor.Tests
             Site.AssertAt(site, "/PreAudit/MainForm.aspx");
             Shows(site, "Leave Particulars", "S.C.R. Register");
             Register("Pleaders.aspx");
+        }
+    
+        [Fact]
+        public void HistoryVolumes_ShowTheGpfAndFbfRowsOfTheBillsEmployee()
+        {
+            Site site = Site.As("u2");
+            Pick(site, "53002");
+            Change(site, "cboBillSubCategory1", "050100");
+            Change(site, "lnkbtnVolume", "", "txtGPFNo", "53001", "cboGpfSuffix", "AGS");
+            Site.AssertAt(site, "/PreAudit/GPFVolume.aspx");
+            Shows(site, "GO 53/2025", "GO 54/2026");
+            Pick(site, "53003");
+            Site.AssertAt(site, "/PreAudit/FBFVolume.aspx");
+            Shows(site, "M. Selvi", "FBF 19/2026", "Immediate Relief", "Final Settlement");
+        }
+
+        [Fact]
+        public void TAVolume_SavesTheVisitOfTheBillAndListsIt()
+        {
+            Site site = Volume("u2", "53004");
+            Site.AssertAt(site, "/PreAudit/TAVolume.aspx");
+            Site.AssertPageRendered(site);
+            site.PostBack(Form("txtfromdate", "02/11/2026", "txttodate", "04/11/2026", "txtplace", "Chennai"), "btnAddNew", false);
+            Shows(site, "Record Saved!", "Chennai", "02/11/2026", "3500");
+        }
+
+        [Fact]
+        public void MedicalCharges_SavesTheClaimOfTheBillAndListsIt()
+        {
+            Site site = Volume("u2", "53005");
+            Site.AssertAt(site, "/PreAudit/MedicalCharges.aspx");
+            Site.AssertPageRendered(site);
+            site.PostBack(Form("ddltowhom", "Spouse", "txtPeriodFrom", "01/10/2026", "txtPeriodTo", "15/10/2026"), "btnAddNew", false);
+            Shows(site, "Record Saved", "Spouse", "15/10/2026", "7500");
+        }
+
+        [Fact]
+        public void PersonalDetails_LoadsTheEmployeeAndSavesTheChanges()
+        {
+            Site site = Register("PersonalDetails.aspx");
+            Change(site, "drpEMPSuffix", "AGS", "txtEMPIDNo", "53001");
+            Assert.Contains("M. Selvi", site.Html);
+            site.PostBack(Form("txtEMPIDNo", "53001", "drpEMPSuffix", "AGS", "txtEMPName", "M. Selvi Rani", "txtDOB", "15/03/1975", "txtDOS", "01/06/2000",
+                "txtDOR", "31/03/2035", "txtDOI", "01/06/2026", "txtHomeTown", "Trichy", "radType", "0", "radService", "0", "txtEarnedLEave", "110",
+                "txtUnearnedPrivate", "30", "txtUnearnedMedical", "40", "txtHalfPay", "60", "txtExtraordinary", "100"), "btnSave", false);
+            Shows(site, "Details Saved");
+            site = Register("PersonalDetails.aspx");
+            Change(site, "drpEMPSuffix", "AGS", "txtEMPIDNo", "53001");
+            Shows(site, "M. Selvi Rani", "Trichy", "110");
         }
     }
 }

@@ -10,7 +10,7 @@ BEGIN
     c.ChqPrintedBy, (SELECT MIN(i.ChqDeliveredBy) FROM ChequeInd i WHERE i.TokenNo = c.TokenNo) AS ChqDeliveredBy,
     b.NoofCheques, c.ReturnBy, DATE_FORMAT(c.ReturnDate, '%d/%m/%Y') AS ReturnDate, c.passeddate,
     (SELECT DATE_FORMAT(MIN(i.ChequeDate), '%d/%m/%Y') FROM ChequeInd i WHERE i.TokenNo = c.TokenNo) AS ChequeDate,
-    c.BillStatus AS BillStatusCode, NULL AS OverruleRemark, LOWER(c.BillMode) AS BillMode, c.ecs, c.ecsbatch, c.BillType
+    CAST(c.BillStatus AS CHAR) AS BillStatusCode, NULL AS OverruleRemark, LOWER(c.BillMode) AS BillMode, c.ecs, c.ecsbatch, c.BillType
   FROM CounterStage c
   LEFT JOIN BillStatusMas s ON s.BillStatus = c.BillStatus
   LEFT JOIN BillTypeMas t ON t.BillType = c.BillType

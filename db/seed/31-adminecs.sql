@@ -1,7 +1,7 @@
 -- ECS (u15), budget (u17), CTA (u31) and admin report jobs.
 -- The office's current salary ECS settlement date and batch serial, as the ECS date assignment leaves them.
 UPDATE ControlMas SET SalEcsSetDate = IFNULL(SalEcsSetDate, '15/12/2026'), ecsbatch = IFNULL(ecsbatch, '1') WHERE TOCode = '0101';
--- A passed ECS salary bill with its employees (net-account-IFSC encrypted in evalue) not yet in a batch.
+-- A passed ECS salary bill with its employees (net-account-bank code encrypted in evalue, as the ECS upload leaves it) not yet in a batch.
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, Lnkcode, BAS_UNIT,
   BillStatus, PresentedDate, passeddate, BillMode, InputDate) VALUES
   (202601010031001, '0101', '205400095AA0101', '10001', '100000', 36000, 1, 'u1', '', '1', 'L31001', 0, 20, '2026-12-01 10:00:00', '2026-12-05', 'C', '2026-12-01 11:00:00');
@@ -68,5 +68,5 @@ INSERT INTO R1 (ChallanNo, TOCode, Nature, PaymentType, DOType, DOCode, DPCode, 
 -- The two cheques of the paid bill of DO 31001, printed on 12/10/2026; the second realised on 20/10/2026.
 INSERT INTO ChequeBr (TokenNo, NoofCheques, DdoorInd) VALUES (202601010031005, 2, 'I');
 INSERT INTO ChequeInd (TokenNo, ChequeType, MemberNo, MemberName, Amount, DOCode, TOCode, ChequeNo, ChequeAlpha, ChequeDate, ChequePrinted, ChequeRealisedDate) VALUES
-  (202601010031005, 'I', 1, 'R. Murugan', 70000, '31001', '0101', '310001', 'AB', '2026-10-12', 1, NULL),
-  (202601010031005, 'I', 2, 'Tambaram Stores', 50000, '31001', '0101', '310002', 'AB', '2026-10-12', 1, '2026-10-20');
+  (202601010031005, 'I', 1, 'R. Murugan', 70000, '31001', '0101', '31001', 'AB', '2026-10-12', 1, NULL),
+  (202601010031005, 'I', 2, 'Tambaram Stores', 50000, '31001', '0101', '31002', 'AB', '2026-10-12', 1, '2026-10-20');

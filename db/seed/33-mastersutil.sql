@@ -76,3 +76,5 @@ INSERT INTO MasterForms (SlNo, FormTitle, FormUrl) VALUES
   (33014, 'Vendor Master', 'VendorMaster.aspx'),
   (33015, 'Change Password', 'ChangePassword.aspx'),
   (33016, 'Connection String Encryption', 'Encryption.aspx');
+-- Departments for the electricity and water connection registers.
+INSERT INTO DeptMas (officecode, officename) VALUES ('PWD1', 'Public Works'), ('REV1', 'Revenue'), ('HLT1', 'Health');

@@ -160,13 +160,17 @@ INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount,
 INSERT INTO ScaleofPayMas (scaletype) VALUES ('Level 10'), ('Level 11');
 -- The GPF purpose the form sets for a final settlement (the natures and other purposes come with 52-auditloans).
 INSERT IGNORE INTO GpfLoanPurpose (PurposeCode, PurposeDesc) VALUES (6, 'Others');
--- A book adjustment Auditor1 has audited (status 2), keyed by the input desk and with its pass order, ready to be passed on.
+-- Book adjustments audited by Auditor1 (status 2) and by Auditor3 (6), keyed by the input desk and with their pass orders, ready to pass on.
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
   BillStatus, PresentedDate, BillMode, InputDate, BillSub1) VALUES
-  (202601010050022, '0101', '205400095AA0209', '10001', '150000', 0, 10, 'u1', '', '0', 0, 2, '2026-12-01 10:22:00', 'C', '2026-12-01 11:00:00', '150100');
+  (202601010050022, '0101', '205400095AA0209', '10001', '150000', 0, 10, 'u1', '', '0', 0, 2, '2026-12-01 10:22:00', 'C', '2026-12-01 11:00:00', '150100'),
+  (202601010050023, '0101', '205400095AA0209', '10001', '150000', 0, 10, 'u1', '', '0', 0, 6, '2026-12-01 10:23:00', 'C', '2026-12-01 11:00:00', '150100');
 INSERT INTO AdjustmentBr (TokenNo, BookAdjustment, CreditDPCode, Prev_TokenNo, Prev_Tokendt, Amount, Type, UserTypeId, UserID) VALUES
-  (202601010050022, 'Y', '205400095AA0101', '202601010050001', '01/12/2026', 0, 'A', 2, 'u2');
+  (202601010050022, 'Y', '205400095AA0101', '202601010050001', '01/12/2026', 0, 'A', 2, 'u2'),
+  (202601010050023, 'Y', '205400095AA0101', '202601010050001', '01/12/2026', 0, 'A', 4, 'u4');
 INSERT INTO P1 (TokenNo, Nature, PaymentType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, InputBy, InputDate) VALUES
-  (202601010050022, 'A', 'T', '10001', '205400095AA0209', 0, 0, 0, 0, 0, 0, 'u5', '2026-12-01 11:00:00');
+  (202601010050022, 'A', 'T', '10001', '205400095AA0209', 0, 0, 0, 0, 0, 0, 'u5', '2026-12-01 11:00:00'),
+  (202601010050023, 'A', 'T', '10001', '205400095AA0209', 0, 0, 0, 0, 0, 0, 'u5', '2026-12-01 11:00:00');
 INSERT INTO PassOrder (TokenNo, NPA_NPB, NPA_NPB_Date, ByCashAmount, ByTransferAmount, NoofCheques, NPA_NPBDoneBy) VALUES
-  (202601010050022, 'A', '2026-12-01 12:00:00', 0, 0, 0, 'u2');
+  (202601010050022, 'A', '2026-12-01 12:00:00', 0, 0, 0, 'u2'),
+  (202601010050023, 'A', '2026-12-01 12:00:00', 0, 0, 0, 'u4');

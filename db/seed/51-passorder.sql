@@ -115,3 +115,10 @@ INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount,
   (202601010051043, '0101', '205400095AA0101', '10001', '100000', 11000, 1, 'u1', '', '0', 0, 5, '2026-12-01 10:40:00', 'C', '2026-12-01 11:00:00', '100200');
 INSERT INTO WagesBill (TokenNo, BillMonth, BillYear, Gross, Deductions, BillType, UserTypeId, UserID) VALUES
   (202601010051043, 10, 2026, 12000, 1000, 'W', 2, 'u2');
+
+-- A bill audited by Auditor1 (status 2) whose pass order Auditor1 makes.
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate) VALUES
+  (202601010051044, '0101', '205400095AA0101', '10001', '100000', 21000, 1, 'u1', '', '0', 0, 2, '2026-12-01 10:50:00', 'C', '2026-12-01 11:00:00');
+INSERT INTO P1 (TokenNo, Nature, PaymentType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, InputBy, InputDate) VALUES
+  (202601010051044, 'P', 'C', '10001', '205400095AA0101', 21000, 0, 21000, 1, 0, 0, 'u5', '2026-12-01 11:00:00');

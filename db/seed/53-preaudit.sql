@@ -41,3 +41,9 @@ INSERT INTO SpfMas (TokenNo, GPFNo, GpfSuffix, SanctionOrder, SanctionDate, spfi
 INSERT INTO TelephoneBr (TokenNo, OfficeCode, PaidMonth, PaidYear, PreviousReading, CurrentReading, BillDate, TelephoneNo) VALUES
   (202601010053907, '53001', 10, 2026, 1200, 1350, '05/11/2026', '0452530001'),
   (202601010053908, '53001', 11, 2026, 1350, 1490, '05/12/2026', '0452530001');
+INSERT INTO TourAdvanceBr (TokenNo, GPFNo, GpfSuffix, SanctionOrder, SanctionDate) VALUES (202601010053004, '53001', 'AGS', 'TA 4/2026', '01/12/2026');
+INSERT INTO MedicalBillEmp (TokenNo, GPFNo, GpfSuffix, EmpName, Basic, AmtClaimed, AmtSanctioned) VALUES (202601010053005, '53001', 'AGS', 'M. Selvi', 25000, 8000, 7500);
+INSERT IGNORE INTO DepartmentMas (DepartmentCode, DepartmentName) VALUES ('5301', 'Revenue'), ('5302', 'School Education');
+INSERT IGNORE INTO DesignationCodeMas (DepartmentCode, DesigCode, Designation) VALUES
+  ('5301', '5311', 'Tahsildar'), ('5301', '5312', 'Assistant'), ('5302', '5321', 'Teacher');
+INSERT IGNORE INTO ScaleofPayMas (scaletype) VALUES ('5200-20200'), ('9300-34800');

@@ -1369,7 +1369,7 @@ namespace bravoDor.WebUI.Admin
 
             if (EcsData.HasRows)
             {
-                string brcode = "";
+                string brcode = "", rawBrcode = "";
                 int icount = 0;
                 int EmpNo = 1;
                 string BrName = "";
@@ -1385,10 +1385,7 @@ namespace bravoDor.WebUI.Admin
                         icount = 3;
                         start = false;
                     }
-                    // Compares the stored masked code with the raw code of the current row, so
-                    // every row starts a new abstract line unless the code is itself masked the
-                    // same way.
-                    if (brcode.ToString() != (EcsData["brcode"].ToString()) && brcode != "")
+                    if (rawBrcode != EcsData["brcode"].ToString() && brcode != "")
                     {
                         // 012345678901234567890123456789012345678901234567890123456789012345678901234567890
                         strrpt.Append(string.Format("\r\n\t{0,-5}{1,-50}{2,12}{3,15}", EmpNo, BrName.ToString(), brcode.ToString(), Branchtot));
@@ -1405,6 +1402,7 @@ namespace bravoDor.WebUI.Admin
                     }
                     Branchtot = Branchtot + ((EcsData["ecsnet"].ToString().Length == 0) ? 0 : Convert.ToInt64(EcsData["ecsnet"].ToString()));
                     brcode =  EcsData["brcode"].ToString().Substring(0, 2) + "*****" + EcsData["brcode"].ToString().Substring(EcsData["brcode"].ToString().Length - 2);
+                    rawBrcode = EcsData["brcode"].ToString();
 
                     if (icount > 65)
                     {

@@ -90,7 +90,7 @@ namespace bravoDor.WebUI.PreAudit
                 {
                     txtGPFNo.Text = objSR["GPFNo"].ToString();
                     txtGPFSuffix.Text = objSR["GpfSuffix"].ToString();
-                    txtDate.Text = objSR["BillPresentedDate"].ToString().Substring(0, 9);
+                    txtDate.Text = objSR["BillPresentedDate"].ToString().Substring(0, 10);
                     txtAmount.Text = objSR["AmtSanctioned"].ToString();
                 }
 

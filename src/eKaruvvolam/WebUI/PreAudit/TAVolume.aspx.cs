@@ -209,7 +209,7 @@ namespace eKaruvvolam.WebUI.PreAudit
 
                         
                     case "Delete":
-                        _objTAVolume.DeleteTAVolume(this.txtGpfNo.Text, this.txtGpfSuffix.Text,Convert.ToInt64(this.txtTokenNo.Text));
+                        _objTAVolume.DeleteTAVolume(this.txtGpfNo.Text, this.txtGpfSuffix.Text,Convert.ToInt64(((Label)e.Item.FindControl("lbldTokenNo")).Text));
                         BindDataGrid(this.txtGpfNo.Text, this.txtGpfSuffix.Text);
                         MessageAlert("Record Deleted!");
                         break;

@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS FillPayScale;
+DELIMITER //
+CREATE PROCEDURE FillPayScale()
+BEGIN
+  SELECT scaletype FROM ScaleofPayMas ORDER BY scaletype;
+END //
+DELIMITER ;

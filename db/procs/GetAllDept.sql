@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS GetAllDept;
+DELIMITER //
+CREATE PROCEDURE GetAllDept()
+BEGIN
+  SELECT officecode, officename FROM DeptMas ORDER BY officename;
+END //
+DELIMITER ;

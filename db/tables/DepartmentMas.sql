@@ -1,0 +1,4 @@
+CREATE TABLE DepartmentMas (
+  DepartmentCode VARCHAR(4) NOT NULL PRIMARY KEY,
+  DepartmentName VARCHAR(100)
+);
