@@ -278,5 +278,19 @@ namespace bravoDor.Tests
             Post(site, "btnSave", "txtDOCode", "33001", "txtmaxslno", "003", "txtOfficeName", "Record Room", "txtTelephoneNo", "0443301003", "txtMaxCalls", "many", "txtMaxAmount", "1", "txtNo_of_telephones", "1", "cboGroup", "I", "cboPhone", "O");
             Assert.Equal("Input string was not in a correct format.", site.TextOf("errmsg"));
         }
+            [Fact]
+        public void SerialNumber_GeneratesTheNumbersOfARange()
+        {
+            Site site = Open("u33006", "SerialNumber.aspx");
+            Post(site, null, "__EVENTTARGET", "cboDrawingOfficer", "cboDrawingOfficer", "33002");
+            Post(site, "btnSave", "txtDoCode", "33002", "txtPrefix", "tb", "txtFromNumber", "33001", "txtToNumber", "33004");
+            Assert.Equal("Saved successfully.", site.TextOf("lblMessage1"));
+            Post(site, "btnSave", "txtDoCode", "33002", "txtPrefix", "TC", "txtFromNumber", "33101", "txtToNumber", "33102");
+            Assert.Contains("33004", site.Html);
+            Assert.Contains("33102", site.Html);
+            Post(site, "btnDel", "txtDoCode", "33002", "txtPrefix", "TC", "txtFromNumber", "33101", "txtToNumber", "33102");
+            Assert.Equal("Deleted successfully.", site.TextOf("lblMessage1"));
+            Assert.DoesNotContain("33102", site.Html);
+        }
     }
 }
