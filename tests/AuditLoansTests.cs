@@ -225,5 +225,43 @@ namespace bravoDor.Tests
             AssertShows(site, "value=\"5000\"");
             AssertShows(site, "value=\"Update\"");
         }
+            [Fact]
+        public void Telephone_IsSavedWithTheExcessRemittedByChallan()
+        {
+            Site site = Open("u2", "52013", "115300");
+            Site.AssertAt(site, "/audit/Telephone.aspx");
+            Post(site, null, "__EVENTTARGET", site.NameOf("cboOfficeCode"), "cboOfficeCode", "52001");
+            AssertShows(site, "value=\"600\"");
+            Post(site, null, "__EVENTTARGET", site.NameOf("cboChallan"), "cboChallan", "Yes");
+            string[] f = { "txtBillDate", DateTime.Now.AddDays(5).ToString("dd/MM/yyyy"), "cboOfficeCode", "52001", "MonthCombo1$cboMonth", "November",
+                "YearCombo1$cboYear", "2026", "txtPreviousReading", "12000", "txtCurrentReading", "12640", "cboChallan", "Yes", "txtChallanNo", "5213",
+                "txtChallanDate", "20/11/2026", "txtChallanAmount", "600" };
+            Post(site, "btnSave", f);
+            AssertShows(site, "alert('Bill Date can not be greater than todays date')");
+            f[1] = "15/11/2026";
+            Post(site, "btnSave", f);
+            Assert.Equal("Bill saved successfully.", site.TextOf("lblMessage1"));
+            Open("u2", "52013", null);
+            AssertShows(site, "value=\"12640\"");
+            AssertShows(site, "value=\"Update\"");
+        }
+            [Fact]
+        public void Water_IsSavedForAMeterOfTheOffice()
+        {
+            Site site = Open("u2", "52014", "115400");
+            Site.AssertAt(site, "/audit/Water.aspx");
+            Post(site, null, "__EVENTTARGET", site.NameOf("cboOfficeCode"), "cboOfficeCode", "52002");
+            AssertShows(site, "WM52002");
+            string[] f = { "txtCurrentReading", "3100", "cboOfficeCode", "52002", "cboMeterNo", "WM52002", "MonthCombo1$cboMonth", "November",
+                "YearCombo1$cboYear", "2026", "txtPreviousReading", "3400", "txtBillDate", "16/11/2026" };
+            Post(site, "btnSave", f);
+            AssertShows(site, "alert('Current Reading must be greater than previous Reading')");
+            f[1] = "3950";
+            Post(site, "btnSave", f);
+            Assert.Equal("Bill saved successfully.", site.TextOf("lblMessage1"));
+            Open("u2", "52014", null);
+            AssertShows(site, "value=\"3950\"");
+            AssertShows(site, "value=\"Update\"");
+        }
     }
 }

@@ -292,5 +292,76 @@ namespace bravoDor.Tests
             Assert.Equal("Deleted successfully.", site.TextOf("lblMessage1"));
             Assert.DoesNotContain("33102", site.Html);
         }
+            [Fact]
+        public void PreAuditMasters_KeepCourseClaimVehicleLoanNatureAndFestivalRates()
+        {
+            string[][] rates = {
+                new[] { "EducationCourseType.aspx", "txtCourseType", "txtCourseDesc", "txtAmount" },
+                new[] { "FbfClaimMas.aspx", "txtTypeofClaim", "txtCdesc", "txtClaimAmount" },
+                new[] { "MotorCarType.aspx", "txtVechicleType", "txtVechicleDesc", "txtLoanAmount" },
+                new[] { "TansiLoanType.aspx", "txtLoanType", "txtLoanDesc", "txtLoanAmount" } };
+            foreach (string[] r in rates)
+            {
+                Site page = Open("u6", r[0]);
+                Post(page, "btnSave", r[1], "Q", r[2], "Rate 33 A", r[3], "33000");
+                Assert.Equal("Saved successfully.", page.TextOf("lblMessage"));
+                Post(page, "btnSave", r[1], "R", r[2], "Rate 33 B", r[3], "34000");
+                Click(page, "Rate 33 B", "$ctl00");
+                Post(page, "btnSave", r[1], "R", r[2], "Rate 33 B", r[3], "35500");
+                Assert.Equal("Updated successfully.", page.TextOf("lblMessage"));
+                Post(page, "btnSearch");
+                Assert.Contains("35500", page.Html);
+                Assert.Contains("Rate 33 A", page.Html);
+                Post(page, "btnSave", r[1], "S", r[2], "Rate 33 C", r[3], "lakh");
+                Assert.Equal("Input string was not in a correct format.", page.TextOf("errmsg"));
+            }
+            Site site = Open("u6", "GPFLoanNature.aspx");
+            Post(site, "btnSave", "txtNatureCode", "Q", "txtNatureDesc", "House repair 33", "txtAdmPervent", "75");
+            Assert.Contains("alert('Saved Successfully...')", site.Html);
+            Click(site, "House repair 33", "lnkEdit");
+            Post(site, "btnSave", "txtNatureCode", "Q", "txtNatureDesc", "House repair 33", "txtAdmPervent", "50");
+            Assert.Contains(">50<", site.Html);
+            Click(site, "House repair 33", "lnkDelete");
+            Assert.Contains("alert('Deleted Successfully...')", site.Html);
+            Assert.DoesNotContain("House repair 33", site.Html);
+            site = Open("u6", "Festival.aspx");
+            Post(site, "btnSave", "txtfestivalcode", "33", "txtfestivalname", "Onam 33", "txtfestivaldate", "28/08/2027");
+            Assert.Equal("Saved successfully.", site.TextOf("lblMessage1"));
+            Post(site, "btnSave", "txtfestivalcode", "34", "txtfestivalname", "Ugadi 33", "txtfestivaldate", "07/04/2027");
+            Click(site, "Onam 33", "$ctl00");
+            Post(site, "btnSave", "txtfestivalcode", "33", "txtfestivalname", "Onam 33", "txtfestivaldate", "29/08/2027");
+            Assert.Equal("Updated successfully.", site.TextOf("lblMessage1"));
+            Post(site, "btnDel", "txtfestivalcode", "34");
+            Assert.Equal("Deleted successfully.", site.TextOf("lblMessage1"));
+            Assert.Contains("29/08/2027", site.Html);
+            Assert.DoesNotContain("Ugadi 33", site.Html);
+        }
+            [Fact]
+        public void SubAccountMasters_KeepSuffixesAndMajorHeadsOfSubAccounts()
+        {
+            Site site = Open("u6", "Suffix.aspx");
+            Post(site, "btnSave", "txtSANO", "331", "txtSUFFIX", "SFX331", "txtDPCODE", "843500101AA0001");
+            Assert.Equal("Saved successfully.", site.TextOf("lblMessage"));
+            Post(site, "btnSave", "txtSANO", "332", "txtSUFFIX", "SFX332", "txtDPCODE", "843500101AA0002");
+            Click(site, "SFX332", "$ctl00");
+            Post(site, "btnSave", "txtSANO", "332", "txtSUFFIX", "SFX332B", "txtDPCODE", "843500101AA0002");
+            Assert.Equal("Updated successfully.", site.TextOf("lblMessage"));
+            Post(site, "btnSearch", "txtSANO", "332");
+            Assert.Equal("SFX332B", ValueOf(site, "txtSUFFIX"));
+            Click(site, "SFX331", "lnkDelete");
+            Assert.DoesNotContain(">SFX331<", site.Html);
+            site = Open("u6", "SAMHCode.aspx");
+            Post(site, "btnSave", "txtSUBACCOUNT", "331", "txtMHCODE", "8443");
+            Assert.Equal("Saved successfully.", site.TextOf("lblMessage"));
+            Post(site, "btnSave", "txtSUBACCOUNT", "333", "txtMHCODE", "8448");
+            Click(site, ">333<", "$ctl00");
+            Post(site, "btnSave", "txtSUBACCOUNT", "333", "txtMHCODE", "8449");
+            Assert.Equal("Updated successfully.", site.TextOf("lblMessage"));
+            Post(site, "btnSearch", "txtSUBACCOUNT", "333");
+            Assert.Contains("8449", site.Html);
+            Assert.DoesNotContain("8443", site.Html);
+            Click(site, "8449", "lnkDelete");
+            Assert.Contains("alert('Deleted Successfully...')", site.Html);
+        }
     }
 }

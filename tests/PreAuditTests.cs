@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Xunit;
 
 namespace bravoDor.Tests
@@ -49,7 +50,7 @@ namespace bravoDor.Tests
         static void Shows(Site site, params string[] texts)
         {
             foreach (string text in texts)
-                Assert.True(site.Html.Contains(text), "expected \"" + text + "\" on " + site.Url + ": " + Site.Excerpt(site.Html));
+                Assert.True(site.Html.Contains(text), "expected \"" + text + "\" on " + site.Url + ": " + site.TextOf("errmsg") + Site.Excerpt(site.Html));
         }
 
         [Fact]
@@ -108,6 +109,24 @@ namespace bravoDor.Tests
             site = Register("PersonalDetails.aspx");
             Change(site, "drpEMPSuffix", "AGS", "txtEMPIDNo", "53001");
             Shows(site, "M. Selvi Rani", "Trichy", "110");
+        }
+    
+        [Fact]
+        public void EarningsThenDeductions_TotalTheMonthAndGiveTheNet()
+        {
+            Site site = Register("EarningsAndDeductions.aspx");
+            string[] month = { "txtEmpIdNo", "53001", "txtEMPSuffix", "AGS", "txtDate", "01/11/2026", "txtMcNo", "5301" };
+            Change(site, "txtMcNo", "5301", month);
+            site.PostBack(Form(month.Concat(new[] { "ddlPayBreakUp", "011", "txtAmount", "30000", "txtReason", "Nov" }).ToArray()), "btnAdd", false);
+            site.PostBack(Form(month.Concat(new[] { "ddlPayBreakUp", "012", "txtAmount", "12000", "txtReason", "Nov" }).ToArray()), "btnAdd", false);
+            Shows(site, "Record Saved", "Dearness A", "30000.00");
+            Assert.Equal("42000.00", site.TextOf("txtTotal"));
+            Change(site, "drpvolume", "../PreAudit/Deductions.aspx");
+            Site.AssertAt(site, "/PreAudit/Deductions.aspx");
+            site.PostBack(Form("txtEmpIdNo", "53001", "txtEMPSuffix", "AGS", "txtDeducDate", "01/11/2026", "txtMcNo", "5301", "ddlDeducCode", "800901101AA0000",
+                "txtTokenNo", "202601010053001", "txtTokenDate", "02/12/2026", "txtSerialNo", "1", "radPayMode", "M", "txtAmount", "2500", "txtReason", "GPF"), "btnAdd", false);
+            Shows(site, "Record Saved", "GPF");
+            Assert.Equal("39500.00", site.TextOf("txtNetTotal"));
         }
     }
 }

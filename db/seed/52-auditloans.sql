@@ -97,3 +97,26 @@ INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount,
   (202601010052011, '0101', '205400095AA0101', '10001', '140000', 7000, 1, 'u1', '', '0', 0, 1, '2026-12-05 10:50:00', 'C', '2026-12-05 11:00:00'),
   (202601010052012, '0101', '205400095AA0101', '10001', '140000', 3500, 1, 'u1', '', '0', 0, 1, '2026-12-05 10:55:00', 'C', '2026-12-05 11:00:00');
 INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES ('145500', 1, 'A', 'Recovery of the unspent advance credited');
+
+-- Office telephone bills: the DO's connection with its call and amount limits.
+INSERT IGNORE INTO BillTypeMas (BillType, BillDesc, FormCategory, FormUrl) VALUES
+  ('115300', 'Telephone Charges', 2, '../audit/Telephone.aspx');
+INSERT INTO TelephoneMas (DOCode, OfficeCode, TOCode, OfficeName, TelephoneNo, MaxCalls, MaxAmount, Group_Ind, Resi_Office_Cell, No_of_telephones) VALUES
+  ('10001', '52001', '0101', 'Treasury Office', '0445200101', 500, 2000, 'I', 'O', 1);
+INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES
+  ('115300', 1, 'A', 'Telephone bill and call details enclosed'),
+  ('110000', 200, 'S', 'Sub-vouchers do not make up the bill amount'),
+  ('110000', 202, 'S', 'Sub-vouchers not enclosed for a bill above Rs.1000');
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate) VALUES
+  (202601010052013, '0101', '205400095AA0101', '10001', '110000', 2600, 1, 'u1', '', '0', 0, 1, '2026-12-05 11:00:00', 'C', '2026-12-05 11:30:00');
+
+-- Office water charges: the DO's office with its two meters.
+INSERT IGNORE INTO BillTypeMas (BillType, BillDesc, FormCategory, FormUrl) VALUES
+  ('115400', 'Water Charges', 2, '../audit/Water.aspx');
+INSERT INTO WaterMas (DoCode, OfficeCode, MeterNo, TOCode, OfficeName, dept) VALUES
+  ('10001', '52002', 'WM52001', '0101', 'Treasury Office', '5201'), ('10001', '52002', 'WM52002', '0101', 'Treasury Office', '5201');
+INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES ('115400', 1, 'A', 'Water board demand notice enclosed');
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate) VALUES
+  (202601010052014, '0101', '205400095AA0101', '10001', '110000', 1800, 1, 'u1', '', '0', 0, 1, '2026-12-05 11:05:00', 'C', '2026-12-05 11:30:00');

@@ -1,4 +1,5 @@
 CREATE TABLE MotorCarLoanTypeMas (
   VechicleType VARCHAR(5) NOT NULL PRIMARY KEY,
-  VechicleDesc VARCHAR(100)
+  VechicleDesc VARCHAR(100),
+  LoanAmount INT
 );

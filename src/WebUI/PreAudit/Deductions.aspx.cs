@@ -24,7 +24,7 @@ namespace bravoDor.WebUI.PreAudit
         #region "Controls"
         protected TopHeader TopHeader1;
         protected volume Volume1;
-        protected PersonalDetails PersonalDetails1;
+        protected UserControls.PersonalDetails PersonalDetails1;
         protected Label lblEmpIdNo;
         protected TextBox txtEmpIdNo;
         protected RequiredFieldValidator rfvTokenNo;

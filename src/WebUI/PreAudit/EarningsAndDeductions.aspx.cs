@@ -19,7 +19,7 @@ namespace bravoDor.WebUI.PreAudit
 
         protected TopHeader TopHeader1;
         protected volume Volume1;
-        protected PersonalDetails PersonalDetails1;
+        protected UserControls.PersonalDetails PersonalDetails1;
         protected Label lblEmpIdNo;
         protected TextBox txtEmpIdNo;
         protected RequiredFieldValidator rfvTokenNo;

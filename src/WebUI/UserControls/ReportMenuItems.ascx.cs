@@ -5,7 +5,7 @@ namespace bravoDor.WebUI.UserControls
 
     /// <summary>
     /// Report navigation menu. Each link redirects to a report page relative to the current folder,
-    /// except the cheque scroll and revenue receipt reports, which sit in ../Input.
+    /// except the cheque scroll report, which sits in ../Input.
     /// </summary>
     public class ReportMenuItems : System.Web.UI.UserControl
     {
@@ -89,7 +89,7 @@ namespace bravoDor.WebUI.UserControls
 
         protected void lnkStamp_Click(object sender, System.EventArgs e)
         {
-            Response.Redirect("Stamp.aspx");
+            Response.Redirect("stamp.aspx");
         }
 
         protected void lnkchkreport_Click(object sender, System.EventArgs e)
@@ -104,7 +104,7 @@ namespace bravoDor.WebUI.UserControls
 
         protected void Linkbutton1_Click(object sender, EventArgs e)
         {
-            Response.Redirect("../Input/RevenueRecptRep.aspx");
+            Response.Redirect("RevenueRecptRep.aspx");
         }
     }
 }

@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS GetControlMasPaoSto;
+DELIMITER //
+CREATE PROCEDURE GetControlMasPaoSto(IN `@TOCode` VARCHAR(4))
+BEGIN
+  SET @__ret = IFNULL((SELECT PaoSto FROM ControlMas WHERE TOCode = `@TOCode`), '');
+END //
+DELIMITER ;

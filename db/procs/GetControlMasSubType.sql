@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS GetControlMasSubType;
+DELIMITER //
+CREATE PROCEDURE GetControlMasSubType(IN `@TOCode` VARCHAR(4))
+BEGIN
+  SET @__ret = IFNULL((SELECT SubType FROM ControlMas WHERE TOCode = `@TOCode`), '');
+END //
+DELIMITER ;

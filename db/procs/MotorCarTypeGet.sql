@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS MotorCarTypeGet;
+DELIMITER //
+CREATE PROCEDURE MotorCarTypeGet()
+BEGIN
+  SELECT VechicleType, VechicleDesc, LoanAmount AS LoanAmount FROM MotorCarLoanTypeMas ORDER BY VechicleType;
+END //
+DELIMITER ;

@@ -1,0 +1,13 @@
+DROP PROCEDURE IF EXISTS WaterIns;
+DELIMITER //
+CREATE PROCEDURE WaterIns(IN `@TokenNo` BIGINT, IN `@OfficeCode` VARCHAR(11), IN `@MeterNo` VARCHAR(10), IN `@PaidMonth` INT,
+  IN `@PaidYear` INT, IN `@PreviousReading` INT, IN `@CurrentReading` INT, IN `@BillDate` VARCHAR(10), IN `@billSub1` VARCHAR(6),
+  IN `@billSub2` VARCHAR(6), IN `@UserTypeId` TINYINT UNSIGNED, IN `@UserID` VARCHAR(10))
+BEGIN
+  INSERT INTO WaterBr (TokenNo, OfficeCode, MeterNo, PaidMonth, PaidYear, PreviousReading, CurrentReading, BillDate, UserTypeId, UserID)
+  VALUES (`@TokenNo`, `@OfficeCode`, `@MeterNo`, `@PaidMonth`, `@PaidYear`, `@PreviousReading`, `@CurrentReading`, `@BillDate`, `@UserTypeId`,
+    `@UserID`);
+  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
+    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+END //
+DELIMITER ;

@@ -1,0 +1,4 @@
+CREATE TABLE OutputCash (
+  `order` INT,
+  cash BIGINT
+);
