@@ -263,5 +263,41 @@ namespace bravoDor.Tests
             AssertShows(site, "value=\"3950\"");
             AssertShows(site, "value=\"Update\"");
         }
+            [Fact]
+        public void Rent_IsCheckedAgainstTheRentDueAndSavedWithItsVouchers()
+        {
+            Site site = Open("u2", "52015", "115500");
+            Site.AssertAt(site, "/audit/rent.aspx");
+            Post(site, "btnAdd", "txtVoucherNo", "RV52/1", "txtAmount", "16000", "txtOfficeName", "Treasury Office");
+            AssertShows(site, "RV52/1");
+            string[] f = { "txtIncomeTax", "20000", "cboOfficeCode", "52003", "MonthCombo1$cboMonth", "October", "YearCombo1$cboYear", "2026",
+                "MonthCombo2$cboMonth", "November", "YearCombo2$cboYear", "2026", "txtdays", "0" };
+            Post(site, "btnSave", f);
+            AssertShows(site, "alert('IT cannot be greater than Bill Amount')");
+            f[1] = "1600";
+            Post(site, "btnSave", f);
+            Assert.Equal("Data Saved", site.TextOf("lblMessage1"));
+            AssertShows(site, "value=\"16000\"");
+            Open("u2", "52015", null);
+            AssertShows(site, "value=\"1600\"");
+            AssertShows(site, "RV52/1");
+        }
+            [Fact]
+        public void PermanentAdvance_IsSavedWithItsWorkCode()
+        {
+            Site site = Open("u2", "52016", "115600");
+            Site.AssertAt(site, "/audit/Per_advance.aspx");
+            string[] f = { "txtSanctionDate", DateTime.Now.AddDays(3).ToString("dd/MM/yyyy"), "txtSanctionOrderNo", "PA/52/16", "drpArticle", "Y",
+                "txtWorkCode", "W5216001" };
+            Post(site, "btnSave", f);
+            AssertShows(site, "alert('Sanction Date can not be greater than todays date')");
+            f[1] = "12/11/2026";
+            Post(site, "btnSave", f);
+            Assert.Equal("Bill Saved Successfully", site.TextOf("lblMessage1"));
+            AssertShows(site, "Sanction of the permanent advance enclosed");
+            Open("u2", "52016", null);
+            AssertShows(site, "value=\"W5216001\"");
+            AssertShows(site, "selected=\"selected\" value=\"Y\"");
+        }
     }
 }

@@ -223,20 +223,33 @@ namespace bravoDor.Tests
             Assert.Contains("Record Room", site.Html);
             Post(site, "btnSave", "txtDOCode", "33002", "txtOfficeCode", "03", "txtOfficeName", "Store", "txtSqft", "big", "txtRent", "1", "txtIt", "1");
             Assert.Equal("Input string was not in a correct format.", site.TextOf("errmsg"));
+            site = Site.As("u25");
+            Post(site, null, "__EVENTTARGET", "ddlTOCode", "ddlTOCode", "0101");
+            Post(site, null, "__EVENTTARGET", "ddlDOCode", "ddlDOCode", "32010-Ddo@32010");
+            Dictionary<string, string> login = new Dictionary<string, string>();
+            login["ddlDOCode"] = "32010-Ddo@32010";
+            login["txtPassword"] = "Ddo@32010";
+            site.PostBack(login, "cmdLogin", true);
+            site.Get("../Masters/BuildingRentMas.aspx");
+            Assert.Equal("32010", ValueOf(site, "txtDOCode"));
+            Post(site, "btnSave", "txtOfficeName", "PWD Sub Division 33", "txtSqft", "800", "txtRent", "9000", "txtIt", "900");
+            Assert.Equal("Saved successfully.", site.TextOf("lblMessage1"));
+            Assert.Contains("PWD Sub Division 33", site.Html);
+            Assert.DoesNotContain("Record Room", site.Html);
         }
             [Fact]
         public void ElectricityMas_KeepsServiceConnectionsOfADO()
         {
             Site site = Open("u33006", "ElectricityMas.aspx");
-            Post(site, "btnSave", "txtDOCode", "33001", "txtOfficeCode", "01", "CboDept", "PWD1", "txtOfficeName", "Collectorate Block A", "txtMeterNo", "M33001", "txtServiceConnNo", "SC-33-001");
+            Post(site, "btnSave", "txtDOCode", "33001", "txtOfficeCode", "01", "CboDept", "3301", "txtOfficeName", "Collectorate Block A", "txtMeterNo", "M33001", "txtServiceConnNo", "SC-33-001");
             Assert.Equal("Saved successfully.", site.TextOf("lblMessage1"));
-            Post(site, "btnSave", "txtDOCode", "33001", "txtOfficeCode", "02", "CboDept", "REV1", "txtOfficeName", "Collectorate Block B", "txtMeterNo", "M33002", "txtServiceConnNo", "SC-33-002");
+            Post(site, "btnSave", "txtDOCode", "33001", "txtOfficeCode", "02", "CboDept", "3302", "txtOfficeName", "Collectorate Block B", "txtMeterNo", "M33002", "txtServiceConnNo", "SC-33-002");
             Assert.Equal("03", ValueOf(site, "txtOfficeCode"));
             Click(site, "Collectorate Block A", "$ctl00");
-            Post(site, "btnSave", "txtDOCode", "33001", "CboDept", "PWD1", "txtOfficeName", "Collectorate Block A", "txtServiceConnNo", "SC-33-101");
+            Post(site, "btnSave", "txtDOCode", "33001", "CboDept", "3301", "txtOfficeName", "Collectorate Block A", "txtServiceConnNo", "SC-33-101");
             Assert.Equal("Updated successfully.", site.TextOf("lblMessage1"));
             Click(site, "Collectorate Block B", "$ctl00");
-            Post(site, "btnDel", "CboDept", "REV1");
+            Post(site, "btnDel", "CboDept", "3302");
             Assert.Equal("Deleted successfully.", site.TextOf("lblMessage1"));
             Post(site, "btnSearch", "txtDOCode", "33001");
             Assert.Contains("SC-33-101", site.Html);
@@ -246,11 +259,11 @@ namespace bravoDor.Tests
         public void WaterMas_KeepsWaterConnectionsOfADO()
         {
             Site site = Open("u33006", "WaterMas.aspx");
-            Post(site, "btnSave", "txtDOCode0", "33002", "txtOfficeCode", "01", "CboDept", "REV1", "txtMeterNo", "W33001", "txtOfficeName", "Taluk Office Main");
+            Post(site, "btnSave", "txtDOCode0", "33002", "txtOfficeCode", "01", "CboDept", "3302", "txtMeterNo", "W33001", "txtOfficeName", "Taluk Office Main");
             Assert.Equal("Saved successfully.", site.TextOf("lblMessage1"));
-            Post(site, "btnSave", "txtDOCode0", "33002", "txtOfficeCode", "02", "CboDept", "REV1", "txtMeterNo", "W33002", "txtOfficeName", "Taluk Godown");
+            Post(site, "btnSave", "txtDOCode0", "33002", "txtOfficeCode", "02", "CboDept", "3302", "txtMeterNo", "W33002", "txtOfficeName", "Taluk Godown");
             Click(site, "Taluk Office Main", "$ctl00");
-            Post(site, "btnSave", "txtDOCode0", "33002", "CboDept", "HLT1", "txtOfficeName", "Taluk Office New Block", "txtOfficeAdd1", "Station Road");
+            Post(site, "btnSave", "txtDOCode0", "33002", "CboDept", "3303", "txtOfficeName", "Taluk Office New Block", "txtOfficeAdd1", "Station Road");
             Assert.Equal("Updated successfully.", site.TextOf("lblMessage1"));
             Click(site, "Taluk Godown", "lnkDelete");
             Assert.Contains("alert('Deleted Successfully...')", site.Html);
@@ -346,10 +359,10 @@ namespace bravoDor.Tests
             Click(site, "SFX332", "$ctl00");
             Post(site, "btnSave", "txtSANO", "332", "txtSUFFIX", "SFX332B", "txtDPCODE", "843500101AA0002");
             Assert.Equal("Updated successfully.", site.TextOf("lblMessage"));
-            Post(site, "btnSearch", "txtSANO", "332");
-            Assert.Equal("SFX332B", ValueOf(site, "txtSUFFIX"));
             Click(site, "SFX331", "lnkDelete");
             Assert.DoesNotContain(">SFX331<", site.Html);
+            Post(site, "btnSearch", "txtSANO", "332");
+            Assert.Equal("SFX332B", ValueOf(site, "txtSUFFIX"));
             site = Open("u6", "SAMHCode.aspx");
             Post(site, "btnSave", "txtSUBACCOUNT", "331", "txtMHCODE", "8443");
             Assert.Equal("Saved successfully.", site.TextOf("lblMessage"));
@@ -362,6 +375,85 @@ namespace bravoDor.Tests
             Assert.DoesNotContain("8443", site.Html);
             Click(site, "8449", "lnkDelete");
             Assert.Contains("alert('Deleted Successfully...')", site.Html);
+        }
+            [Fact]
+        public void ReceiptMajorHead_KeepsMajorHeadsOfReceiptBillTypes()
+        {
+            Site site = Open("u6", "ReceiptMajorHead.aspx");
+            Post(site, "btnSave", "txtReceiptBillType", "R", "txtReceiptMajorHead", "0331", "txtDescription1", "Stamps 33");
+            Assert.Contains("alert('Saved Successfully...')", site.Html);
+            Post(site, "btnSave", "txtReceiptBillType", "C", "txtReceiptMajorHead", "0332", "txtDescription1", "Fees 33");
+            Click(site, "Fees 33", "lnkEdit");
+            Assert.Equal("0332", ValueOf(site, "txtReceiptMajorHead"));
+            Post(site, "btnSave", "txtReceiptBillType", "C", "txtReceiptMajorHead", "0332", "txtDescription1", "Fees 33", "txtDescription2", "Court fees");
+            Assert.Contains("Court fees", site.Html);
+            Click(site, "Stamps 33", "lnkDelete");
+            Assert.Contains("alert('Deleted Successfully...')", site.Html);
+            Assert.DoesNotContain("Stamps 33", site.Html);
+        }
+            [Fact]
+        public void ReportReferenceTables_MapCodesToReportLines()
+        {
+            Site site = Open("u6", "Refp2.aspx");
+            Post(site, "btnSave", "txtCODE", "331", "txtNATR", "P", "txtSUBJECT", "Wages 33", "txtSortOrderNo", "5");
+            Assert.Equal("Saved successfully.", site.TextOf("lblMessage"));
+            Post(site, "btnSave", "txtCODE", "332", "txtNATR", "C", "txtSUBJECT", "Rent 33", "txtSortOrderNo", "6");
+            Click(site, "Rent 33", "$ctl00");
+            Post(site, "btnSave", "txtCODE", "332", "txtNATR", "C", "txtSUBJECT", "Rates 33", "txtSortOrderNo", "7");
+            Assert.Equal("Updated successfully.", site.TextOf("lblMessage"));
+            Post(site, "btnSearch", "txtCODE", "332");
+            Assert.Contains("Rates 33", site.Html);
+            Assert.DoesNotContain("Wages 33", site.Html);
+            foreach (string page in new[] { "Refp3.aspx", "frmRefP4.aspx", "frmRefpen.aspx", "Refdepp.aspx", "Refdepr.aspx", "AcctPen.aspx" })
+                Open("u6", page);
+            site = Open("u6", "Refp3.aspx");
+            Post(site, null, "__EVENTTARGET", "drpnum", "drpDPCode", "205400095AA", "drpDPCode1", "010", "drpnum", "9");
+            string digit = Regex.Match(site.TextOf("lblMessage1"), "Pl. verify 15digit DP Code, Check digit is :(\\w)").Groups[1].Value;
+            Post(site, null, "__EVENTTARGET", "drpnum", "drpDPCode", "205400095AA", "drpDPCode1", "010", "drpnum", digit);
+            Assert.Equal("205400095AA010" + digit, ValueOf(site, "txtDPCODE"));
+            Post(site, "btnsave", "txtCODE", "3301", "txtRSANO", "R33", "txtSUBDISP", "S", "txtSUBJECT", "Salaries 33", "txtORDER", "4", "txtDESC", "Pay of officers 33");
+            Assert.Equal("Saved Succeessfully", site.TextOf("lblMessage1"));
+            Assert.Contains("Pay of officers 33", site.Html);
+        }
+            [Fact]
+        public void VendorMaster_SavesAndUpdatesVendors()
+        {
+            Site site = Open("u6", "VendorMaster.aspx");
+            Post(site, "btnSave", "txtcode", "33001", "txtname", "Sri Murugan Stores", "txtcity", "Chennai", "txtpincode", "600001");
+            Assert.Equal("Saved successfully...", site.TextOf("lblMessage"));
+            Post(site, "btnSave", "txtcode", "33002", "txtname", "Lakshmi Traders", "txtcity", "Madurai", "txtpincode", "625001");
+            Click(site, "Lakshmi Traders", "$ctl00");
+            Post(site, "btnSave", "txtname", "Lakshmi Traders", "txtcity", "Trichy", "txtpincode", "620001");
+            Assert.Equal("Updated successfully.", site.TextOf("lblMessage"));
+            Assert.Contains("Trichy", site.Html);
+            Assert.Contains("Sri Murugan Stores", site.Html);
+            Post(site, "btnSave", "txtcode", "x33", "txtname", "Wrong");
+            Assert.Equal("Input string was not in a correct format.", site.TextOf("errmsg"));
+        }
+            [Fact]
+        public void ChangePassword_ChecksTheOldPasswordAndSignsInWithTheNew()
+        {
+            Site site = Open("u33206", "ChangePassword.aspx");
+            Post(site, "btnSubmit", "txtoldPassword", "Wrong@123", "txtPassword", "Admin@3320", "txtConfirmpassword", "Admin@3320");
+            Assert.Equal("Old Password is Not Correct...", site.TextOf("lblMessage"));
+            Post(site, "btnSubmit", "txtoldPassword", Site.Password, "txtPassword", "admin3320", "txtConfirmpassword", "admin3320");
+            Assert.Contains("upper case letter", site.TextOf("lblMessage"));
+            Post(site, "btnSubmit", "txtoldPassword", Site.Password, "txtPassword", "Admin@3320", "txtConfirmpassword", "Admin@3320");
+            Assert.Equal("Password is Changed Successfully...", site.TextOf("lblMessage"));
+            site.PostEvent("lbtnLogout", "");
+            site.Login("u33206", "Admin@3320", Site.Secondary);
+            Site.AssertAt(site, "/Admin/AdminHome.aspx");
+        }
+            [Fact]
+        public void Encryption_EncryptsAConnectionStringWithTheSecurityHelper()
+        {
+            Site site = Open("u6", "Encryption.aspx");
+            string plain = "Data Source=127.0.0.1,14330;Initial Catalog=bravodor;User ID=sa;Password=x33";
+            Post(site, "btnEncrypt", "txtConnection", plain);
+            string encrypted = WebUtility.HtmlDecode(Regex.Match(site.Html, "<textarea[^>]*id=\"txtencrypted\"[^>]*>\\s*([^<]*)</textarea>").Groups[1].Value).Trim();
+            Assert.NotEqual("", encrypted);
+            Assert.NotEqual(plain, encrypted);
+            Assert.Equal(bravoDor.SystemFrameworks.Security.EncryptionHelper.Encrypt(plain), encrypted);
         }
     }
 }

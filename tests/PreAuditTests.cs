@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace bravoDor.Tests
@@ -18,14 +20,15 @@ namespace bravoDor.Tests
         // The auditor's home with the token picked, then the header's Volume link.
         static Site Volume(string user, string token)
         {
-            return Pick(Site.As(user), token);
+            Site site = Pick(Site.As(user), token);
+            site.PostEvent("lnkbtnVolume", "");
+            return site;
         }
 
         static Site Pick(Site site, string token)
         {
             site.Get("/Audit/AuditDefault.aspx");
             site.PostBack(Form("txtTokenNo", token), "ibtnTokenGo", true);
-            site.PostEvent("lnkbtnVolume", "");
             return site;
         }
 
@@ -36,6 +39,40 @@ namespace bravoDor.Tests
             Site.AssertAt(site, "/PreAudit/" + page);
             Site.AssertPageRendered(site);
             return site;
+        }
+
+        // Posts the form as a browser does: the text boxes and selected options as they stand, then the given fields; the
+        // page's button is raised by its id (the embedded PersonalDetails control has buttons of the same ids).
+        static void Submit(Site site, string button, params string[] fields)
+        {
+            Dictionary<string, string> form = new Dictionary<string, string>();
+            foreach (Match m in Regex.Matches(site.Html, "<input[^>]*type=\"text\"[^>]*>"))
+                form[Regex.Match(m.Value, "name=\"([^\"]*)\"").Groups[1].Value] = WebUtility.HtmlDecode(Regex.Match(m.Value, "value=\"([^\"]*)\"").Groups[1].Value);
+            foreach (Match m in Regex.Matches(site.Html, "<select name=\"([^\"]*)\".*?</select>", RegexOptions.Singleline))
+            {
+                Match o = Regex.Match(m.Value, "<option selected=\"selected\" value=\"([^\"]*)\"");
+                if (o.Success)
+                    form[m.Groups[1].Value] = WebUtility.HtmlDecode(o.Groups[1].Value);
+            }
+            for (int i = 0; i < fields.Length; i += 2)
+                form[site.NameOf(fields[i])] = fields[i + 1];
+            if (button != null)
+                form["__EVENTTARGET"] = button;
+            site.PostBack(form, null, false);
+            Site.AssertPageRendered(site);
+        }
+
+        // A grid link (Edit/Delete of the first row whose link matches) posted with the form as it stands.
+        static void Click(Site site, string link)
+        {
+            Match m = Regex.Match(WebUtility.HtmlDecode(site.Html), "__doPostBack\\('([^']*" + Regex.Escape(link) + ")'");
+            Submit(site, null, "__EVENTTARGET", m.Groups[1].Value);
+        }
+
+        static string ValueOf(Site site, string id)
+        {
+            Match m = Regex.Match(site.Html, "<input[^>]*\\bid=\"([^\"]*_)?" + id + "\"[^>]*>");
+            return WebUtility.HtmlDecode(Regex.Match(m.Value, "value=\"([^\"]*)\"").Groups[1].Value);
         }
 
         // An AutoPostBack control's change, with the other fields given.
@@ -68,10 +105,10 @@ namespace bravoDor.Tests
             Site site = Site.As("u2");
             Pick(site, "53002");
             Change(site, "cboBillSubCategory1", "050100");
-            Change(site, "lnkbtnVolume", "", "txtGPFNo", "53001", "cboGpfSuffix", "AGS");
+            site.PostBack(Form("__EVENTTARGET", "TopHeader1$lnkbtnVolume", "txtGPFNo", "53001", "cboGpfSuffix", "AGS"), null, false);
             Site.AssertAt(site, "/PreAudit/GPFVolume.aspx");
             Shows(site, "GO 53/2025", "GO 54/2026");
-            Pick(site, "53003");
+            Pick(site, "53003").PostEvent("lnkbtnVolume", "");
             Site.AssertAt(site, "/PreAudit/FBFVolume.aspx");
             Shows(site, "M. Selvi", "FBF 19/2026", "Immediate Relief", "Final Settlement");
         }
@@ -127,6 +164,152 @@ namespace bravoDor.Tests
                 "txtTokenNo", "202601010053001", "txtTokenDate", "02/12/2026", "txtSerialNo", "1", "radPayMode", "M", "txtAmount", "2500", "txtReason", "GPF"), "btnAdd", false);
             Shows(site, "Record Saved", "GPF");
             Assert.Equal("39500.00", site.TextOf("txtNetTotal"));
+        }
+    
+        [Fact]
+        public void LeaveParticulars_SavesTheLeaveAndDebitsTheBalance()
+        {
+            Site site = Register("LeaveParticulars.aspx");
+            Change(site, "drpEMPSuffix", "AGS", "txtEMPIDNo", "53001");
+            int earned = int.Parse(ValueOf(site, "txtEarnedLEave"));
+            Submit(site, "btnAddNew", "txtEmpIdNo", "53001", "txtEMPSuffix", "AGS", "txtOrderNo", "5301", "txtOrderDate", "01/12/2026", "drpKindOfLeave", "0",
+                "txtDaysAdmissible", "10", "txtFromDate", "07/12/2026", "txtToDate", "16/12/2026", "txtPost", "Assistant", "txtStation", "Madurai");
+            Submit(site, "btnAddNew", "txtOrderNo", "5302", "drpKindOfLeave", "3", "txtDaysAdmissible", "70");
+            Shows(site, "Leave Credit Not Available", "Earned Leave", "07/12/2026");
+            Assert.Equal((earned - 10).ToString(), ValueOf(site, "txtEarnedLEave"));
+            Assert.DoesNotContain("Half Pay", Regex.Match(site.Html, "dgrdLeave.*</table>", RegexOptions.Singleline).Value);
+        }
+    
+        [Fact]
+        public void LTCDetails_NumbersAndListsTheJourneys()
+        {
+            Site site = Register("LTCDetails.aspx");
+            string[] journey = { "txtEmpIdNo", "53001", "txtEMPSuffix", "AGS", "txtBlockyear", "2022-2025", "txtOrderNo", "LTC/5301", "txtOrderDate", "01/10/2026",
+                "radNature", "H", "radLtcAvailed", "SF", "txtFromDate", "10/10/2026", "txtToDate", "15/10/2026", "txtPlace", "Kanyakumari" };
+            Submit(site, "btnAdd", journey);
+            Submit(site, "btnAdd", journey.Concat(new[] { "txtPlace", "Ooty", "radLtcAvailed", "SA" }).ToArray());
+            Shows(site, "Record Saved", "Kanyakumari", "Ooty", "SA");
+            Assert.Equal("2", ValueOf(site, "txtLTCNo"));
+        }
+
+        [Fact]
+        public void LoansAndAdvances_SavesEditsAndDeletesALoan()
+        {
+            Site site = Register("LoansAndAdvances.aspx");
+            string[] loan = { "txtEmpIdNo", "53001", "txtEMPSuffix", "AGS", "drpNatureOfLoan", "765001101AA0005", "txtSanctionOrderNo", "5301", "txtorderdate", "05/09/2026",
+                "txtAmountSanctioned", "10000", "txtAmountOfRecovery", "1000", "txtNoOfInstallments", "10", "ddlLoanCode", "765001101AA0005", "txtCommencementOfRecovery", "10/2026" };
+            Submit(site, "btnAddNew", loan);
+            Submit(site, "btnAddNew", loan.Concat(new[] { "drpNatureOfLoan", "800901101AA0000", "txtSanctionOrderNo", "5302", "txtAmountSanctioned", "40000" }).ToArray());
+            Shows(site, "Record Saved", "Festival Advanc", "10000.00", "40000.00");
+            Click(site, "lnkDelete");
+            Assert.DoesNotContain("10000.00", site.Html);
+            Shows(site, "40000.00");
+        }
+
+        [Fact]
+        public void ServiceDetails_AddsThePostsAndNamesTheCurrentOne()
+        {
+            Site site = Register("ServiceDetails.aspx");
+            string[] post = { "txtEmpIdNo", "53001", "txtEMPSuffix", "AGS", "txtPostName", "Junior Assistant", "txtOrderNo", "G.O. 5301", "txtOrderDate", "20/05/2000",
+                "txtFromDate", "01/06/2000", "ddlFromSession", "FN", "txtTodate", "31/05/2010", "ddlToSession", "AN", "txtPlace", "Madurai", "txtSubstance", "Substantive", "txtBasicPay", "4000" };
+            Submit(site, "btnSave", post);
+            Submit(site, "btnSave", post.Concat(new[] { "txtPostName", "Assistant", "txtFromDate", "01/06/2010", "txtTodate", "" }).ToArray());
+            Shows(site, "Record Saved", "Junior Assistant", "31/05/2010", "01/06/2010");
+            Assert.Equal("2", ValueOf(site, "txtPostNo"));
+        }
+
+        [Fact]
+        public void Objections_NumbersListsAndDeletes()
+        {
+            Site site = Register("Objections.aspx");
+            Submit(site, "btnAddNew", "txtEmpIdNo", "53001", "txtEMPSuffix", "AGS", "txtDescription", "Sanction order not attached");
+            Submit(site, "btnAddNew", "txtDescription", "Increment date not verified");
+            Shows(site, "Record Saved", "Sanction order not attached", "Increment date not verified");
+            Click(site, "lnkDelete");
+            Assert.DoesNotContain("Sanction order not attached", site.Html);
+        }
+    
+        [Fact]
+        public void OSRegister_SavesTheAdvanceAndItsAdjustment()
+        {
+            Site site = Site.As("u2");
+            Pick(site, "53002");
+            Change(site, "cboBillSubCategory1", "050100");
+            Change(site, "txtGPFNo", "53001", "cboGpfSuffix", "AGS");
+            Pick(site, "53001").PostEvent("lnkbtnVolume", "");
+            Change(site, "drpvolume", "../PreAudit/OSRegister.aspx");
+            Assert.Equal("53001", ValueOf(site, "txtEmpGPFNo"));
+            Submit(site, "btnAddNew", "txtOrderNo", "5301", "txtOrderDate", "01/11/2026", "txtReason", "Tour advance");
+            Shows(site, "Record Saved");
+            Assert.Equal("1", ValueOf(site, "txtSerialNo"));
+            Submit(site, "btnadd", "txtTokenNoDet", "202601010053004", "txtAmountDet", "3000", "txtChallenNO", "53001", "txtDate", "05/12/2026",
+                "txtChallenAmt", "500", "txtExcessPayment", "0", "txtAdjustmentDate", "06/12/2026");
+            Shows(site, "Record Saved", "202601010053004", "3000.00", "06/12/2026");
+        }
+    
+        [Fact]
+        public void Pleaders_ListsTheFeesPaidInTheCase()
+        {
+            Site site = Register("Pleaders.aspx");
+            Assert.Equal("02/12/2026", ValueOf(site, "txtDate"));
+            Submit(site, "btnAddNew", "txtCaseNo", "OS 53/2026", "txtSubject", "Land acquisition", "txtAmount", "5000");
+            Submit(site, "btnAddNew", "txtTokenNo", "202601010053005", "txtDate", "20/11/2026", "txtAmount", "2500");
+            Shows(site, "Record saved", "202601010053001", "202601010053005", "5000.00", "20/11/2026");
+        }
+
+        [Fact]
+        public void PrizesAndAwards_ListsTheAwards()
+        {
+            Site site = Register("PrizesAndAwards.aspx");
+            Submit(site, "btnAddNew", "txtName", "K. Arun", "txtdesig", "Teacher", "txtDepart", "School", "txtAward", "Best Tchr", "txtAmount", "10000");
+            Submit(site, "btnAddNew", "txtTokenNo", "202601010053005", "txtName", "R. Devi", "txtAward", "Merit");
+            Shows(site, "Record saved", "K. Arun", "R. Devi", "Best Tchr", "02/12/2026");
+        }
+
+        [Fact]
+        public void SCRRegister_ListsSanctionAgainstPayment()
+        {
+            Site site = Register("S_C_R_Register.aspx");
+            Submit(site, "btnAddNew", "txtGONO", "GO 5301", "txtGODate", "15/11/2026", "txtSanctionAmount", "50000", "txtPaidAmount", "42000", "txtSubject", "Flood relief");
+            Submit(site, "btnAddNew", "txtTokenNo", "202601010053005", "txtGONO", "GO 5302", "txtPaidAmount", "8000");
+            Shows(site, "Record saved", "GO 5301", "GO 5302", "42000.00", "15/11/2026");
+        }
+    
+        static Site Settlement(string link, string tapal, params string[] fields)
+        {
+            Site site = Site.As("u2");
+            site.PostEvent(link, "");
+            Change(site, "Drpdept", "5301");
+            Submit(site, "btnSave", new[] { "txtTapalNo", tapal, "txtTapalDate", "01/12/2026", "txtAuthNo", "AG" + tapal, "txtAuthDate", "05/12/2026",
+                "txtNameDesignation", "S. Lakshmi", "Drpdept", "5301", "Drpdesignaion", "5311", "txtDOR", "30/11/2026", "txtAmount", "350000", "drpDDO", "10001" }.Concat(fields).ToArray());
+            return site;
+        }
+
+        [Fact]
+        public void DcrgFinalSettlement_RegistersTheAuthorisations()
+        {
+            Site site = Settlement("LinkBtnDCRA", "T5301", "txtPPONo", "PPO 5301");
+            Site.AssertAt(site, "/PreAudit/DCRGFinalSettlement.aspx");
+            Shows(site, "Saved successfully.");
+            Submit(site, "btnSave", "txtTapalNo", "T5302", "txtTapalDate", "02/12/2026", "txtAuthNo", "AGT5302", "txtAuthDate", "06/12/2026", "txtNameDesignation", "P. Raman",
+                "Drpdesignaion", "5312", "txtPPONo", "PPO 5302", "txtDOR", "30/11/2026", "txtAmount", "120000", "drpDDO", "10001");
+            Shows(site, "Saved successfully.", "PPO 5301", "PPO 5302", "5301-5311", "02/12/2026");
+        }
+
+        [Fact]
+        public void GpfFinalSettlement_RegistersTheAuthorisationAgainstTheGpfNumber()
+        {
+            Site site = Settlement("LinkBtnGPF", "G5301", "txtGPFNo", "53001", "Drpgpfsuffix", "AGS");
+            Site.AssertAt(site, "/PreAudit/GPFFinalSettlement.aspx");
+            Shows(site, "Saved successfully.", "53001-AGS", "S. Lakshmi");
+        }
+
+        [Fact]
+        public void FinalSettlement_RefusesATapalDateAfterToday()
+        {
+            Site site = Settlement("LinkBtnDCRA", "T5309", "txtPPONo", "PPO 5309", "txtTapalDate", System.DateTime.Today.AddDays(3).ToString("dd/MM/yyyy"));
+            Shows(site, "Tapal Date Cannot Be Greater Than ToDay date");
+            Assert.DoesNotContain("PPO 5309", site.Html);
         }
     }
 }

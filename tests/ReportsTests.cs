@@ -46,6 +46,211 @@ namespace bravoDor.Tests
             Assert.Contains("61102", File.ReadAllText(RunFolder("c:/upload/p1.txt")));
             site.PostEvent("lnkcompiledata", "");
             AssertShows(site, "Duplicate entry");
+            File.WriteAllText(RunFolder("c:/upload/p16161.txt"), "<root><NewDataSet><Table><tokenno>61201</tokenno><gpay>500</gpay><AMdate>06/04/2024</AMdate></Table></NewDataSet>"
+                + "<NewDataSet><Table><tokenno>61202</tokenno><gpay>700</gpay></Table></NewDataSet></root>");
+            Post(site, null, "__EVENTTARGET", "lnkupload", "txtToCode", "6161");
+            AssertShows(site, "p26161.txt");
+            Post(site, null, "__EVENTTARGET", "lnkupload", "txtToCode", "6161");
+            AssertShows(site, "alert('Duplicate entry \\\"61201");
+        }
+
+        [Fact]
+        public void Uploadtxt_SendsTheFileToTheFtpServerAndListsIt()
+        {
+            Site site = Site.As("u18");
+            site.PostEvent("lnkuploadtoCTA", "");
+            Site.AssertAt(site, "/Reports/uploadtxt.aspx");
+            Assert.Equal("0101", site.TextOf("lbltreas"));
+            Dictionary<string, string> f = new Dictionary<string, string> { { "DDLMonth", "1" }, { "DDLYear", DateTime.Now.Year.ToString() } };
+            site.PostFile(f, "btnupload", "fileup", "pay.txt", "61|bill", "text/plain");
+            string name = "pay0101January" + DateTime.Now.Year + ".txt";
+            AssertShows(site, name);
+            Assert.Equal("61|bill", File.ReadAllText(RunFolder("ftp/" + name)));
+            site.PostFile(f, "btnupload", "fileup", "pay.txt", "61|bill", "text/plain");
+            Assert.Equal("pay.txt file Already Exist", site.TextOf("lblMessage"));
+            site.PostFile(f, "btnupload", "fileup", "pay.doc", "x");
+            Assert.Equal("Upload only .txt and .csv file only", site.TextOf("lblMessage"));
+        }
+
+        [Fact]
+        public void Showstatus_ListsTheFilesUploadedInTheMonth()
+        {
+            Site site = Site.As("u18");
+            site.PostEvent("lbtnReport", "");
+            Site.AssertAt(site, "/Reports/showstatus.aspx");
+            Post(site, "Button1", "drpdownmnth", "01", "drpdownyr", "2026");
+            AssertShows(site, "salary0101January2026.txt");
+            Post(site, "Button1", "drpdownmnth", "02", "drpdownyr", "2026");
+            Assert.DoesNotContain("salary0101January2026.txt", site.Html);
+        }
+
+        // The report period of the main-account menu, which the CPS AG report reads.
+        static Site Period(string from, string to)
+        {
+            Site site = Site.As("u14");
+            site.Get("MAReportHome.aspx");
+            Post(site, "btnSubmit", "txtFromDate", from, "txtToDate", to);
+            Site.AssertAt(site, "/MAccountReport/ReportMenulist.aspx");
+            return site;
+        }
+
+        [Fact]
+        public void SAReportHome_KeepsThePeriodAndOpensTheSubAccountMenu()
+        {
+            Site site = Site.As("u14");
+            site.Get("SAReportHome.aspx");
+            Post(site, "btnSubmit", "txtFromDate", "01/04/2026", "txtToDate", "30/04/2026", "txtSUBAccno", "12");
+            Site.AssertAt(site, "/SAReports/ReportMenulist.aspx");
+            site.Get("/Reports/SAReportHome.aspx");
+            AssertShows(site, "value=\"30/04/2026\"");
+            Period("01/04/2026", "30/04/2026");
+        }
+
+        [Fact]
+        public void CPSReport_AG_gdc_TotalsVouchersAndChallansOfThePeriod()
+        {
+            Site site = Period("01/04/2026", "30/04/2026");
+            site.Get("/Reports/CPSReport_AG_gdc.aspx");
+            string text = site.TextOf("txtReportText");
+            Assert.Contains("2054000950000", text);
+            Assert.Contains("3400", text);
+            Assert.Contains("8342001170000", text);
+            Assert.Matches("4600\\s+700\\s+5300", text);
+            Period("01/05/2026", "31/05/2026").Get("/Reports/CPSReport_AG_gdc.aspx");
+            Assert.Contains("No Records Found", Site.Of("u14").TextOf("txtReportText"));
+        }
+
+        [Fact]
+        public void CPSTransaction_ListsTheSubscribersAndWritesTheNPGPFFile()
+        {
+            Site site = Site.As("u14");
+            site.Get("CPSTransaction.aspx");
+            Post(site, "btnReport", "ddlMonth", "04", "ddlYear", "2026");
+            string text = site.TextOf("txtReportText");
+            Assert.Contains("CPS61002", text);
+            Assert.Contains("Devi S", text);
+            Post(site, "btnNPGPFDownload", "ddlMonth", "04", "ddlYear", "2026");
+            Assert.Equal("Report Download in CPS Folder", site.TextOf("lblerror"));
+        }
+
+        [Fact]
+        public void CPSVoucher_SumsByVoucherAndWritesTheFile()
+        {
+            Site site = Site.As("u14");
+            site.Get("CPSVoucher.aspx");
+            Post(site, "btnReport", "txtfrm", "01/04/2026", "txtTO", "30/04/2026");
+            Assert.Matches("3500\\s+100\\s+3600", site.TextOf("txtReportText"));
+            Post(site, "btnDownload", "txtfrm", "01/04/2026", "txtTO", "30/04/2026");
+            Assert.Equal("Report Download in CPS Folder", site.TextOf("lblerror"));
+        }
+
+        [Fact]
+        public void CPS_AM_Abstract_TotalsTheOffice()
+        {
+            Site site = Site.As("u14");
+            site.Get("CPS_AM_Abstract.aspx");
+            Post(site, "btnReport", "txtfrm", "01/04/2026", "txtTO", "30/04/2026");
+            Assert.Matches("4700\\s+100", site.TextOf("txtReportText"));
+            Post(site, "btnDownload", "txtfrm", "01/04/2026", "txtTO", "30/04/2026");
+            Assert.Equal("Report Download in CPS Folder", site.TextOf("lblerror"));
+        }
+
+        [Fact]
+        public void CPS_EcsData_ListsTheEmployeesAndWritesTheFile()
+        {
+            Site site = Site.As("u14");
+            site.Get("CPS_EcsData.aspx");
+            Post(site, "btnReport", "txtfrm", "01/04/2026", "txtTO", "30/04/2026");
+            string text = site.TextOf("txtReportText");
+            Assert.Contains("CPS61001", text);
+            Assert.Matches("2000\\s+100\\s+2100", text);
+            Post(site, "btnDownload", "txtfrm", "01/04/2026", "txtTO", "30/04/2026");
+            Assert.Equal("Report Download in CPS Folder", site.TextOf("lblerror"));
+        }
+
+        [Fact]
+        public void GPFAndNPSReports_WriteTheirSpreadsheets()
+        {
+            Site site = Site.As("u14");
+            foreach (string[] r in new string[][] {
+                new string[] { "GPFReport.aspx", "GPF Report", "GPF61006" },
+                new string[] { "GPFAbstractReport.aspx", "GPF Abstract Report", "2700" },
+                new string[] { "NPSReport.aspx", "NPS Report", "CPS61004" } })
+            {
+                site.Get("/Reports/" + r[0]);
+                Post(site, "btnReport", "txtfrm", "01/04/2026", "txtTO", "30/04/2026");
+                Assert.Equal(r[1] + " Download in CPS Folder", site.TextOf("lblerror"));
+                site.Get("/CPS/" + r[1] + " For the date between 20260401-20260430.xls");
+                AssertShows(site, r[2]);
+            }
+            site.Get("/Reports/GPFReport.aspx");
+            Post(site, "btnReport", "txtfrm", "01/05/2026", "txtTO", "31/05/2026");
+            Assert.Equal("No Records found", site.TextOf("lblerror"));
+            Post(site, "btnReport", "txtfrm", "01/04/2026", "txtTO", "31/12/2099");
+            AssertShows(site, "ToDate should be lesser than current date");
+        }
+
+        [Fact]
+        public void ExportData_WritesTheMonthsSalaryDataAsCsv()
+        {
+            Site site = Site.As("u14");
+            site.Get("ExportData.aspx");
+            Post(site, "btnExport", "drpMonth", "3", "drpYear", "2026");
+            Assert.Equal("File m0101326.csv Saved Successfully in AGReports", site.TextOf("lnkSucess"));
+            Assert.Equal("6", site.TextOf("lblTotalRecords"));
+            Assert.Equal("99700", site.TextOf("lblTotalEcsNet"));
+            Assert.Equal("111000", site.TextOf("lblTotalGross"));
+            Post(site, "btnExport", "drpMonth", "0", "drpYear", "2026");
+            Assert.Equal("Select Month & Year", site.TextOf("lblError"));
+            Post(site, "btnExport", "drpMonth", "1", "drpYear", "2027");
+            Assert.Equal("Error: Future Date Not Allowed", site.TextOf("lblError"));
+            site.Get("/AGReports/m0101326.csv");
+            AssertShows(site, "Fathima N");
+        }
+
+        [Fact]
+        public void EScrollBank_SumsTheBanksCreditsPerDay()
+        {
+            Site site = Site.As("u14");
+            site.Get("EScrollBank.aspx");
+            Post(site, "cmdImport", "txtfromdate", "01/01/2020", "txttodate", "02/01/2020", "DDLBank", "ALL");
+            AssertShows(site, "alert('Please Generate the Report')");
+            Post(site, "btngo", "txtfromdate", "01/04/2026", "txttodate", "30/04/2026", "DDLBank", "002");
+            AssertShows(site, "alert('EScroll Report is Generated')");
+            Post(site, "cmdImport", "txtfromdate", "01/04/2026", "txttodate", "30/04/2026", "DDLBank", "002");
+            AssertShows(site, "34300");
+            Assert.DoesNotContain("State Bank", site.Html);
+        }
+
+        [Fact]
+        public void PaymentsReceipts_FetchesTheOpeningBalanceAndAsksTheReportServer()
+        {
+            Site site = Site.As("u21");
+            site.Get("/Reports/PaymentsReceipts.aspx");
+            Post(site, null, "__EVENTTARGET", "DrpMonth", "DrpMonth", "3");
+            Assert.Equal("Select DPCode and Year", site.TextOf("lblMessage"));
+            Post(site, null, "__EVENTTARGET", "DrpMonth", "DrpDPCode", "205400095AA0101", "YearCombo1", "2026", "DrpMonth", "4");
+            AssertShows(site, "value=\"15000.00\"");
+            Post(site, "btnView", "DrpDPCode", "205400095AA0101", "YearCombo1", "2026", "DrpMonth", "4", "drpddo", "10001", "TextBox1", "15000.00");
+            AssertShows(site, "AbstractPaymentsReceipts&amp;rs:Command=HTML&amp;DOCode=10001&amp;DPCode=205400095AA0101&amp;Month=5&amp;Year=2026&amp;OpenBalance=15000.00");
+        }
+
+        [Fact]
+        public void ScrollUploading_SavesTheFileOnceAndAsksForItsAvailability()
+        {
+            Site site = Site.As("u14");
+            site.Get("ScrollUploading.aspx");
+            string xml = "<scroll><data><csno>61601</csno><cslno>61601</cslno><scdt>2026-04-21</scdt><bncd>320010000</bncd><amnt>700</amnt></data>"
+                + "<data><csno>61602</csno><cslno>61602</cslno><scdt>2026-04-21</scdt><bncd>320010000</bncd><amnt>900</amnt></data></scroll>";
+            Dictionary<string, string> f = new Dictionary<string, string> { { "DropDownList1", "-1" } };
+            site.PostFile(f, "btnSave", "File1", "scroll61.xml", xml);
+            AssertShows(site, "File Converted Successfully..");
+            site.PostFile(f, "btnSave", "File1", "scroll61.xml", xml);
+            AssertShows(site, "File Already Uploaded..");
+            site.PostFile(f, "btnSave", "File1", "scroll61.txt", "x");
+            AssertShows(site, "Error: Select A XML File..");
+            Post(site, "btnAvailability", "txtFromDate", "21/04/2026", "txtToDate", "");
+            AssertShows(site, "/ReportServer/Pages/ReportViewer.aspx?%2ftreasuryApp%2fScrollUpload&amp;rs:Command=Render&amp;SCDate1=");
         }
     }
 }

@@ -142,7 +142,7 @@ namespace bravoDor.Tests
         }
 
         // Posts the current page's form as multipart/form-data with one file (an HtmlInputFile, text content) and the clicked button.
-        public string PostFile(IDictionary<string, string> fields, string button, string fileId, string fileName, string content)
+        public string PostFile(IDictionary<string, string> fields, string button, string fileId, string fileName, string content, string type = "application/octet-stream")
         {
             Dictionary<string, string> form = Hidden(Html);
             if (fields != null)
@@ -154,7 +154,7 @@ namespace bravoDor.Tests
             foreach (KeyValuePair<string, string> f in form)
                 body.Append(part).Append(f.Key).Append("\"\r\n\r\n").Append(f.Value).Append("\r\n");
             body.Append(part).Append(NameOf(fileId)).Append("\"; filename=\"").Append(fileName)
-                .Append("\"\r\nContent-Type: application/octet-stream\r\n\r\n").Append(content).Append("\r\n--").Append(boundary).Append("--\r\n");
+                .Append("\"\r\nContent-Type: ").Append(type).Append("\r\n\r\n").Append(content).Append("\r\n--").Append(boundary).Append("--\r\n");
             return Send(Url, body.ToString(), "multipart/form-data; boundary=" + boundary);
         }
 

@@ -2,6 +2,6 @@ DROP PROCEDURE IF EXISTS GetAllDept;
 DELIMITER //
 CREATE PROCEDURE GetAllDept()
 BEGIN
-  SELECT officecode, officename FROM DeptMas ORDER BY officename;
+  SELECT DepartmentCode AS officecode, DepartmentName AS officename FROM DepartmentMas ORDER BY DepartmentName;
 END //
 DELIMITER ;

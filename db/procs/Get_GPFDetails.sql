@@ -2,9 +2,8 @@ DROP PROCEDURE IF EXISTS Get_GPFDetails;
 DELIMITER //
 CREATE PROCEDURE Get_GPFDetails(`@tokenno` BIGINT)
 BEGIN
-  SELECT GPFNo AS GpfNo, GpfSuffix FROM CompMiscAdvBr WHERE TokenNo = `@tokenno`
-  UNION ALL SELECT GPFNo, GpfSuffix FROM EducationAdvBr WHERE TokenNo = `@tokenno`
-  UNION ALL SELECT GpfNo, GpfSuffix FROM MarriageBr WHERE TokenNo = `@tokenno`
-  UNION ALL SELECT GPFNo, GpfSuffix FROM MotorCarAdvBr WHERE TokenNo = `@tokenno`;
+  SELECT GPFNo, GpfSuffix, SanctionOrder, SanctionDate, NULL AS LtcBlockYear, NoofInstallments FROM CompMiscAdvBr WHERE TokenNo = `@tokenno`
+  UNION ALL SELECT GPFNo, GpfSuffix, SanctionOrder, SanctionDate, NULL, NoofInstallments FROM EducationAdvBr WHERE TokenNo = `@tokenno`
+  UNION ALL SELECT GpfNo, GpfSuffix, SanctionOrder, SanctionDate, BlockYear, NULL FROM LtcAdvBillBr WHERE TokenNo = `@tokenno`;
 END //
 DELIMITER ;

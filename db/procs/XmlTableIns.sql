@@ -19,6 +19,7 @@ BEGIN
     FETCH cur INTO c, t;
     IF done THEN LEAVE cl; END IF;
     SET e = CASE LOWER(c) WHEN 'date' THEN 'date1' WHEN 'subaccountno' THEN 'sano' ELSE c END;
+    IF ExtractValue(@xd, CONCAT('count(//Table/', e, ')')) = 0 THEN SET e = CONCAT(LEFT(e, 2), LOWER(SUBSTRING(e, 3))); END IF;
     IF ExtractValue(@xd, CONCAT('count(//Table/', e, ')')) = 0 THEN SET e = LOWER(e); END IF;
     IF ExtractValue(@xd, CONCAT('count(//Table/', e, ')')) = 0 AND LOWER(c) = 'paymenttype' THEN SET e = 'paymentType'; END IF;
     IF ExtractValue(@xd, CONCAT('count(//Table/', e, ')')) = 0 AND LOWER(c) = 'lcode' THEN SET e = 'Lcode'; END IF;

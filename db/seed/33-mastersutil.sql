@@ -1,6 +1,6 @@
 -- Masters B (issue 10): ECS settings and credit, token corrections, checklist, utilities, reference tables (keys 33000-33999).
--- Offices 3301 and 3302 of its own (administrators u33006 / u33106, ECS users u33015 / u33115; password Pass@123, secondary sec123), so that its ECS
--- date, batches and credits can be changed without touching the start office.
+-- Offices 3301 and 3302 of its own, so that ECS dates, batches and credits change without touching the start office:
+-- administrators u33006 / u33106 / u33206 (changes its password), ECS users u33015 / u33115 (Pass@123, secondary sec123).
 INSERT INTO ControlMas (TOCode, Office, Fin_Year, Officer1, Officer2, PaoSto, StoCode, Audit_Level, PassOrderSign1, PassOrderSign2,
   HillStation, bpbudget, TokenYear, SalEcsSetDate, ecsbatch)
 VALUES ('3301', 'PAO - Masters B Test', '2024-2025', 'Pay and Accounts Officer', 'Asst. PAO', 'PAO', '3301', 3,
@@ -11,12 +11,13 @@ INSERT INTO masUsers (UserId, UserName, OriginalPassword, SecondaryPassword, Use
   ('u33006', 'Admin 3301', 'F1-5B-3B-D4-AA-F2-5B-69-45-8C-DB-90-B7-2B-7C-A6', 'sec123', 6, 'A', '3301'),
   ('u33106', 'Admin 3302', 'F1-5B-3B-D4-AA-F2-5B-69-45-8C-DB-90-B7-2B-7C-A6', 'sec123', 6, 'A', '3302'),
   ('u33015', 'Ecs 3301', 'F1-5B-3B-D4-AA-F2-5B-69-45-8C-DB-90-B7-2B-7C-A6', 'sec123', 15, 'A', '3301'),
+  ('u33206', 'Admin 3301 B', 'F1-5B-3B-D4-AA-F2-5B-69-45-8C-DB-90-B7-2B-7C-A6', 'sec123', 6, 'A', '3301'),
   ('u33115', 'Ecs 3302', 'F1-5B-3B-D4-AA-F2-5B-69-45-8C-DB-90-B7-2B-7C-A6', 'sec123', 15, 'A', '3302');
 INSERT INTO RBICONTROL (TOCode, ECSCODE, USER_NO, USER_NAME, SPON_BBCOD, USERACTNO, LEDGERNO, ifsc, tapeno) VALUES
   ('0101', '33001', '3300101', 'PAO CHENNAI', '600002001', '330010000001', '3301', 'RBIS0CHN001', '1'),
   ('3301', '33002', '3300201', 'PAO MASTERS B', '600002002', '330020000001', '3302', 'RBIS0CHN002', '1');
--- Passed ECS bills as the ECS batch assigning leaves them: two of office 3302 in batch 33022012262; of office 3301 as the ECS batch assigning leaves them: two in batch 33011012261 (not yet credited),
--- one in batch 33010512261.
+-- Passed ECS bills as the ECS batch assigning leaves them: of office 3301 two in batch 33011012261 (not yet credited) and
+-- one in batch 33010512261; of office 3302 two in batch 33022012262.
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, Lnkcode, BAS_UNIT,
   BillStatus, PresentedDate, passeddate, ecsbatch, BillMode, InputDate) VALUES
   (202633010033001, '3301', '205400095AA0101', '33001', '100000', 52000, 1, 'u1', '', '1', 'L33001', 0, 20, '2026-12-01 10:00:00', '2026-12-05', '33011012261', 'C', '2026-12-01 11:00:00'),
@@ -77,4 +78,4 @@ INSERT INTO MasterForms (SlNo, FormTitle, FormUrl) VALUES
   (33015, 'Change Password', 'ChangePassword.aspx'),
   (33016, 'Connection String Encryption', 'Encryption.aspx');
 -- Departments for the electricity and water connection registers.
-INSERT INTO DeptMas (officecode, officename) VALUES ('PWD1', 'Public Works'), ('REV1', 'Revenue'), ('HLT1', 'Health');
+INSERT INTO DepartmentMas (DepartmentCode, DepartmentName) VALUES ('3301', 'Public Works 33'), ('3302', 'Revenue 33'), ('3303', 'Health 33');

@@ -120,3 +120,24 @@ INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES ('115400', 1, '
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
   BillStatus, PresentedDate, BillMode, InputDate) VALUES
   (202601010052014, '0101', '205400095AA0101', '10001', '110000', 1800, 1, 'u1', '', '0', 0, 1, '2026-12-05 11:05:00', 'C', '2026-12-05 11:30:00');
+
+-- Office rent: the DO's rented building and its monthly rent.
+INSERT IGNORE INTO BillTypeMas (BillType, BillDesc, FormCategory, FormUrl) VALUES
+  ('115500', 'Office Rent', 2, '../audit/rent.aspx');
+INSERT INTO BuildingRentMas (DOCode, OfficeCode, TOCode, OfficeName, Sqft, Rent, It, PeriodFrom, PeriodTo) VALUES
+  ('10001', '52003', '0101', 'Treasury Office', 1200, 8000, 0, '01/04/2026', '31/03/2027');
+INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES
+  ('115500', 1, 'A', 'Rent reasonableness certificate enclosed'),
+  ('110000', 201, 'S', 'Bill amount exceeds the rent due for the period');
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate) VALUES
+  (202601010052015, '0101', '205400095AA0101', '10001', '110000', 16000, 1, 'u1', '', '0', 0, 1, '2026-12-05 11:10:00', 'C', '2026-12-05 11:30:00');
+
+-- Permanent (contingent) advance: a token on a works head (detailed head 160), which takes a work code.
+INSERT IGNORE INTO BillTypeMas (BillType, BillDesc, FormCategory, FormUrl) VALUES
+  ('115600', 'Permanent Advance', 2, '../audit/Per_advance.aspx');
+INSERT INTO DPCodeMas (docode, dpcode, BillType, TOCode) VALUES ('10001', '205400095AA1601', 'C', '0101');
+INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES ('115600', 1, 'A', 'Sanction of the permanent advance enclosed');
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate) VALUES
+  (202601010052016, '0101', '205400095AA1601', '10001', '110000', 5000, 1, 'u1', '', '0', 0, 1, '2026-12-05 11:15:00', 'C', '2026-12-05 11:30:00');

@@ -24,5 +24,7 @@ CREATE TABLE P1 (
   AMDate VARCHAR(10),
   AMSign VARCHAR(50),
   InputDate DATETIME,
-  `date` DATE
+  `date` DATE,
+  VoucherNo INT,
+  BillType VARCHAR(6)
 );

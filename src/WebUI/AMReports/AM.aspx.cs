@@ -224,7 +224,7 @@ namespace bravoDor.WebUI.AMReports
           try
           {
 
-              tokenNo = counter.GetNextAMTokenno(Session["TOCode"].ToString());
+              tokenNo = Convert.ToInt64(CboTokenYear.SelectedValue + DrpStocode.SelectedValue + counter.GetNextAMTokenno(Session["TOCode"].ToString()).ToString().PadLeft(7, '0'));
               string P1 = getP1Xml();
               string P2 = getP2Xml();
               string rootXml = P1 + P2 + "</root>";

@@ -254,7 +254,7 @@ namespace bravoDor.WebUI.AMReports
             try
             {
                 
-               ChallanNo = common.GetNextAMChallanNo(Session["TOCode"].ToString());
+               ChallanNo = Convert.ToInt64(CboChallanYear.SelectedValue + DrpStocode.SelectedValue + common.GetNextAMChallanNo(Session["TOCode"].ToString()).ToString().PadLeft(6, '0'));
                 string _r1Xml;
                 string _r4Xml;
                 string _xmlStr=null;

@@ -59,8 +59,12 @@ namespace bravoDor.WebUI.Masters
         /// the contents of this method with the code editor.
         /// </summary>
         private void InitializeComponent()
-        {    
-
+        {
+            this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
+            this.btnSearch.Click += new System.EventHandler(this.btnSearch_Click);
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
+            this.dgItems.EditCommand += new DataGridCommandEventHandler(this.dgItems_EditCommand);
+            this.dgItems.PageIndexChanged += new DataGridPageChangedEventHandler(this.dgItems_PageIndexChanged);
         }
         #endregion
 

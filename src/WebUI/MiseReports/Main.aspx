@@ -40,7 +40,7 @@
 <tr><td><a href="MasterupdateAbstract.aspx">Master Update Abstract</a></td>
   <td><a href="TNTC70A.aspx">TNTC 70A</a></td>
   <td><a href="GeneralTNTC70A.aspx">General TNTC 70A</a></td></tr>
-<tr><td><a href="tweentyFourG.aspx">24G Statement</a></td><td></td><td></td></tr>
+<tr><td><a href="tweentyFourG.aspx">24G Statement</a></td><td><a href="../Reports/PaymentsReceipts.aspx">Abstract of Payments and Receipts</a></td><td></td></tr>
 </table>
 <uc1:ErrorLabel ID="ErrorLabel1" runat="server" />
 <uc1:Footer ID="Footer1" runat="server" />

@@ -310,7 +310,7 @@ namespace bravoDor.WebUI.PreAudit
                         }
                     case "3": //HALF-PAY UNDER 2/3
                         {
-                            if (_avail_unearned_medical_leave >= Convert.ToInt32(txtDaysAdmissible.Text))
+                            if (_avail_halfpay_leave >= Convert.ToInt32(txtDaysAdmissible.Text))
                             {
                                 _updated_halfpay_leave = Convert.ToInt32(((TextBox)PersonalDetails1.FindControl("txtHalfPay")).Text);
                                 _new_halfpay_leave = _updated_halfpay_leave - Convert.ToInt32(txtDaysAdmissible.Text);
@@ -326,7 +326,7 @@ namespace bravoDor.WebUI.PreAudit
                         }
                     case "4": //FULL-PAY
                         {
-                            if (_avail_unearned_medical_leave >= Convert.ToInt32(txtDaysAdmissible.Text))
+                            if (_avail_halfpay_leave >= Convert.ToInt32(txtDaysAdmissible.Text))
                             {
                                 _updated_halfpay_leave = Convert.ToInt32(((TextBox)PersonalDetails1.FindControl("txtHalfPay")).Text);
                                 _new_halfpay_leave = _updated_halfpay_leave - Convert.ToInt32(txtDaysAdmissible.Text);

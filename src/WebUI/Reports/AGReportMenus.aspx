@@ -28,6 +28,7 @@
 <tr><td><a href="NPSReport.aspx">NPS Report</a></td></tr>
 <tr><td><a href="ExportData.aspx">Export Salary Data</a></td></tr>
 <tr><td><a href="EScrollBank.aspx">Bank-wise e-Scroll Summary</a></td></tr>
+<tr><td><a href="ScrollUploading.aspx">Scroll Upload and Availability</a></td></tr>
 <tr><td><a href="../Admin/PayRecpt.aspx">Payment and Receipt B-List</a></td></tr>
 </table>
 <uc1:ErrorLabel ID="ErrorLabel1" runat="server" />

@@ -180,7 +180,7 @@ namespace bravoDor.WebUI.Reports
         }
         private static string GetUploadFilePath(string filename)
         {
-            string baseDir = Path.GetFullPath("c:\\upload\\");
+            string baseDir = Path.GetFullPath("c:/upload/");
             string fullPath = Path.GetFullPath(Path.Combine(baseDir, filename));
             if (!fullPath.StartsWith(baseDir, StringComparison.OrdinalIgnoreCase))
                 throw new ArgumentException("Invalid office code");

@@ -70,14 +70,13 @@ namespace bravoDor.WebUI.Reports
         private void PopulateDPCode()
         {
             SqlDataReader objsqldatareaderDP = null;
-            ListItem item = new ListItem("--Select--", "");
+            ListItem item = new ListItem("--Select--", "-1");
             objsqldatareaderDP = counter.GetDPCodeDesc();
             DrpDPCode.DataSource = objsqldatareaderDP;
             DrpDPCode.DataValueField = "dpcode14";
             DrpDPCode.DataTextField = "DPCode";
             DrpDPCode.DataBind();
-            DrpDPCode.SelectedItem.Text = "--Select--";
-            DrpDPCode.SelectedItem.Value = "-1";
+            DrpDPCode.Items.Insert(0, item);
         }
 
         // This  method is to populate DO codes

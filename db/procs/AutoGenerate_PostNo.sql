@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS AutoGenerate_PostNo;
+DELIMITER //
+CREATE PROCEDURE AutoGenerate_PostNo(`@EmpIdNo` CHAR(10), `@EmpIdSuffix` CHAR(6))
+BEGIN
+  SELECT CAST(IFNULL(MAX(CAST(PostNo AS UNSIGNED)), 0) AS SIGNED) FROM ServiceDetails WHERE EmpIdNo = `@EmpIdNo` AND EmpIdSuffix = `@EmpIdSuffix`;
+END //
+DELIMITER ;

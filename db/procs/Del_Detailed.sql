@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS Del_Detailed;
+DELIMITER //
+CREATE PROCEDURE Del_Detailed(`@TokenNo_Det` BIGINT)
+BEGIN
+  DELETE FROM OSDetailed WHERE TokenNo_Det = `@TokenNo_Det`;
+END //
+DELIMITER ;

@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS Del_LTCDetails;
+DELIMITER //
+CREATE PROCEDURE Del_LTCDetails(`@EmpIdNo` CHAR(10), `@EmpIdSuffix` CHAR(6), `@LTCNo` CHAR(4))
+BEGIN
+  DELETE FROM LTCDetails WHERE EmpIdNo = `@EmpIdNo` AND EmpIdSuffix = `@EmpIdSuffix` AND LTCNo = `@LTCNo`;
+END //
+DELIMITER ;

@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS GetAcctpen;
+DELIMITER //
+CREATE PROCEDURE GetAcctpen(`@DPCode` VARCHAR(200), `@Desc` VARCHAR(200))
+BEGIN
+  SELECT CCode, DPCode AS DPCODE, `Desc` AS `DESC`, Fild, Subject FROM AcctPen WHERE DPCode LIKE CONCAT('%', IFNULL(`@DPCode`, ''), '%') OR `Desc` LIKE CONCAT('%', IFNULL(`@Desc`, ''), '%') ORDER BY CCode;
+END //
+DELIMITER ;

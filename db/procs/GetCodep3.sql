@@ -1,0 +1,8 @@
+DROP PROCEDURE IF EXISTS GetCodep3;
+DELIMITER //
+CREATE PROCEDURE GetCodep3()
+BEGIN
+  -- the 3-character line codes of the P2 report (characters 12-14 of a DP code)
+  SELECT DISTINCT LEFT(CODE, 3) AS CODE FROM RefP2 WHERE CHAR_LENGTH(CODE) >= 3 ORDER BY CODE;
+END //
+DELIMITER ;

@@ -1,0 +1,8 @@
+DROP PROCEDURE IF EXISTS GetDPCode4P3;
+DELIMITER //
+CREATE PROCEDURE GetDPCode4P3()
+BEGIN
+  -- heads of account (first 11 characters of a DP code)
+  SELECT MHCODE FROM BudSub ORDER BY MHCODE;
+END //
+DELIMITER ;

@@ -1,0 +1,8 @@
+DROP PROCEDURE IF EXISTS GetDPCode4Pen;
+DELIMITER //
+CREATE PROCEDURE GetDPCode4Pen()
+BEGIN
+  -- heads of account (first 11 characters of a DP code)
+  SELECT MHCODE FROM BudSub ORDER BY MHCODE;
+END //
+DELIMITER ;

@@ -1,0 +1,8 @@
+DROP PROCEDURE IF EXISTS GetDTOFlag;
+DELIMITER //
+CREATE PROCEDURE GetDTOFlag(IN `@TOCode` VARCHAR(4))
+BEGIN
+  -- "PAO" or "DTO": the kind of office.
+  SELECT PaoSto FROM ControlMas WHERE TOCode = `@TOCode`;
+END //
+DELIMITER ;

@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS GetPayBreakupdescription;
+DELIMITER //
+CREATE PROCEDURE GetPayBreakupdescription(IN `@Code` VARCHAR(3), IN `@Nature` VARCHAR(1))
+BEGIN
+  SELECT SUBJECT FROM RefP2 WHERE CODE = `@Code` AND NATR = `@Nature` LIMIT 1;
+END //
+DELIMITER ;

@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS GetRefp3;
+DELIMITER //
+CREATE PROCEDURE GetRefp3(`@DPCode` VARCHAR(200), `@Desc` VARCHAR(200))
+BEGIN
+  SELECT Code, DPCode AS DPCODE, RsaNo, SubDisp, Subject, `Order`, `Desc` AS `DESC` FROM RefP3 WHERE DPCode LIKE CONCAT('%', IFNULL(`@DPCode`, ''), '%') OR `Desc` LIKE CONCAT('%', IFNULL(`@Desc`, ''), '%') ORDER BY Code;
+END //
+DELIMITER ;

@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS GetRefp4;
+DELIMITER //
+CREATE PROCEDURE GetRefp4(`@DPCode` VARCHAR(200), `@Desc` VARCHAR(200))
+BEGIN
+  SELECT Code, DPCode AS DPCODE, Subject, `Desc` AS `DESC`, `Order` FROM RefP4 WHERE DPCode LIKE CONCAT('%', IFNULL(`@DPCode`, ''), '%') OR `Desc` LIKE CONCAT('%', IFNULL(`@Desc`, ''), '%') ORDER BY Code;
+END //
+DELIMITER ;

@@ -1,0 +1,9 @@
+DROP PROCEDURE IF EXISTS GetSDReportRecordsAm;
+DELIMITER //
+CREATE PROCEDURE GetSDReportRecordsAm(IN `@Fromdate` DATETIME, IN `@Todate` DATETIME, IN `@TOCode` VARCHAR(4))
+BEGIN
+  -- Receipts of the period to head 8031 per sub-account, one column per deposit (minor head 101-113).
+  SELECT SANO, CAST(SUM(IF(SUBSTRING(DPCode, 7, 3) = '101', amt, 0)) AS SIGNED) AS GT_EMP, CAST(SUM(IF(SUBSTRING(DPCode, 7, 3) = '102', amt, 0)) AS SIGNED) AS UAO_OFF, CAST(SUM(IF(SUBSTRING(DPCode, 7, 3) = '103', amt, 0)) AS SIGNED) AS UAO_SER, CAST(SUM(IF(SUBSTRING(DPCode, 7, 3) = '104', amt, 0)) AS SIGNED) AS EIE_EDU, CAST(SUM(IF(SUBSTRING(DPCode, 7, 3) = '105', amt, 0)) AS SIGNED) AS SCH_EDU, CAST(SUM(IF(SUBSTRING(DPCode, 7, 3) = '106', amt, 0)) AS SIGNED) AS COLL, CAST(SUM(IF(SUBSTRING(DPCode, 7, 3) = '107', amt, 0)) AS SIGNED) AS TECH_EDU, CAST(SUM(IF(SUBSTRING(DPCode, 7, 3) = '108', amt, 0)) AS SIGNED) AS PANC_TOWN, CAST(SUM(IF(SUBSTRING(DPCode, 7, 3) = '109', amt, 0)) AS SIGNED) AS MUNI_TOWN, CAST(SUM(IF(SUBSTRING(DPCode, 7, 3) = '110', amt, 0)) AS SIGNED) AS LOCAL_BODY, CAST(SUM(IF(SUBSTRING(DPCode, 7, 3) = '111', amt, 0)) AS SIGNED) AS AID_COLL, CAST(SUM(IF(SUBSTRING(DPCode, 7, 3) = '112', amt, 0)) AS SIGNED) AS TEA_SPI, CAST(SUM(IF(SUBSTRING(DPCode, 7, 3) = '113', amt, 0)) AS SIGNED) AS GOVT_2K FROM (SELECT IFNULL(d.SANo, '') AS SANO, d.DPCode, IF(p.AMSign = '-', -1, 1) * d.Amt AS amt FROM P3 d JOIN P1 p ON p.TokenNo = d.TokenNo WHERE d.DPCode LIKE '8031%' AND SUBSTRING(p.TokenNo, 5, 4) = `@TOCode` AND IFNULL(p.`date`, DATE(p.InputDate)) BETWEEN DATE(`@Fromdate`) AND DATE(`@Todate`)
+    UNION ALL SELECT IFNULL(r.SANo, ''), d.DPCode, IF(r.AMSign = '-', -1, 1) * d.Amount FROM R2 d JOIN R1 r ON r.ChallanNo = d.ChallanNo WHERE d.DPCode LIKE '8031%' AND r.TOCode = `@TOCode` AND r.`date` BETWEEN DATE(`@Fromdate`) AND DATE(`@Todate`)) t GROUP BY SANO ORDER BY SANO;
+END //
+DELIMITER ;

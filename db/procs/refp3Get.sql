@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS refp3Get;
+DELIMITER //
+CREATE PROCEDURE refp3Get()
+BEGIN
+  SELECT Code, DPCode AS DPCODE, RsaNo, SubDisp, Subject, `Order`, `Desc` AS `DESC` FROM RefP3 ORDER BY Code;
+END //
+DELIMITER ;

@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS select_Paosto;
+DELIMITER //
+CREATE PROCEDURE select_Paosto(`@TOCode` VARCHAR(4))
+BEGIN
+  SELECT PaoSto FROM ControlMas WHERE TOCode = `@TOCode`;
+END //
+DELIMITER ;

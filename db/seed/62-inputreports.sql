@@ -1,0 +1,36 @@
+-- Input desk daily reports (issue 22): bills and challans keyed on 05/11/2026, as the input and receipt jobs write them.
+INSERT INTO P1 (TokenNo, Nature, PaymentType, DOType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, Part, InputBy, gpf_ppo, CVno, Remarks, SubAccountNo, InputDate) VALUES
+  (202601010062001, 'P', 'C', 'N', '10001', '205400095AA', 50000, 5000, 45000, 2, 1, 1, 1, 'u5', '', '', '', '411', '2026-11-05 10:00:00'),
+  (202601010062002, 'O', 'D', 'N', '10002', '220201101AA', 20000, 0, 20000, 1, 0, 0, 1, 'u5', '', '', '', '412', '2026-11-05 10:10:00'),
+  (202601010062003, 'U', 'C', 'N', '10001', '007000800AA', 750, 0, 750, 1, 0, 0, 1, 'u5', '', '', 'M. Ravi', '', '2026-11-05 10:20:00'),
+  (202601010062004, 'O', 'C', 'N', '32010', '844300103AA', 3000, 0, 3000, 1, 0, 0, 1, 'u5', '', 'SD61001', 'Refund of security deposit', '', '2026-11-05 10:30:00');
+INSERT INTO P2 (TokenNo, DPCode, Amt, Part, OrderNo) VALUES
+  (202601010062001, '205400095AA0114', 40000, '1', 1),
+  (202601010062001, '205400095AA0123', 10000, '1', 2),
+  (202601010062002, '220201101AA0310', 20000, '1', 1),
+  (202601010062003, '007000800AA0001', 750, '1', 1),
+  (202601010062004, '844300103AA0001', 3000, '1', 1);
+INSERT INTO P3 (TokenNo, MHCode, DPCode, Amt, RSANo, OrderNo) VALUES
+  (202601010062001, '205400095AA0114', '800901101AA0000', 4800, '01', 1);
+INSERT INTO P4 (TokenNo, Nature, DPCode, Amt, OrderNo) VALUES
+  (202601010062001, 'C', '205400095AA7720', 200, 1);
+INSERT INTO R1 (ChallanNo, TOCode, Nature, PaymentType, DOType, DOCode, DPCode, GPay, NPay, Deduction, NOC, Remitter, SubAccountNo, `date`, InputBy, CounterUserID, InputDate) VALUES
+  (20260101000062001, '0101', 'R', 'C', 'N', '', '0041', 2000, 2000, 0, 1, 'K. Murugan', '', '2026-11-05', 'u19', 'u19', '2026-11-05 11:00:00'),
+  (20260101000062002, '0101', 'R', 'C', 'N', '', '0070', 1500, 1500, 0, 1, 'District Court', '', '2026-11-05', 'u19', 'u19', '2026-11-05 11:05:00'),
+  (20260101000062003, '0101', 'C', 'C', 'G', '10001', '2054', 300, 300, 0, 1, 'Treasury Officer', '', '2026-11-05', 'u19', 'u19', '2026-11-05 11:10:00');
+INSERT INTO R2 (ChallanNo, SlNo, DPCode, Amount, Remarks) VALUES
+  (20260101000062001, 1, '004100101AA0003', 2000, 'TN09 D 6201'),
+  (20260101000062002, 1, '007000800AA0001', 1500, '');
+INSERT INTO R4 (ChallanNo, SlNo, DPCode, Amount, Remarks) VALUES (20260101000062003, 1, '205400095AA7720', 300, 'pay recovery');
+INSERT INTO R1 (ChallanNo, TOCode, Nature, PaymentType, DOType, DOCode, DPCode, GPay, NPay, Deduction, NOC, Remitter, SubAccountNo, DepositNo, `date`, InputBy, CounterUserID, InputDate) VALUES
+  (20260101000062004, '0101', 'R', 'C', 'N', '32010', '8443', 5000, 5000, 0, 1, 'ABC Contractors', '', 'SD62004', '2026-11-05', 'u19', 'u19', '2026-11-05 11:20:00');
+INSERT INTO R2 (ChallanNo, SlNo, DPCode, Amount, Remarks) VALUES (20260101000062004, 1, '844300103AA0001', 5000, 'Security deposit');
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT, BillStatus, PresentedDate, BillMode, InputDate) VALUES
+  (202601010062002, '0101', '220201101AA0310', '10002', '130000', 21000, 10, 'u1', '', '1', 0, 8, '2026-11-05 09:00:00', 'C', '2026-11-05 10:10:00');
+INSERT INTO R1 (ChallanNo, TOCode, Nature, PaymentType, DOType, DOCode, DPCode, GPay, NPay, Deduction, NOC, Remitter, SubAccountNo, `date`, InputBy, CounterUserID, InputDate) VALUES
+  (20260101000062005, '0101', 'R', 'C', 'N', '', '0030', 10000, 9800, 200, 1, 'S. Lakshmi', '', '2026-11-05', 'u19', 'u19', '2026-11-05 11:30:00'),
+  (20260101000062006, '0101', 'R', 'C', 'N', '', '0030', 4000, 3920, 80, 1, 'R. Kannan', '', '2026-11-06', 'u19', 'u19', '2026-11-06 11:30:00');
+INSERT INTO R2 (ChallanNo, SlNo, DPCode, Amount, Remarks) VALUES
+  (20260101000062005, 1, '003000102AA0001', 10000, ''), (20260101000062006, 1, '003000102AA0001', 4000, '');
+INSERT INTO R3 (ChallanNo, SlNo, MHCode, DPCode, Amount) VALUES
+  (20260101000062005, 1, '0030', '003000102AA0001', 200), (20260101000062006, 1, '0030', '003000102AA0001', 80);

@@ -1,0 +1,18 @@
+-- Sub-account reports: bills of May 2024 on office 0101 in sub-accounts 12 and 15 (plan and non-plan heads, CR/FA).
+INSERT IGNORE INTO BudMini (MH_SM_MI, Descr1) VALUES ('205400095', 'District Treasuries'), ('220201101', 'Government Primary Schools');
+INSERT IGNORE INTO BudSub (MHCODE, `DESC`) VALUES ('205400095AA', 'Treasury Establishment'), ('220201101JA', 'Schools Scheme');
+INSERT IGNORE INTO DdoMas (DOCODE, TOCode, DODESC) VALUES ('63001', '0101', 'District Treasury Officer'), ('63002', '0101', 'Head Master, Govt School');
+INSERT INTO P1 (TokenNo, Nature, PaymentType, DOType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, Part, InputBy, chequeno, InputDate, `date`) VALUES
+  (202401010063001, 'P', 'C', 'N', '63001', '205400095AA0114', 48000, 3800, 44200, 2, 1, 2, 1, 'u5', '630001', '2024-05-06 11:00:00', '2024-05-06'),
+  (202401010063002, 'P', 'C', 'G', '63002', '220201101JA0114', 12000, 0, 12000, 1, 0, 0, 1, 'u5', '630002', '2024-05-08 11:00:00', '2024-05-08'),
+  (202401010063003, 'P', 'C', 'N', '63001', '205400095AA0114', 25000, 0, 25000, 1, 0, 0, 1, 'u5', '630003', '2024-05-09 11:00:00', '2024-05-09');
+INSERT INTO CN (TokenNo, SANo, Flag) VALUES (202401010063001, '12', 'S'), (202401010063002, '12', 'S'), (202401010063003, '15', 'S');
+INSERT INTO P2 (TokenNo, DPCode, Amt, Part, OrderNo) VALUES
+  (202401010063001, '205400095AA0114', 40000, '1', 1), (202401010063001, '205400095AA0123', 8000, '1', 2),
+  (202401010063002, '220201101JA0114', 12000, '1', 1), (202401010063003, '205400095AA0114', 25000, '1', 1);
+INSERT INTO P3 (TokenNo, MHCode, DPCode, Amt, OrderNo, SANo) VALUES (202401010063001, '2054', '800901101AA0101', 3000, 1, '12');
+INSERT INTO P4 (TokenNo, Nature, DPCode, Amt, OrderNo) VALUES (202401010063001, 'C', '205400095AA772', 500, 1), (202401010063001, 'C', '205400095AA492', 300, 2);
+INSERT INTO P1 (TokenNo, Nature, PaymentType, DOType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, Part, InputBy, chequeno, InputDate, `date`) VALUES
+  (202401010063004, 'C', 'C', 'N', '63002', '220201101JA0501', 7000, 0, 7000, 1, 0, 0, 1, 'u5', '630004', '2024-05-14 11:00:00', '2024-05-14');
+INSERT INTO CN (TokenNo, SANo, Flag) VALUES (202401010063004, '12', 'S');
+INSERT INTO P2 (TokenNo, DPCode, Amt, Part, OrderNo) VALUES (202401010063004, '220201101JA0501', 7000, '1', 1);

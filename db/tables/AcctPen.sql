@@ -1,0 +1,8 @@
+CREATE TABLE AcctPen (
+  CCode VARCHAR(10) NOT NULL,
+  DPCode VARCHAR(15) NOT NULL,
+  `Desc` VARCHAR(200),
+  Fild VARCHAR(50),
+  Subject VARCHAR(75),
+  PRIMARY KEY (CCode, DPCode)
+);

@@ -1,4 +1,0 @@
-CREATE TABLE DeptMas (
-  officecode VARCHAR(4) NOT NULL PRIMARY KEY,
-  officename VARCHAR(100)
-);

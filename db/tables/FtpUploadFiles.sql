@@ -1,0 +1,5 @@
+CREATE TABLE FtpUploadFiles (
+  TOCode VARCHAR(4),
+  FileName VARCHAR(50) NOT NULL PRIMARY KEY,
+  UploadedOn DATETIME
+);

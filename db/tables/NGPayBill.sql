@@ -1,0 +1,14 @@
+CREATE TABLE NGPayBill (
+  BAS VARCHAR(10) NOT NULL,
+  Unit VARCHAR(10) NOT NULL,
+  Dep VARCHAR(5) NOT NULL,
+  DOCode VARCHAR(5) NOT NULL,
+  Desig VARCHAR(10) NOT NULL,
+  TokenNo BIGINT NOT NULL,
+  `Month` VARCHAR(10) NOT NULL,
+  `Year` INT NOT NULL,
+  Gross DECIMAL(14,2),
+  Net DECIMAL(14,2),
+  SLO VARCHAR(25),
+  PRIMARY KEY (BAS, Unit, Dep, DOCode, Desig, `Month`, `Year`, TokenNo)
+);

@@ -1,0 +1,16 @@
+CREATE TABLE OSAdvance (
+  GPFNo VARCHAR(10) NOT NULL,
+  EmpIdSuffix VARCHAR(20) NOT NULL,
+  TokenNo BIGINT NOT NULL,
+  BasNo VARCHAR(10),
+  UnitNo VARCHAR(10),
+  EmpName VARCHAR(30),
+  BillDate DATETIME,
+  MsNo BIGINT,
+  OrderNo BIGINT,
+  DOCode VARCHAR(30),
+  OrderDate DATETIME,
+  Reason VARCHAR(50),
+  Amount DECIMAL(12,2),
+  PRIMARY KEY (GPFNo, EmpIdSuffix, TokenNo)
+);

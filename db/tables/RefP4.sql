@@ -1,0 +1,7 @@
+CREATE TABLE RefP4 (
+  Code INT NOT NULL PRIMARY KEY,
+  DPCode VARCHAR(15) NOT NULL,
+  Subject VARCHAR(75),
+  `Desc` VARCHAR(200),
+  `Order` VARCHAR(10)
+);

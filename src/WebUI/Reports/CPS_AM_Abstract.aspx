@@ -1,0 +1,22 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="bravoDor.WebUI.Reports.CPS_AM_Abstract" %>
+<%@ Register TagPrefix="uc1" TagName="ReportPage" Src="~/UserControls/ReportPage.ascx" %>
+<!DOCTYPE html>
+<html>
+<head><title>CPS Consolidated Abstract</title></head>
+<body>
+<form id="form1" runat="server">
+<table>
+<tr><td>From (dd/mm/yyyy)</td><td><asp:TextBox ID="txtfrm" runat="server" MaxLength="10" />
+  <asp:RequiredFieldValidator ID="rfvDate" runat="server" ControlToValidate="txtfrm" ErrorMessage="Enter From Date" />
+  <asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtfrm" ValidationExpression="\d{2}/\d{2}/\d{4}" ErrorMessage="Date should be dd/mm/yyyy" /></td></tr>
+<tr><td>To (dd/mm/yyyy)</td><td><asp:TextBox ID="txtTO" runat="server" MaxLength="10" />
+  <asp:RequiredFieldValidator ID="Requiredfieldvalidator1" runat="server" ControlToValidate="txtTO" ErrorMessage="Enter To Date" />
+  <asp:RegularExpressionValidator ID="RegularExpressionValidator2" runat="server" ControlToValidate="txtTO" ValidationExpression="\d{2}/\d{2}/\d{4}" ErrorMessage="Date should be dd/mm/yyyy" /></td></tr>
+<tr><td></td><td><asp:Button ID="btnReport" runat="server" Text="Report" OnClick="btnReport_Click" />
+  <asp:Button ID="btnDownload" runat="server" Text="Download" OnClick="btnDownload_Click" />
+  <asp:Label ID="lblerror" runat="server" ForeColor="Red" /></td></tr>
+</table>
+<uc1:ReportPage ID="ReportPage1" runat="server" ReportFileName="cpsabstract" ReportHeading="CPS Consolidated Abstract" />
+</form>
+</body>
+</html>

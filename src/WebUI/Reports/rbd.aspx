@@ -1,0 +1,31 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="bravoDor.WebUI.Reports.rbd" %>
+<%@ Register TagPrefix="uc1" TagName="TopHeader" Src="~/UserControls/TopHeader.ascx" %>
+<%@ Register TagPrefix="uc1" TagName="ReportMenuItems" Src="~/UserControls/ReportMenuItems.ascx" %>
+<%@ Register TagPrefix="uc1" TagName="ErrorLabel" Src="~/UserControls/ErrorLabel.ascx" %>
+<%@ Register TagPrefix="uc1" TagName="Footer" Src="~/UserControls/Footer.ascx" %>
+<!DOCTYPE html>
+<html>
+<head><title>RBD Monthly</title></head>
+<body>
+<form id="form1" runat="server">
+<uc1:TopHeader ID="TopHeader1" runat="server" />
+<uc1:ReportMenuItems ID="ReportMenuItems1" runat="server" />
+<asp:Label ID="lblFormTitle" runat="server" Text="RBD Monthly" />
+<asp:Label ID="Label1" runat="server" />
+<asp:Label ID="lblFrom" runat="server" Text="From Date (dd/mm/yyyy)" />
+<asp:TextBox ID="txtfromdate" runat="server" MaxLength="10" />
+<asp:RequiredFieldValidator ID="rfvfromdate" runat="server" ControlToValidate="txtfromdate" ErrorMessage="From Date is Required" />
+<asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtfromdate" ValidationExpression="\d{2}/\d{2}/\d{4}" ErrorMessage="Date should be dd/mm/yyyy" />
+<asp:RegularExpressionValidator ID="RegularExpressionValidator3" runat="server" ControlToValidate="txtfromdate" ValidationExpression=".{10}" ErrorMessage="Date should be dd/mm/yyyy" />
+<asp:Label ID="lblTo" runat="server" Text="To Date (dd/mm/yyyy)" />
+<asp:TextBox ID="txttodate" runat="server" MaxLength="10" />
+<asp:RequiredFieldValidator ID="rfvtodate" runat="server" ControlToValidate="txttodate" ErrorMessage="To Date is Required" />
+<asp:RegularExpressionValidator ID="RegularExpressionValidator2" runat="server" ControlToValidate="txttodate" ValidationExpression="\d{2}/\d{2}/\d{4}" ErrorMessage="Date should be dd/mm/yyyy" />
+<asp:RegularExpressionValidator ID="RegularExpressionValidator4" runat="server" ControlToValidate="txttodate" ValidationExpression=".{10}" ErrorMessage="Date should be dd/mm/yyyy" />
+<asp:Button ID="btngo" runat="server" Text="Generate" OnClick="btngo_Click" />
+<asp:Button ID="cmdImport" runat="server" Text="Open" CausesValidation="False" OnClick="cmdImport_Click" />
+<uc1:ErrorLabel ID="ErrorLabel1" runat="server" />
+<uc1:Footer ID="Footer1" runat="server" />
+</form>
+</body>
+</html>

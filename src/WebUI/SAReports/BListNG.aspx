@@ -1,0 +1,11 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="bravoDor.WebUI.SAReports.BListNG" %>
+<%@ Register TagPrefix="uc1" TagName="ReportPage" Src="~/UserControls/ReportPage.ascx" %>
+<!DOCTYPE html>
+<html>
+<head><title>BListNG</title></head>
+<body>
+<form id="frmBlistng" runat="server">
+<uc1:ReportPage ID="ReportPage1" runat="server" />
+</form>
+</body>
+</html>

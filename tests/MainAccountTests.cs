@@ -1,0 +1,170 @@
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace bravoDor.Tests
+{
+    public class MainAccountTests
+    {
+        static Dictionary<string, string> Fields(params string[] pairs)
+        {
+            Dictionary<string, string> form = new Dictionary<string, string>();
+            for (int i = 0; i < pairs.Length; i += 2)
+                form[pairs[i]] = pairs[i + 1];
+            return form;
+        }
+
+        // The Report user sets April 2024 on MAReportHome (reached from its home page) and lands on the menu.
+        static Site Menu()
+        {
+            Site site = Site.As("u14");
+            Site.AssertAt(site, "/Reports/AGReportMenus.aspx");
+            site.Get("MAReportHome.aspx");
+            Site.AssertPageRendered(site);
+            site.PostBack(Fields("txtFromDate", "01/04/2024", "txtToDate", "30/04/2024"), "btnSubmit", false);
+            Site.AssertAt(site, "/MAccountReport/ReportMenulist.aspx");
+            return site;
+        }
+
+        static string Report(string page)
+        {
+            Site site = Menu();
+            site.Get(page);
+            Site.AssertPageRendered(site);
+            return System.Net.WebUtility.HtmlDecode(site.TextOf("txtReportText"));
+        }
+
+        [Fact]
+        public void ReportMenulist_LinksEveryMainAccountReport()
+        {
+            Site site = Menu();
+            Assert.Contains("href=\"AllCrReport.aspx\"", site.Html);
+            Assert.Contains("href=\"MainReconcAcct.aspx\"", site.Html);
+        }
+
+        [Fact]
+        public void AllCrReport_TotalsTheCashRecoveredPerSubAccount()
+        {
+            string text = Report("AllCrReport.aspx");
+            Assert.Matches(@"23\s+1500\.00", text);
+            Assert.Matches(@"24\s+1600\.00", text);
+            Assert.Matches(@"Gr\.Total\s+3100\.00", text);
+        }
+
+        [Fact]
+        public void TotalDeduct_TotalsTheDeductionsPerSubAccount()
+        {
+            string text = Report("TotalDeduct.aspx");
+            Assert.Matches(@"23\s+4,?000", text);
+            Assert.Matches(@"27\s+2,?000", text);
+        }
+
+        [Fact]
+        public void AppendixA_SPFReceiptsAndCPFChargesPerSubAccount()
+        {
+            Assert.Matches(@"23\s+4000(\s+0){7}\s+4000", Report("SPFReport.aspx"));
+            Assert.Matches(@"24\s+1200[^G]+Gr\.Total\s+1200", Report("CPF8011PayReport.aspx"));
+        }
+
+        [Fact]
+        public void ConsolidPayReport_ChargesBalanceTheReceipts()
+        {
+            Assert.Matches(@"Gr\. Total\s+110700\.00\s+-6500\.00\s+104200\.00", Report("ConsolidPayReport.aspx"));
+            Assert.Matches(@"Gr\.Total\s+110700\.00", Report("ConsolidRecReport.aspx"));
+        }
+
+        [Fact]
+        public void MainReconcAcct_ReconcilesTheListOfPayments()
+        {
+            string text = Report("MainReconcAcct.aspx");
+            Assert.Matches(@"Total as per List of Payment\s+110200\.00", text);
+            Assert.Matches(@"Total Deduction\s+6500\.00", text);
+        }
+
+        static string ValueOf(Site site, string id)
+        {
+            Match m = Regex.Match(site.Html, "id=\"" + id + "\"[^>]*value=\"([^\"]*)\"|value=\"([^\"]*)\"[^>]*id=\"" + id + "\"");
+            return m.Groups[1].Value + m.Groups[2].Value;
+        }
+
+        static string Alert(Site site)
+        {
+            return Regex.Match(site.Html, "alert\\('([^']*)'\\)").Groups[1].Value;
+        }
+
+        // Job 26: the AM user keys a pay-bill amendment with two pay heads, it is saved under a new token and shown again.
+        [Fact]
+        public void AM_PayBillAmendmentSavedAndShownAgain()
+        {
+            Site site = Site.As("u20");
+            site.PostEvent("linkAM", "");
+            Site.AssertAt(site, "/AMReports/AM.aspx");
+            site.PostBack(Fields("DrpBillType", "100000"), null, false);
+            site.PostBack(Fields("txtDPcode", "205400095AA0101"), null, false);
+            site.PostBack(Fields("PayBreakup1$cboDesc", "011"), null, false);
+            site.PostBack(Fields("PayBreakup1$txtCode", ValueOf(site, "PayBreakup1_txtCode"), "PayBreakup1$txtAmount", "1200"), "PayBreakup1$btnAdd", false);
+            site.PostBack(Fields("PayBreakup1$cboDesc", "012"), null, false);
+            site.PostBack(Fields("PayBreakup1$txtCode", ValueOf(site, "PayBreakup1_txtCode"), "PayBreakup1$txtAmount", "300"), "PayBreakup1$btnAdd", false);
+            site.PostBack(Fields("txtxsrsa", "23", "txtDate", "15/05/2024", "rbtnas", "Less"), "btnSave", false);
+            Assert.Equal("Saved  Successfully", Alert(site));
+            string token = ValueOf(site, "txtTokenNo");
+            site.PostBack(Fields("txtTokenNo", token.Substring(8)), "ibtnTokenGo", true);
+            Assert.Equal("205400095AA0101", ValueOf(site, "txtDPcode"));
+            Assert.Equal("15/05/2024", ValueOf(site, "txtDate"));
+            Assert.Contains("1200", site.Html);
+            Assert.Equal("UPDATE", ValueOf(site, "btnSave"));
+        }
+
+        [Fact]
+        public void AM_AnUnknownSubAccountIsRefused()
+        {
+            Site site = Site.As("u20");
+            site.PostEvent("linkAM", "");
+            site.PostBack(Fields("txtxsrsa", "999", "txtDate", "15/05/2024"), "btnSave", false);
+            Assert.Equal("SRSANO. Invalid", site.TextOf("lblMessage"));
+        }
+
+        static void Post(Site site, Dictionary<string, string> f, string button, params string[] pairs)
+        {
+            for (int i = 0; i < pairs.Length; i += 2)
+                f[pairs[i]] = pairs[i + 1];
+            site.PostBack(f, button, button == "ibtnTokenGo");
+        }
+
+        // Job 27: an AM CR challan with two heads is saved under a new AM challan number and loaded again.
+        [Fact]
+        public void AMCRChallan_SavedWithItsHeadsAndLoadedAgain()
+        {
+            Site site = Site.As("u20");
+            site.PostEvent("lnkAMCRChallan", "");
+            Site.AssertAt(site, "/AMReports/AMCRChallanInput.aspx");
+            Dictionary<string, string> f = new Dictionary<string, string>();
+            Post(site, f, null, "cboPaymentType", "Cash", "cboDOType", "Non-Gazetted", "txtDateofTr", "20/05/2024", "txtDPCode", "2054");
+            Post(site, f, null, "txtDOCode", "10001", "cboDrawingOfficer", "10001", "txtBillAmount", "800", "DDLAMSign", "+");
+            Post(site, f, "CRDetails1$btnAdd", "CRDetails1$txtDPCode", "00095AA7720", "CRDetails1$txtAmount", "500");
+            Post(site, f, "CRDetails1$btnAdd", "CRDetails1$txtDPCode", "00095AA7739", "CRDetails1$txtAmount", "300");
+            f.Remove("CRDetails1$txtDPCode");
+            f.Remove("CRDetails1$txtAmount");
+            Post(site, f, "btnSave");
+            Assert.StartsWith("Challan Number is ", site.TextOf("lblMessage"));
+            string challan = site.TextOf("lblMessage").Substring(18);
+            site.PostBack(Fields("txtChallanNo", challan.Substring(8)), "ibtnTokenGo", true);
+            Assert.Equal("800", ValueOf(site, "txtBillAmount"));
+            Assert.Equal("20/05/2024", ValueOf(site, "txtDateofTr"));
+            Assert.Equal("Update", ValueOf(site, "btnSave"));
+            Assert.Contains("205400095AA7739", site.Html);
+        }
+
+        [Fact]
+        public void ReportPage_SavesTheReportAndRefusesOneWithoutAFileName()
+        {
+            Site site = Menu();
+            site.Get("AllCrReport.aspx");
+            site.PostBack(null, "imgSave", true);
+            Assert.Contains("Report is saved into", site.TextOf("lblMessage"));
+            site.Get("CR_ABSReport.aspx");
+            site.PostBack(null, "imgSave", true);
+            Assert.Equal("Please give the File Name", site.TextOf("lblMessage"));
+        }
+    }
+}

@@ -1,0 +1,99 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Xunit;
+
+namespace bravoDor.Tests
+{
+    public class SubAccountTests
+    {
+        // The Report user picks the period and sub-account on SAReportHome (reached from the home menu) and lands on the SA menu.
+        static Site Period(string sano)
+        {
+            Site site = Site.As("u14");
+            site.Get("/Reports/SAReportHome.aspx");
+            site.PostBack(new Dictionary<string, string> { { "txtFromDate", "01/05/2024" }, { "txtToDate", "31/05/2024" }, { "txtSUBAccno", sano } }, "btnSubmit", false);
+            Site.AssertAt(site, "/SAReports/ReportMenulist.aspx");
+            return site;
+        }
+
+        static string Report(string page, string sano)
+        {
+            Site site = Period(sano);
+            site.Get(page + ".aspx");
+            Site.AssertPageRendered(site);
+            System.IO.File.WriteAllText("/work/runs/sareports/sa_" + page + ".txt", site.Html);
+            return site.TextOf("txtReportText");
+        }
+
+        [Fact]
+        public void ReportMenulist_LinksTheSubAccountReports()
+        {
+            Site site = Period("12");
+            Assert.Contains("clsacct.aspx", site.Html);
+            Assert.Contains("AllRepMenu.aspx", site.Html);
+        }
+
+        [Fact]
+        public void TreasuryAccount_TotalsThePeriodsBillsOfTheSubAccount()
+        {
+            string text = Report("clsacct", "12");
+            Assert.Contains("SUB ACCOUNT NO - 12", text);
+            Assert.Contains("40000.00", text);
+            Assert.Contains("12000.00", text);
+            Assert.DoesNotContain("25000.00", text);
+        }
+    
+
+        [Fact]
+        public void PlanNonPlanAbstract_SplitsTheHeadsByPlan()
+        {
+            string text = Report("plannpl", "12");
+            Assert.Contains("SUB ACCOUNT NO:12", text);
+            Assert.Contains("12000.00", text);
+            Assert.Contains("47200.00", text);
+        }
+
+        [Fact]
+        public void AllRepMenu_WritesTheTickedReportsIntoAGReports()
+        {
+            Site site = Period("12");
+            site.Get("AllRepMenu.aspx");
+            Assert.Equal("12", site.TextOf("lblsano"));
+            site.PostBack(new Dictionary<string, string> { { "ChkAcct", "on" }, { "ChkplanNPlan", "on" } }, "btnSubmit", false);
+            Assert.Contains("Reports are Generated and Stored in AGReports folder", site.Html);
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "db/seed")))
+                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
+            Assert.Contains("47200.00", File.ReadAllText(Path.Combine(dir, "src/WebUI/AGReports/acct12.txt")));
+            Assert.Contains("59200.00", File.ReadAllText(Path.Combine(dir, "src/WebUI/AGReports/plan12.txt")));
+        }
+
+        [Fact]
+        public void ReconAcct_ReconcilesTheListWithThePaymentsEntered()
+        {
+            string text = Report("ReconAcct", "12");
+            Assert.Contains("MEMORANDUM RECONCILING", text);
+            Assert.Contains("(GPF-8009)                            3000.00", text);
+            Assert.Contains("Net   :59200.00", text);
+        }
+
+        [Fact]
+        public void FlyLeafA_ListsEachVoucherOfThePlanOrNonPlanHeads()
+        {
+            string text = Report("clsALeafnonplan", "12");
+            Assert.Contains("F L Y L E A F - A - Non Plan", text);
+            Assert.Contains("0063001", text);
+            Assert.Contains("40000", text);
+            Assert.DoesNotContain("0063002", text);
+        }
+
+        [Fact]
+        public void FlyLeafB_ListsTheContingentVouchersOfThePlanHeads()
+        {
+            string text = Report("BLeaf_-_Copy__2_", "12");
+            Assert.Contains("F L Y L E A F - B - Plan", text);
+            Assert.Contains("7000", text);
+        }
+    }
+}
