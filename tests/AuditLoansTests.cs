@@ -299,5 +299,16 @@ namespace bravoDor.Tests
             AssertShows(site, "value=\"W5216001\"");
             AssertShows(site, "selected=\"selected\" value=\"Y\"");
         }
+            [Fact]
+        public void MotorCarAdvance_RefusesASecondLoanOfTheSameVehicleAndLooksUpTheFirst()
+        {
+            Site site = Open("u2", "52017", "075300");
+            Post(site, "btnSave", "cboLoanType", "13", "cboBillSubCategory2", "075313", "txtGPFNo", "50002", "cboGpfSuffix", "AGS",
+                "txtSanctionOrder", "MV/52/17", "txtSanctionDate", "05/11/2026", "txtBasic", "26000", "txtName", "S. Lakshmi",
+                "drpDesignation", "Teacher", "txtnoinstall", "40", "txtFundsintimatedt", "06/11/2026");
+            Assert.Equal("Loan Already Sanctioned", site.TextOf("lblMessage"));
+            Post(site, "ImageButton1", "txtGPFNo", "50002", "cboGpfSuffix", "AGS");
+            AssertShows(site, "MV/52/90");
+        }
     }
 }

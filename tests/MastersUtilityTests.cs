@@ -7,7 +7,8 @@ using Xunit;
 namespace bravoDor.Tests
 {
     // Issue 10: ECS settings and credit, token corrections, checklist, utilities and reference tables
-    // (administrator u6, and u33006 / ECS user u33015 of office 3301; db/seed/33-mastersutil.sql).
+    // (administrator u6, u33006 / u33106 / u33206 and ECS users u33015 / u33115 of offices 3301-3302, master user u25 for DO 33010;
+    // db/seed/33-mastersutil.sql).
     public class MastersUtilityTests
     {
         static void Post(Site site, string button, params string[] pairs)
@@ -225,16 +226,16 @@ namespace bravoDor.Tests
             Assert.Equal("Input string was not in a correct format.", site.TextOf("errmsg"));
             site = Site.As("u25");
             Post(site, null, "__EVENTTARGET", "ddlTOCode", "ddlTOCode", "0101");
-            Post(site, null, "__EVENTTARGET", "ddlDOCode", "ddlDOCode", "32010-Ddo@32010");
+            Post(site, null, "__EVENTTARGET", "ddlDOCode", "ddlDOCode", "33010-Ddo@33010");
             Dictionary<string, string> login = new Dictionary<string, string>();
-            login["ddlDOCode"] = "32010-Ddo@32010";
-            login["txtPassword"] = "Ddo@32010";
+            login["ddlDOCode"] = "33010-Ddo@33010";
+            login["txtPassword"] = "Ddo@33010";
             site.PostBack(login, "cmdLogin", true);
             site.Get("../Masters/BuildingRentMas.aspx");
-            Assert.Equal("32010", ValueOf(site, "txtDOCode"));
-            Post(site, "btnSave", "txtOfficeName", "PWD Sub Division 33", "txtSqft", "800", "txtRent", "9000", "txtIt", "900");
+            Assert.Equal("33010", ValueOf(site, "txtDOCode"));
+            Post(site, "btnSave", "txtOfficeName", "Highways Sub Division 33", "txtSqft", "800", "txtRent", "9000", "txtIt", "900");
             Assert.Equal("Saved successfully.", site.TextOf("lblMessage1"));
-            Assert.Contains("PWD Sub Division 33", site.Html);
+            Assert.Contains("Highways Sub Division 33", site.Html);
             Assert.DoesNotContain("Record Room", site.Html);
         }
             [Fact]

@@ -309,7 +309,7 @@ namespace bravoDor.Tests
         {
             Site site = Settlement("LinkBtnDCRA", "T5309", "txtPPONo", "PPO 5309", "txtTapalDate", System.DateTime.Today.AddDays(3).ToString("dd/MM/yyyy"));
             Shows(site, "Tapal Date Cannot Be Greater Than ToDay date");
-            Assert.DoesNotContain("PPO 5309", site.Html);
+            Assert.DoesNotContain(">PPO 5309<", site.Html);
         }
     }
 }

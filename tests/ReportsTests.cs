@@ -113,7 +113,8 @@ namespace bravoDor.Tests
             site.Get("/Reports/CPSReport_AG_gdc.aspx");
             string text = site.TextOf("txtReportText");
             Assert.Contains("2054000950000", text);
-            Assert.Contains("3400", text);
+            Assert.Matches("Total\\s+3400", text);
+            Assert.Matches("Total\\s+700", text);
             Assert.Contains("8342001170000", text);
             Assert.Matches("4600\\s+700\\s+5300", text);
             Period("01/05/2026", "31/05/2026").Get("/Reports/CPSReport_AG_gdc.aspx");
@@ -183,6 +184,7 @@ namespace bravoDor.Tests
                 site.Get("/CPS/" + r[1] + " For the date between 20260401-20260430.xls");
                 AssertShows(site, r[2]);
             }
+            AssertShows(site, "Total</td><td>4700</td><td>4700</td><td>9400</td>");
             site.Get("/Reports/GPFReport.aspx");
             Post(site, "btnReport", "txtfrm", "01/05/2026", "txtTO", "31/05/2026");
             Assert.Equal("No Records found", site.TextOf("lblerror"));

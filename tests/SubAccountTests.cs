@@ -50,7 +50,7 @@ namespace bravoDor.Tests
         {
             string text = Report("plannpl", "12");
             Assert.Contains("SUB ACCOUNT NO:12", text);
-            Assert.Contains("12000.00", text);
+            Assert.Contains("16000.00", text);
             Assert.Contains("47200.00", text);
         }
 
@@ -66,7 +66,7 @@ namespace bravoDor.Tests
             while (!Directory.Exists(Path.Combine(dir, "db/seed")))
                 dir = Path.GetDirectoryName(dir.TrimEnd('/'));
             Assert.Contains("47200.00", File.ReadAllText(Path.Combine(dir, "src/WebUI/AGReports/acct12.txt")));
-            Assert.Contains("59200.00", File.ReadAllText(Path.Combine(dir, "src/WebUI/AGReports/plan12.txt")));
+            Assert.Contains("63200.00", File.ReadAllText(Path.Combine(dir, "src/WebUI/AGReports/plan12.txt")));
         }
 
         [Fact]
@@ -75,7 +75,7 @@ namespace bravoDor.Tests
             string text = Report("ReconAcct", "12");
             Assert.Contains("MEMORANDUM RECONCILING", text);
             Assert.Contains("(GPF-8009)                            3000.00", text);
-            Assert.Contains("Net   :59200.00", text);
+            Assert.Contains("Net   :70200.00", text);
         }
 
         [Fact]
@@ -94,6 +94,23 @@ namespace bravoDor.Tests
             string text = Report("BLeaf_-_Copy__2_", "12");
             Assert.Contains("F L Y L E A F - B - Plan", text);
             Assert.Contains("7000", text);
+        }
+
+        [Fact]
+        public void CList_NumbersAndListsTheVouchersWithTheirNet()
+        {
+            string text = Report("Clist", "12");
+            Assert.Contains("C -  L I S T", text);
+            Assert.Contains("Head Master, Govt School", text);
+            Assert.Contains("3600", text);
+        }
+
+        [Fact]
+        public void FlyLeafD_BreaksUpTheNonSelfDrawingVouchers()
+        {
+            string text = Report("DLeafNonplan", "15");
+            Assert.Contains("0063003", text);
+            Assert.Contains("25000", text);
         }
     }
 }

@@ -37,6 +37,9 @@ INSERT INTO ECSCreditDetails (ECSBatch, TOCode, SettlementDate, TotalRecords, To
 INSERT INTO DdoMas (DOCODE, TOCode, DODESC, ADD1, City, State, PinCode, MAIN_DOCODE, NG, LOGID, Multiple) VALUES
   ('33001', '3301', 'Collector, Masters B Test', 'Collectorate', 'Chennai', 'Tamil Nadu', '600001', '33001', 'G', 0, 'N'),
   ('33002', '3301', 'Tahsildar, Masters B Test', 'Taluk Office', 'Chennai', 'Tamil Nadu', '600001', '33002', 'G', 0, 'N');
+-- A DO of the start office whose master user (u25, DDO password Ddo@33010) keeps its rented buildings.
+INSERT INTO DdoMas (DOCODE, TOCode, DODESC, ADD1, City, State, PinCode, MAIN_DOCODE, NG, LOGID, Multiple, DDOPassword) VALUES
+  ('33010', '0101', 'Divisional Engineer, Highways 33', 'Highways Office', 'Chennai', 'Tamil Nadu', '600002', '33010', 'G', 0, 'N', 'Ddo@33010');
 -- Challans of office 3301 taken in by two banks (as the bank's challan acceptance leaves them), for the upload check.
 INSERT INTO R1 (ChallanNo, TOCode, Nature, PaymentType, DOType, DOCode, DPCode, GPay, NPay, Deduction, NOC, Remitter, `date`,
   InputBy, CounterUserID, InputDate, BankCode, ChallanDate, PaymentMode) VALUES

@@ -34,3 +34,6 @@ INSERT INTO R2 (ChallanNo, SlNo, DPCode, Amount, Remarks) VALUES
   (20260101000062005, 1, '003000102AA0001', 10000, ''), (20260101000062006, 1, '003000102AA0001', 4000, '');
 INSERT INTO R3 (ChallanNo, SlNo, MHCode, DPCode, Amount) VALUES
   (20260101000062005, 1, '0030', '003000102AA0001', 200), (20260101000062006, 1, '0030', '003000102AA0001', 80);
+INSERT INTO ChequeInd (TokenNo, ChequeType, MemberNo, MemberName, Amount, DOCode, TOCode, ChequeNo, ChequeDate, ChequePrinted) VALUES
+  (202601010062001, 'IND', 1, 'Treasury Officer, Chennai', 30000, '10001', '0101', '620001', '2026-11-05', 1),
+  (202601010062001, 'IND', 2, 'Chennai Co-op Society', 15000, '10001', '0101', '620002', '2026-11-05', 1);

@@ -265,10 +265,6 @@ namespace bravoDor.BusinessRules.ReportClass
                     foreach (DataRow dr in dtrptCR.Rows)
                     {
                         SNO++;
-                        // totsubs includes the current row before any total is printed. A
-                        // group-change Total therefore already holds the first row of the new
-                        // group, and the reset after it drops that amount.
-                        totsubs += Convert.ToInt64(dr["Amt"].ToString());
 
                         if (SNO == 1)
                         {
@@ -277,9 +273,7 @@ namespace bravoDor.BusinessRules.ReportClass
                         if (SNO != 1)
                         {
                             // A change in "diff" prints a page break, a Total and a fresh heading,
-                            // and restarts SNO at 0. Because SNO then no longer matches the row
-                            // position, the final-Total check further down can fire early or
-                            // never.
+                            // and restarts the numbering.
                             if (dr["diff"].ToString() != lastdiff)
                             {
                                 strrpttext.Append(Getline());
@@ -292,13 +286,13 @@ namespace bravoDor.BusinessRules.ReportClass
                                  strrpttext.Append("\r\n\t" + m_rptcolhead);
                                  strrpttext.Append(string.Format("\r\n\t{0,-20}", "Receipt"));
                                 totsubs = 0;
-                                SNO = 0;
+                                SNO = 1;
 
                             }
                             // This compares the untrimmed DPCode with the trimmed value stored at
                             // the end of the loop. A DPCode with surrounding spaces is therefore
                             // seen as a change on every row.
-                            if (lastDocode != dr["DPCode"].ToString())
+                            else if (lastDocode != dr["DPCode"].ToString())
                             {
                                 strrpttext.Append(Getline());
                                 strrpttext.Append(clsReportUtil.PageBreak());
@@ -322,11 +316,11 @@ namespace bravoDor.BusinessRules.ReportClass
                             strrpttext.Append("\r\n\t" + m_rptcolhead);
                             lineCount = 3;
                         }
+                        totsubs += Convert.ToInt64(dr["Amt"].ToString());
                         strrpttext.Append(string.Format("\r\n\t{0,-20}{1,-30}{2,10}{3,20}", SNO.ToString(), dr["DPCode"].ToString(), dr["SANO"].ToString(), dr["Amt"].ToString()));
                         firstLine = false;
-                        // The grand Total appears when SNO equals the row count. That works only
-                        // if SNO was never reset by a "diff" change.
-                        if (dtrptCR.Rows.Count == SNO)
+                        // The last row closes its group with a Total.
+                        if (dtrptCR.Rows.IndexOf(dr) == dtrptCR.Rows.Count - 1)
                         {
                             strrpttext.Append(Getline());
                             strrpttext.Append(string.Format("\r\n\t{0,-20}{1,-25}{2,15}{3,15}", "Total", "", "", totsubs.ToString()));
@@ -957,8 +951,8 @@ namespace bravoDor.BusinessRules.ReportClass
                                 " </td></tr>";
 
                             // The final row of the data closes its group here with NPS,
-                            // contribution and total sums. As in the GPF report, a final row that
-                            // starts a new group gets no closing Total row.
+                            // contribution and total sums; a final row that starts a new group is
+                            // closed after the loop.
                             if (i == dtrptCR.Rows.Count - 1)
                             {
                                 nps += Convert.ToInt64(dtrptCR.Rows[i]["NPS"]);
@@ -1015,6 +1009,9 @@ namespace bravoDor.BusinessRules.ReportClass
                         total += Convert.ToInt64(dtrptCR.Rows[i]["Total"]);
                         strrpttext.Append(strData);
                     }
+                    int last = dtrptCR.Rows.Count - 1;
+                    if (last == 0 || Tocode + Docode != dtrptCR.Rows[last - 1]["Tocode"].ToString() + dtrptCR.Rows[last - 1]["Docode"].ToString())
+                        strrpttext.Append("<tr><td colspan='5'></td><td style='font-weight:bold;text-align:right'>Total</td><td>" + nps + "</td><td>" + contribution + "</td><td>" + total + "</td></tr>");
                     strrpttext.Append("</table>");
                     return strrpttext;
                 }
@@ -1202,6 +1199,9 @@ namespace bravoDor.BusinessRules.ReportClass
                         pfrefund = pfrefund + Convert.ToInt64(dtrptCR.Rows[i]["PfRefund"]);
                         strrpttext.Append(strData);
                     }
+                    int last = dtrptCR.Rows.Count - 1;
+                    if (last == 0 || Tocode + Docode != dtrptCR.Rows[last - 1]["Tocode"].ToString() + dtrptCR.Rows[last - 1]["Docode"].ToString())
+                        strrpttext.Append("<tr><td colspan='9' style='font-weight:bold;text-align:right'>Sum of Sub & Ref</td><td colspan='2' style='text-align:left'>" + amtcompare + "</td></tr><tr><td colspan='8'></td><td style='font-weight:bold;text-align:right'>Total</td><td>" + pfsubs + "</td><td>" + pfrefund + "</td></tr>");
                     strrpttext.Append("</table>");
                     return strrpttext;
                 }

@@ -33,8 +33,8 @@
     <asp:ListItem Value="">--Select--</asp:ListItem><asp:ListItem Value="+">+</asp:ListItem><asp:ListItem Value="-">-</asp:ListItem></asp:DropDownList>
   <asp:RequiredFieldValidator ID="rvDDLAMSign" runat="server" ControlToValidate="DDLAMSign" InitialValue="" ErrorMessage="Select AM Sign" Text="*" /></td></tr>
 </table>
-<uc1:CRDetails ID="CRDetails1" runat="server" />
 <asp:Label ID="lblMessage" runat="server" ForeColor="Red" /><br />
+<uc1:CRDetails ID="CRDetails1" runat="server" />
 <asp:Button ID="btnSave" runat="server" Text="Save" OnClick="btnSave_Click" />
 <asp:Button ID="btnDelete" runat="server" Text="Delete" CausesValidation="False" OnClick="btnDelete_Click" />
 <asp:Button ID="btnClear" runat="server" Text="Clear" CausesValidation="False" OnClick="btnClear_Click" />

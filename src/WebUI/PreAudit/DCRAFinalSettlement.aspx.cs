@@ -424,7 +424,7 @@ namespace bravoDor.WebUI.PreAudit
             this.Drpdesignaion.DataTextField = "Designation";
             Drpdesignaion.DataBind();
             Drpdesignaion.Items.Insert(0, StartingText);
-            Drpdesignaion.Items[0].Selected = true;
+            Drpdesignaion.SelectedIndex = 0;
             // This changes the value of the placeholder inserted at index 0 to "-1", so "no
             // choice" has a value different from the real codes.
             Drpdesignaion.SelectedItem.Value = "-1";
@@ -439,7 +439,7 @@ namespace bravoDor.WebUI.PreAudit
             this.Drpdept.DataTextField = "DepartmentName";
             Drpdept.DataBind();
             Drpdept.Items.Insert(0, StartingText);
-            Drpdept.Items[0].Selected = true;
+            Drpdept.SelectedIndex = 0;
             Drpdept.SelectedItem.Value = "-1";
 
         }
@@ -455,7 +455,7 @@ namespace bravoDor.WebUI.PreAudit
             // The items are always bound to drpDDO, but the placeholder is added to ddlList, so
             // the two only match when drpDDO is passed in.
             ddlList.Items.Insert(0, StartingText);
-            ddlList.Items[0].Selected = true;
+            ddlList.SelectedIndex = 0;
             ddlList.SelectedItem.Value = "-1";
         }
         #endregion

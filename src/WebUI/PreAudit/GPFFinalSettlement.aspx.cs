@@ -335,7 +335,7 @@ namespace bravoDor.WebUI.PreAudit
             // The prompt is inserted after binding so it stays at index 0 and is what gets
             // selected.
             Drpdept.Items.Insert(0, StartingText);
-            Drpdept.Items[0].Selected = true;
+            Drpdept.SelectedIndex = 0;
             // The prompt's value is changed to "-1" after it is inserted.
             Drpdept.SelectedItem.Value = "-1";
         }
@@ -552,7 +552,7 @@ namespace bravoDor.WebUI.PreAudit
             // The prompt goes into ddlList, while the data is bound to Drpgpfsuffix. The two only
             // agree when ddlList is Drpgpfsuffix, as in every call shown.
             ddlList.Items.Insert(0, StartingText);
-            ddlList.Items[0].Selected = true;
+            ddlList.SelectedIndex = 0;
             ddlList.SelectedItem.Value = "-1";
         }
         public void bindDesignation(string dept, string StartingText)
@@ -571,7 +571,7 @@ namespace bravoDor.WebUI.PreAudit
             Drpdesignaion.DataBind();
 
             Drpdesignaion.Items.Insert(0, StartingText);
-            Drpdesignaion.Items[0].Selected = true;
+            Drpdesignaion.SelectedIndex = 0;
             Drpdesignaion.SelectedItem.Value = "-1";
         }
         public void BindDDO(DropDownList ddlList, string StartingText)
@@ -591,7 +591,7 @@ namespace bravoDor.WebUI.PreAudit
 
             // The same rule holds here: the data goes into drpDDO and the prompt into ddlList.
             ddlList.Items.Insert(0, StartingText);
-            ddlList.Items[0].Selected = true;
+            ddlList.SelectedIndex = 0;
             ddlList.SelectedItem.Value = "-1";
 
 

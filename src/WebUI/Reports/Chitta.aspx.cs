@@ -299,12 +299,10 @@ namespace bravoDor.WebUI.Reports
                     SA05 = SA05 + Convert.ToInt32(a05);
                     SA06 = SA06 + Convert.ToInt32(a06);
                     // dailytotal is never reset in this method, so it carries over across days and
-                    // groups. It also has rowtotal added again further down, after tdailytotal has
-                    // taken its value.
+                    // groups.
                     dailytotal = dailytotal + rowtotal;
                     trowtotal = trowtotal + rowtotal;
                     tdailytotal = tdailytotal + dailytotal;
-                    dailytotal = dailytotal + rowtotal;
                     writer.Write(Convert.ToString(rowtotal).PadLeft(12, spacechar) + pipe + Convert.ToString(dailytotal).PadLeft(12, spacechar));
                     writer.WriteLine();
 

@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS GetCNRecordViewlist;
+DELIMITER //
+CREATE PROCEDURE GetCNRecordViewlist(IN `@TransdateTr` DATETIME, IN `@TOCode` VARCHAR(4))
+BEGIN
+  SELECT CN.TokenNo, CN.SANo, CN.Flag FROM CN JOIN P1 ON P1.TokenNo = CN.TokenNo WHERE DATE(P1.InputDate) = DATE(`@TransdateTr`) AND (`@TOCode` = '9999' OR SUBSTRING(P1.TokenNo, 5, 4) = `@TOCode`) ORDER BY CN.TokenNo;
+END //
+DELIMITER ;
