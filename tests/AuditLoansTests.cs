@@ -306,8 +306,8 @@ namespace bravoDor.Tests
             Post(site, "btnSave", "cboLoanType", "13", "cboBillSubCategory2", "075313", "txtGPFNo", "50002", "cboGpfSuffix", "AGS",
                 "txtSanctionOrder", "MV/52/17", "txtSanctionDate", "05/11/2026", "txtBasic", "26000", "txtName", "S. Lakshmi",
                 "drpDesignation", "Teacher", "txtnoinstall", "40", "txtFundsintimatedt", "06/11/2026");
-            Assert.Equal("Loan Already Sanctioned", site.TextOf("lblMessage"));
-            Post(site, "ImageButton1", "txtGPFNo", "50002", "cboGpfSuffix", "AGS");
+            AssertShows(site, ">Loan Already Sanctioned<");
+            site.PostBack(new Dictionary<string, string> { { "txtGPFNo", "50002" }, { "cboGpfSuffix", "AGS" } }, "ImageButton1", true);
             AssertShows(site, "MV/52/90");
         }
     }

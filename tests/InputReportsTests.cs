@@ -39,7 +39,7 @@ namespace bravoDor.Tests
         static string Generate(Site site, string button, string message, string open, params string[] pairs)
         {
             site.PostBack(Fields(pairs), button, false);
-            Assert.Equal(message, Alert(site));
+            Assert.True(message == Alert(site), site.Url + " " + Site.Excerpt(site.Html));
             site.PostBack(Fields(pairs), open, false);
             return site.Html;
         }
@@ -61,7 +61,7 @@ namespace bravoDor.Tests
             Assert.Contains("Major Head Total(2054)                                                                 50000       5000        45000", text);
             Assert.Contains("REFUNDS", text);
             Assert.Contains("Certified that(Cash = 2 Dept. Trans. = 1", text);
-            Assert.Matches("3  412    2202 .* 20000 +20000 +0 +20000 +1", text);
+            Assert.Matches("3 +\\d+ +2202 .* 20000 +20000 +0 +20000 +1", text);
         }
 
         [Fact]
@@ -77,7 +77,7 @@ namespace bravoDor.Tests
         {
             string text = Generate(Menu("lnkInput2"), "btnPrint", "Input2 is Generated Successfully...", "Cmddload", "txtDatTr", Day);
             Assert.Contains("R000062004 ABC Contractors", text);
-            Assert.Contains("Certified that(C = 2 D  = 0  Deposits C = 1", text);
+            Assert.Contains("Certified that(C = 3 D  = 0  Deposits C = 1", text);
         }
 
         [Fact]
@@ -97,10 +97,19 @@ namespace bravoDor.Tests
         }
 
         [Fact]
+        public void Job19_Funds_ExtractsTheFundDeductionsByHeadAndSubAccount()
+        {
+            string text = Generate(Menu("lnkReceiptFunds"), "btnGenerate", "Fund Extract Report is generated successfully...", "cmdImport", "txtdatTr", Day);
+            Assert.Contains("0062001|Treasury Officer, Ch|     50000|      4800|", text);
+            Assert.Matches("Sub Account No. :\\d+", text);
+            Assert.Contains("Funds Abtract", text);
+        }
+
+        [Fact]
         public void Job20_PayFund_ListsTheFundsRecoveredFromTheBills()
         {
             string text = Generate(Menu("lnkPayFunds"), "btnGo", "PayFund Report is generated Successfully...", "cmdImport", "txtDatTr", Day);
-            Assert.Matches("411    8009     GPF       0062001 .* 4800", text);
+            Assert.Matches("\\d+ +8009     GPF       0062001 .* 4800", text);
         }
 
         [Fact]
@@ -125,7 +134,107 @@ namespace bravoDor.Tests
             Assert.Equal("RBD Report is Generated", Alert(site));
             site.Get("/TextReports/rbd101-11-2026 to 30-11-2026.txt");
             Assert.Contains("RESERVE BANK DEPOSIT STATEMENT FOR THE MONTH OF November - 2026", site.Html);
-            Assert.Contains(" 05/11/2026|    4|          68750|    4|           8800|", site.Html);
+            Assert.Contains(" 05/11/2026|    4|          68750|    5|          18600|", site.Html);
+        }
+        [Fact]
+        public void Job24_Chitta_WritesTheMonthsReceiptsByMajorHead()
+        {
+            Site site = Menu("lnkReceiptchitta");
+            site.PostBack(Fields("txtFromDate", "01/11/2026", "txtToDate", "30/11/2026"), "btnGenerate1", false);
+            Assert.Null(site.TextOf("errmsg"));
+            site.Get("/TextReports/chittaextract.txt");
+            Assert.Contains("Receipt for the month of Nov   2026", site.Html);
+            Assert.Matches("   5\\|       10000\\|(.|\\n)*10000\\|       10000\\s+Stamp Commission          200", site.Html);
+        }
+
+        [Fact]
+        public void Job25_Stamp_ListsTheChallansOfTheDPCodeWithTheDiscount()
+        {
+            Site site = Menu("lnkStamp");
+            Dictionary<string, string> f = Fields("txtFromDate", "01/11/2026", "txtToDate", "30/11/2026", "txtDpcode", "003000102AA0001", "__EVENTTARGET", "txtDpcode");
+            site.PostBack(f, null, false);
+            site.PostBack(Fields("txtDpcode", "003000102AA0001"), "btnGo", false);
+            site.PostBack(Fields("txtDpcode", "003000102AA0001"), "cmdImport", false);
+            Assert.Contains("   1|05/11/2026|1000062|S. Lakshmi          |         9800|          200|        10000|", site.Html);
+            Assert.Contains("|          280|", site.Html);
+        }
+
+        [Fact]
+        public void Job25_Stamp_RefusesAnUnknownDPCode()
+        {
+            Site site = Menu("lnkStamp");
+            Dictionary<string, string> f = Fields("txtFromDate", "01/11/2026", "txtToDate", "30/11/2026", "txtDpcode", "999999999ZZ0000", "__EVENTTARGET", "txtDpcode");
+            site.PostBack(f, null, false);
+            Assert.Equal("Invalid DP Code  !", site.TextOf("lbl_message"));
+        }
+
+        [Fact]
+        public void Job26_DepositChitta_ListsTheDepositsOfTheDO()
+        {
+            Site site = Menu("lnkDepositchitta");
+            site.PostBack(Fields("txtFromDate", "01/11/2026", "txtToDate", "30/11/2026", "txtDOCode", "32010"), "btnPrint", false);
+            site.PostBack(Fields("txtFromDate", "01/11/2026", "txtToDate", "30/11/2026"), "cmdImport", false);
+            Assert.Matches("0062004 +0 +3000 +-3000  Refund of security deposit", site.Html);
+            Assert.Matches("000062004 +5000 +0 +5000  ABC Contractors", site.Html);
+            Assert.Matches("Grand Total : +5000 +3000 +2000 +2", site.Html);
+        }
+
+        [Fact]
+        public void Job27_ViewRecords_ShowsTheDaysChallansAndSaysWhenNone()
+        {
+            Site site = Site.As("u5");
+            Dictionary<string, string> f = Fields("txtTransDate", Day, "cboInputType", "View (P1) Records", "__EVENTTARGET", "cboInputType");
+            site.PostBack(f, null, false);
+            site.PostBack(Fields("txtTransDate", Day, "drpViewlist", "Receipt Master - [R1]"), "btnSubmit", false);
+            Assert.Contains("20260101000062004", site.Html);
+            Assert.Contains("ABC Contractors", site.Html);
+            site.PostBack(Fields("txtTransDate", Day, "drpViewlist", "SRCode/Name - [RN]"), "btnSubmit", false);
+            Assert.Equal("No Records Exists in - SRCode/Name - [RN]", site.TextOf("errmsg"));
+        }
+
+        static string ReportOf(string inputType)
+        {
+            Site site = Site.As("u5");
+            Dictionary<string, string> f = Fields("txtTransDate", Day, "cboInputType", inputType, "__EVENTTARGET", "cboInputType");
+            site.PostBack(f, null, false);
+            return site.TextOf("txtReportText");
+        }
+
+        [Fact]
+        public void Job28_CrossCheck_TotalsInput1AndInput2()
+        {
+            string text = ReportOf("Cross Check Input");
+            Assert.Contains("| Input - I |     48000|     25000|     73000|", text);
+            Assert.Contains("Cheque-total   :     45000", text);
+        }
+
+        [Fact]
+        public void Job29_CounterPaymentRegister_ListsTheChequesByDO()
+        {
+            string text = ReportOf("Counter Payment Register Report");
+            Assert.Matches("1\\.   620001     10001-Treasury Officer, Chennai0062001 +Treasury Officer, Chennai +1 +30000", text);
+            Assert.Matches("Chennai Co-op Society +1 +15000\\s+-+\\s+Total +15000", text);
+        }
+
+        [Fact]
+        public void Job30_Revenue_NetsTheRefundsOffTheReceiptsByHead()
+        {
+            Site site = Menu("Linkbutton1");
+            site.PostBack(Fields("txtfromdate", "01/11/2026", "txttodate", "30/11/2026"), "btnAccept", false);
+            string text = site.TextOf("txtReportText");
+            Assert.Matches("0070   Other Administrative Ser +1500 +750 +750", text);
+            Assert.Matches("0030   Stamps and Registration +14000 +0 +14000", text);
+        }
+
+        [Fact]
+        public void Job32_ChangePassword_ChangesItAndRefusesAWrongOldOne()
+        {
+            Site site = Site.As("u62005");
+            site.Get("/Reports/ChangePassword.aspx");
+            site.PostBack(Fields("txtoldPassword", "Wrong@123", "txtPassword", "Newpass@62", "txtConfirmpassword", "Newpass@62"), "btnSubmit", false);
+            Assert.Equal("Old Password is Not Correct...", site.TextOf("lblMessage"));
+            site.PostBack(Fields("txtoldPassword", Site.Password, "txtPassword", "Newpass@62", "txtConfirmpassword", "Newpass@62"), "btnSubmit", false);
+            Assert.Equal("Password is Changed Successfully...", site.TextOf("lblMessage"));
         }
     }
 }

@@ -105,7 +105,7 @@ namespace bravoDor.Tests
             site.PostBack(Fields("PayBreakup1$txtCode", ValueOf(site, "PayBreakup1_txtCode"), "PayBreakup1$txtAmount", "1200"), "PayBreakup1$btnAdd", false);
             site.PostBack(Fields("PayBreakup1$cboDesc", "012"), null, false);
             site.PostBack(Fields("PayBreakup1$txtCode", ValueOf(site, "PayBreakup1_txtCode"), "PayBreakup1$txtAmount", "300"), "PayBreakup1$btnAdd", false);
-            site.PostBack(Fields("txtxsrsa", "23", "txtDate", "15/05/2024", "rbtnas", "Less"), "btnSave", false);
+            site.PostBack(Fields("txtxsrsa", "412", "txtDate", "15/05/2024", "rbtnas", "Less"), "btnSave", false);
             Assert.Equal("Saved  Successfully", Alert(site));
             string token = ValueOf(site, "txtTokenNo");
             site.PostBack(Fields("txtTokenNo", token.Substring(8)), "ibtnTokenGo", true);
@@ -153,6 +153,51 @@ namespace bravoDor.Tests
             Assert.Equal("20/05/2024", ValueOf(site, "txtDateofTr"));
             Assert.Equal("Update", ValueOf(site, "btnSave"));
             Assert.Contains("205400095AA7739", site.Html);
+        }
+
+        // Job 28: an AM funds-remittance challan is saved under a new AM challan number and loaded again; a wrong funds code is refused.
+        [Fact]
+        public void AMFunds_SavedAndLoadedAgain()
+        {
+            Site site = Site.As("u20");
+            site.PostEvent("lnkAMFunds", "");
+            Site.AssertAt(site, "/AMReports/AMFunds.aspx");
+            Dictionary<string, string> f = new Dictionary<string, string>();
+            Post(site, f, null, "txtfundscode", "ZZ");
+            Assert.Equal("ZZ is not valid.", site.TextOf("lblMessage"));
+            Post(site, f, null, "txtfundscode", "SP");
+            Assert.Equal("801100105AA0009", ValueOf(site, "txtDPCode"));
+            Post(site, f, "btnSave", "DDLAMSign", "-", "txtDateofTr", "21/05/2024", "txtName", "R. Kumar", "txtSANo", "24", "txtRemarks", "short credit", "txtAmount", "750");
+            Assert.StartsWith("Data Saved. Challan Number is ", site.TextOf("lblMessage"));
+            string challan = site.TextOf("lblMessage").Substring(30);
+            site.PostBack(Fields("txtChallanNo", challan.Substring(8)), "ibtnTokenGo", true);
+            Assert.Equal("R. Kumar", ValueOf(site, "txtName"));
+            Assert.Equal("750", ValueOf(site, "txtAmount"));
+            Assert.Equal("Update", ValueOf(site, "btnSave"));
+        }
+
+        // Job 29: on its home page the AM user saves a receipt challan with two heads; it is loaded again; a wrong total is refused.
+        [Fact]
+        public void AMReceipt_SavedWithItsHeadsAndLoadedAgain()
+        {
+            Site site = Site.As("u20");
+            Site.AssertAt(site, "/AMReports/Recipt.aspx");
+            Dictionary<string, string> f = new Dictionary<string, string>();
+            Post(site, f, null, "cboType", "Cash", "cboDOType", "Non-Gazetted", "txtDateofTr", "22/05/2024", "DDLAMSign", "+", "txtSANo", "23");
+            Post(site, f, null, "txtDPCode", "0030");
+            Post(site, f, "AMReciptDetails1$btnAdd", "AMReciptDetails1$txtDPCode", "00102AA0002", "AMReciptDetails1$txtAmount", "1000");
+            Post(site, f, "AMReciptDetails1$btnAdd", "AMReciptDetails1$txtDPCode", "00103AA0004", "AMReciptDetails1$txtAmount", "250");
+            f.Remove("AMReciptDetails1$txtDPCode");
+            f.Remove("AMReciptDetails1$txtAmount");
+            Post(site, f, "btnSave", "txtBillAmount", "1200");
+            Assert.Equal("Bill Amount should match with Sum of Breakups.", site.TextOf("lblMessage"));
+            Post(site, f, "btnSave", "txtBillAmount", "1250");
+            Assert.StartsWith("Data Saved. Challan Number is ", site.TextOf("lblMessage"));
+            string challan = site.TextOf("lblMessage").Substring(30);
+            site.PostBack(Fields("txtChallanNo", challan.Substring(8)), "ibtnTokenGo", true);
+            Assert.Equal("1250", ValueOf(site, "txtBillAmount"));
+            Assert.Equal("22/05/2024", ValueOf(site, "txtDateofTr"));
+            Assert.Contains("003000103AA0004", site.Html);
         }
 
         [Fact]

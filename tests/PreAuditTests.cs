@@ -98,9 +98,9 @@ namespace bravoDor.Tests
             Shows(site, "Leave Particulars", "S.C.R. Register");
             Register("Pleaders.aspx");
         }
-    
+
         [Fact]
-        public void HistoryVolumes_ShowTheGpfAndFbfRowsOfTheBillsEmployee()
+        public void HistoryVolumes_ShowTheGpfFbfAndSpfRowsOfTheBillsEmployee()
         {
             Site site = Site.As("u2");
             Pick(site, "53002");
@@ -111,6 +111,9 @@ namespace bravoDor.Tests
             Pick(site, "53003").PostEvent("lnkbtnVolume", "");
             Site.AssertAt(site, "/PreAudit/FBFVolume.aspx");
             Shows(site, "M. Selvi", "FBF 19/2026", "Immediate Relief", "Final Settlement");
+            Pick(site, "53006").PostEvent("lnkbtnVolume", "");
+            Site.AssertAt(site, "/PreAudit/SPFVolume.aspx");
+            Shows(site, "SPF 8/2026", "SPF 2000", "Subscription", "Interest");
         }
 
         [Fact]
@@ -147,7 +150,7 @@ namespace bravoDor.Tests
             Change(site, "drpEMPSuffix", "AGS", "txtEMPIDNo", "53001");
             Shows(site, "M. Selvi Rani", "Trichy", "110");
         }
-    
+
         [Fact]
         public void EarningsThenDeductions_TotalTheMonthAndGiveTheNet()
         {
@@ -165,7 +168,7 @@ namespace bravoDor.Tests
             Shows(site, "Record Saved", "GPF");
             Assert.Equal("39500.00", site.TextOf("txtNetTotal"));
         }
-    
+
         [Fact]
         public void LeaveParticulars_SavesTheLeaveAndDebitsTheBalance()
         {
@@ -179,7 +182,7 @@ namespace bravoDor.Tests
             Assert.Equal((earned - 10).ToString(), ValueOf(site, "txtEarnedLEave"));
             Assert.DoesNotContain("Half Pay", Regex.Match(site.Html, "dgrdLeave.*</table>", RegexOptions.Singleline).Value);
         }
-    
+
         [Fact]
         public void LTCDetails_NumbersAndListsTheJourneys()
         {
@@ -228,7 +231,7 @@ namespace bravoDor.Tests
             Click(site, "lnkDelete");
             Assert.DoesNotContain("Sanction order not attached", site.Html);
         }
-    
+
         [Fact]
         public void OSRegister_SavesTheAdvanceAndItsAdjustment()
         {
@@ -246,7 +249,7 @@ namespace bravoDor.Tests
                 "txtChallenAmt", "500", "txtExcessPayment", "0", "txtAdjustmentDate", "06/12/2026");
             Shows(site, "Record Saved", "202601010053004", "3000.00", "06/12/2026");
         }
-    
+
         [Fact]
         public void Pleaders_ListsTheFeesPaidInTheCase()
         {
@@ -274,7 +277,7 @@ namespace bravoDor.Tests
             Submit(site, "btnAddNew", "txtTokenNo", "202601010053005", "txtGONO", "GO 5302", "txtPaidAmount", "8000");
             Shows(site, "Record saved", "GO 5301", "GO 5302", "42000.00", "15/11/2026");
         }
-    
+
         static Site Settlement(string link, string tapal, params string[] fields)
         {
             Site site = Site.As("u2");

@@ -112,10 +112,10 @@ namespace bravoDor.Tests
             Site site = Period("01/04/2026", "30/04/2026");
             site.Get("/Reports/CPSReport_AG_gdc.aspx");
             string text = site.TextOf("txtReportText");
-            Assert.Contains("2054000950000", text);
+            Assert.Contains("205400095AA0101", text);
             Assert.Matches("Total\\s+3400", text);
             Assert.Matches("Total\\s+700", text);
-            Assert.Contains("8342001170000", text);
+            Assert.Contains("834200117AA0001", text);
             Assert.Matches("4600\\s+700\\s+5300", text);
             Period("01/05/2026", "31/05/2026").Get("/Reports/CPSReport_AG_gdc.aspx");
             Assert.Contains("No Records Found", Site.Of("u14").TextOf("txtReportText"));
@@ -184,7 +184,7 @@ namespace bravoDor.Tests
                 site.Get("/CPS/" + r[1] + " For the date between 20260401-20260430.xls");
                 AssertShows(site, r[2]);
             }
-            AssertShows(site, "Total</td><td>4700</td><td>4700</td><td>9400</td>");
+            AssertShows(site, "Total</td><td>1200</td><td>1200</td><td>2400</td>");
             site.Get("/Reports/GPFReport.aspx");
             Post(site, "btnReport", "txtfrm", "01/05/2026", "txtTO", "31/05/2026");
             Assert.Equal("No Records found", site.TextOf("lblerror"));

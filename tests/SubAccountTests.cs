@@ -112,5 +112,141 @@ namespace bravoDor.Tests
             Assert.Contains("0063003", text);
             Assert.Contains("25000", text);
         }
+
+        [Fact]
+        public void AList_ListsTheGazettedOrNonGazettedVouchersWithDeductions()
+        {
+            string text = Report("clsAlistnew", "12");
+            Assert.Contains("0063001", text);
+            Assert.Contains("GPF", text);
+            Assert.Contains("3000", text);
+            Assert.DoesNotContain("0063002", text);
+        }
+
+        [Fact]
+        public void DList_ListsTheNonSelfDrawingVouchers()
+        {
+            string text = Report("DListnew", "15");
+            Assert.Contains("0063003", text);
+            Assert.Contains("25000", text);
+        }
+
+        [Fact]
+        public void BListG_ListsTheSelfDrawingOfficersVouchers()
+        {
+            string text = Report("BListG", "15");
+            Assert.Contains("202401010063006", text);
+            Assert.Contains("9000", text);
+            Assert.DoesNotContain("202401010063003", text);
+        }
+
+        [Fact]
+        public void BListNG_ListsTheVouchersOtherThanPay()
+        {
+            string text = Report("BListNG", "12");
+            Assert.Contains("0063004", text);
+            Assert.Contains("7000", text);
+            Assert.DoesNotContain("0063001", text);
+        }
+
+        [Fact]
+        public void CRReport_TotalsTheCashRecoveriesOfTheSubAccount()
+        {
+            string text = Report("CRReport", "12");
+            Assert.Contains("ABSTRACT", text);
+            Assert.Contains("Grand Total                            800.00", text);
+        }
+
+        [Fact]
+        public void ReceiptAbstracts_TotalTheChallansReceiptHeads()
+        {
+            string text = Report("ReceiptAbstract", "12");
+            Assert.Contains("1500", text);
+            Assert.Contains("600", text);
+            text = Report("Receipt2Abstract", "12");
+            Assert.Contains("0070", text);
+            Assert.Contains("1500", text);
+        }
+
+        [Fact]
+        public void Rcredit_ListsTheChallansCreditedToEachHead()
+        {
+            string text = Report("Rcredit", "12");
+            Assert.Contains("Stamp Vendor Ravi", text);
+            Assert.Contains("1500", text);
+        }
+
+        [Fact]
+        public void ReceiptDeduction_ScheduleListsTheChallanDeductions()
+        {
+            string text = Report("ReceiptDeduction", "12");
+            Assert.Contains("Credit List For  Stamps - Sale of Stamps", text);
+            Assert.Contains("50", text);
+        }
+
+        [Fact]
+        public void StampAccount_ListsTheStampDiscounts()
+        {
+            string text = Report("StampAccount", "12");
+            Assert.Contains("0063001", text);
+            Assert.Contains("50", text);
+        }
+
+        [Fact]
+        public void ReportPage_AsksToSaveBeforeOpeningThenSavesAndOpensTheFile()
+        {
+            Site site = Period("15");
+            site.Get("DLeafplan.aspx");
+            site.PostBack(null, "Imagebutton1", true);
+            Assert.Equal("Please Save the Report", site.TextOf("lblMessage"));
+            site.Get("BListG.aspx");
+            site.PostBack(null, "imgSave", true);
+            Assert.Contains("Report is saved into", site.TextOf("lblMessage"));
+            site.PostBack(null, "Imagebutton1", true);
+            Site.AssertAt(site, "/AGReports/bltg15.txt");
+            Assert.Contains("202401010063006", site.Html);
+        }
+
+        [Fact]
+        public void LoanList_ListsTheLoanDeductionsWithAnAbstract()
+        {
+            string text = Report("Loanl", "12");
+            Assert.Contains("GPF", text);
+            Assert.Contains("3000", text);
+            Assert.Contains("400", text);
+        }
+
+        [Fact]
+        public void MhAbst_SummarisesEachListByMajorHead()
+        {
+            string text = Report("MhAbst", "12");
+            Assert.Contains("MAJOR HEAD ABSTRACT", text);
+            Assert.Contains("48000", text);
+            Assert.Contains("4000", text);
+        }
+
+        [Fact]
+        public void ConsAbst_ConsolidatesTheSubAccountsLists()
+        {
+            string text = Report("ConsAbst", "12");
+            Assert.Contains("Consolidated Abstract", text);
+            Assert.Contains("22600", text);
+        }
+
+        [Fact]
+        public void BListPen_ListsThePensionVouchersWithTheirPPO()
+        {
+            string text = Report("BListPen", "15");
+            Assert.Contains("PPO63007", text);
+            Assert.Contains("15000", text);
+        }
+
+        [Fact]
+        public void PwdBlistNG_ListsTheWorksVouchers()
+        {
+            string text = Report("PwdBlistNG", "15");
+            Assert.Contains("0063008", text);
+            Assert.Contains("30000", text);
+        }
     }
 }

@@ -12,6 +12,7 @@ BEGIN
     ExtractValue(x, '/root/@grosspay'), ExtractValue(x, '/root/@npay'), 0, ExtractValue(x, '/root/@noc'),
     STR_TO_DATE(ExtractValue(x, '/root/@billPassedDate'), '%d/%m/%Y'), ExtractValue(x, '/root/@inputby'), NOW(),
     ExtractValue(x, '/root/@AMDate'), ExtractValue(x, '/root/@AMSign'));
+  UPDATE Challan_Details SET LastAMChallanNo = GREATEST(IFNULL(LastAMChallanNo, 0), c MOD 1000000) WHERE STOCode = SUBSTRING(c, 5, 4);
   WHILE i <= ExtractValue(x, 'count(/root/NewDataSet/*)') DO
     INSERT INTO R4 (ChallanNo, SlNo, DPCode, Amount, Remarks) VALUES (c, i,
       ExtractValue(x, CONCAT('/root/NewDataSet/*[', i, ']/Code')), ExtractValue(x, CONCAT('/root/NewDataSet/*[', i, ']/Amount')),

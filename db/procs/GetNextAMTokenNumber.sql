@@ -2,8 +2,8 @@ DROP PROCEDURE IF EXISTS GetNextAMTokenNumber;
 DELIMITER //
 CREATE PROCEDURE GetNextAMTokenNumber(IN `@TOCode` VARCHAR(4))
 BEGIN
-  -- RETURN the serial of the office's next token, taken for an AM token (the counter goes on after it).
-  UPDATE Challan_Details SET LastTokenNo = IFNULL(LastTokenNo, 0) + 1 WHERE STOCode = `@TOCode`;
-  SELECT LastTokenNo INTO @__ret FROM Challan_Details WHERE STOCode = `@TOCode`;
+  -- RETURN the serial of the office's next AM token, taken now.
+  UPDATE Challan_Details SET LastAMTokenNo = IFNULL(LastAMTokenNo, 0) + 1 WHERE STOCode = `@TOCode`;
+  SELECT LastAMTokenNo INTO @__ret FROM Challan_Details WHERE STOCode = `@TOCode`;
 END //
 DELIMITER ;

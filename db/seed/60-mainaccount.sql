@@ -44,5 +44,5 @@ INSERT INTO R2 (ChallanNo, SlNo, DPCode, Amount, Remarks) VALUES (20240101006000
   (202401010060003, 1, '003000102AA0101', 5000, 'Stamps sold');
 INSERT INTO R4 (ChallanNo, SlNo, DPCode, Amount, Remarks) VALUES (202401010060001, 1, '220201101AA0209', 900, 'Excess pay recovered');
 
--- Sub-accounts known to the AM desk.
-INSERT IGNORE INTO SAMHCode (SUBACCOUNT, MHCODE) VALUES ('23', '2054'), ('24', '2202'), ('27', '7610');
+-- AM token and challan serials of the office start after 60000.
+UPDATE Challan_Details SET LastAMTokenNo = 60000, LastAMChallanNo = 60000 WHERE STOCode = '0101';

@@ -1,4 +1,4 @@
--- Input desk daily reports (issue 22): bills and challans keyed on 05/11/2026, as the input and receipt jobs write them.
+-- Input desk daily reports (issue 22): bills and challans keyed on 05/11/2026, as the input and receipt jobs and the day's fix-ups leave them.
 INSERT INTO P1 (TokenNo, Nature, PaymentType, DOType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, Part, InputBy, gpf_ppo, CVno, Remarks, SubAccountNo, InputDate) VALUES
   (202601010062001, 'P', 'C', 'N', '10001', '205400095AA', 50000, 5000, 45000, 2, 1, 1, 1, 'u5', '', '', '', '411', '2026-11-05 10:00:00'),
   (202601010062002, 'O', 'D', 'N', '10002', '220201101AA', 20000, 0, 20000, 1, 0, 0, 1, 'u5', '', '', '', '412', '2026-11-05 10:10:00'),
@@ -37,3 +37,6 @@ INSERT INTO R3 (ChallanNo, SlNo, MHCode, DPCode, Amount) VALUES
 INSERT INTO ChequeInd (TokenNo, ChequeType, MemberNo, MemberName, Amount, DOCode, TOCode, ChequeNo, ChequeDate, ChequePrinted) VALUES
   (202601010062001, 'IND', 1, 'Treasury Officer, Chennai', 30000, '10001', '0101', '620001', '2026-11-05', 1),
   (202601010062001, 'IND', 2, 'Chennai Co-op Society', 15000, '10001', '0101', '620002', '2026-11-05', 1);
+-- An input user of this module's own, whose password the change-password test changes.
+INSERT INTO masUsers (UserId, UserName, OriginalPassword, SecondaryPassword, UserTypeID, StatusID, TOCode) VALUES
+  ('u62005', 'Input Reports', 'F1-5B-3B-D4-AA-F2-5B-69-45-8C-DB-90-B7-2B-7C-A6', 'sec123', 5, 'A', '0101');

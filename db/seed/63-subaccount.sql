@@ -21,3 +21,17 @@ INSERT INTO P1 (TokenNo, Nature, PaymentType, DOType, DOCode, DPCode, GPay, Dedu
 INSERT INTO CN (TokenNo, SANo, Flag) VALUES (202401010063005, '12', 'S');
 INSERT INTO P2 (TokenNo, DPCode, Amt, Part, OrderNo) VALUES (202401010063005, '220201101JA0502', 4000, '1', 1);
 INSERT INTO P3 (TokenNo, MHCode, DPCode, Amt, OrderNo, SANo) VALUES (202401010063005, '8443', '844300101AA0101', 400, 1, '12');
+INSERT INTO P1 (TokenNo, Nature, PaymentType, DOType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, Part, InputBy, chequeno, InputDate, `date`) VALUES
+  (202401010063006, 'P', 'C', 'S', '63001', '205400095AA0114', 9000, 0, 9000, 1, 0, 0, 1, 'u5', '630006', '2024-05-22 11:00:00', '2024-05-22');
+INSERT INTO CN (TokenNo, SANo, Flag) VALUES (202401010063006, '15', 'S');
+INSERT INTO P2 (TokenNo, DPCode, Amt, Part, OrderNo) VALUES (202401010063006, '205400095AA0114', 9000, '1', 1);
+INSERT IGNORE INTO BudMini (MH_SM_MI, Descr1) VALUES ('007000800', 'Other Administrative Services - Other Receipts'), ('004900110', 'Interest Receipts'), ('003002102', 'Stamps - Sale of Stamps');
+INSERT INTO R1 (ChallanNo, TOCode, Nature, PaymentType, DOType, DOCode, DPCode, GPay, NPay, Deduction, NOC, Remitter, SANo, `date`, InputBy, InputDate) VALUES
+  (202401010063001, '0101', 'R', 'C', 'N', '63002', '007000800AA0000', 2100, 2050, 50, 1, 'Stamp Vendor Ravi', '12', '2024-05-10', 'u19', '2024-05-10 12:00:00');
+INSERT INTO R2 (ChallanNo, SlNo, DPCode, Amount) VALUES (202401010063001, 1, '007000800AA0000', 1500), (202401010063001, 2, '004900110AA0000', 600);
+INSERT INTO R3 (ChallanNo, SlNo, MHCode, DPCode, Amount, SubAccountNo) VALUES (202401010063001, 1, '0030', '003002102AA0000', 50, '12');
+INSERT INTO P1 (TokenNo, Nature, PaymentType, DOType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, Part, InputBy, gpf_ppo, chequeno, InputDate, `date`) VALUES
+  (202401010063007, 'N', 'C', 'N', '63001', '207101101AA3001', 15000, 0, 15000, 1, 0, 0, 1, 'u5', 'PPO63007', '630007', '2024-05-23 11:00:00', '2024-05-23'),
+  (202401010063008, 'W', 'C', 'N', '63002', '505400337AA0801', 30000, 0, 30000, 1, 0, 0, 1, 'u5', NULL, '630008', '2024-05-24 11:00:00', '2024-05-24');
+INSERT INTO CN (TokenNo, SANo, Flag) VALUES (202401010063007, '15', 'S'), (202401010063008, '15', 'S');
+INSERT INTO P2 (TokenNo, DPCode, Amt, Part, OrderNo) VALUES (202401010063007, '207101101AA3001', 15000, '1', 1), (202401010063008, '505400337AA0801', 30000, '1', 1);

@@ -3,5 +3,7 @@ CREATE TABLE Challan_Details (
   ChallanYear SMALLINT,
   LastChallanNo BIGINT,
   LastTokenNo BIGINT,
-  LastDepositNo BIGINT DEFAULT 0
+  LastDepositNo BIGINT DEFAULT 0,
+  LastAMChallanNo BIGINT DEFAULT 0,
+  LastAMTokenNo BIGINT DEFAULT 0
 );

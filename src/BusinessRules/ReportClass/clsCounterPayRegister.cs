@@ -10,7 +10,7 @@ namespace bravoDor.BusinessRules.ReportClass
 {
     /// <summary>
     /// Builds the counter payment register for one date. Consecutive rows with the same DOCode and
-    /// ChequeNo form one cheque, and a Total block is printed when either changes.
+    /// ChequeNo form one cheque, and a Total block is printed when either changes and after the last one.
     /// </summary>
     public class clsCounterPayRegister
     {
@@ -181,6 +181,9 @@ namespace bravoDor.BusinessRules.ReportClass
                         bchkchk = true;
                         VrCount = 0;
                     }
+                    strrpttext.Append(string.Format("\r\n{0,75}{1,-25}", spaceChar, "-".PadLeft(15, '-')));
+                    strrpttext.Append(string.Format("\r\n{0,75}{1,10}{2,15}", spaceChar, "Total", Amount.ToString()));
+                    strrpttext.Append(string.Format("\r\n{0,75}{1,-25}", spaceChar, "-".PadLeft(15, '-')));
                 }
             }
 

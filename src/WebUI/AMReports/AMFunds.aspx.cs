@@ -292,7 +292,7 @@ namespace bravoDor.WebUI.AMReports
             {
                 long ilngChallanNo = 0;
                 //getNextChallanNo
-                ilngChallanNo=receipts.GetNextAMChallanNo(Session["TOCode"].ToString());
+                ilngChallanNo = Convert.ToInt64(CboChallanYear.SelectedValue + DrpStocode.SelectedValue + receipts.GetNextAMChallanNo(Session["TOCode"].ToString()).ToString().PadLeft(6, '0'));
                 _isInsert = receipts.AMReceiptsFundsIns(
                     cboType.SelectedItem.Value, cboDOType.SelectedItem.Value, txtName.Text, txtDPCode.Text, txtSANo.Text, txtSRCode.Text, txtRemarks.Text, Convert.ToInt64 (txtAmount.Text),
                     PAY_NATURE, date, Session["userid"].ToString(), gFundsCode, Session["TOCode"].ToString(),DDLAMSign.SelectedItem.Text);

@@ -316,7 +316,7 @@ namespace bravoDor.WebUI.AMReports
             try
             {
                 lblMessage.Text = "";
-                ChallanNo = receipts.GetNextAMChallanNo(Session["TOCode"].ToString());
+                ChallanNo = Convert.ToInt64(CboChallanYear.SelectedValue + DrpStocode.SelectedValue + receipts.GetNextAMChallanNo(Session["TOCode"].ToString()).ToString().PadLeft(6, '0'));
 
                 string r1Xml = getr1Xml();
                 string r2Xml = getr2Xml();

@@ -190,7 +190,7 @@ namespace bravoDor.WebUI.Input
                             m_objrptcheck.FixReceiptSubAccountAM(txtTransDate.Text.Trim(), (Session["stocode"]).ToString());
                             m_objrptcheck.P2DemandNoAllocationAM(txtTransDate.Text.Trim(), (Session["stocode"]).ToString());
                             m_objrptcheck.R2DemandNoAllocationAM(txtTransDate.Text.Trim(), (Session["stocode"]).ToString());
-                            Server.Transfer("../Reports/ReportHome.aspx");
+                            Response.Redirect("../Reports/ReportHome.aspx");
                         }
                     }
                  }

@@ -288,6 +288,7 @@ namespace bravoDor.WebUI.Reports
 					this.lineCount = 0;
 				}
 				}
+			}
 				writer.WriteLine();
 				writer.WriteLine(exList1);
 				writer.WriteLine(spc);
@@ -314,7 +315,6 @@ namespace bravoDor.WebUI.Reports
 					MhTot= 0;
 					this.writeDashLine();
 				}
-			}
 		}
 
 		private void cmdImport_Click(object sender, System.EventArgs e)

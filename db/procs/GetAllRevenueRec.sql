@@ -1,0 +1,8 @@
+DROP PROCEDURE IF EXISTS GetAllRevenueRec;
+DELIMITER //
+CREATE PROCEDURE GetAllRevenueRec()
+BEGIN
+  -- The revenue (receipt) major heads, 0000-1999.
+  SELECT LEFT(MHCODE, 4) AS mhcode, MIN(LEFT(`DESC`, 40)) AS descr FROM BudSub WHERE LEFT(MHCODE, 4) < '2000' GROUP BY LEFT(MHCODE, 4) ORDER BY mhcode;
+END //
+DELIMITER ;

@@ -1,0 +1,9 @@
+DROP PROCEDURE IF EXISTS GetDataForClistAbst;
+DELIMITER //
+CREATE PROCEDURE GetDataForClistAbst(IN `@SANo` VARCHAR(3), IN `@Fromdate` DATETIME, IN `@Todate` DATETIME, IN `@TOCode` VARCHAR(4))
+BEGIN
+  -- C-list (nature U) gross and deduction of the period's bills of the sub-account, by major head.
+  SELECT LEFT(p.DPCode, 4) AS mhcode, CAST(SUM(p.GPay) AS SIGNED) AS gpay, CAST(SUM(IFNULL(p.Deduction, 0)) AS SIGNED) AS deduction
+  FROM P1 p LEFT JOIN CN n ON n.TokenNo = p.TokenNo WHERE p.Nature = 'U' AND IFNULL(p.AMSign, '') = '' AND SUBSTRING(p.TokenNo, 5, 4) = `@TOCode` AND IFNULL(n.SANo, p.SRSANo) = `@SANo` AND IFNULL(p.`date`, DATE(p.InputDate)) BETWEEN DATE(`@Fromdate`) AND DATE(`@Todate`) GROUP BY 1 ORDER BY 1;
+END //
+DELIMITER ;

@@ -1,0 +1,8 @@
+DROP PROCEDURE IF EXISTS GetGPFAmountforBListNGPWD;
+DELIMITER //
+CREATE PROCEDURE GetGPFAmountforBListNGPWD(IN `@tokenno` BIGINT)
+BEGIN
+  -- The voucher's GPF (8009) deductions (P3).
+  SELECT CAST(IFNULL(SUM(Amt), 0) AS SIGNED) FROM P3 WHERE TokenNo = `@tokenno` AND LEFT(DPCode, 4) = '8009';
+END //
+DELIMITER ;

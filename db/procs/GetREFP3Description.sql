@@ -1,0 +1,8 @@
+DROP PROCEDURE IF EXISTS GetREFP3Description;
+DELIMITER //
+CREATE PROCEDURE GetREFP3Description(IN `@DPCode` VARCHAR(15))
+BEGIN
+  -- Subject of a deduction head.
+  SELECT MIN(Subject) FROM RefP3 WHERE LEFT(DPCode, 11) = LEFT(`@DPCode`, 11);
+END //
+DELIMITER ;

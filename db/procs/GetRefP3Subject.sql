@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS GetRefP3Subject;
+DELIMITER //
+CREATE PROCEDURE GetRefP3Subject()
+BEGIN
+  SELECT `Order` AS order1, Subject AS subject FROM RefP3 WHERE `Order` IS NOT NULL ORDER BY `Order`;
+END //
+DELIMITER ;

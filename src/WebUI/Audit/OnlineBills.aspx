@@ -1,1 +1,0 @@
-../audit/OnlineBills.aspx
