@@ -171,6 +171,7 @@ namespace bravoDor.Tests
             Assert.Equal("User already logged in to application.", second.TextOf("lblMessage"));
             Site admin = Site.As("u6");
             admin.Get("ManageUsers.aspx");
+            Post(admin, "btnSearch", "txtuser", "U30008");
             AssertShows(admin, "U30008");
             Post(admin, "btnRemove", "txtuser", "U30008");
             AssertShows(admin, "Deleted Successfully...");

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -213,6 +214,15 @@ namespace bravoDor.Tests
             AssertShows(site, "Bill saved successfully.");
         }
 
+        // The control of the grid row that shows the text (other modules' rows may stand before it).
+        static string InRow(Site site, string text, string pattern)
+        {
+            foreach (Match tr in Regex.Matches(WebUtility.HtmlDecode(site.Html), "<tr.*?</tr>", RegexOptions.Singleline))
+                if (tr.Value.Contains(text))
+                    return Regex.Match(tr.Value, pattern).Groups[1].Value;
+            return null;
+        }
+
         static string[] Join(string[] a, params string[] b)
         {
             List<string> all = new List<string>(a);
@@ -352,11 +362,11 @@ namespace bravoDor.Tests
             site.PostEvent("LinkMHChange", "");
             Site.AssertAt(site, "/audit/ApproveMHCodeChange.aspx");
             AssertShows(site, "202601010050018", "202601010050021");
-            site.PostEvent("lnkToken", "");
+            site.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", InRow(site, "202601010050018", "__doPostBack\\('([^']*lnkToken)") } }, null, false);
             AssertShows(site, "220201101AA0105");
             site.PostBack(null, "btnApprove", false);
             AssertShows(site, "202601010050018Approved successfully.");
-            string reject = site.NameOf("chkReject");
+            string reject = InRow(site, "202601010050021", "name=\"([^\"]*chkReject)\"");
             site.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", reject }, { reject, "on" } }, null, false);
             AssertShows(site, "202601010050021 Rejected successfully.");
         }

@@ -145,7 +145,9 @@ namespace bravoDor.Tests
             Post(site, f, "CRDetails1$btnAdd", "CRDetails1$txtDPCode", "00095AA7739", "CRDetails1$txtAmount", "300");
             f.Remove("CRDetails1$txtDPCode");
             f.Remove("CRDetails1$txtAmount");
-            Post(site, f, "btnSave");
+            Post(site, f, "btnSave", "txtBillAmount", "700");
+            Assert.Equal("PayBreakup is not matching Challan Amount", site.TextOf("lblMessage"));
+            Post(site, f, "btnSave", "txtBillAmount", "800");
             Assert.StartsWith("Challan Number is ", site.TextOf("lblMessage"));
             string challan = site.TextOf("lblMessage").Substring(18);
             site.PostBack(Fields("txtChallanNo", challan.Substring(8)), "ibtnTokenGo", true);

@@ -248,5 +248,14 @@ namespace bravoDor.Tests
             Assert.Contains("0063008", text);
             Assert.Contains("30000", text);
         }
+
+        [Fact]
+        public void BListNG_SendsSubAccount27EToItsPensionList()
+        {
+            Site site = Period("27e");
+            site.Get("BListNG.aspx");
+            Site.AssertAt(site, "/SAReports/BList27E.aspx");
+            Assert.Contains("PPO63009", site.TextOf("txtReportText"));
+        }
     }
 }

@@ -2,13 +2,13 @@ DROP PROCEDURE IF EXISTS AllocateVnoBpen;
 DELIMITER //
 CREATE PROCEDURE AllocateVnoBpen(IN `@SANo` VARCHAR(3), IN `@Fromdate` DATETIME, IN `@Todate` DATETIME, IN `@dotype` VARCHAR(1), IN `@TOCode` VARCHAR(4))
 BEGIN
-  -- Numbers, in token order, the period's pension vouchers (nature N) of the DO type of the sub-account that have no voucher number yet,
+  -- Numbers, in token order, the period's pension and aid vouchers (natures N, S) of the DO type of the sub-account that have no voucher number yet,
   -- after the highest number already given in the office and period.
   SET @vno = (SELECT IFNULL(MAX(VoucherNo), 0) FROM P1 WHERE SUBSTRING(TokenNo, 5, 4) = `@TOCode`
     AND IFNULL(`date`, DATE(InputDate)) BETWEEN DATE(`@Fromdate`) AND DATE(`@Todate`));
   UPDATE P1 SET VoucherNo = (@vno := @vno + 1)
   WHERE VoucherNo IS NULL AND TokenNo IN (SELECT TokenNo FROM (SELECT p.TokenNo FROM P1 p LEFT JOIN CN n ON n.TokenNo = p.TokenNo
-    WHERE p.Nature = 'N' AND p.DOType = `@dotype` AND SUBSTRING(p.TokenNo, 5, 4) = `@TOCode` AND IFNULL(n.SANo, p.SRSANo) = `@SANo` AND IFNULL(p.`date`, DATE(p.InputDate)) BETWEEN DATE(`@Fromdate`) AND DATE(`@Todate`)) x)
+    WHERE p.Nature IN ('N', 'S') AND p.DOType = `@dotype` AND SUBSTRING(p.TokenNo, 5, 4) = `@TOCode` AND IFNULL(n.SANo, p.SRSANo) = `@SANo` AND IFNULL(p.`date`, DATE(p.InputDate)) BETWEEN DATE(`@Fromdate`) AND DATE(`@Todate`)) x)
   ORDER BY TokenNo;
 END //
 DELIMITER ;
