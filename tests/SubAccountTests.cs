@@ -257,5 +257,14 @@ namespace bravoDor.Tests
             Site.AssertAt(site, "/SAReports/BList27E.aspx");
             Assert.Contains("PPO63009", site.TextOf("txtReportText"));
         }
+
+        [Fact]
+        public void BListNG27D1_ListsThe27DChequesByDivision()
+        {
+            string text = Report("BListNG27D1", "27D");
+            Assert.Contains("Executive Engineer, PWD Division", text);
+            Assert.Contains("630010", text);
+            Assert.Contains("42000", text);
+        }
     }
 }

@@ -39,3 +39,8 @@ INSERT INTO P1 (TokenNo, Nature, PaymentType, DOType, DOCode, DPCode, GPay, Dedu
   (202401010063009, 'N', 'C', 'N', '63001', '207101101AA3001', 11000, 0, 11000, 1, 0, 0, 1, 'u5', 'PPO63009', '630009', '2024-05-27 11:00:00', '2024-05-27');
 INSERT INTO CN (TokenNo, SANo, Flag) VALUES (202401010063009, '27E', 'S');
 INSERT INTO P2 (TokenNo, DPCode, Amt, Part, OrderNo) VALUES (202401010063009, '207101101AA3001', 11000, '1', 1);
+INSERT IGNORE INTO DdoMas (DOCODE, TOCode, DODESC, SUBCODE, MAIN_DOCODE) VALUES ('63010', '0101', 'Executive Engineer, PWD Division', '01', '63010'), ('63011', '0101', 'Assistant Engineer, PWD Sub Division', '01', '63010');
+INSERT INTO P1 (TokenNo, Nature, PaymentType, DOType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, Part, InputBy, chequeno, InputDate, `date`) VALUES
+  (202401010063010, 'W', 'C', 'N', '63011', '505400337AA0801', 42000, 0, 42000, 1, 0, 0, 1, 'u5', '630010', '2024-05-28 11:00:00', '2024-05-28');
+INSERT INTO CN (TokenNo, SANo, Flag) VALUES (202401010063010, '27D', 'S');
+INSERT INTO P2 (TokenNo, DPCode, Amt, Part, OrderNo) VALUES (202401010063010, '505400337AA0801', 42000, '1', 1);
