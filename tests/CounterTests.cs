@@ -196,6 +196,18 @@ namespace bravoDor.Tests
             Site.AssertAt(site, "/Counter/EcsNewCounterMain.aspx");
         }
 
+        // Job 8: the counter's report menu opens the TNTC 70A register for the chosen unit and dates.
+        [Fact]
+        public void CounterReport_OpensTheTntc70aRegister()
+        {
+            Site site = Site.As("u1");
+            site.Get("/Counter/CounterReport.aspx");
+            site.PostEvent("lnkTNTC", "");
+            Site.AssertAt(site, "/MiseReports/TNTC70A.aspx");
+            Post(site, null, "btnView", "DDLBAS", "1", "DDLUnit", "2", "txtFromDate", "02/12/2026", "txtTODate", "12/12/2026");
+            Assert.Contains("TNTC70A&amp;rs:Command=Render&amp;BAS=1&amp;Unit=2&amp;FromDate=12/02/2026", site.Html);
+        }
+
         // The budget check: a bill beyond the DO's allotment for the head is refused.
         [Fact]
         public void AcceptBill_BeyondTheBudgetIsRefused()

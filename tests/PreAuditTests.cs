@@ -117,6 +117,40 @@ namespace bravoDor.Tests
         }
 
         [Fact]
+        public void TelephoneVolume_ListsTheBillsOfTheTelephoneJustSaved()
+        {
+            Site site = Pick(Site.As("u2"), "53008");
+            Change(site, "cboBillSubCategory1", "115300");
+            Change(site, "cboOfficeCode", "53001");
+            site.PostBack(Form("cboOfficeCode", "53001", "MonthCombo1$cboMonth", "November", "YearCombo1$cboYear", "2026", "txtPreviousReading", "1490",
+                "txtCurrentReading", "1600", "txtBillDate", "01/12/2026", "cboChallan", "No"), "btnSave", false);
+            Assert.Equal("Bill saved successfully.", site.TextOf("lblMessage1"));
+            site.PostEvent("lnkbtnVolume", "");
+            Change(site, "drpvolume", "../PreAudit/TelphoneVolume.aspx");
+            Shows(site, "0452530001", "1350", "1600");
+        }
+
+        [Fact]
+        public void NGPayBill_RegistersThePayBillJustSaved()
+        {
+            Site site = Pick(Site.As("u2"), "53007");
+            Change(site, "cboBillSubCategory1", "010200");
+            site.PostBack(Form("MonthCombo1$cboMonth", "January", "YearCombo1$cboYear", "2026", "MonthCombo2$cboMonth", "February", "YearCombo2$cboYear", "2026",
+                "txtGross", "50000", "txtDeductions", "2500", "txtPtax", "200", "txtNsdtotal", "700"), "btnSave", false);
+            Assert.Equal("Saved successfully.", site.TextOf("lblsaved"));
+            site.PostEvent("lnkbtnVolume", "");
+            Change(site, "drpvolume", "../PreAudit/NGPaybill.aspx");
+            Assert.Equal("50000", ValueOf(site, "txtgross"));
+            Submit(site, "btnAddNew", "txtslo", "SLO 5301", "MonthCombo1$cboMonth", "November");
+            Submit(site, "btnAddNew", "txttokenno", "202601010053001", "txtgross", "42000");
+            Shows(site, "Record Saved!", "202601010053007", "50000.00", "42000.00", "SLO 5301");
+            Click(site, "lnkEdit");
+            Assert.Equal("42000.00", ValueOf(site, "txtgross"));
+            Submit(site, "btnAddNew", "txtgross", "43000");
+            Shows(site, "43000.00", "50000.00");
+        }
+
+        [Fact]
         public void TAVolume_SavesTheVisitOfTheBillAndListsIt()
         {
             Site site = Volume("u2", "53004");

@@ -22,7 +22,6 @@ namespace bravoDor.Tests
             Site site = Period(sano);
             site.Get(page + ".aspx");
             Site.AssertPageRendered(site);
-            System.IO.File.WriteAllText("/work/runs/sareports/sa_" + page + ".txt", site.Html);
             return site.TextOf("txtReportText");
         }
 
@@ -265,6 +264,17 @@ namespace bravoDor.Tests
             Assert.Contains("Executive Engineer, PWD Division", text);
             Assert.Contains("630010", text);
             Assert.Contains("42000", text);
+        }
+
+        [Fact]
+        public void BList27b_ListsOtherStatesPensionsWithAnAbstract()
+        {
+            Site site = Period("27B");
+            site.Get("BListNG.aspx");
+            Site.AssertAt(site, "/SAReports/BList27b.aspx");
+            string text = site.TextOf("txtReportText");
+            Assert.Contains("PPO63011", text);
+            Assert.Contains("8000", text);
         }
     }
 }

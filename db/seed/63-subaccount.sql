@@ -44,3 +44,7 @@ INSERT INTO P1 (TokenNo, Nature, PaymentType, DOType, DOCode, DPCode, GPay, Dedu
   (202401010063010, 'W', 'C', 'N', '63011', '505400337AA0801', 42000, 0, 42000, 1, 0, 0, 1, 'u5', '630010', '2024-05-28 11:00:00', '2024-05-28');
 INSERT INTO CN (TokenNo, SANo, Flag) VALUES (202401010063010, '27D', 'S');
 INSERT INTO P2 (TokenNo, DPCode, Amt, Part, OrderNo) VALUES (202401010063010, '505400337AA0801', 42000, '1', 1);
+INSERT INTO P1 (TokenNo, Nature, PaymentType, DOType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, Part, InputBy, gpf_ppo, chequeno, InputDate, `date`) VALUES
+  (202401010063011, 'N', 'C', 'N', '63001', '207101101AA3001', 8000, 0, 8000, 1, 0, 0, 1, 'u5', 'PPO63011', '630011', '2024-05-29 11:00:00', '2024-05-29');
+INSERT INTO CN (TokenNo, SANo, Flag) VALUES (202401010063011, '27B', 'S');
+INSERT INTO P2 (TokenNo, DPCode, Amt, Part, OrderNo) VALUES (202401010063011, '207101101AA3001', 8000, '1', 1);

@@ -23,12 +23,12 @@ namespace bravoDor.WebUI.Counter
 
         protected void lnkGeneral_Click(object sender, System.EventArgs e)
         {
-            Response.Redirect("/webui/MiseReports/GeneralTNTC70A.aspx");
+            Response.Redirect("../MiseReports/GeneralTNTC70A.aspx");
         }
 
         protected void lnkTNTC_Click(object sender, System.EventArgs e)
         {
-            Response.Redirect("/webui/MiseReports/TNTC70A.aspx");
+            Response.Redirect("../MiseReports/TNTC70A.aspx");
         }
     }
 }

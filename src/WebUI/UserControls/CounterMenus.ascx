@@ -24,4 +24,5 @@ function fnOpenWindow(url) { window.open(url, 'help', 'width=640,height=480,scro
   <li><asp:LinkButton ID="lnkBillStatus" runat="server" CausesValidation="False" OnClick="lnkBillStatus_Click">Bill Status</asp:LinkButton></li>
   <li><asp:LinkButton ID="lnkBillReturn" runat="server" CausesValidation="False" OnClick="lnkBillReturn_Click">Bill Return</asp:LinkButton></li>
   <li><asp:LinkButton ID="lnkChequeissue" runat="server" CausesValidation="False" OnClick="lnkChequeissue_Click">Cheque Issue</asp:LinkButton></li>
+  <li><a href="../Counter/CounterReport.aspx">Reports</a></li>
 </ul>
