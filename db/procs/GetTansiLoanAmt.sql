@@ -2,7 +2,8 @@ DROP PROCEDURE IF EXISTS GetTansiLoanAmt;
 DELIMITER //
 CREATE PROCEDURE GetTansiLoanAmt(IN `@LoanType` VARCHAR(5))
 BEGIN
-  -- "maximum loan amount,maximum instalments" of the loan type.
-  SELECT CONCAT(MaxAmount, ',', MaxInstalments) FROM LoanAdvanceLimit WHERE LoanNatureID = `@LoanType`;
+  -- "maximum loan amount (as the masters page keeps it),maximum instalments" of the loan type.
+  SELECT CONCAT(m.LoanAmount, ',', l.MaxInstalments) FROM TansiLoanTypeMas m
+  JOIN LoanAdvanceLimit l ON l.LoanNatureID = m.LoanType WHERE m.LoanType = `@LoanType`;
 END //
 DELIMITER ;

@@ -15,10 +15,10 @@ INSERT IGNORE INTO BillTypeMas (BillType, BillDesc, FormCategory, FormUrl) VALUE
   ('075300', 'Motor Vehicle Advance', 2, '../audit/MotorCarAdvance.aspx'),
   ('075311', 'Motor Car', 3, NULL), ('075312', 'Motor Cycle', 3, NULL), ('075313', 'Scooter', 3, NULL), ('075314', 'Moped', 3, NULL),
   ('075315', 'Cycle', 3, NULL);
-INSERT INTO MotorCarLoanTypeMas (VechicleType, VechicleDesc) VALUES
-  ('11', 'Motor Car'), ('12', 'Motor Cycle'), ('13', 'Scooter'), ('14', 'Moped'), ('15', 'Cycle');
-INSERT INTO LoanAdvanceLimit (LoanNatureID, MinBasic, MaxAmount, MaxInstalments) VALUES
-  ('11', 35000, 300000, 150), ('12', 15000, 50000, 60), ('13', 15000, 40000, 60), ('14', 10000, 25000, 50), ('15', 0, 3000, 20);
+INSERT INTO MotorCarLoanTypeMas (VechicleType, VechicleDesc, LoanAmount) VALUES
+  ('11', 'Motor Car', 300000), ('12', 'Motor Cycle', 50000), ('13', 'Scooter', 40000), ('14', 'Moped', 25000), ('15', 'Cycle', 3000);
+INSERT INTO LoanAdvanceLimit (LoanNatureID, MinBasic, MaxInstalments) VALUES
+  ('11', 35000, 150), ('12', 15000, 60), ('13', 15000, 60), ('14', 10000, 50), ('15', 0, 20);
 INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES
   ('075311', 1, 'A', 'Vehicle purchase invoice enclosed'),
   ('075312', 1, 'A', 'Vehicle purchase invoice enclosed');
@@ -33,7 +33,8 @@ INSERT IGNORE INTO BillTypeMas (BillType, BillDesc, FormCategory, FormUrl) VALUE
   ('075600', 'Warm Clothing Advance', 2, '../audit/WarmClothAdvance.aspx');
 INSERT INTO HandLoomLoanTypeMas (LoanType, LoanDesc) VALUES ('HL', 'Handloom Cloth'), ('KH', 'Khadi Cloth');
 INSERT INTO LoanAdvanceLimit (LoanNatureID, MinBasic, MaxAmount, MaxInstalments) VALUES
-  ('HL', 0, 5000, 10), ('KH', 0, 5000, 12), ('T', 0, 10000, 20), ('W', 0, 3000, 10);
+  ('HL', 0, 5000, 10), ('KH', 0, 5000, 12), ('T', 0, NULL, 20), ('W', 0, 3000, 10);
+INSERT INTO TansiLoanTypeMas (LoanType, LoanDesc, LoanAmount) VALUES ('T', 'Tansi', 10000);
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
   BillStatus, PresentedDate, BillMode, InputDate) VALUES
   (202601010052003, '0101', '205400095AA0101', '10001', '070000', 4000, 1, 'u1', '', '0', 0, 1, '2026-12-05 10:10:00', 'C', '2026-12-05 11:00:00'),
