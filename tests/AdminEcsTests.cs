@@ -158,6 +158,20 @@ namespace bravoDor.Tests
         }
 
         [Fact]
+        public void RevertEcsBatch_Confirm_RevertsTheBillAndReportsIt()
+        {
+            Site site = Site.As("u31");
+            Post(site, "ibtnBatchGo", true, "txtBatchNo", "01010806261");
+            Post(site, "btnConfirm", false, "drbRevertedBillStatus", "5", "txtRemarks", "Payee bank merged, resend");
+            Assert.Equal("Updated Sucessfully", site.TextOf("lblMessage"));
+            Post(site, "ibtnBatchGo", true, "txtBatchNo", "01010806261");
+            Assert.Equal("Batch Number does not Exist", site.TextOf("lblMessage"));
+            site.PostEvent("lnkReports", "");
+            Post(site, "btnReport", false, "txtFromDate", System.DateTime.Now.ToString("dd/MM/yyyy"));
+            Assert.Contains("Payee bank merged, resend", site.Html);
+        }
+
+        [Fact]
         public void RevertEcsBatch_UnknownBatch_DoesNotExist()
         {
             Site site = Site.As("u31");

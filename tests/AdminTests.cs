@@ -235,6 +235,11 @@ namespace bravoDor.Tests
             AssertShows(site, "Special Allowance");
             Post(site, "btnSave", "txtCode", "309", "txtSub", "Special Allowance", "DDLNature", "P", "txtSNO", "7");
             Assert.Equal("309 and  P  Already Exist", site.TextOf("LblErr"));
+            site.PostEvent(Regex.Match(site.Html, "309</td>.*?(ctl\\d+\\$lnkSelect)", RegexOptions.Singleline).Groups[1].Value, "");
+            AssertShows(site, "value=\"Special Allowance\"");
+            Post(site, "btnSave", "txtSub", "Spl Allowance", "txtSNO", "8");
+            Assert.Equal("309 has been updated Sucessfully", site.TextOf("LblErr"));
+            AssertShows(site, "Spl Allowance");
             Post(site, "btnDelete", "txtCode", "309", "DDLNature", "P");
             Assert.Equal("309 has been delete Sucessfully", site.TextOf("LblErr"));
         }
@@ -409,9 +414,12 @@ namespace bravoDor.Tests
         [Fact]
         public void HeaderChangePassword_OpensTheUsersOwnPageAndTheNewPasswordSignsIn()
         {
-            Site print = Site.As("u8");
-            print.PostEvent("lnkPassword", "");
-            Site.AssertAt(print, "/Admin/ChangePassword.aspx");
+            Site super = Site.As("u23");
+            super.PostEvent("lnkPassword", "");
+            Site.AssertAt(super, "/Admin/ChangePassword.aspx");
+            Site.AssertPageRendered(super);
+            super = Site.As("u6"); super.Get("uploadfile/Uploadfile.aspx"); super.PostEvent("lnkPassword", ""); Site.AssertAt(super, "/Admin/ChangePassword.aspx"); Site.AssertPageRendered(super); //TMP
+            super = Site.As("u21"); super.Get("MasterupdateAbstract.aspx"); super.PostEvent("lnkPassword", ""); Site.AssertAt(super, "/Admin/ChangePassword.aspx"); Site.AssertPageRendered(super); //TMP
             Site site = Site.As("u30016");
             site.PostEvent("lnkPassword", "");
             Site.AssertAt(site, "/Admin/ChangePassword.aspx");

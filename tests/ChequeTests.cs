@@ -189,7 +189,7 @@ namespace bravoDor.Tests
             Assert.Equal("You can modify only Cheque Amount not tallied bills", site.TextOf("lblMessage"));
             Post(site, "txtTokenNo", null, "txtTokenNo", "43030");
             Assert.Equal("52000", ValueOf(site, "txtBillAmount"));
-            Post(site, null, "btnSave", "drpSetBillStatus", "20");
+            Post(site, null, "btnSave", "drpSetBillStatus", "7");
             Assert.Equal("Bill Status Updated successfully.", site.TextOf("lblMessage"));
         }
 

@@ -110,6 +110,25 @@ namespace bravoDor.Tests
         }
 
         [Fact]
+        public void ObjectBill_TakesTheRunningPartOfAToken()
+        {
+            Site site = Site.As("u2");
+            site.Get("/audit/objectbill.aspx");
+            site.PostBack(new Dictionary<string, string> { { "txtTokenNo", "51021" } }, "ibtnTokenGo", true);
+            AssertShows(site, "value=\"64000\"");
+        }
+
+        [Fact]
+        public void PassOrder_TakesARetypedToken()
+        {
+            Site site = Site.As("u3");
+            site.Get("/Audit/PassOrder.aspx");
+            site.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", "txtTokenNo" }, { "txtTokenNo", "51001" } }, null, false);
+            AssertShows(site, "value=\"202601010051001\"");
+            AssertShows(site, "value=\"45000\"");
+        }
+
+        [Fact]
         public void PayBill_IsSavedAndShownAgainForUpdate()
         {
             Site site = Token("u2", "51031");

@@ -276,5 +276,21 @@ namespace bravoDor.Tests
             Assert.Contains("PPO63011", text);
             Assert.Contains("8000", text);
         }
+
+        [Fact]
+        public void LOP23_ListsThePensionVouchersByCategoryWithCommutation()
+        {
+            string text = Report("LOP23Report", "23");
+            Assert.Contains("Service Pension", text);
+            Assert.Contains("COMMUTATION", text);
+            Assert.Contains("16900", text);
+            Assert.Contains("163000", text);
+        }
+        [Fact]
+        public void TmpDump()
+        {
+            foreach (string pg in new[] { "LOP23Report", "CR23Report", "FLeaf23Report", "Consolid23Reports" })
+                { Site s = Period("23"); s.Get(pg + ".aspx"); File.WriteAllText("/tmp/safix-" + pg + ".txt", s.TextOf("txtReportText")); }
+        }
     }
 }

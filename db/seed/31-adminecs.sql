@@ -4,7 +4,7 @@ UPDATE ControlMas SET SalEcsSetDate = IFNULL(SalEcsSetDate, '15/12/2026'), ecsba
 -- A passed ECS salary bill with its employees (net-account-bank code encrypted in evalue, as the ECS upload leaves it) not yet in a batch.
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, Lnkcode, BAS_UNIT,
   BillStatus, PresentedDate, passeddate, BillMode, InputDate) VALUES
-  (202601010031001, '0101', '205400095AA0101', '10001', '100000', 36000, 1, 'u1', '', '1', 'L31001', 0, 20, '2026-12-01 10:00:00', '2026-12-05', 'C', '2026-12-01 11:00:00');
+  (202601010031001, '0101', '205400095AA0101', '10001', '100000', 36000, 1, 'u1', '', '1', 'L31001', 0, 7, '2026-12-01 10:00:00', '2026-12-05', 'C', '2026-12-01 11:00:00');
 INSERT INTO ECSMas (LinkCode, DOCode, BillNo, BillMonth, BillYear, BillNet, PTax, NSDeduction, ECSNet, NOEmployee, DPCode, PAOSTOCode, BillType) VALUES
   ('L31001', '10001', '031', 11, 2026, 36000, 1000, 0, 35000, 2, '205400095AA0101', '0101', '100000');
 INSERT INTO ECSData (LinkCode, ECODE, BILLSLNO, NAME, BNET, NSDTOTAL, PTAX, ECSNET, BANKCODE, ACCTNO, BILLNO, docode, ecs, dpcode, accttype, evalue) VALUES
@@ -15,9 +15,10 @@ INSERT INTO ECSData (LinkCode, ECODE, BILLSLNO, NAME, BNET, NSDTOTAL, PTAX, ECSN
 -- Passed ECS bills already in batches the ECS credit has settled (01011012261 on 10/12/2026, 01010912261 on 09/12/2026).
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, Lnkcode, BAS_UNIT,
   BillStatus, PresentedDate, passeddate, ecsbatch, ecssetdate, BillMode, InputDate) VALUES
-  (202601010031002, '0101', '205400095AA0101', '10001', '100000', 51000, 1, 'u1', '', '1', 'L31002', 0, 20, '2026-11-28 10:00:00', '2026-12-02', '01011012261', '10/12/2026', 'C', '2026-11-28 11:00:00'),
-  (202601010031003, '0101', '220201101AA0203', '10002', '100000', 25000, 1, 'u1', '', '1', 'L31003', 0, 20, '2026-11-29 10:00:00', '2026-12-03', '01011012261', '10/12/2026', 'C', '2026-11-29 11:00:00'),
-  (202601010031004, '0101', '205400095AA0101', '10001', '100000', 12000, 1, 'u1', '', '1', 'L31004', 0, 20, '2026-11-27 10:00:00', '2026-12-01', '01010912261', '09/12/2026', 'C', '2026-11-27 11:00:00');
+  (202601010031002, '0101', '205400095AA0101', '10001', '100000', 51000, 1, 'u1', '', '1', 'L31002', 0, 7, '2026-11-28 10:00:00', '2026-12-02', '01011012261', '10/12/2026', 'C', '2026-11-28 11:00:00'),
+  (202601010031003, '0101', '220201101AA0203', '10002', '100000', 25000, 1, 'u1', '', '1', 'L31003', 0, 7, '2026-11-29 10:00:00', '2026-12-03', '01011012261', '10/12/2026', 'C', '2026-11-29 11:00:00'),
+  (202601010031004, '0101', '205400095AA0101', '10001', '100000', 12000, 1, 'u1', '', '1', 'L31004', 0, 7, '2026-11-27 10:00:00', '2026-12-01', '01010912261', '09/12/2026', 'C', '2026-11-27 11:00:00'),
+  (202601010031008, '0101', '205400095AA0101', '10001', '100000', 7000, 1, 'u1', '', '1', 'L31008', 0, 7, '2026-06-01 10:00:00', '2026-06-02', '01010806261', '08/06/2026', 'C', '2026-06-01 11:00:00');
 INSERT INTO ECSMas (LinkCode, DOCode, BillNo, BillMonth, BillYear, BillNet, PTax, NSDeduction, ECSNet, NOEmployee, DPCode, PAOSTOCode, BillType, nsdecs, nsdchq) VALUES
   ('L31002', '10001', '032', 11, 2026, 51000, 0, 0, 51000, 2, '205400095AA0101', '0101', '100000', 0, 0),
   ('L31003', '10002', '033', 11, 2026, 25000, 0, 0, 25000, 2, '220201101AA0203', '0101', '100000', 0, 0),

@@ -1,10 +1,10 @@
 -- Cheque section: bills passed by audit (pass order made) and their cheques at each later stage (office 0101, keys 43xxx).
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, ecs, BillStatus,
   PresentedDate, passeddate, InputDate) VALUES
-  (202601010043001, '0101', '205400095AA0101', '10001', '100000', 150000, 1, 'u1', '0', 20, '2026-12-01', '2026-12-05', '2026-12-02'),
-  (202601010043002, '0101', '220201101AA0203', '10002', '110000', 90000, 1, 'u1', '0', 20, '2026-12-01', '2026-12-05', '2026-12-02'),
-  (202601010043003, '0101', '205400095AA0209', '10001', '110000', 60000, 1, 'u1', '0', 20, '2026-12-01', '2026-12-05', '2026-12-02'),
-  (202601010043004, '0101', '205400095AA0101', '10001', '100000', 70000, 1, 'u1', '1', 20, '2026-12-01', '2026-12-05', '2026-12-02'),
+  (202601010043001, '0101', '205400095AA0101', '10001', '100000', 150000, 1, 'u1', '0', 7, '2026-12-01', '2026-12-05', '2026-12-02'),
+  (202601010043002, '0101', '220201101AA0203', '10002', '110000', 90000, 1, 'u1', '0', 7, '2026-12-01', '2026-12-05', '2026-12-02'),
+  (202601010043003, '0101', '205400095AA0209', '10001', '110000', 60000, 1, 'u1', '0', 7, '2026-12-01', '2026-12-05', '2026-12-02'),
+  (202601010043004, '0101', '205400095AA0101', '10001', '100000', 70000, 1, 'u1', '1', 7, '2026-12-01', '2026-12-05', '2026-12-02'),
   (202601010043005, '0101', '205400095AA0101', '10001', '100000', 40000, 1, 'u1', '0', 4, '2026-12-01', NULL, NULL),
   (202601010043010, '0101', '220201101AA0203', '10002', '110000', 30000, 1, 'u1', '0', 12, '2026-11-20', '2026-11-25', '2026-11-21'),
   (202601010043011, '0101', '205400095AA0101', '10001', '100000', 80000, 1, 'u1', '0', 12, '2026-11-20', '2026-11-25', '2026-11-21'),
@@ -51,5 +51,5 @@ INSERT INTO masUsers (UserId, UserName, OriginalPassword, SecondaryPassword, Use
 
 -- Statuses of the cheque stage, and those a cheque user may reset a not-tallied bill (status 11) to.
 INSERT IGNORE INTO BillStatusMas (BillStatus, BillStatusDesc) VALUES
-  (8, 'Cheque Printed'), (11, 'Cheque Amount Not Tallied'), (12, 'Cheque Details Entered'), (20, 'Bill Passed');
-INSERT INTO BillStatusUserType (UserTypeId, BillStatus) VALUES (7, 12), (7, 20);
+  (8, 'Cheque Printed'), (11, 'Cheque Amount Not Tallied'), (12, 'Cheque Details Entered');
+INSERT INTO BillStatusUserType (UserTypeId, BillStatus) VALUES (7, 7), (7, 12);

@@ -3,18 +3,18 @@ INSERT IGNORE INTO BillStatusMas (BillStatus, BillStatusDesc) VALUES (1, 'Bill R
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, ecs, BAS_UNIT,
   BillStatus, PresentedDate, passeddate, ReturnBy, ReturnDate, BillMode) VALUES
   (202601010044001, '0101', '205400095AA0101', '10001', '100000', 41000, 1, 'u1', '0', 32001, 1, '2026-09-25', NULL, NULL, NULL, 'C'),
-  (202601010044002, '0101', '205400095AA0101', '10001', '100000', 42000, 1, 'u1', '1', 32001, 20, '2026-10-05', '2026-10-10', NULL, NULL, 'C'),
+  (202601010044002, '0101', '205400095AA0101', '10001', '100000', 42000, 1, 'u1', '1', 32001, 7, '2026-10-05', '2026-10-10', NULL, NULL, 'C'),
   (202601010044003, '0101', '220201101AA0105', '10002', '100000', 43000, 1, 'u1', '0', 32001, 9, '2026-10-06', NULL, 'u1', '2026-10-12', 'C'),
   (202601010044004, '0101', '220201101AA0105', '10002', '100000', 44000, 1, 'u1', '0', 32001, 1, '2026-10-07', NULL, NULL, NULL, 'C'),
-  (202601010044005, '0101', '205400095AA0209', '10001', '110000', 4500, 1, 'u1', '0', 32001, 20, '2026-10-08', '2026-10-15', NULL, NULL, 'C'),
+  (202601010044005, '0101', '205400095AA0209', '10001', '110000', 4500, 1, 'u1', '0', 32001, 7, '2026-10-08', '2026-10-15', NULL, NULL, 'C'),
   (202601010044006, '0101', '220201101AA0203', '10002', '110000', 4600, 1, 'u1', '0', 32001, 1, '2026-10-09', NULL, NULL, NULL, 'C');
 
 -- Two temporary advances drawn (44010, 44012) and the bills adjusted against them, all presented on 20/10/2026.
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, ecs, BAS_UNIT,
   BillStatus, PresentedDate, passeddate, BillMode) VALUES
-  (202601010044010, '0101', '205400095AA0209', '10001', '110000', 15000, 1, 'u1', '0', 32001, 20, '2026-10-20', '2026-10-21', 'C'),
+  (202601010044010, '0101', '205400095AA0209', '10001', '110000', 15000, 1, 'u1', '0', 32001, 7, '2026-10-20', '2026-10-21', 'C'),
   (202601010044011, '0101', '205400095AA0209', '10001', '110000', 12000, 1, 'u1', '0', 32001, 2, '2026-10-20', NULL, 'C'),
-  (202601010044012, '0101', '220201101AA0203', '10002', '110000', 9000, 1, 'u1', '1', 32001, 20, '2026-10-20', '2026-10-21', 'C'),
+  (202601010044012, '0101', '220201101AA0203', '10002', '110000', 9000, 1, 'u1', '1', 32001, 7, '2026-10-20', '2026-10-21', 'C'),
   (202601010044013, '0101', '220201101AA0203', '10002', '110000', 9500, 1, 'u1', '0', 32001, 1, '2026-10-20', NULL, 'C');
 INSERT INTO AdjustmentBr (TokenNo, BookAdjustment, CreditDPCode, Prev_TokenNo, Prev_Tokendt, Amount, Type, UserTypeId, UserID) VALUES
   (202601010044011, 'Y', '205400095AA0209', '202601010044010', '20/10/2026', 12000, 'A', 2, 'u2'),
@@ -66,8 +66,8 @@ INSERT INTO GpfMas (GpfNo, GpfSuffix, EmpName, DOB, DOR, BillNature) VALUES ('44
 INSERT INTO GpfMas (GpfNo, GpfSuffix, EmpName, DOB, DOR, BillNature) VALUES ('44002', 'AGS', 'M. Lakshmi', '1970-03-20', '2030-03-31', 'F');
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, ecs, BAS_UNIT,
   BillStatus, PresentedDate, passeddate, BillMode, BillSub1) VALUES
-  (202601010044032, '0101', '205400095AA0101', '10001', '070000', 40000, 1, 'u1', '0', 32001, 20, '2025-06-01', '2025-06-10', 'C', '070500'),
-  (202601010044033, '0101', '205400095AA0101', '10001', '070000', 40000, 1, 'u1', '0', 32001, 20, '2025-09-01', '2025-09-10', 'C', '070500');
+  (202601010044032, '0101', '205400095AA0101', '10001', '070000', 40000, 1, 'u1', '0', 32001, 7, '2025-06-01', '2025-06-10', 'C', '070500'),
+  (202601010044033, '0101', '205400095AA0101', '10001', '070000', 40000, 1, 'u1', '0', 32001, 7, '2025-09-01', '2025-09-10', 'C', '070500');
 INSERT INTO MarriageBr (TokenNo, GpfNo, GpfSuffix, Name, Designation, SanctionOrderNo, SanctionDate, Sex, ToWhom, MarriageDate, AmtSanctioned, NoofInstallments, UserTypeId, UserID) VALUES
   (202601010044032, '44002', 'AGS', 'M. Lakshmi', 'Superintendent', 'SO-44/2025-1', '28/05/2025', 'F', 2, '15/06/2025', 40000, 10, 2, 'u2'),
   (202601010044033, '44002', 'AGS', 'M. Lakshmi', 'Superintendent', 'SO-44/2025-2', '25/08/2025', 'F', 3, '10/09/2025', 40000, 10, 2, 'u2');

@@ -146,7 +146,7 @@ INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount,
 -- A scooter advance already sanctioned and passed to S. Lakshmi (50002/AGS), and a new vehicle advance bill of hers.
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
   BillStatus, PresentedDate, passeddate, BillMode, InputDate, BillSub1, BillSub2) VALUES
-  (202601010052090, '0101', '205400095AA0101', '10001', '070000', 38000, 1, 'u1', '', '0', 0, 20, '2026-06-02 10:00:00', '2026-06-05', 'C',
+  (202601010052090, '0101', '205400095AA0101', '10001', '070000', 38000, 1, 'u1', '', '0', 0, 7, '2026-06-02 10:00:00', '2026-06-05', 'C',
    '2026-06-02 11:00:00', '075300', '075313'),
   (202601010052017, '0101', '205400095AA0101', '10001', '070000', 30000, 1, 'u1', '', '0', 0, 1, '2026-12-05 11:20:00', NULL, 'C',
    '2026-12-05 11:30:00', NULL, NULL);

@@ -7,5 +7,6 @@ CREATE TABLE ECSCreditDetails (
   Status CHAR(1) NOT NULL DEFAULT 'N',
   UserId VARCHAR(50),
   CreditedOn DATETIME,
+  ECSChanges CHAR(1),
   PRIMARY KEY (TOCode, ECSBatch)
 );

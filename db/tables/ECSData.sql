@@ -31,5 +31,7 @@ CREATE TABLE ECSData (
   GrossSalary BIGINT,
   GONo VARCHAR(3),
   evalue VARCHAR(500),
+  tokenno BIGINT,
+  pass_date DATE,
   KEY (LinkCode)
 );

@@ -17,5 +17,8 @@ CREATE TABLE ECSMas (
   noe INT,
   repflg VARCHAR(1),
   offcode VARCHAR(10),
-  tanno VARCHAR(15)
+  tanno VARCHAR(15),
+  Tokenno BIGINT,
+  setdate VARCHAR(10),
+  ecsbatch VARCHAR(11)
 );

@@ -16,11 +16,11 @@ namespace bravoDor.BusinessRules
         }
 
         /// <summary>
-        /// Takes no argument. The returned reader must be closed by the caller.
+        /// The returned reader must be closed by the caller.
         /// </summary>
-        public SqlDataReader GetFullTokenNo()
+        public SqlDataReader GetFullTokenNo(string TOCode)
         {
-            return passOrder.GetFullTokenNo();
+            return passOrder.GetFullTokenNo(TOCode);
         }        
 
         /// <summary>

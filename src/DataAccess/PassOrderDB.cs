@@ -18,11 +18,11 @@ namespace bravoDor.DataAccess
             connectionString = SqlHelper.GetConnectionString;
         }
 
-        public SqlDataReader GetFullTokenNo()
+        public SqlDataReader GetFullTokenNo(string TOCode)
         {
             try
             {
-                return SqlHelper.ExecuteReader(CommandType.StoredProcedure, "GetFullTokenNo");
+                return SqlHelper.ExecuteReader(CommandType.StoredProcedure, "GetFullTokenNo", ModHelper.CreateParameter("@TOCode", SqlDbType.NVarChar, 4, ParameterDirection.Input, TOCode));
             }
             catch (Exception ex)
             {

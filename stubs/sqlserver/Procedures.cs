@@ -221,12 +221,12 @@ namespace SqlServerStandIn
             }
         }
 
-        // sp_executesql: SQL text the code itself sends, run as it is on MariaDB with its @parameters.
+        // sp_executesql: SQL text the code itself sends, run as it is on MariaDB with its @parameters (a T-SQL batch translated: Batch.cs).
         void ExecuteSql(string sql, List<RpcArg> args)
         {
             try
             {
-                using (var cmd = new MySqlCommand(sql, db))
+                using (var cmd = new MySqlCommand(TSqlBatch.Applies(sql) ? TSqlBatch.ToMariaDb(sql) : sql, db))
                 {
                     foreach (RpcArg a in args) cmd.Parameters.AddWithValue(a.Name, a.Value ?? DBNull.Value);
                     long affected;

@@ -30,7 +30,7 @@
 <asp:BoundField DataField="NATR" HeaderText="Nature" />
 <asp:BoundField DataField="SUBJECT" HeaderText="Subject" />
 <asp:BoundField DataField="SortOrderNo" HeaderText="Sort Order" />
-<asp:TemplateField><ItemTemplate><asp:LinkButton ID="lnkSelect" runat="server" CausesValidation="False" CommandName="Select" CommandArgument='<%# Eval("CODE") + ";" + Eval("NATR") %>' Text="Select" /></ItemTemplate></asp:TemplateField>
+<asp:TemplateField><ItemTemplate><asp:LinkButton ID="lnkSelect" runat="server" CausesValidation="False" CommandName="SelectCode" CommandArgument='<%# Eval("CODE") + ";" + Eval("NATR") %>' Text="Select" /></ItemTemplate></asp:TemplateField>
 <asp:TemplateField><ItemTemplate><asp:LinkButton ID="lnkDelete" runat="server" CausesValidation="False" CommandName="Delete" CommandArgument='<%# Container.DisplayIndex %>' Text="Delete" OnClientClick="return fnconfirmation('Delete this code?');" /></ItemTemplate></asp:TemplateField>
 </Columns>
 </asp:GridView>

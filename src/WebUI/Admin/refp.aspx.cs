@@ -130,7 +130,7 @@ namespace bravoDor.WebUI.Admin
         protected void GVRefp_Command(object sender, GridViewCommandEventArgs e)
         {
             LblErr.Text = "";
-            if (e.CommandName == "Select")
+            if (e.CommandName == "SelectCode")
             {
                 string[] arg = new string[2];
                 // The command argument is expected as "code;nature"; with no ';' arg[1] throws

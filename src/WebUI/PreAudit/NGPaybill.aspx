@@ -31,11 +31,11 @@
 <asp:DataGrid ID="dgItems" runat="server" AutoGenerateColumns="False" AllowPaging="True" PageSize="10">
 <Columns>
 <asp:TemplateColumn><ItemTemplate><asp:LinkButton ID="lnkEdit" runat="server" CommandName="Edit" CausesValidation="False" Text="Edit" /></ItemTemplate><FooterTemplate>No Records</FooterTemplate></asp:TemplateColumn>
-<asp:TemplateColumn HeaderText="Token No"><ItemTemplate><asp:Label ID="lblddgtokenno" runat="server" Text='<%# Eval("dgtokenno") %>' /></ItemTemplate></asp:TemplateColumn>
+<asp:TemplateColumn HeaderText="Token No"><ItemTemplate><asp:Label ID="lbldgtokenno" runat="server" Text='<%# Eval("dgtokenno") %>' /></ItemTemplate></asp:TemplateColumn>
 <asp:TemplateColumn><ItemTemplate><asp:LinkButton ID="lnkDelete" runat="server" CommandName="Delete" CausesValidation="False" Text="Delete" /></ItemTemplate></asp:TemplateColumn>
-<asp:TemplateColumn HeaderText="Gross"><ItemTemplate><asp:Label ID="lblddggross" runat="server" Text='<%# Eval("dggross") %>' /></ItemTemplate></asp:TemplateColumn>
-<asp:TemplateColumn HeaderText="Net"><ItemTemplate><asp:Label ID="lblddgnet" runat="server" Text='<%# Eval("dgnet") %>' /></ItemTemplate></asp:TemplateColumn>
-<asp:TemplateColumn HeaderText="SLO"><ItemTemplate><asp:Label ID="lblddgslo" runat="server" Text='<%# Eval("dgslo") %>' /></ItemTemplate></asp:TemplateColumn>
+<asp:TemplateColumn HeaderText="Gross"><ItemTemplate><asp:Label ID="lbldggross" runat="server" Text='<%# Eval("dggross") %>' /></ItemTemplate></asp:TemplateColumn>
+<asp:TemplateColumn HeaderText="Net"><ItemTemplate><asp:Label ID="lbldgnet" runat="server" Text='<%# Eval("dgnet") %>' /></ItemTemplate></asp:TemplateColumn>
+<asp:TemplateColumn HeaderText="SLO"><ItemTemplate><asp:Label ID="lbldgslo" runat="server" Text='<%# Eval("dgslo") %>' /></ItemTemplate></asp:TemplateColumn>
 </Columns>
 </asp:DataGrid>
 <uc1:ErrorLabel ID="ErrorLabel2" runat="server" />

@@ -164,7 +164,7 @@ using System.Data.SqlClient ;
 
 		protected void lnkPassword_Click(object sender, System.EventArgs e)
 		{
-			Response.Redirect("ChangePassword.aspx");
+			Response.Redirect(System.IO.File.Exists(Server.MapPath("ChangePassword.aspx")) ? "ChangePassword.aspx" : "~/Admin/ChangePassword.aspx");
 		}
 
 	#endregion

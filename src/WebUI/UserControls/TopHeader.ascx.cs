@@ -777,7 +777,7 @@ namespace bravoDor.WebUI.UserControls
 
         protected void lnkPassword_Click(object sender, System.EventArgs e)
         {
-            Response.Redirect("ChangePassword.aspx");
+            Response.Redirect(System.IO.File.Exists(Server.MapPath("ChangePassword.aspx")) ? "ChangePassword.aspx" : "~/Admin/ChangePassword.aspx");
         }
 
         protected void lnlbillstatus_Click(object sender, System.EventArgs e)

@@ -12,7 +12,7 @@
 <h3>Bill Objections</h3>
 <table>
 <tr><td><asp:Label ID="lblTokenNo" runat="server" Text="Token No" /></td>
-  <td><asp:DropDownList ID="CboTokenYear" runat="server" /> <asp:Label ID="lblTokenPrefix" runat="server" /> <asp:TextBox ID="txtTokenNo" runat="server" MaxLength="15" />
+  <td><asp:DropDownList ID="CboTokenYear" runat="server" DataTextField="Fin_year" DataValueField="Fin_year" /> <asp:Label ID="lblTokenPrefix" runat="server" /> <asp:TextBox ID="txtTokenNo" runat="server" MaxLength="15" />
   <asp:ImageButton ID="ibtnTokenGo" runat="server" ImageUrl="~/images/go.svg" AlternateText="Go" OnClick="ibtnTokenGo_Click" />
   <asp:RequiredFieldValidator ID="rfvTokenNo" runat="server" ControlToValidate="txtTokenNo" ErrorMessage="Enter Token No" Text="*" /></td></tr>
 <tr><td colspan="2"><asp:Label ID="lblMessage" runat="server" ForeColor="Red" /></td></tr>

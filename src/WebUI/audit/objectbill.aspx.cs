@@ -39,6 +39,12 @@ namespace bravoDor.WebUI.audit
 				if (!Page.IsPostBack)
 				{
                     Session["pgAuditUrl"] = "";
+					CboTokenYear.DataSource = common.GetAllYear();
+					CboTokenYear.DataBind();
+					SqlDataReader cm = new MasterBZ().ControlMasGet(Session["TOCode"].ToString());
+					if (cm.Read() && CboTokenYear.Items.FindByValue(cm["tokenyear"].ToString()) != null)
+						CboTokenYear.SelectedValue = cm["tokenyear"].ToString();
+					cm.Close();
 					// Session["errorAlert"] and Session["Tokenno"] must already be set; ToString
 					// on a missing entry throws and ends up in the error label.
 					if (Session["errorAlert"].ToString()=="")
