@@ -418,8 +418,6 @@ namespace bravoDor.Tests
             super.PostEvent("lnkPassword", "");
             Site.AssertAt(super, "/Admin/ChangePassword.aspx");
             Site.AssertPageRendered(super);
-            super = Site.As("u6"); super.Get("uploadfile/Uploadfile.aspx"); super.PostEvent("lnkPassword", ""); Site.AssertAt(super, "/Admin/ChangePassword.aspx"); Site.AssertPageRendered(super); //TMP
-            super = Site.As("u21"); super.Get("MasterupdateAbstract.aspx"); super.PostEvent("lnkPassword", ""); Site.AssertAt(super, "/Admin/ChangePassword.aspx"); Site.AssertPageRendered(super); //TMP
             Site site = Site.As("u30016");
             site.PostEvent("lnkPassword", "");
             Site.AssertAt(site, "/Admin/ChangePassword.aspx");

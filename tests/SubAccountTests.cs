@@ -245,7 +245,8 @@ namespace bravoDor.Tests
         {
             string text = Report("PwdBlistNG", "15");
             Assert.Contains("0063008", text);
-            Assert.Contains("30000", text);
+            Assert.Contains("WK63020", text);
+            Assert.Contains("48500.00", text);
         }
 
         [Fact]
@@ -286,11 +287,17 @@ namespace bravoDor.Tests
             Assert.Contains("16900", text);
             Assert.Contains("163000", text);
         }
+
         [Fact]
-        public void TmpDump()
+        public void BList27C_ListsTheChequesAdjustmentsAndSubAccountAbstract()
         {
-            foreach (string pg in new[] { "LOP23Report", "CR23Report", "FLeaf23Report", "Consolid23Reports" })
-                { Site s = Period("23"); s.Get(pg + ".aspx"); File.WriteAllText("/tmp/safix-" + pg + ".txt", s.TextOf("txtReportText")); }
+            Site site = Period("27C");
+            site.Get("BListNG.aspx");
+            Site.AssertAt(site, "/SAReports/BList27C.aspx");
+            string text = site.TextOf("txtReportText");
+            Assert.Contains("CV63016", text);
+            Assert.Contains("1200", text);
+            Assert.Contains("7200", text);
         }
     }
 }

@@ -68,13 +68,13 @@ namespace bravoDor.Tests
             post("cboYesNo", new[] { "cboYesNo", "Y" });
             post("txtDOCode", new[] { "txtDOCode", "10001" });
             post("txtDPCode", new[] { "txtDPCode", "8443" });
-            click("ReceiptDetails1$btnAdd", new[] { "ReceiptDetails1$txtDPCode", "00103AA0001", "ReceiptDetails1$txtAmount", "7000" });
+            click("ReceiptDetails1$btnAdd", new[] { "ReceiptDetails1$txtDPCode", "00103AA000J", "ReceiptDetails1$txtAmount", "7000" });
             System.IO.File.WriteAllText("/tmp/meet-add.html", s.Html); f.Remove("ReceiptDetails1$txtDPCode");
             click("btnSave", new[] { "txtBillAmount", "7000", "cboDepositType", "EMD", "txtAuth", "Collector", "txtDepositPlace", "Salem", "txtPurpose", "EMD tender" });
             System.IO.File.AppendAllText("/tmp/meet-e2e.txt", "\n" + "receipts: " + s.TextOf("lblMessage") + " | " + s.TextOf("ReceiptDetails1_lblHint"));
             Site a = Audit("50006", "160100");
             P(a, null, "__EVENTTARGET", a.NameOf("txtDepositNo"), "txtDepositNo", "1");
-            System.IO.File.AppendAllText("/tmp/meet-e2e.txt", "\n" + "audit: " + Regex.Match(a.Html, "id=\"txtDepositNo\"[^>]*").Value + " " + Regex.Match(a.Html, "id=\"txtName\"[^>]*").Value + " " + a.TextOf("lblMessage"));
+            System.IO.File.AppendAllText("/tmp/meet-e2e.txt", "\n" + "audit: " + Regex.Match(a.Html, "<input[^>]*txtDepositNo[^>]*>").Value + " " + Regex.Match(a.Html, "<input[^>]*txtName[^>]*>").Value + " " + a.TextOf("lblMessage"));
         }
     }
 }
