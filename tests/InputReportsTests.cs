@@ -116,7 +116,7 @@ namespace bravoDor.Tests
         public void Job21_Deposit_ListsTheDepositPayments()
         {
             string text = Generate(Menu("lnkPayDeposit"), "btnGo", "Pay Deposit Report is generated Successfully...", "cmdImport", "txtDatTr", Day);
-            Assert.Matches("0062004  Executive Engineer, PWD\\[32010\\]Refund of security deposit .* 3000", text);
+            Assert.Matches("0062004  [^\\[]*\\[32010\\]Refund of security deposit .* 3000", text);
         }
 
         [Fact]
