@@ -10,5 +10,8 @@ BEGIN
     Lnkcode, BAS_UNIT, BillStatus, PresentedDate, BillMode)
   VALUES (`@TokenNo`, `@TOCode`, `@DPCode`, `@DOCode`, `@BillType`, `@BillAmount`, `@CounterID`, `@CounterUserId`, `@SerialNo`, `@ecs`,
     NULLIF(`@Lnkcode`, ''), `@BAS_UNIT`, 1, NOW(), 'C');
+  -- an ECS bill's salary rows, bulk-copied before the token existed, take it (the ECS revert finds them by it)
+  UPDATE ECSMas SET Tokenno = `@TokenNo` WHERE LinkCode = NULLIF(`@Lnkcode`, '');
+  UPDATE ECSData SET tokenno = `@TokenNo` WHERE LinkCode = NULLIF(`@Lnkcode`, '');
 END //
 DELIMITER ;
