@@ -11,26 +11,13 @@ namespace bravoDor.Tests
     // Start data: db/seed/30-admin.sql (users u300xx, DO 30001, office 3001, tokens 202601010030001/2).
     public class AdminTests
     {
-        static void Post(Site site, string button, params string[] fields)
-        {
-            Dictionary<string, string> form = new Dictionary<string, string>();
-            for (int i = 0; i < fields.Length; i += 2)
-                form[fields[i]] = fields[i + 1];
-            site.PostBack(form, button, false);
-        }
-
         // An AutoPostBack control's change, with the other fields the browser would post.
         static void Change(Site site, string control, params string[] fields)
         {
             List<string> all = new List<string>(fields);
             all.Add("__EVENTTARGET");
             all.Add(site.NameOf(control));
-            Post(site, null, all.ToArray());
-        }
-
-        static void AssertShows(Site site, string text)
-        {
-            Assert.True(site.Html.Contains(text), "expected \"" + text + "\" on " + site.Url + ": " + Site.Excerpt(site.Html));
+            Site.Post(site, null, all.ToArray());
         }
 
         static string ValueOf(Site site, string id)
@@ -90,27 +77,27 @@ namespace bravoDor.Tests
             Change(site, "ddlTOCode", "ddlTOCode", "0101");
             Change(site, "ddlDOCode", "ddlTOCode", "0101", "ddlDOCode", "30001-30001");
             site.PostBack(new Dictionary<string, string> { { "ddlTOCode", "0101" }, { "ddlDOCode", "30001-30001" }, { "txtPassword", "30001" } }, "cmdLogin", true);
-            AssertShows(site, "Create A New Password...");
+            Site.AssertShows(site, "Create A New Password...");
             site.PostBack(new Dictionary<string, string> { { "ddlTOCode", "0101" }, { "ddlDOCode", "30001-30001" }, { "txtPassword", "30001" }, { "txtNewPassword", "Ddo@3001" } }, "cmdLogin", true);
             Site.AssertAt(site, "/Admin/MasterHome.aspx");
             Site.AssertPageRendered(site);
-            AssertShows(site, "../Masters/DPCodeMas.aspx");
+            Site.AssertShows(site, "../Masters/DPCodeMas.aspx");
             // the DO code is no longer the password
             site = Site.As("u25");
             Change(site, "ddlTOCode", "ddlTOCode", "0101");
             site.PostBack(new Dictionary<string, string> { { "ddlTOCode", "0101" }, { "ddlDOCode", "30001-Ddo@3001" }, { "txtPassword", "30001" } }, "cmdLogin", true);
-            AssertShows(site, "Enter Valid Password...");
+            Site.AssertShows(site, "Enter Valid Password...");
         }
 
         [Fact]
         public void AdminDefault_ListsTheMasterFormsAndOpensTheOneChosen()
         {
             Site site = Site.As("u6");
-            AssertShows(site, "href=\"AdminDefault.aspx\"");
+            Site.AssertShows(site, "href=\"AdminDefault.aspx\"");
             site.Get("AdminDefault.aspx");
             Site.AssertPageRendered(site);
-            AssertShows(site, "DDO Master");
-            Post(site, "btnMasterFormGo", "cboMasters", "Branch.aspx");
+            Site.AssertShows(site, "DDO Master");
+            Site.Post(site, "btnMasterFormGo", "cboMasters", "Branch.aspx");
             Site.AssertAt(site, "/Masters/Branch.aspx");
         }
 
@@ -133,16 +120,16 @@ namespace bravoDor.Tests
         {
             Site site = Site.As("u6");
             site.Get("Users.aspx");
-            Post(site, "btnSave", "txtUserID", "u30102", "txtUserName", "Clerk Two", "txtPassword", "abcdefg1", "txtSecondaryPwd", "Secnd123", "cboUserType", "7", "cboUserStatus", "A");
+            Site.Post(site, "btnSave", "txtUserID", "u30102", "txtUserName", "Clerk Two", "txtPassword", "abcdefg1", "txtSecondaryPwd", "Secnd123", "cboUserType", "7", "cboUserStatus", "A");
             Assert.Equal("Primary Password should contain At least one upper case letter", site.TextOf("errmsg"));
-            Post(site, "btnSave", "txtUserID", "u30101", "txtUserName", "Clerk One", "txtPassword", "Abcdef12", "txtSecondaryPwd", "Secnd123", "cboUserType", "7", "cboUserStatus", "A");
+            Site.Post(site, "btnSave", "txtUserID", "u30101", "txtUserName", "Clerk One", "txtPassword", "Abcdef12", "txtSecondaryPwd", "Secnd123", "cboUserType", "7", "cboUserStatus", "A");
             Assert.Equal("Saved successfully.", site.TextOf("lblMessage1"));
-            Post(site, "btnSearch", "txtUserID", "u30101");
+            Site.Post(site, "btnSearch", "txtUserID", "u30101");
             Assert.Equal("Clerk One", ValueOf(site, "txtUserName"));
             Site clerk = new Site();
             clerk.Login("u30101", "Abcdef12", "Secnd123");
             Site.AssertAt(clerk, "/Cheque/chequeentry.aspx");
-            Post(site, "btnDel", "txtUserID", "u30101", "cboUserType", "7", "cboUserStatus", "A");
+            Site.Post(site, "btnDel", "txtUserID", "u30101", "cboUserType", "7", "cboUserStatus", "A");
             Assert.Equal("Deleted successfully.", site.TextOf("lblMessage1"));
         }
 
@@ -151,9 +138,9 @@ namespace bravoDor.Tests
         {
             Site site = Site.As("u6");
             site.Get("ResetPassword.aspx");
-            Post(site, "btnSubmit", "drpUserId", "u30007", "txtPassword", "short");
+            Site.Post(site, "btnSubmit", "drpUserId", "u30007", "txtPassword", "short");
             Assert.Equal("Password should contain At least one upper case letter", site.TextOf("errmsg"));
-            Post(site, "btnSubmit", "drpUserId", "u30007", "txtPassword", "Newpass99");
+            Site.Post(site, "btnSubmit", "drpUserId", "u30007", "txtPassword", "Newpass99");
             Assert.Equal("Password is Changed Successfully...", site.TextOf("lblMessage"));
             Site user = new Site();
             user.Login("u30007", "Newpass99", Site.Secondary);
@@ -171,10 +158,10 @@ namespace bravoDor.Tests
             Assert.Equal("User already logged in to application.", second.TextOf("lblMessage"));
             Site admin = Site.As("u6");
             admin.Get("ManageUsers.aspx");
-            Post(admin, "btnSearch", "txtuser", "U30008");
-            AssertShows(admin, "U30008");
-            Post(admin, "btnRemove", "txtuser", "U30008");
-            AssertShows(admin, "Deleted Successfully...");
+            Site.Post(admin, "btnSearch", "txtuser", "U30008");
+            Site.AssertShows(admin, "U30008");
+            Site.Post(admin, "btnRemove", "txtuser", "U30008");
+            Site.AssertShows(admin, "Deleted Successfully...");
             second.Login("u30008", Site.Password, Site.Secondary);
             Site.AssertAt(second, "/Admin/PrintDefault.aspx");
         }
@@ -185,7 +172,7 @@ namespace bravoDor.Tests
             Site site = Site.As("u6");
             site.Get("DataBaseBackUp.aspx");
             DateTime start = DateTime.Now.AddSeconds(-2);
-            Post(site, "btnSearch", "ddldrive", "/", "ddldrive0", "F");
+            Site.Post(site, "btnSearch", "ddldrive", "/", "ddldrive0", "F");
             Assert.Equal("Database Backup Successfully Saved in /Atbps_DailyBackup Folder", site.TextOf("lblMessage1"));
             string[] files = Directory.GetFiles("/Atbps_DailyBackup", "*_F_*_masusers.txt");
             Assert.Contains(files, f => File.GetLastWriteTime(f) >= start && File.ReadAllText(f).Contains("u30016"));
@@ -197,10 +184,10 @@ namespace bravoDor.Tests
             Site site = Site.As("u6");
             site.Get("UploadtoXML.aspx");
             string today = DateTime.Now.ToString("dd/MM/yyyy");
-            Post(site, "btnSubmit", "txtFromDate", "1/1/2026", "txtTodate", today, "txttocode", "3009");
-            AssertShows(site, "alert('Please check the Date')");
-            Post(site, "btnSubmit", "txtFromDate", today, "txtTodate", today, "txttocode", "3009");
-            AssertShows(site, "alert('Data has been uploaded to c:/upload')");
+            Site.Post(site, "btnSubmit", "txtFromDate", "1/1/2026", "txtTodate", today, "txttocode", "3009");
+            Site.AssertShows(site, "alert('Please check the Date')");
+            Site.Post(site, "btnSubmit", "txtFromDate", today, "txtTodate", today, "txttocode", "3009");
+            Site.AssertShows(site, "alert('Data has been uploaded to c:/upload')");
             string run = Environment.GetEnvironmentVariable("SITE_RUN");
             if (string.IsNullOrEmpty(run))
             {
@@ -222,7 +209,7 @@ namespace bravoDor.Tests
             site.Get("uploadfile/Uploadfile.aspx");
             Site.AssertPageRendered(site);
             Assert.Equal("u6", site.TextOf("lbltreas"));
-            AssertShows(site, "Please select file to upload");
+            Site.AssertShows(site, "Please select file to upload");
         }
 
         [Fact]
@@ -230,17 +217,17 @@ namespace bravoDor.Tests
         {
             Site site = Site.As("u6");
             site.Get("refp.aspx");
-            Post(site, "btnSave", "txtCode", "309", "txtSub", "Special Allowance", "DDLNature", "P", "txtSNO", "7");
+            Site.Post(site, "btnSave", "txtCode", "309", "txtSub", "Special Allowance", "DDLNature", "P", "txtSNO", "7");
             Assert.Equal("309 has been saved Sucessfully", site.TextOf("LblErr"));
-            AssertShows(site, "Special Allowance");
-            Post(site, "btnSave", "txtCode", "309", "txtSub", "Special Allowance", "DDLNature", "P", "txtSNO", "7");
+            Site.AssertShows(site, "Special Allowance");
+            Site.Post(site, "btnSave", "txtCode", "309", "txtSub", "Special Allowance", "DDLNature", "P", "txtSNO", "7");
             Assert.Equal("309 and  P  Already Exist", site.TextOf("LblErr"));
             site.PostEvent(Regex.Match(site.Html, "309</td>.*?(ctl\\d+\\$lnkSelect)", RegexOptions.Singleline).Groups[1].Value, "");
-            AssertShows(site, "value=\"Special Allowance\"");
-            Post(site, "btnSave", "txtSub", "Spl Allowance", "txtSNO", "8");
+            Site.AssertShows(site, "value=\"Special Allowance\"");
+            Site.Post(site, "btnSave", "txtSub", "Spl Allowance", "txtSNO", "8");
             Assert.Equal("309 has been updated Sucessfully", site.TextOf("LblErr"));
-            AssertShows(site, "Spl Allowance");
-            Post(site, "btnDelete", "txtCode", "309", "DDLNature", "P");
+            Site.AssertShows(site, "Spl Allowance");
+            Site.Post(site, "btnDelete", "txtCode", "309", "DDLNature", "P");
             Assert.Equal("309 has been delete Sucessfully", site.TextOf("LblErr"));
         }
 
@@ -249,12 +236,12 @@ namespace bravoDor.Tests
         {
             Site site = Site.As("u6");
             site.Get("Indmas.aspx");
-            Post(site, "btnSearch");
+            Site.Post(site, "btnSearch");
             Assert.Equal("Enter Ind Code", site.TextOf("lblerr"));
-            Post(site, "btnsubmit", "txtindcode", "30002", "txtinddesc", "Ind Two", "txtchq1", "Pay to Ind Two", "txtchq2", "Chennai");
+            Site.Post(site, "btnsubmit", "txtindcode", "30002", "txtinddesc", "Ind Two", "txtchq1", "Pay to Ind Two", "txtchq2", "Chennai");
             Assert.Equal("Ind Details saved", site.TextOf("lblins"));
-            AssertShows(site, "Pay to Ind Two");
-            Post(site, "btnsubmit", "txtindcode", "30002", "txtinddesc", "Ind Two");
+            Site.AssertShows(site, "Pay to Ind Two");
+            Site.Post(site, "btnsubmit", "txtindcode", "30002", "txtinddesc", "Ind Two");
             Assert.Equal("Ind Code Already Exist", site.TextOf("lblerr"));
         }
 
@@ -264,10 +251,10 @@ namespace bravoDor.Tests
             Site site = Site.As("u6");
             site.Get("FillOpeningBalance.aspx");
             string[] fields = { "DrpDPCode", "205400095AA0101", "DrpDOCode", "30001", "DrpMonth", "1", "YearCombo1", "2027", "TextBox1", "5000.75" };
-            Post(site, "btnSave", fields);
+            Site.Post(site, "btnSave", fields);
             Assert.Equal("Saved successfully.", site.TextOf("lblMessage1"));
-            AssertShows(site, "5000.75");
-            Post(site, "btnSave", fields);
+            Site.AssertShows(site, "5000.75");
+            Site.Post(site, "btnSave", fields);
             Assert.Equal("Saving failed...", site.TextOf("lblMessage"));
         }
 
@@ -280,7 +267,7 @@ namespace bravoDor.Tests
             Assert.Equal("Token Number not found", site.TextOf("lblMessage"));
             Change(site, "txtTokenNo", "CboTokenYear", "2026", "DrpStocode", "0101", "txtTokenNo", "30001", "CboEcs", "0");
             Assert.Equal("30500", ValueOf(site, "txtBillAmount"));
-            Post(site, "btnSave", "CboTokenYear", "2026", "DrpStocode", "0101", "txtTokenNo", "202601010030001", "txtDOCode", "30001",
+            Site.Post(site, "btnSave", "CboTokenYear", "2026", "DrpStocode", "0101", "txtTokenNo", "202601010030001", "txtDOCode", "30001",
                 "cboDrawingOfficer", "30001", "cboBillType", "100000", "txtDPCode", "205400095AA0101", "cbodpcode", "205400095AA",
                 "drpsubdpcode", "0101", "CboEcs", "0", "txtBillAmount", "31000", "txtCounterID", "12");
             Assert.Equal("you changed DOCODE/DPCODE/BILLAMOUNT for the passed bill", site.TextOf("lblMessage"));
@@ -297,12 +284,12 @@ namespace bravoDor.Tests
             site.PostBack(new Dictionary<string, string> { { "CboTokenYear", "2026" }, { "DrpStocode", "0101" }, { "txtTokenNo", "30001" } }, "ibtnTokenGo", true);
             Assert.Equal("TokenNo not Correct in this level", site.TextOf("lblMessage"));
             site.PostBack(new Dictionary<string, string> { { "CboTokenYear", "2026" }, { "DrpStocode", "0101" }, { "txtTokenNo", "30002" } }, "ibtnTokenGo", true);
-            AssertShows(site, "205400095AA0114");
+            Site.AssertShows(site, "205400095AA0114");
             string[] bill = { "CboTokenYear", "2026", "DrpStocode", "0101", "cboDrawingOfficer", "30001", "cboPaymentType", "Cash", "cboBillType", "100000",
                 "cbodpcode", "205400095AA", "cboDOType", "Non-Gazetted", "cboAccountPart", "Part-I", "CboEcs", "0", "txtBillAmount", "20000", "drpsubdpcode", "0209" };
             Change(site, "drpsubdpcode", bill);
             Assert.Equal("205400095AA0209", ValueOf(site, "txtDPCode"));
-            Post(site, "btnSave", bill);
+            Site.Post(site, "btnSave", bill);
             Assert.Equal("Saved successfully.", site.TextOf("lblMessage"));
         }
 
@@ -310,7 +297,7 @@ namespace bravoDor.Tests
         public void AMMainForm_OpensTheInputFormOfTheBillToModify()
         {
             Site site = Site.As("u20");
-            AssertShows(site, "../Admin/AMMainForm.aspx");
+            Site.AssertShows(site, "../Admin/AMMainForm.aspx");
             site.Get("../Admin/AMMainForm.aspx");
             Site.AssertPageRendered(site);
             string[] form = { "radBillType", "1", "CboChallanYear", "2026", "txtAMDate", DateTime.Now.ToString("dd/MM/yyyy"), "drpSourcesign", "+", "drpDessign", "-" };
@@ -318,7 +305,7 @@ namespace bravoDor.Tests
             Change(site, "txtTokenNo", token.ToArray());
             Assert.Equal("202601010030002", ValueOf(site, "txtTokenNo"));
             List<string> next = new List<string>(form) { "txtTokenNo", "202601010030002", "radAMFlag", "0" };
-            Post(site, "btnNext", next.ToArray());
+            Site.Post(site, "btnNext", next.ToArray());
             Site.AssertAt(site, "/Input/PayBillInput.aspx");
         }
 
@@ -327,10 +314,10 @@ namespace bravoDor.Tests
         {
             Site site = Site.As("u8");
             site.PostBack(new Dictionary<string, string> { { "txtTransDate", DateTime.Now.ToString("dd/MM/yyyy") } }, "ibtnTokenGo", true);
-            AssertShows(site, "202601010030001");
-            Post(site, null, "__EVENTTARGET", Regex.Match(site.Html, "dgrdTokens\\$ctl\\d+\\$ctl00").Value);
-            AssertShows(site, "FORM NUMBER 69");
-            AssertShows(site, "2. Acquittance roll not enclosed - TNTC 70A");
+            Site.AssertShows(site, "202601010030001");
+            Site.Post(site, null, "__EVENTTARGET", Regex.Match(site.Html, "dgrdTokens\\$ctl\\d+\\$ctl00").Value);
+            Site.AssertShows(site, "FORM NUMBER 69");
+            Site.AssertShows(site, "2. Acquittance roll not enclosed - TNTC 70A");
             site.Get("/DOSignatureView.aspx?&DOC=30001");
             Assert.StartsWith("\uFFFDPNG", site.Html);
         }
@@ -343,9 +330,9 @@ namespace bravoDor.Tests
             Assert.Equal("99999 is not valid.", site.TextOf("lblMessage"));
             Change(site, "txtDOCode", "txtDOCode", "30001");
             Change(site, "cbodpcode", "txtDOCode", "30001", "cboDrawingOfficer", "30001", "cbodpcode", "205400095AA0209");
-            AssertShows(site, "checked=\"checked\"");
-            Post(site, "btnSave", "txtDOCode", "30001", "cboDrawingOfficer", "30001", "cbodpcode", "205400095AA0209");
-            AssertShows(site, "alert('Record Updated Successfully')");
+            Site.AssertShows(site, "checked=\"checked\"");
+            Site.Post(site, "btnSave", "txtDOCode", "30001", "cboDrawingOfficer", "30001", "cbodpcode", "205400095AA0209");
+            Site.AssertShows(site, "alert('Record Updated Successfully')");
             Change(site, "txtDOCode", "txtDOCode", "30001");
             Change(site, "cbodpcode", "txtDOCode", "30001", "cboDrawingOfficer", "30001", "cbodpcode", "205400095AA0209");
             Assert.DoesNotContain("checked=\"checked\"", site.Html);
@@ -355,7 +342,7 @@ namespace bravoDor.Tests
         public void AssignBills_LooksUpABillsStatus()
         {
             Site site = Site.As("u11");
-            AssertShows(site, "../SuperUser/AssignBills.aspx");
+            Site.AssertShows(site, "../SuperUser/AssignBills.aspx");
             site.Get("AssignBills.aspx");
             site.PostBack(new Dictionary<string, string> { { "txtQTokenNo", "30001" } }, "ibtnTokenGo", true);
             Assert.Equal("202601010030001", ValueOf(site, "txtTokenNo"));
@@ -372,18 +359,18 @@ namespace bravoDor.Tests
             string[] bill = { "cboBillType", "100000", "txtDOCode", "30001", "cboDrawingOfficer", "30001", "txtDPCode", "205400095AA0101",
                 "cbodpcode", "205400095AA", "drpsubdpcode", "0101", "CboEcs", "0", "txtBillAmount", "0" };
             Change(site, "txtDOCode", "cboBillType", "100000", "txtDOCode", "30001", "CboEcs", "0");
-            Post(site, "btnSave", bill);
-            AssertShows(site, "alert('Bill Amount cannot be Zero...')");
+            Site.Post(site, "btnSave", bill);
+            Site.AssertShows(site, "alert('Bill Amount cannot be Zero...')");
             List<long> before = OnlineTokens();
             bill[bill.Length - 1] = "1750";
-            Post(site, "btnSave", bill);
+            Site.Post(site, "btnSave", bill);
             Site.AssertAt(site, "/OnlineUser/OnlineMain.aspx");
             long token = OnlineTokens().Find(t => !before.Contains(t));
             site.PostEvent("lnkBillStatus", "");
-            Post(site, "btnSubmitbyToken", "txtQueryTokenNo", token.ToString().Substring(8));
+            Site.Post(site, "btnSubmitbyToken", "txtQueryTokenNo", token.ToString().Substring(8));
             Assert.Equal("30001", ValueOf(site, "txtDoCode"));
             Assert.Equal("1750", ValueOf(site, "txtBillAmount"));
-            Post(site, "btnSubmitbyToken", "txtQueryTokenNo", "30001");
+            Site.Post(site, "btnSubmitbyToken", "txtQueryTokenNo", "30001");
             Assert.Equal("Invalid Token Number", site.TextOf("errmsg"));
         }
 
@@ -393,7 +380,7 @@ namespace bravoDor.Tests
             Site site = Online("u30013");
             site.PostEvent("lnkChangePassword", "");
             Site.AssertAt(site, "/OnlineUser/Changepassword.aspx");
-            Post(site, "btnSubmit", "txtoldPassword", Site.Password, "txtPassword", "Online@3013", "txtSecondarypassword", "x");
+            Site.Post(site, "btnSubmit", "txtoldPassword", Site.Password, "txtPassword", "Online@3013", "txtSecondarypassword", "x");
             Assert.Equal("Password is Changed Successfully...", site.TextOf("lblMessage"));
             site.PostEvent("lbtnLogout", "");
             site = Online("u30013", "Online@3013");
@@ -408,7 +395,7 @@ namespace bravoDor.Tests
             site.Get("Acknowledgement.aspx");
             Site.AssertPageRendered(site);
             site.Get("/PageErrorHandler.aspx");
-            AssertShows(site, "An error occurred while processing your request.");
+            Site.AssertShows(site, "An error occurred while processing your request.");
         }
 
         [Fact]
@@ -421,7 +408,7 @@ namespace bravoDor.Tests
             Site site = Site.As("u30016");
             site.PostEvent("lnkPassword", "");
             Site.AssertAt(site, "/Admin/ChangePassword.aspx");
-            Post(site, "btnSubmit", "txtoldPassword", Site.Password, "txtPassword", "Admin@3016", "txtConfirmpassword", "Admin@3016");
+            Site.Post(site, "btnSubmit", "txtoldPassword", Site.Password, "txtPassword", "Admin@3016", "txtConfirmpassword", "Admin@3016");
             Assert.Equal("Password is Changed Successfully...", site.TextOf("lblMessage"));
             site.PostEvent("lbtnLogout", "");
             site.Login("u30016", "Admin@3016", Site.Secondary);

@@ -23,14 +23,6 @@ namespace bravoDor.Tests
             return site;
         }
 
-        static void Post(Site site, string button, params string[] fields)
-        {
-            Dictionary<string, string> form = new Dictionary<string, string>();
-            for (int i = 0; i < fields.Length; i += 2)
-                form[fields[i]] = fields[i + 1];
-            site.PostBack(form, button, false);
-        }
-
         // Fills the text boxes of a grid's row in edit mode (in page order) and clicks the link with the given text, e.g. "Update".
         static void GridRow(Site site, string link, Dictionary<string, string> more, params string[] texts)
         {
@@ -43,11 +35,6 @@ namespace bravoDor.Tests
             site.PostBack(form, null, false);
         }
 
-        static void AssertShows(Site site, string text)
-        {
-            Assert.True(site.Html.Contains(text), "expected \"" + text + "\" on " + site.Url + ": " + Site.Excerpt(site.Html));
-        }
-
         [Fact]
         public void Hba_IsCheckedSavedAndShownAgain()
         {
@@ -56,16 +43,16 @@ namespace bravoDor.Tests
             string[] f = { "txtReleaseAmount", "400000", "txtGPFNo", "50001", "cboGpfSuffix", "AGS", "txtSanctionOrder", "HBA/52/1",
                 "txtSanctionDate", "01/11/2026", "cboTypeofHba", "2", "txtBasicPay", "42000", "txtName", "R. Kumar", "drpDesignation", "Teacher",
                 "txtSanctionAmount", "600000", "txtReleaseOrder", "REL/52/1", "txtReleaseDate", "02/11/2026", "txtInstallmentNo", "200" };
-            Post(site, "btnSave", f);
-            AssertShows(site, "alert('Incorrect Release Amount')");
+            Site.Post(site, "btnSave", f);
+            Site.AssertShows(site, "alert('Incorrect Release Amount')");
             f[1] = "250000";
-            Post(site, "btnSave", f);
+            Site.Post(site, "btnSave", f);
             Assert.Equal("HBA Details Saved.", site.TextOf("lblMessage1"));
             Open("u2", "52001", null);
             Site.AssertAt(site, "/audit/Hba.aspx");
-            AssertShows(site, "value=\"REL/52/1\"");
-            AssertShows(site, "selected=\"selected\" value=\"2\"");
-            AssertShows(site, "value=\"Update\"");
+            Site.AssertShows(site, "value=\"REL/52/1\"");
+            Site.AssertShows(site, "selected=\"selected\" value=\"2\"");
+            Site.AssertShows(site, "value=\"Update\"");
         }
             [Fact]
         public void MotorCarAdvance_IsCheckedAgainstItsVehicleAndSaved()
@@ -75,15 +62,15 @@ namespace bravoDor.Tests
             string[] f = { "cboLoanType", "11", "cboBillSubCategory2", "075312", "txtGPFNo", "50003", "cboGpfSuffix", "AIS",
                 "txtSanctionOrder", "MV/52/2", "txtSanctionDate", "03/11/2026", "txtBasic", "28000", "txtName", "P. Raman",
                 "drpDesignation", "Assistant", "txtnoinstall", "50", "txtFundsintimatedt", "04/11/2026" };
-            Post(site, "btnSave", f);
-            AssertShows(site, "alert('Invalid Loan Type')");
+            Site.Post(site, "btnSave", f);
+            Site.AssertShows(site, "alert('Invalid Loan Type')");
             f[1] = "12";
-            Post(site, "btnSave", f);
+            Site.Post(site, "btnSave", f);
             Assert.Equal("Data Saved", site.TextOf("lblMessage1"));
             Open("u2", "52002", null);
             Site.AssertAt(site, "/audit/MotorCarAdvance.aspx");
-            AssertShows(site, "value=\"MV/52/2\"");
-            AssertShows(site, "selected=\"selected\" value=\"12\"");
+            Site.AssertShows(site, "value=\"MV/52/2\"");
+            Site.AssertShows(site, "selected=\"selected\" value=\"12\"");
         }
             [Fact]
         public void HandloomTansiAndWarmClothLoans_AreSavedAndShownAgain()
@@ -92,39 +79,39 @@ namespace bravoDor.Tests
             Site.AssertAt(site, "/audit/HandLoomLoan.aspx");
             string[] f = { "txtSanctionDate", DateTime.Now.AddDays(30).ToString("dd/MM/yyyy"), "txtGPFNo", "50001", "cboGpfSuffix", "AGS",
                 "txtSanctionOrder", "HL/52/3", "cboLoanType", "KH", "txtnoinstall", "8", "txtBasic", "30000", "txtAuthority", "Collector" };
-            Post(site, "btnSave", f);
-            AssertShows(site, "alert('Sanction Date can not be greater than todays date')");
+            Site.Post(site, "btnSave", f);
+            Site.AssertShows(site, "alert('Sanction Date can not be greater than todays date')");
             f[1] = "05/11/2026";
-            Post(site, "btnSave", f);
+            Site.Post(site, "btnSave", f);
             Assert.Equal("Data Saved", site.TextOf("lblMessage1"));
             Open("u2", "52003", null);
-            AssertShows(site, "value=\"Collector\"");
+            Site.AssertShows(site, "value=\"Collector\"");
             string[] t = { "txtGPFNo", "50002", "cboGpfSuffix", "AGS", "txtSanctionOrder", "TL/52/4", "txtSanctionDate", "06/11/2026",
                 "cboLoanType", "T", "txtnoinstall", "12", "txtAmount", "12000" };
-            Post(Open("u2", "52004", "075500"), "btnSave", t);
+            Site.Post(Open("u2", "52004", "075500"), "btnSave", t);
             Assert.Equal("Data Saved", site.TextOf("lblMessage1"));
             t[5] = "WC/52/5"; t[9] = "W"; t[13] = "2500";
-            Post(Open("u2", "52005", "075600"), "btnSave", t);
+            Site.Post(Open("u2", "52005", "075600"), "btnSave", t);
             Assert.Equal("Data Saved", site.TextOf("lblMessage1"));
             Open("u2", "52004", null);
             Site.AssertAt(site, "/audit/TansiLoan.aspx");
-            AssertShows(site, "value=\"TL/52/4\"");
+            Site.AssertShows(site, "value=\"TL/52/4\"");
             Open("u2", "52005", null);
             Site.AssertAt(site, "/audit/WarmClothAdvance.aspx");
-            AssertShows(site, "value=\"WC/52/5\"");
+            Site.AssertShows(site, "value=\"WC/52/5\"");
         }
             [Fact]
         public void SpecialProvidentFund_IsSavedWithItsWithdrawalType()
         {
             Site site = Open("u2", "52006", "055200");
             Site.AssertAt(site, "/audit/SpecialProvidentFund.aspx");
-            Post(site, null, "__EVENTTARGET", site.NameOf("cboSpfType"), "cboSpfType", "2");
-            Post(site, "btnSave", "txtGPFNo", "50002", "cboGpfSuffix", "AGS", "txtSanctionOrder", "SPF/52/6", "txtSanctionDate", "07/11/2026",
+            Site.Post(site, null, "__EVENTTARGET", site.NameOf("cboSpfType"), "cboSpfType", "2");
+            Site.Post(site, "btnSave", "txtGPFNo", "50002", "cboGpfSuffix", "AGS", "txtSanctionOrder", "SPF/52/6", "txtSanctionDate", "07/11/2026",
                 "cboSpfType", "2", "cboTypeWD", "V");
             Assert.Equal("SPF Details Saved.", site.TextOf("lblMessage1"));
             Open("u2", "52006", null);
-            AssertShows(site, "value=\"SPF/52/6\"");
-            AssertShows(site, "selected=\"selected\" value=\"V\"");
+            Site.AssertShows(site, "value=\"SPF/52/6\"");
+            Site.AssertShows(site, "selected=\"selected\" value=\"V\"");
         }
             [Fact]
         public void Tpf_TakesItsSubscriberLinesAndIsSaved()
@@ -135,18 +122,18 @@ namespace bravoDor.Tests
                 "txtPay", "30000", "cboPFloanPurpose", "2", "txtSanctionOrder", "TPF/52/7", "txtSanctionDate", "08/11/2026", "txtAGamt", "0", "txtSubs", "0",
                 "txtRefund", "0", "txtIDA", "0", "txtWdl", "0", "txtpendingloanamt", "0", "txtBalance", "40000", "txtconamt", "0", "txtnoinstall", "0",
                 "txtCommencmentDt", "01/12/2026", "txtSanctionAmt", "18000" };
-            Post(site, "btnAdNew", f);
-            AssertShows(site, "alert('TPF Detail Added Successfully...')");
+            Site.Post(site, "btnAdNew", f);
+            Site.AssertShows(site, "alert('TPF Detail Added Successfully...')");
             f[1] = "T52072"; f[3] = "B. Rani"; f[f.Length - 1] = "12000";
-            Post(site, "btnAdNew", f);
-            AssertShows(site, "<td>B. Rani</td><td>12000</td><td>30000</td>");
-            Post(site, "btnSave");
-            AssertShows(site, "alert('Data Saved successfully')");
-            AssertShows(site, "TPF account balance verified");
+            Site.Post(site, "btnAdNew", f);
+            Site.AssertShows(site, "<td>B. Rani</td><td>12000</td><td>30000</td>");
+            Site.Post(site, "btnSave");
+            Site.AssertShows(site, "alert('Data Saved successfully')");
+            Site.AssertShows(site, "TPF account balance verified");
             Open("u2", "52007", null);
             Site.AssertAt(site, "/audit/Tpf.aspx");
-            AssertShows(site, "<td>A. Selvam</td><td>18000</td>");
-            AssertShows(site, "value=\"Update\"");
+            Site.AssertShows(site, "<td>A. Selvam</td><td>18000</td>");
+            Site.AssertShows(site, "value=\"Update\"");
         }
             [Fact]
         public void LtcBills_TakeTheFamilyMembersAndAreSaved()
@@ -155,31 +142,31 @@ namespace bravoDor.Tests
             Site.AssertAt(site, "/audit/LtcBill.aspx");
             site.PostEvent("lbtnEmpFamAdd", "");
             GridRow(site, "Update", new Dictionary<string, string> { { site.NameOf("ddlRelationship"), "2" } }, "1", "K. Meena", "140", "F", "Y", "");
-            AssertShows(site, "alert('Check Age')");
+            Site.AssertShows(site, "alert('Check Age')");
             GridRow(site, "Update", new Dictionary<string, string> { { site.NameOf("ddlRelationship"), "2" } }, "1", "K. Meena", "40", "F", "Y", "12/05/2005");
-            AssertShows(site, "alert('Emp.Fam.Member :1 added successfully.')");
+            Site.AssertShows(site, "alert('Emp.Fam.Member :1 added successfully.')");
             string[] f = { "txtAdvDrawn", "15000", "txtGPFNo", "50001", "cboGpfSuffix", "AGS", "txtBasic", "42000", "txtBlockYear", "2026-2029",
                 "txtSanctionOrder", "LTC/52/8", "txtSanctionDate", "09/11/2026" };
-            Post(site, "btnSave", f);
-            AssertShows(site, "alert('Adv.Drawn  is NOT  the Bill Amount!')");
+            Site.Post(site, "btnSave", f);
+            Site.AssertShows(site, "alert('Adv.Drawn  is NOT  the Bill Amount!')");
             f[1] = "16000";
-            Post(site, "btnSave", f);
+            Site.Post(site, "btnSave", f);
             Assert.Equal("Bill Saved Successfully", site.TextOf("lblMessage1"));
             Open("u2", "52008", null);
-            AssertShows(site, "value=\"2026-2029\"");
-            AssertShows(site, "<td>K. Meena</td><td>40</td><td>F</td>");
+            Site.AssertShows(site, "value=\"2026-2029\"");
+            Site.AssertShows(site, "<td>K. Meena</td><td>40</td><td>F</td>");
 
             Open("u2", "52009", "145300");
             Site.AssertAt(site, "/audit/LTCDetailed.aspx");
             site.PostEvent("lbtnEmpFamAdd", "");
             GridRow(site, "Update", new Dictionary<string, string> { { site.NameOf("ddlRelationship"), "3" } }, "2", "K. Arun", "12", "M", "R", "01/02/2014", "Chennai", "4200");
-            AssertShows(site, "alert('Emp.Fam.Member :2 added successfully.')");
+            Site.AssertShows(site, "alert('Emp.Fam.Member :2 added successfully.')");
             f[1] = "21000"; f[11] = "LTC/52/9";
-            Post(site, "btnSave", f);
+            Site.Post(site, "btnSave", f);
             Assert.Equal("Bill Saved Successfully", site.TextOf("lblMessage1"));
             Open("u2", "52009", null);
-            AssertShows(site, "value=\"LTC/52/9\"");
-            AssertShows(site, "<td>Chennai</td><td>4200</td>");
+            Site.AssertShows(site, "value=\"LTC/52/9\"");
+            Site.AssertShows(site, "<td>Chennai</td><td>4200</td>");
         }
             [Fact]
         public void MedicalBill_TakesItsEmployeesAndIsSavedWhenTheyMakeTheBill()
@@ -188,99 +175,99 @@ namespace bravoDor.Tests
             Site.AssertAt(site, "/audit/MedicalBill.aspx");
             site.PostEvent("lbtnAddEmp", "");
             GridRow(site, "Update", new Dictionary<string, string> { { site.NameOf("ddlGpfSuffix"), "AGS" } }, "50001", "R. Kumar", "6000", "5500", "5000");
-            AssertShows(site, "alert('GPF No.:50001 Added successfully.')");
-            Post(site, "btnSave");
-            AssertShows(site, "alert('Total of Individual Sanctioned Amount is lesser than the Bill Amount')");
+            Site.AssertShows(site, "alert('GPF No.:50001 Added successfully.')");
+            Site.Post(site, "btnSave");
+            Site.AssertShows(site, "alert('Total of Individual Sanctioned Amount is lesser than the Bill Amount')");
             site.PostEvent("lbtnAddEmp", "");
             GridRow(site, "Update", new Dictionary<string, string> { { site.NameOf("ddlGpfSuffix"), "AGS" } }, "50002", "S. Lakshmi", "4500", "4200", "4000");
-            Post(site, "btnSave");
+            Site.Post(site, "btnSave");
             Assert.Equal("Data saved", site.TextOf("lblMessage1"));
             Open("u2", "52010", null);
-            AssertShows(site, "S. Lakshmi");
-            AssertShows(site, "value=\"Update\"");
+            Site.AssertShows(site, "S. Lakshmi");
+            Site.AssertShows(site, "value=\"Update\"");
         }
             [Fact]
         public void TourAdvanceAndItsSettlement_AreSaved()
         {
             Site site = Open("u2", "52011", "145400");
             Site.AssertAt(site, "/audit/TourAdvance.aspx");
-            Post(site, "cmdAdd", "txtAdvamount", "4000");
-            AssertShows(site, "alert('GPF Number is Required')");
-            Post(site, "cmdAdd", "txtGpfNo", "50001", "cboGpfSuffix", "AGS", "txtAdvamount", "4000");
-            Post(site, "cmdAdd", "txtGpfNo", "50003", "cboGpfSuffix", "AIS", "txtAdvamount", "3000");
-            Post(site, "btnSave", "txtSanctionOrder", "TA/52/11", "txtSanctionDate", "10/11/2026");
+            Site.Post(site, "cmdAdd", "txtAdvamount", "4000");
+            Site.AssertShows(site, "alert('GPF Number is Required')");
+            Site.Post(site, "cmdAdd", "txtGpfNo", "50001", "cboGpfSuffix", "AGS", "txtAdvamount", "4000");
+            Site.Post(site, "cmdAdd", "txtGpfNo", "50003", "cboGpfSuffix", "AIS", "txtAdvamount", "3000");
+            Site.Post(site, "btnSave", "txtSanctionOrder", "TA/52/11", "txtSanctionDate", "10/11/2026");
             Assert.Equal("Bill Saved Successfully", site.TextOf("lblMessage1"));
             Open("u2", "52011", null);
-            AssertShows(site, "value=\"TA/52/11\"");
+            Site.AssertShows(site, "value=\"TA/52/11\"");
             Assert.Equal(2, Regex.Matches(site.Html, "_lblGpfNo_").Count);
 
             Open("u2", "52012", "145500");
             Site.AssertAt(site, "/audit/TourAdvanceSet.aspx");
-            Post(site, null, "__EVENTTARGET", site.NameOf("txtAdvanceAmount"), "txtAdvanceAmount", "5000");
-            AssertShows(site, "alert('Enter Recovery Details ')");
-            Post(site, "btnSave", "txtGPFNo", "50002", "cboGpfSuffix", "AGS", "txtAdvanceAmount", "5000", "txtChalanNo", "CH52012",
+            Site.Post(site, null, "__EVENTTARGET", site.NameOf("txtAdvanceAmount"), "txtAdvanceAmount", "5000");
+            Site.AssertShows(site, "alert('Enter Recovery Details ')");
+            Site.Post(site, "btnSave", "txtGPFNo", "50002", "cboGpfSuffix", "AGS", "txtAdvanceAmount", "5000", "txtChalanNo", "CH52012",
                 "txtChalanDate", "11/11/2026", "txtChalanAmt", "1500");
-            AssertShows(site, "Recovery of the unspent advance credited");
+            Site.AssertShows(site, "Recovery of the unspent advance credited");
             Open("u2", "52012", null);
-            AssertShows(site, "value=\"5000\"");
-            AssertShows(site, "value=\"Update\"");
+            Site.AssertShows(site, "value=\"5000\"");
+            Site.AssertShows(site, "value=\"Update\"");
         }
             [Fact]
         public void Telephone_IsSavedWithTheExcessRemittedByChallan()
         {
             Site site = Open("u2", "52013", "115300");
             Site.AssertAt(site, "/audit/Telephone.aspx");
-            Post(site, null, "__EVENTTARGET", site.NameOf("cboOfficeCode"), "cboOfficeCode", "52001");
-            AssertShows(site, "value=\"600\"");
-            Post(site, null, "__EVENTTARGET", site.NameOf("cboChallan"), "cboChallan", "Yes");
+            Site.Post(site, null, "__EVENTTARGET", site.NameOf("cboOfficeCode"), "cboOfficeCode", "52001");
+            Site.AssertShows(site, "value=\"600\"");
+            Site.Post(site, null, "__EVENTTARGET", site.NameOf("cboChallan"), "cboChallan", "Yes");
             string[] f = { "txtBillDate", DateTime.Now.AddDays(5).ToString("dd/MM/yyyy"), "cboOfficeCode", "52001", "MonthCombo1$cboMonth", "November",
                 "YearCombo1$cboYear", "2026", "txtPreviousReading", "12000", "txtCurrentReading", "12640", "cboChallan", "Yes", "txtChallanNo", "5213",
                 "txtChallanDate", "20/11/2026", "txtChallanAmount", "600" };
-            Post(site, "btnSave", f);
-            AssertShows(site, "alert('Bill Date can not be greater than todays date')");
+            Site.Post(site, "btnSave", f);
+            Site.AssertShows(site, "alert('Bill Date can not be greater than todays date')");
             f[1] = "15/11/2026";
-            Post(site, "btnSave", f);
+            Site.Post(site, "btnSave", f);
             Assert.Equal("Bill saved successfully.", site.TextOf("lblMessage1"));
             Open("u2", "52013", null);
-            AssertShows(site, "value=\"12640\"");
-            AssertShows(site, "value=\"Update\"");
+            Site.AssertShows(site, "value=\"12640\"");
+            Site.AssertShows(site, "value=\"Update\"");
         }
             [Fact]
         public void Water_IsSavedForAMeterOfTheOffice()
         {
             Site site = Open("u2", "52014", "115400");
             Site.AssertAt(site, "/audit/Water.aspx");
-            Post(site, null, "__EVENTTARGET", site.NameOf("cboOfficeCode"), "cboOfficeCode", "52002");
-            AssertShows(site, "WM52002");
+            Site.Post(site, null, "__EVENTTARGET", site.NameOf("cboOfficeCode"), "cboOfficeCode", "52002");
+            Site.AssertShows(site, "WM52002");
             string[] f = { "txtCurrentReading", "3100", "cboOfficeCode", "52002", "cboMeterNo", "WM52002", "MonthCombo1$cboMonth", "November",
                 "YearCombo1$cboYear", "2026", "txtPreviousReading", "3400", "txtBillDate", "16/11/2026" };
-            Post(site, "btnSave", f);
-            AssertShows(site, "alert('Current Reading must be greater than previous Reading')");
+            Site.Post(site, "btnSave", f);
+            Site.AssertShows(site, "alert('Current Reading must be greater than previous Reading')");
             f[1] = "3950";
-            Post(site, "btnSave", f);
+            Site.Post(site, "btnSave", f);
             Assert.Equal("Bill saved successfully.", site.TextOf("lblMessage1"));
             Open("u2", "52014", null);
-            AssertShows(site, "value=\"3950\"");
-            AssertShows(site, "value=\"Update\"");
+            Site.AssertShows(site, "value=\"3950\"");
+            Site.AssertShows(site, "value=\"Update\"");
         }
             [Fact]
         public void Rent_IsCheckedAgainstTheRentDueAndSavedWithItsVouchers()
         {
             Site site = Open("u2", "52015", "115500");
             Site.AssertAt(site, "/audit/rent.aspx");
-            Post(site, "btnAdd", "txtVoucherNo", "RV52/1", "txtAmount", "16000", "txtOfficeName", "Treasury Office");
-            AssertShows(site, "RV52/1");
+            Site.Post(site, "btnAdd", "txtVoucherNo", "RV52/1", "txtAmount", "16000", "txtOfficeName", "Treasury Office");
+            Site.AssertShows(site, "RV52/1");
             string[] f = { "txtIncomeTax", "20000", "cboOfficeCode", "52003", "MonthCombo1$cboMonth", "October", "YearCombo1$cboYear", "2026",
                 "MonthCombo2$cboMonth", "November", "YearCombo2$cboYear", "2026", "txtdays", "0" };
-            Post(site, "btnSave", f);
-            AssertShows(site, "alert('IT cannot be greater than Bill Amount')");
+            Site.Post(site, "btnSave", f);
+            Site.AssertShows(site, "alert('IT cannot be greater than Bill Amount')");
             f[1] = "1600";
-            Post(site, "btnSave", f);
+            Site.Post(site, "btnSave", f);
             Assert.Equal("Data Saved", site.TextOf("lblMessage1"));
-            AssertShows(site, "value=\"16000\"");
+            Site.AssertShows(site, "value=\"16000\"");
             Open("u2", "52015", null);
-            AssertShows(site, "value=\"1600\"");
-            AssertShows(site, "RV52/1");
+            Site.AssertShows(site, "value=\"1600\"");
+            Site.AssertShows(site, "RV52/1");
         }
             [Fact]
         public void PermanentAdvance_IsSavedWithItsWorkCode()
@@ -289,26 +276,26 @@ namespace bravoDor.Tests
             Site.AssertAt(site, "/audit/Per_advance.aspx");
             string[] f = { "txtSanctionDate", DateTime.Now.AddDays(3).ToString("dd/MM/yyyy"), "txtSanctionOrderNo", "PA/52/16", "drpArticle", "Y",
                 "txtWorkCode", "W5216001" };
-            Post(site, "btnSave", f);
-            AssertShows(site, "alert('Sanction Date can not be greater than todays date')");
+            Site.Post(site, "btnSave", f);
+            Site.AssertShows(site, "alert('Sanction Date can not be greater than todays date')");
             f[1] = "12/11/2026";
-            Post(site, "btnSave", f);
+            Site.Post(site, "btnSave", f);
             Assert.Equal("Bill Saved Successfully", site.TextOf("lblMessage1"));
-            AssertShows(site, "Sanction of the permanent advance enclosed");
+            Site.AssertShows(site, "Sanction of the permanent advance enclosed");
             Open("u2", "52016", null);
-            AssertShows(site, "value=\"W5216001\"");
-            AssertShows(site, "selected=\"selected\" value=\"Y\"");
+            Site.AssertShows(site, "value=\"W5216001\"");
+            Site.AssertShows(site, "selected=\"selected\" value=\"Y\"");
         }
             [Fact]
         public void MotorCarAdvance_RefusesASecondLoanOfTheSameVehicleAndLooksUpTheFirst()
         {
             Site site = Open("u2", "52017", "075300");
-            Post(site, "btnSave", "cboLoanType", "13", "cboBillSubCategory2", "075313", "txtGPFNo", "50002", "cboGpfSuffix", "AGS",
+            Site.Post(site, "btnSave", "cboLoanType", "13", "cboBillSubCategory2", "075313", "txtGPFNo", "50002", "cboGpfSuffix", "AGS",
                 "txtSanctionOrder", "MV/52/17", "txtSanctionDate", "05/11/2026", "txtBasic", "26000", "txtName", "S. Lakshmi",
                 "drpDesignation", "Teacher", "txtnoinstall", "40", "txtFundsintimatedt", "06/11/2026");
-            AssertShows(site, ">Loan Already Sanctioned<");
+            Site.AssertShows(site, ">Loan Already Sanctioned<");
             site.PostBack(new Dictionary<string, string> { { "txtGPFNo", "50002" }, { "cboGpfSuffix", "AGS" } }, "ImageButton1", true);
-            AssertShows(site, "MV/52/90");
+            Site.AssertShows(site, "MV/52/90");
         }
     }
 }

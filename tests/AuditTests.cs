@@ -42,11 +42,6 @@ namespace bravoDor.Tests
             return form;
         }
 
-        static void Post(Site site, string button, params string[] fields)
-        {
-            site.PostBack(Form(fields), button, false);
-        }
-
         // Continue with every check item of the auditor's column left ticked: no objection, back to the bill in update mode.
         static void Continue(Site site)
         {
@@ -56,19 +51,13 @@ namespace bravoDor.Tests
             site.PostBack(form, "btnContinue", false);
         }
 
-        static void AssertShows(Site site, params string[] texts)
-        {
-            foreach (string text in texts)
-                Assert.True(site.Html.Contains(text), "expected \"" + text + "\" on " + site.Url + ": " + Site.Excerpt(site.Html));
-        }
-
         [Fact]
         public void PickToken_ShowsTheBillAndRoutesToTheSubCategoryForm()
         {
             Site site = Token("u2", "50001");
             Site.AssertAt(site, "/Audit/AuditDefault.aspx");
             Site.AssertPageRendered(site);
-            AssertShows(site, "Book Adjustment Bills");
+            Site.AssertShows(site, "Book Adjustment Bills");
             Change(site, "cboBillSubCategory1", "cboBillSubCategory1", "150100");
             Site.AssertAt(site, "/audit/Adjustment.aspx");
             Site.AssertPageRendered(site);
@@ -78,23 +67,23 @@ namespace bravoDor.Tests
         public void PickToken_RefusesAnUnknownTokenAndATokenOfAnotherLevel()
         {
             Site site = Token("u2", "50999");
-            AssertShows(site, "Incorrect Token Number");
+            Site.AssertShows(site, "Incorrect Token Number");
             site = Token("u3", "50017");
-            AssertShows(site, "Token Number is not valid in this level");
+            Site.AssertShows(site, "Token Number is not valid in this level");
         }
 
         [Fact]
         public void Adjustment_IsSavedAndShownAgainForUpdate()
         {
             Site site = Open("50002", "150100");
-            Post(site, "btnSave", "YesNo1", "Y", "txtCreditDPCode", "205400095AA0101", "txtPrev_TokenNo", "202601010050001",
+            Site.Post(site, "btnSave", "YesNo1", "Y", "txtCreditDPCode", "205400095AA0101", "txtPrev_TokenNo", "202601010050001",
                 "txtPrev_Tokendt", "01/12/2026", "txtAmount", "0");
-            AssertShows(site, "Saved successfully.");
+            Site.AssertShows(site, "Saved successfully.");
             Continue(site);
             Site.AssertAt(site, "/audit/Adjustment.aspx");
-            AssertShows(site, "value=\"205400095AA0101\"", "value=\"Update\"");
-            Post(site, "btnSave", "YesNo1", "Y", "txtCreditDPCode", "999999999AA0209", "txtAmount", "0");
-            AssertShows(site, "DPCode Not valid");
+            Site.AssertShows(site, "value=\"205400095AA0101\"", "value=\"Update\"");
+            Site.Post(site, "btnSave", "YesNo1", "Y", "txtCreditDPCode", "999999999AA0209", "txtAmount", "0");
+            Site.AssertShows(site, "DPCode Not valid");
         }
 
         [Fact]
@@ -102,23 +91,23 @@ namespace bravoDor.Tests
         {
             Site site = Open("50003", "070100");
             Change(site, "txtGPFNo", "txtGPFNo", "50001", "cboGpfSuffix", "AGS");
-            AssertShows(site, "value=\"R. Kumar\"");
-            Post(site, "btnSave", "txtGPFNo", "50001", "cboGpfSuffix", "AGS", "txtName", "R. Kumar", "drpDesignation", "Assistant",
+            Site.AssertShows(site, "value=\"R. Kumar\"");
+            Site.Post(site, "btnSave", "txtGPFNo", "50001", "cboGpfSuffix", "AGS", "txtName", "R. Kumar", "drpDesignation", "Assistant",
                 "txtSanctionOrder", "SO/50003", "txtSanctionDate", "01/12/2026", "txtBasic", "25000", "txtnoinstall", "40");
-            AssertShows(site, "Bill Saved");
+            Site.AssertShows(site, "Bill Saved");
             Continue(site);
-            AssertShows(site, "value=\"SO/50003\"", "value=\"25000\"", "value=\"Update\"");
+            Site.AssertShows(site, "value=\"SO/50003\"", "value=\"25000\"", "value=\"Update\"");
         }
 
         [Fact]
         public void Commutation_IsSavedAndShownAgain()
         {
             Site site = Open("50004", "120100");
-            Post(site, "btnSave", "txtPpoNo", "PPO50004", "txtName", "K. Ravi", "txtOriginalPension", "12000", "txtCommutedPortion", "4000",
+            Site.Post(site, "btnSave", "txtPpoNo", "PPO50004", "txtName", "K. Ravi", "txtOriginalPension", "12000", "txtCommutedPortion", "4000",
                 "txtDeductions", "0");
-            AssertShows(site, "Click on Look up to see any previous payments");
+            Site.AssertShows(site, "Click on Look up to see any previous payments");
             Continue(site);
-            AssertShows(site, "value=\"PPO50004\"", "value=\"4000\"", "value=\"Update\"");
+            Site.AssertShows(site, "value=\"PPO50004\"", "value=\"4000\"", "value=\"Update\"");
         }
 
         [Fact]
@@ -126,13 +115,13 @@ namespace bravoDor.Tests
         {
             Site site = Open("50005", "120200");
             Change(site, "txtTapalNo", "txtTapalDate", "20/11/2026", "txtTapalNo", "T50005");
-            AssertShows(site, "value=\"PPO50005\"", "value=\"305000\"");
-            Post(site, "btnsave", "txtTapalDate", "20/11/2026", "txtTapalNo", "T50005", "txtDeductions", "0");
-            AssertShows(site, "Consolidate Amount should match with Bill Amount");
-            Post(site, "btnsave", "txtTapalDate", "20/11/2026", "txtTapalNo", "T50005", "txtDeductions", "5000");
-            AssertShows(site, "Data Saved");
+            Site.AssertShows(site, "value=\"PPO50005\"", "value=\"305000\"");
+            Site.Post(site, "btnsave", "txtTapalDate", "20/11/2026", "txtTapalNo", "T50005", "txtDeductions", "0");
+            Site.AssertShows(site, "Consolidate Amount should match with Bill Amount");
+            Site.Post(site, "btnsave", "txtTapalDate", "20/11/2026", "txtTapalNo", "T50005", "txtDeductions", "5000");
+            Site.AssertShows(site, "Data Saved");
             Continue(site);
-            AssertShows(site, "value=\"T50005\"", "value=\"5000\"", "value=\"Update\"");
+            Site.AssertShows(site, "value=\"T50005\"", "value=\"5000\"", "value=\"Update\"");
         }
 
         [Fact]
@@ -140,13 +129,13 @@ namespace bravoDor.Tests
         {
             Site site = Open("50006", "160100");
             Change(site, "txtDepositNo", "txtDepositNo", "50006");
-            AssertShows(site, "value=\"V. Murugan\"", "value=\"10000\"");
-            Post(site, "btnSave", "txtDepositNo", "202601010050006", "cboCreditVer", "Yes", "txtRefundOrderNo", "RO/50006",
+            Site.AssertShows(site, "value=\"V. Murugan\"", "value=\"10000\"");
+            Site.Post(site, "btnSave", "txtDepositNo", "202601010050006", "cboCreditVer", "Yes", "txtRefundOrderNo", "RO/50006",
                 "txtPaymentDate", "05/12/2026", "txtRefAuth", "COL", "txtDateofRefund", "05/12/2026", "txtToWhom", "V. Murugan",
                 "txtDrawingOfficer", "10001", "textDpCode", "843500101AA0001", "txtRefundAmt", "2500");
-            AssertShows(site, "Data Saved");
+            Site.AssertShows(site, "Data Saved");
             Continue(site);
-            AssertShows(site, "value=\"RO/50006\"", "RO/50090", "value=\"Update\"");
+            Site.AssertShows(site, "value=\"RO/50006\"", "RO/50090", "value=\"Update\"");
         }
 
         [Fact]
@@ -155,24 +144,24 @@ namespace bravoDor.Tests
             Site site = Open("50007", "140100");
             Change(site, "txtdTokenNo", "txtdTokenNo", "202601010050070");
             Change(site, "cboGpfSuffix", "txtdTokenNo", "202601010050070", "txtGpfNo", "50001", "cboGpfSuffix", "AGS");
-            AssertShows(site, "value=\"5000\"");
+            Site.AssertShows(site, "value=\"5000\"");
             Change(site, "txtGrossAmount", "txtdTokenNo", "202601010050070", "txtGpfNo", "50001", "cboGpfSuffix", "AGS", "txtGrossAmount", "6500",
                 "txtAdvamount", "5000");
-            AssertShows(site, "value=\"1500\"");
-            Post(site, "cmdAdd", "txtdTokenNo", "202601010050070", "txtGpfNo", "50001", "cboGpfSuffix", "AGS", "txtGrossAmount", "6500",
+            Site.AssertShows(site, "value=\"1500\"");
+            Site.Post(site, "cmdAdd", "txtdTokenNo", "202601010050070", "txtGpfNo", "50001", "cboGpfSuffix", "AGS", "txtGrossAmount", "6500",
                 "txtAdvamount", "5000", "txtAmount", "1500", "txtdtcompletion", "10/10/2026", "txtdtsubmission", "20/10/2026", "drpchallan", "No",
                 "txtchAmount", "0");
-            Post(site, "btnSave", "txtSanctionOrder", "TA/50007", "txtSanctionDate", "01/11/2026", "txtchAmount", "0");
-            AssertShows(site, "Bill Saved Successfully");
+            Site.Post(site, "btnSave", "txtSanctionOrder", "TA/50007", "txtSanctionDate", "01/11/2026", "txtchAmount", "0");
+            Site.AssertShows(site, "Bill Saved Successfully");
             Continue(site);
-            AssertShows(site, "value=\"TA/50007\"", "202601010050070", "value=\"Update All\"");
+            Site.AssertShows(site, "value=\"TA/50007\"", "202601010050070", "value=\"Update All\"");
             site.Get("/audit/DetailTAAnnexure.aspx?KeyField=202601010050007-50001-AGS");
-            Post(site, "btnAdd", "txtBasic", "56100", "drpPayScale", "Level 10", "txtDStation", "Chennai", "txtDDate", "10/01/2026", "txtHour", "08",
+            Site.Post(site, "btnAdd", "txtBasic", "56100", "drpPayScale", "Level 10", "txtDStation", "Chennai", "txtDDate", "10/01/2026", "txtHour", "08",
                 "txtAStation", "Madurai", "txtADate", "10/02/2026", "txtAHour", "16", "txtPurpose", "Inspection", "txtKindofJourney", "Rail",
                 "txtNoofKms", "460", "txtRailClass", "II AC", "txtRailnooffares", "1", "txtRailAmount", "1200", "txtRoadFare", "0",
                 "txtRoadordrate", "0", "txtRoadothrate", "0", "txtAllownoofdays", "2", "txtAllownrate", "500", "txtAllownamount", "1000",
                 "txtincidentalcharge", "100", "txtterminalcharge", "0", "txtgrandtotal", "2300", "txtRemarks", "-");
-            AssertShows(site, "Madurai", "2300");
+            Site.AssertShows(site, "Madurai", "2300");
         }
 
         [Fact]
@@ -180,11 +169,11 @@ namespace bravoDor.Tests
         {
             Site site = Open("50008", "120300");
             Change(site, "txtGPFNo", "txtGPFNo", "50003", "cboGpfSuffix", "AIS");
-            Post(site, "btnSave", "txtGPFNo", "50003", "cboGpfSuffix", "AIS", "txtName", "P. Raman", "txtSanctionOrderNo", "SO/50008",
+            Site.Post(site, "btnSave", "txtGPFNo", "50003", "cboGpfSuffix", "AIS", "txtName", "P. Raman", "txtSanctionOrderNo", "SO/50008",
                 "txtSanctionDate", "01/12/2026", "txtElDays", "240", "txtElAmount", "60000", "txtELPADays", "0", "txtELPAAmount", "0");
-            AssertShows(site, "Data Saved");
+            Site.AssertShows(site, "Data Saved");
             Continue(site);
-            AssertShows(site, "value=\"P. Raman\"", "value=\"240\"", "value=\"Update\"");
+            Site.AssertShows(site, "value=\"P. Raman\"", "value=\"240\"", "value=\"Update\"");
         }
 
         [Fact]
@@ -193,11 +182,11 @@ namespace bravoDor.Tests
             Site site = Open("50009", "070300");
             Assert.Equal("20000", site.TextOf("lblAmountText"));
             Change(site, "txtGPFNo", "txtGPFNo", "50002", "cboGpfSuffix", "AGS");
-            Post(site, "btnSave", "txtGPFNo", "50002", "cboGpfSuffix", "AGS", "txtSanctionOrder", "SO/50009", "txtSanctionDate", "02/12/2026",
+            Site.Post(site, "btnSave", "txtGPFNo", "50002", "cboGpfSuffix", "AGS", "txtSanctionOrder", "SO/50009", "txtSanctionDate", "02/12/2026",
                 "cboCourseType", "E1", "txtnoinstall", "10");
-            AssertShows(site, "Data Saved");
+            Site.AssertShows(site, "Data Saved");
             Continue(site);
-            AssertShows(site, "value=\"SO/50009\"", "value=\"Update\"");
+            Site.AssertShows(site, "value=\"SO/50009\"", "value=\"Update\"");
         }
 
         [Fact]
@@ -206,12 +195,12 @@ namespace bravoDor.Tests
             Site site = Open("50010", "120400");
             Change(site, "txtGPFNo", "txtGPFNo", "50002", "cboGpfSuffix", "AGS");
             string[] claim = { "txtGPFNo", "50002", "cboGpfSuffix", "AGS", "txtSanctionOrder", "SO/50010", "txtSanctionDate", "01/12/2026" };
-            Post(site, "btnSave", Join(claim, "cboTypeofClaim", "2", "txtDeath", "10/11/2026"));
-            AssertShows(site, "Claim Amount Should Be Equal to 145000");
-            Post(site, "btnSave", Join(claim, "cboTypeofClaim", "1", "txtDeath", "10/12/2026"));
-            AssertShows(site, "Death date should be before Sanction date");
-            Post(site, "btnSave", Join(claim, "cboTypeofClaim", "1", "txtDeath", "10/11/2026"));
-            AssertShows(site, "Bill saved successfully.");
+            Site.Post(site, "btnSave", Join(claim, "cboTypeofClaim", "2", "txtDeath", "10/11/2026"));
+            Site.AssertShows(site, "Claim Amount Should Be Equal to 145000");
+            Site.Post(site, "btnSave", Join(claim, "cboTypeofClaim", "1", "txtDeath", "10/12/2026"));
+            Site.AssertShows(site, "Death date should be before Sanction date");
+            Site.Post(site, "btnSave", Join(claim, "cboTypeofClaim", "1", "txtDeath", "10/11/2026"));
+            Site.AssertShows(site, "Bill saved successfully.");
         }
 
         // The control of the grid row that shows the text (other modules' rows may stand before it).
@@ -236,12 +225,12 @@ namespace bravoDor.Tests
             Site site = Open("50011", "070400");
             string[] bill = { "txtSanctionOrder", "SO/50011", "txtSanctionDate", "03/12/2026", "cboFestival", "1", "txtAuthority", "Collector",
                 "txtDepartment", "Revenue" };
-            Post(site, "lblSave", Join(bill, "txtNumberofPersons", "1"));
-            AssertShows(site, "Bill Amount is Incorrect for the Number of Persons entered");
-            Post(site, "lblSave", Join(bill, "txtNumberofPersons", "2"));
-            AssertShows(site, "Data Saved");
+            Site.Post(site, "lblSave", Join(bill, "txtNumberofPersons", "1"));
+            Site.AssertShows(site, "Bill Amount is Incorrect for the Number of Persons entered");
+            Site.Post(site, "lblSave", Join(bill, "txtNumberofPersons", "2"));
+            Site.AssertShows(site, "Data Saved");
             Continue(site);
-            AssertShows(site, "value=\"Collector\"", "value=\"Update\"");
+            Site.AssertShows(site, "value=\"Collector\"", "value=\"Update\"");
         }
 
         [Fact]
@@ -249,15 +238,15 @@ namespace bravoDor.Tests
         {
             Site site = Open("50013", "130100");
             string[] bill = { "txtSanctionOrder", "GO/50013", "txtSanctionDate", "01/12/2026", "txtGross", "100000" };
-            Post(site, "btnSave", Join(bill, "txtDeductions", "0"));
-            AssertShows(site, "Incorrect Gross and Deduction Values");
-            Post(site, "btnSave", Join(bill, "txtDeductions", "5000"));
-            AssertShows(site, "Data saved");
+            Site.Post(site, "btnSave", Join(bill, "txtDeductions", "0"));
+            Site.AssertShows(site, "Incorrect Gross and Deduction Values");
+            Site.Post(site, "btnSave", Join(bill, "txtDeductions", "5000"));
+            Site.AssertShows(site, "Data saved");
             Continue(site);
-            AssertShows(site, "value=\"GO/50013\"", "value=\"Update\"");
+            Site.AssertShows(site, "value=\"GO/50013\"", "value=\"Update\"");
             site = Open("50014", "130200");
-            Post(site, "btnsave", "txtSO", "GO/50014", "txtDate", "01/12/2026", "txtAmt", "100000", "txtDrawAmt", "40000", "txtbalance", "60000");
-            AssertShows(site, "Data saved");
+            Site.Post(site, "btnsave", "txtSO", "GO/50014", "txtDate", "01/12/2026", "txtAmt", "100000", "txtDrawAmt", "40000", "txtbalance", "60000");
+            Site.AssertShows(site, "Data saved");
         }
 
         [Fact]
@@ -265,7 +254,7 @@ namespace bravoDor.Tests
         {
             Site site = Open("50012", "050100");
             Change(site, "txtGPFNo", "txtGPFNo", "50002", "cboGpfSuffix", "AGS");
-            AssertShows(site, "value=\"S. Lakshmi\"", "value=\"31/12/2026\"");
+            Site.AssertShows(site, "value=\"S. Lakshmi\"", "value=\"31/12/2026\"");
             // the amounts typed post back one by one (balance, admissible and consolidated amounts are worked out)
             Change(site, "txtAGamt", "txtGPFNo", "50002", "cboGpfSuffix", "AGS", "cboPFloanNature", "t", "txtAGamt", "100000", "txtSubs", "20000",
                 "txtnoinstall", "10");
@@ -273,12 +262,12 @@ namespace bravoDor.Tests
                 "txtDOR", "31/12/2026", "txtCommencmentDt", "01/06/1990", "cboPFloanNature", "t", "txtPay", "56100", "cboPFcategory", "t",
                 "cboPFloanPurpose", "1", "txtSanctionOrder", "SO/50012", "txtSanctionDate", "01/12/2026", "txtRefund", "0", "txtIDA", "0", "txtWdl", "0",
                 "txtAdmissibleAmt", "60000" };
-            Post(site, "btnSave", Join(bill, "txtconamt", "20000"));
-            AssertShows(site, "Consolidate Amount Should match with (Bill Amount + Loan Pending Amount)");
-            Post(site, "btnSave", Join(bill, "txtconamt", "30000"));
-            AssertShows(site, "Data Saved successfully");
+            Site.Post(site, "btnSave", Join(bill, "txtconamt", "20000"));
+            Site.AssertShows(site, "Consolidate Amount Should match with (Bill Amount + Loan Pending Amount)");
+            Site.Post(site, "btnSave", Join(bill, "txtconamt", "30000"));
+            Site.AssertShows(site, "Data Saved successfully");
             Continue(site);
-            AssertShows(site, "value=\"SO/50012\"", "value=\"120000\"", "value=\"Update\"");
+            Site.AssertShows(site, "value=\"SO/50012\"", "value=\"120000\"", "value=\"Update\"");
         }
 
         [Fact]
@@ -286,28 +275,28 @@ namespace bravoDor.Tests
         {
             Site site = Token("u2", "50022");
             Site.AssertAt(site, "/audit/Adjustment.aspx");
-            Post(site, "btnSave", "YesNo1", "Y", "txtCreditDPCode", "205400095AA0101", "txtAmount", "0");
+            Site.Post(site, "btnSave", "YesNo1", "Y", "txtCreditDPCode", "205400095AA0101", "txtAmount", "0");
             Continue(site);
             site.PostEvent("lbtnBillPassing", "");
-            AssertShows(site, "Token No:202601010050022 - Bill Transfered Successfully...");
+            Site.AssertShows(site, "Token No:202601010050022 - Bill Transfered Successfully...");
             site = Token("u3", "50022");
             Site.AssertAt(site, "/audit/Adjustment.aspx");
-            AssertShows(site, "value=\"205400095AA0101\"", "value=\"Update\"");
+            Site.AssertShows(site, "value=\"205400095AA0101\"", "value=\"Update\"");
         }
 
         [Fact]
         public void FinalAuditor_PassesAFullyAdjustedBillAsANilBill()
         {
             Site site = Token("u4", "50023");
-            Post(site, "btnSave", "YesNo1", "Y", "txtCreditDPCode", "205400095AA0101", "txtAmount", "0");
+            Site.Post(site, "btnSave", "YesNo1", "Y", "txtCreditDPCode", "205400095AA0101", "txtAmount", "0");
             Continue(site);
             site.PostEvent("lbtnBillPassing", "");
             Site.AssertAt(site, "/audit/Adjustment.aspx");
-            AssertShows(site, "value=\"Pass\"");
-            Post(site, "btnSave", "txtCreditDPCode", "205400095AA0101");
+            Site.AssertShows(site, "value=\"Pass\"");
+            Site.Post(site, "btnSave", "txtCreditDPCode", "205400095AA0101");
             Site.AssertAt(site, "/Audit/AuditDefault.aspx");
             site = Token("u4", "50023");
-            AssertShows(site, "Token Number is not valid in this level");
+            Site.AssertShows(site, "Token Number is not valid in this level");
         }
 
         [Fact]
@@ -315,12 +304,12 @@ namespace bravoDor.Tests
         {
             Site site = Token("u4", "50020");
             Site.AssertAt(site, "/audit/Adjustment.aspx");
-            Post(site, "btnSave", "YesNo1", "Y", "txtCreditDPCode", "205400095AA0101", "txtAmount", "0");
-            AssertShows(site, "Updated successfully.");
+            Site.Post(site, "btnSave", "YesNo1", "Y", "txtCreditDPCode", "205400095AA0101", "txtAmount", "0");
+            Site.AssertShows(site, "Updated successfully.");
             site.PostBack(null, "btnContinue", false);
-            AssertShows(site, "Following items are selected for Bill Objection");
+            Site.AssertShows(site, "Following items are selected for Bill Objection");
             site.PostBack(null, "btnConfirm", false);
-            AssertShows(site, "FORM NUMBER 69", "Earlier token and adjustment amount verified - not in order");
+            Site.AssertShows(site, "FORM NUMBER 69", "Earlier token and adjustment amount verified - not in order");
         }
 
         [Fact]
@@ -330,11 +319,11 @@ namespace bravoDor.Tests
             site.PostEvent("lnkEditTokenNo", "");
             Site.AssertAt(site, "/audit/AuditCounter.aspx");
             Change(site, "txtTokenNo", "txtTokenNo", "50015");
-            AssertShows(site, "value=\"7000\"");
-            Post(site, "btnSave", "txtDOCode", "10001", "txtDPCode", "205400095AA0209", "txtBillAmount", "7500");
-            AssertShows(site, "If you changed DOCODE/DPCODE/BILLAMOUNT Process Bill from Auditor-1");
+            Site.AssertShows(site, "value=\"7000\"");
+            Site.Post(site, "btnSave", "txtDOCode", "10001", "txtDPCode", "205400095AA0209", "txtBillAmount", "7500");
+            Site.AssertShows(site, "If you changed DOCODE/DPCODE/BILLAMOUNT Process Bill from Auditor-1");
             Change(site, "txtTokenNo", "txtTokenNo", "50015");
-            AssertShows(site, "value=\"7500\"");
+            Site.AssertShows(site, "value=\"7500\"");
         }
 
         [Fact]
@@ -344,15 +333,15 @@ namespace bravoDor.Tests
             site.PostEvent("lnkResetBillStatus", "");
             Site.AssertAt(site, "/audit/AuditResetBillStatus.aspx");
             Change(site, "txtTokenNo", "txtTokenNo", "50016");
-            AssertShows(site, "value=\"8000\"", "With Auditor-2");
-            Post(site, "btnSave", "drpSetBillStatus", "1");
-            AssertShows(site, "Bill Status Updated successfully.");
+            Site.AssertShows(site, "value=\"8000\"", "With Auditor-2");
+            Site.Post(site, "btnSave", "drpSetBillStatus", "1");
+            Site.AssertShows(site, "Bill Status Updated successfully.");
             site.PostEvent("lnlbillstatus", "");
             Site.AssertAt(site, "/audit/AudtBillStatus.aspx");
-            Post(site, "btnSubmitbyToken", "radbillStatusby", "1", "txtQueryTokenNo", "50016");
-            AssertShows(site, "value=\"202601010050016\"", "value=\"Bill Received\"");
-            Post(site, "btnSubmitbyDate", "radbillStatusby", "0", "txtTransactionDate", "02/12/2026");
-            AssertShows(site, "202601010050019");
+            Site.Post(site, "btnSubmitbyToken", "radbillStatusby", "1", "txtQueryTokenNo", "50016");
+            Site.AssertShows(site, "value=\"202601010050016\"", "value=\"Bill Received\"");
+            Site.Post(site, "btnSubmitbyDate", "radbillStatusby", "0", "txtTransactionDate", "02/12/2026");
+            Site.AssertShows(site, "202601010050019");
         }
 
         [Fact]
@@ -361,24 +350,24 @@ namespace bravoDor.Tests
             Site site = Site.As("u4");
             site.PostEvent("LinkMHChange", "");
             Site.AssertAt(site, "/audit/ApproveMHCodeChange.aspx");
-            AssertShows(site, "202601010050018", "202601010050021");
+            Site.AssertShows(site, "202601010050018", "202601010050021");
             site.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", InRow(site, "202601010050018", "__doPostBack\\('([^']*lnkToken)") } }, null, false);
-            AssertShows(site, "220201101AA0105");
+            Site.AssertShows(site, "220201101AA0105");
             site.PostBack(null, "btnApprove", false);
-            AssertShows(site, "202601010050018Approved successfully.");
+            Site.AssertShows(site, "202601010050018Approved successfully.");
             string reject = InRow(site, "202601010050021", "name=\"([^\"]*chkReject)\"");
             site.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", reject }, { reject, "on" } }, null, false);
-            AssertShows(site, "202601010050021 Rejected successfully.");
+            Site.AssertShows(site, "202601010050021 Rejected successfully.");
         }
 
         [Fact]
         public void EcsBill_ListsItsEmployeesWithTheDecryptedNet()
         {
             Site site = Token("u2", "50019");
-            AssertShows(site, "ECS Non Salary", "EmployeeDetailsDisplay.aspx");
+            Site.AssertShows(site, "ECS Non Salary", "EmployeeDetailsDisplay.aspx");
             site.Get("/audit/EmployeeDetailsDisplay.aspx");
             Site.AssertPageRendered(site);
-            AssertShows(site, "A. Devi", "18500", "22300");
+            Site.AssertShows(site, "A. Devi", "18500", "22300");
         }
 
         [Fact]
@@ -386,10 +375,10 @@ namespace bravoDor.Tests
         {
             Site site = Site.As("u50002");
             site.Get("/audit/ChangePassword.aspx");
-            Post(site, "btnSubmit", "txtoldPassword", "Wrong@123", "txtPassword", "Pass@456", "txtConfirmpassword", "Pass@456");
-            AssertShows(site, "Old Password is Not Correct...");
-            Post(site, "btnSubmit", "txtoldPassword", Site.Password, "txtPassword", "Pass@456", "txtConfirmpassword", "Pass@456");
-            AssertShows(site, "Password is Changed Successfully...");
+            Site.Post(site, "btnSubmit", "txtoldPassword", "Wrong@123", "txtPassword", "Pass@456", "txtConfirmpassword", "Pass@456");
+            Site.AssertShows(site, "Old Password is Not Correct...");
+            Site.Post(site, "btnSubmit", "txtoldPassword", Site.Password, "txtPassword", "Pass@456", "txtConfirmpassword", "Pass@456");
+            Site.AssertShows(site, "Password is Changed Successfully...");
             site.PostEvent("lbtnLogout", "");
             site.Login("u50002", "Pass@456", Site.Secondary);
             Site.AssertAt(site, "/Audit/AuditDefault.aspx");

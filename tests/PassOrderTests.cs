@@ -24,19 +24,6 @@ namespace bravoDor.Tests
             site.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", list }, { list, subCategory } }, null, false);
         }
 
-        static void Post(Site site, string button, params string[] fields)
-        {
-            Dictionary<string, string> form = new Dictionary<string, string>();
-            for (int i = 0; i < fields.Length; i += 2)
-                form[fields[i]] = fields[i + 1];
-            site.PostBack(form, button, false);
-        }
-
-        static void AssertShows(Site site, string text)
-        {
-            Assert.True(site.Html.Contains(text), "expected \"" + text + "\" on " + site.Url + ": " + Site.Excerpt(site.Html));
-        }
-
         [Fact]
         public void PassOrder_IsSavedAndPrinted()
         {
@@ -44,14 +31,14 @@ namespace bravoDor.Tests
             site.PostEvent("lbtnWages", "");
             Site.AssertAt(site, "/Audit/PassOrder.aspx");
             Site.AssertPageRendered(site);
-            AssertShows(site, "value=\"45000\"");
-            Post(site, "btnSave", "cboNPA_NPB", "Not Payable Before-NPB", "txtDate", DateTime.Now.ToString("dd/MM/yyyy"),
+            Site.AssertShows(site, "value=\"45000\"");
+            Site.Post(site, "btnSave", "cboNPA_NPB", "Not Payable Before-NPB", "txtDate", DateTime.Now.ToString("dd/MM/yyyy"),
                 "txtAmountByCash", "45000", "txtTotalCheques", "2");
             Assert.Equal("Saved successfully.", site.TextOf("lblMessage1"));
             site.PostBack(null, "btnPrint", false);
-            AssertShows(site, "Passed for Rs.45000/-( Rupees");
-            AssertShows(site, "Token No:0051001**");
-            AssertShows(site, "Not Payable Before : " + DateTime.Now.ToString("dd/MM/yyyy"));
+            Site.AssertShows(site, "Passed for Rs.45000/-( Rupees");
+            Site.AssertShows(site, "Token No:0051001**");
+            Site.AssertShows(site, "Not Payable Before : " + DateTime.Now.ToString("dd/MM/yyyy"));
         }
 
         [Fact]
@@ -59,7 +46,7 @@ namespace bravoDor.Tests
         {
             Site site = Token("u4", "51001");
             site.PostEvent("lbtnWages", "");
-            Post(site, "btnSave", "txtDate", DateTime.Now.ToString("dd/MM/yyyy"), "txtAmountByCash", "40000", "txtTotalCheques", "1");
+            Site.Post(site, "btnSave", "txtDate", DateTime.Now.ToString("dd/MM/yyyy"), "txtAmountByCash", "40000", "txtTotalCheques", "1");
             Assert.Equal("Cash Amount must be equal to Bill Amount", site.TextOf("lblMessage"));
         }
 
@@ -68,8 +55,8 @@ namespace bravoDor.Tests
         {
             Site site = Token("u2", "51044");
             site.PostEvent("lbtnWages", "");
-            Post(site, "btnSave", "txtDate", DateTime.Now.AddDays(-1).ToString("dd/MM/yyyy"), "txtAmountByCash", "21000", "txtTotalCheques", "1");
-            AssertShows(site, "alert('Payment Date can not be lesser than todays date')");
+            Site.Post(site, "btnSave", "txtDate", DateTime.Now.AddDays(-1).ToString("dd/MM/yyyy"), "txtAmountByCash", "21000", "txtTotalCheques", "1");
+            Site.AssertShows(site, "alert('Payment Date can not be lesser than todays date')");
         }
 
         [Fact]
@@ -78,7 +65,7 @@ namespace bravoDor.Tests
             Site site = Token("u3", "51002");
             site.PostEvent("lbtnWages", "");
             Site.AssertAt(site, "/Audit/AuditDefault.aspx");
-            AssertShows(site, "Input is required for - Pass Order");
+            Site.AssertShows(site, "Input is required for - Pass Order");
         }
 
         [Fact]
@@ -88,10 +75,10 @@ namespace bravoDor.Tests
             site.PostEvent("lbtnOnlineBills", "");
             Site.AssertAt(site, "/Audit/OnlineBills.aspx");
             Site.AssertPageRendered(site);
-            AssertShows(site, "202601010051012");
+            Site.AssertShows(site, "202601010051012");
             site.PostEvent("lnkDetails", "");
             Site.AssertAt(site, "/Audit/AuditDefault.aspx");
-            AssertShows(site, "value=\"202601010051011\"");
+            Site.AssertShows(site, "value=\"202601010051011\"");
         }
 
         [Fact]
@@ -100,13 +87,13 @@ namespace bravoDor.Tests
             Site site = Site.As("u2");
             site.Get("/audit/objectbill.aspx");
             site.PostBack(new Dictionary<string, string> { { "txtTokenNo", "202601010051999" } }, "ibtnTokenGo", true);
-            AssertShows(site, "alert('Incorrect Token Number')");
+            Site.AssertShows(site, "alert('Incorrect Token Number')");
             site.PostBack(new Dictionary<string, string> { { "txtTokenNo", "202601010051021" } }, "ibtnTokenGo", true);
             Site.AssertPageRendered(site);
-            AssertShows(site, "value=\"64000\"");
+            Site.AssertShows(site, "value=\"64000\"");
             string list = site.NameOf("cboBillSubCategory1");
             site.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", list }, { list, "100100" } }, null, false);
-            AssertShows(site, "Pay drawn as per the sanctioned scale");
+            Site.AssertShows(site, "Pay drawn as per the sanctioned scale");
         }
 
         [Fact]
@@ -115,7 +102,7 @@ namespace bravoDor.Tests
             Site site = Site.As("u2");
             site.Get("/audit/objectbill.aspx");
             site.PostBack(new Dictionary<string, string> { { "txtTokenNo", "51021" } }, "ibtnTokenGo", true);
-            AssertShows(site, "value=\"64000\"");
+            Site.AssertShows(site, "value=\"64000\"");
         }
 
         [Fact]
@@ -124,8 +111,8 @@ namespace bravoDor.Tests
             Site site = Site.As("u3");
             site.Get("/Audit/PassOrder.aspx");
             site.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", "txtTokenNo" }, { "txtTokenNo", "51001" } }, null, false);
-            AssertShows(site, "value=\"202601010051001\"");
-            AssertShows(site, "value=\"45000\"");
+            Site.AssertShows(site, "value=\"202601010051001\"");
+            Site.AssertShows(site, "value=\"45000\"");
         }
 
         [Fact]
@@ -136,15 +123,15 @@ namespace bravoDor.Tests
             Site.AssertAt(site, "/audit/Pay_Bill.aspx");
             Site.AssertPageRendered(site);
             string year = DateTime.Now.Year.ToString();
-            Post(site, "btnSave", "MonthCombo1$cboMonth", "January", "YearCombo1$cboYear", year, "MonthCombo2$cboMonth", "February",
+            Site.Post(site, "btnSave", "MonthCombo1$cboMonth", "January", "YearCombo1$cboYear", year, "MonthCombo2$cboMonth", "February",
                 "YearCombo2$cboYear", year, "txtGross", "50000", "txtDeductions", "2500", "txtPtax", "200", "txtNsdtotal", "700");
             Assert.Equal("Saved successfully.", site.TextOf("lblsaved"));
-            AssertShows(site, "Pay drawn as per the sanctioned scale");
+            Site.AssertShows(site, "Pay drawn as per the sanctioned scale");
             Site.AssertPageRendered(Token("u2", "51031"));
-            AssertShows(site, "value=\"2500\"");
-            AssertShows(site, "value=\"Update\"");
-            Post(site, "btnSave", "txtGross", "50000", "txtDeductions", "3000");
-            AssertShows(site, "alert('Incorrect Gross and Deduction Values')");
+            Site.AssertShows(site, "value=\"2500\"");
+            Site.AssertShows(site, "value=\"Update\"");
+            Site.Post(site, "btnSave", "txtGross", "50000", "txtDeductions", "3000");
+            Site.AssertShows(site, "alert('Incorrect Gross and Deduction Values')");
         }
 
         [Fact]
@@ -153,14 +140,14 @@ namespace bravoDor.Tests
             Site site = Token("u2", "51032");
             Pick(site, "100200");
             Site.AssertAt(site, "/audit/WagesBill.aspx");
-            Post(site, "btnSave", "MonthCombo1$cboMonth", "October", "txtGross", "20000", "txtDeductions", "1000");
-            AssertShows(site, "alert('Incorrect Gross and Deduction Values')");
-            Post(site, "btnSave", "MonthCombo1$cboMonth", "October", "txtGross", "20000", "txtDeductions", "2000");
+            Site.Post(site, "btnSave", "MonthCombo1$cboMonth", "October", "txtGross", "20000", "txtDeductions", "1000");
+            Site.AssertShows(site, "alert('Incorrect Gross and Deduction Values')");
+            Site.Post(site, "btnSave", "MonthCombo1$cboMonth", "October", "txtGross", "20000", "txtDeductions", "2000");
             Assert.Equal("Saved successfully.", site.TextOf("lblMessage1"));
             Token("u2", "51032");
             Site.AssertAt(site, "/audit/WagesBill.aspx");
-            AssertShows(site, "value=\"2000\"");
-            AssertShows(site, "selected=\"selected\" value=\"October\"");
+            Site.AssertShows(site, "value=\"2000\"");
+            Site.AssertShows(site, "selected=\"selected\" value=\"October\"");
         }
 
         [Fact]
@@ -173,13 +160,13 @@ namespace bravoDor.Tests
             string[] fields = { "txtActualPension", "18000", "txtSanctionOrderNo", "SO/51/2026", "txtSanctionDate", "01/11/2026", "txtPpoNo", "PPO51033",
                 "txtName", "K. Raman", "txtDateofRetirement", "31/05/2020", "txtDateOfCommencement", "01/06/2020", "cboCatagory", "01",
                 "MonthCombo1$cboMonth", "November", "YearCombo1$cboYear", "2026", "txtPHF", "500", "txtFA", "1000", "txtTotalDeduction", "1500" };
-            Post(site, "btnSave", fields);
-            AssertShows(site, "alert('Actual Pension amount does not match with Bill Amount')");
+            Site.Post(site, "btnSave", fields);
+            Site.AssertShows(site, "alert('Actual Pension amount does not match with Bill Amount')");
             fields[1] = "17000";
-            Post(site, "btnSave", fields);
+            Site.Post(site, "btnSave", fields);
             Assert.Equal("Pension Bill Details Saved", site.TextOf("lblMessage1"));
             Token("u2", "51033");
-            AssertShows(site, "value=\"PPO51033\"");
+            Site.AssertShows(site, "value=\"PPO51033\"");
         }
 
         [Fact]
@@ -191,14 +178,14 @@ namespace bravoDor.Tests
             string[] fields = { "txtActualPension", "26000", "cboGroup", "2", "txtSanctionOrderNo", "SO/51/34", "txtSanctionDate", "02/11/2026",
                 "txtPpoNo", "PPO51034", "txtName", "M. Devi", "txtDateofRetirement", "30/04/2019", "txtPensionRS", "20000", "txtPensionNoofDays", "30",
                 "txtDA", "4000", "txtDANoOfDays", "30", "txtMA", "1000", "txtMANoOfDays", "30", "cboCatagory", "01", "txtPHF", "600", "txtOthers", "400" };
-            Post(site, "btnSave", fields);
-            AssertShows(site, "alert('Net Pension amount does not match with Bill Amount')");
+            Site.Post(site, "btnSave", fields);
+            Site.AssertShows(site, "alert('Net Pension amount does not match with Bill Amount')");
             fields[1] = "25000";
-            Post(site, "btnSave", fields);
+            Site.Post(site, "btnSave", fields);
             Assert.Equal("Pension Arrear Bill Details Saved", site.TextOf("lblMessage1"));
             Token("u2", "51034");
-            AssertShows(site, "value=\"PPO51034\"");
-            AssertShows(site, "value=\"24000\"");
+            Site.AssertShows(site, "value=\"PPO51034\"");
+            Site.AssertShows(site, "value=\"24000\"");
         }
 
         [Fact]
@@ -207,15 +194,15 @@ namespace bravoDor.Tests
             Site site = Token("u2", "51035");
             Pick(site, "120700");
             Site.AssertAt(site, "/audit/PensionFa.aspx");
-            Post(site, "btnSave", "txtPpoNo", "PPO51035", "txtName", "S. Meena", "Bank1$cboBank", "320010000", "Bank1$cboBranch", "320010002",
+            Site.Post(site, "btnSave", "txtPpoNo", "PPO51035", "txtName", "S. Meena", "Bank1$cboBank", "320010000", "Bank1$cboBranch", "320010002",
                 "cboFestival", "1");
             Assert.Equal("Data Saved", site.TextOf("lblMessage1"));
             Token("u2", "51035");
-            AssertShows(site, "value=\"PPO51035\"");
-            AssertShows(site, "selected=\"selected\" value=\"1\">Pongal");
+            Site.AssertShows(site, "value=\"PPO51035\"");
+            Site.AssertShows(site, "selected=\"selected\" value=\"1\">Pongal");
             site.PostBack(null, "ImageButton2", true);
-            AssertShows(site, "202501010051901");
-            AssertShows(site, "Deepavali");
+            Site.AssertShows(site, "202501010051901");
+            Site.AssertShows(site, "Deepavali");
         }
 
         [Fact]
@@ -224,13 +211,13 @@ namespace bravoDor.Tests
             Site site = Token("u2", "51036");
             Pick(site, "110900");
             Site.AssertAt(site, "/audit/misc1.aspx");
-            Post(site, "btnSave", "txtGPFNo", "51001", "cboGpfSuffix", "AGS", "txtFromDate", "01/10/2026", "txtToDate", "31/10/2026", "txtName", "R. Kumar");
-            AssertShows(site, "Previous Token number is202601010051902");
-            Post(site, "btnSave", "txtGPFNo", "51001", "cboGpfSuffix", "AGS", "txtFromDate", "01/11/2026", "txtToDate", "30/11/2026", "txtName", "R. Kumar",
+            Site.Post(site, "btnSave", "txtGPFNo", "51001", "cboGpfSuffix", "AGS", "txtFromDate", "01/10/2026", "txtToDate", "31/10/2026", "txtName", "R. Kumar");
+            Site.AssertShows(site, "Previous Token number is202601010051902");
+            Site.Post(site, "btnSave", "txtGPFNo", "51001", "cboGpfSuffix", "AGS", "txtFromDate", "01/11/2026", "txtToDate", "30/11/2026", "txtName", "R. Kumar",
                 "drpArticle", "Y");
-            AssertShows(site, "alert('Saved successfully.')");
+            Site.AssertShows(site, "alert('Saved successfully.')");
             Token("u2", "51036");
-            AssertShows(site, "value=\"01/11/2026\"");
+            Site.AssertShows(site, "value=\"01/11/2026\"");
         }
 
         [Fact]
@@ -239,12 +226,12 @@ namespace bravoDor.Tests
             Site site = Token("u2", "51037");
             Pick(site, "160200");
             Site.AssertAt(site, "/audit/refund.aspx");
-            AssertShows(site, "value=\"3300\"");
-            Post(site, "btnSave", "txtAmount", "3250");
+            Site.AssertShows(site, "value=\"3300\"");
+            Site.Post(site, "btnSave", "txtAmount", "3250");
             Assert.Equal("Saved successfully.", site.TextOf("lblMessage1"));
             Token("u2", "51037");
-            AssertShows(site, "value=\"3250\"");
-            AssertShows(site, "value=\"Update\"");
+            Site.AssertShows(site, "value=\"3250\"");
+            Site.AssertShows(site, "value=\"Update\"");
         }
 
         [Fact]
@@ -254,7 +241,7 @@ namespace bravoDor.Tests
             Pick(site, "050900");
             Site.AssertAt(site, "/audit/PutGpf.aspx");
             Site.AssertPageRendered(site);
-            AssertShows(site, "value=\"12000\"");
+            Site.AssertShows(site, "value=\"12000\"");
         }
 
         [Fact]
@@ -262,13 +249,13 @@ namespace bravoDor.Tests
         {
             Site site = Token("u2", "51039");
             Pick(site, "100200");
-            Post(site, "btnSave", "MonthCombo1$cboMonth", "September", "txtGross", "9000", "txtDeductions", "0");
+            Site.Post(site, "btnSave", "MonthCombo1$cboMonth", "September", "txtGross", "9000", "txtDeductions", "0");
             Assert.Equal("Saved successfully.", site.TextOf("lblMessage1"));
-            Post(site, "btnContinue", "CheckList1$dgCheckList$ctl01$chkSelection", "on");
+            Site.Post(site, "btnContinue", "CheckList1$dgCheckList$ctl01$chkSelection", "on");
             string selections = site.TextOf("lblSelections");
             Assert.Contains("Deductions schedule enclosed", selections);
             Assert.DoesNotContain("Pay drawn as per the sanctioned scale", selections);
-            AssertShows(site, "value=\"Confirm\"");
+            Site.AssertShows(site, "value=\"Confirm\"");
         }
 
         [Fact]
@@ -278,14 +265,14 @@ namespace bravoDor.Tests
             Pick(site, "010200");
             Site.AssertAt(site, "/audit/Pay_Bill.aspx");
             site.PostBack(null, "btncps", false);
-            Post(site, "CmdAdd", "txtcpsno", "CPS51001", "ddlsuffix", "AGS", "txtmonth", "4", "txtyear", "2026", "txtamount", "1800");
+            Site.Post(site, "CmdAdd", "txtcpsno", "CPS51001", "ddlsuffix", "AGS", "txtmonth", "4", "txtyear", "2026", "txtamount", "1800");
             Assert.Equal("Saved Successfully", site.TextOf("lblcpsdata"));
             site.PostBack(null, "btnclosed", false);
-            AssertShows(site, "1800Sum of Total Amount is not equal to PayArrear");
-            Post(site, "CmdAdd", "txtcpsno", "CPS51002", "ddlsuffix", "AGS", "txtmonth", "4", "txtyear", "2026", "txtamount", "1200");
-            AssertShows(site, "CPS51002");
+            Site.AssertShows(site, "1800Sum of Total Amount is not equal to PayArrear");
+            Site.Post(site, "CmdAdd", "txtcpsno", "CPS51002", "ddlsuffix", "AGS", "txtmonth", "4", "txtyear", "2026", "txtamount", "1200");
+            Site.AssertShows(site, "CPS51002");
             site.PostBack(null, "btnclosed", false);
-            AssertShows(site, "3000Sum of Total Amount is  equal to PayArrear");
+            Site.AssertShows(site, "3000Sum of Total Amount is  equal to PayArrear");
         }
 
         [Fact]
@@ -293,23 +280,23 @@ namespace bravoDor.Tests
         {
             Site site = Token("u4", "51041");
             Site.AssertAt(site, "/audit/Pay_Bill.aspx");
-            Post(site, "btnSave", "txtGross", "40000", "txtDeductions", "4000");
+            Site.Post(site, "btnSave", "txtGross", "40000", "txtDeductions", "4000");
             Assert.Equal("Updated successfully.", site.TextOf("lblsaved"));
-            Post(site, "btnContinue", "CheckList1$dgCheckList$ctl01$chkSelection2", "on", "CheckList1$dgCheckList$ctl02$chkSelection2", "on");
+            Site.Post(site, "btnContinue", "CheckList1$dgCheckList$ctl01$chkSelection2", "on", "CheckList1$dgCheckList$ctl02$chkSelection2", "on");
             site.PostEvent("lbtnBillPassing", "");
-            AssertShows(site, "alert('Pass Order is required for - Bill Passing...')");
+            Site.AssertShows(site, "alert('Pass Order is required for - Bill Passing...')");
             site.PostEvent("lbtnWages", "");
             Site.AssertAt(site, "/Audit/PassOrder.aspx");
-            AssertShows(site, "value=\"36000\"");
-            Post(site, "btnSave", "txtDate", DateTime.Now.ToString("dd/MM/yyyy"), "txtAmountByCash", "36000", "txtTotalCheques", "1");
+            Site.AssertShows(site, "value=\"36000\"");
+            Site.Post(site, "btnSave", "txtDate", DateTime.Now.ToString("dd/MM/yyyy"), "txtAmountByCash", "36000", "txtTotalCheques", "1");
             Assert.Equal("Saved successfully.", site.TextOf("lblMessage1"));
             site.PostEvent("lbtnBillPassing", "");
             Site.AssertAt(site, "/audit/Pay_Bill.aspx");
-            AssertShows(site, "value=\"Pass\"");
+            Site.AssertShows(site, "value=\"Pass\"");
             site.PostBack(null, "btnSave", false);
             Site.AssertAt(site, "/Audit/AuditDefault.aspx");
             site.PostBack(new Dictionary<string, string> { { "txtTokenNo", "51041" } }, "ibtnTokenGo", true);
-            AssertShows(site, "Token Number is not valid in this level");
+            Site.AssertShows(site, "Token Number is not valid in this level");
         }
 
         [Fact]
@@ -318,8 +305,8 @@ namespace bravoDor.Tests
             Site site = Token("u13", "51042");
             site.PostEvent("lbtnWages", "");
             Site.AssertAt(site, "/Audit/PassOrder.aspx");
-            AssertShows(site, "by Cheque");
-            AssertShows(site, "Token No:0051042**");
+            Site.AssertShows(site, "by Cheque");
+            Site.AssertShows(site, "Token No:0051042**");
         }
 
         [Fact]
@@ -327,13 +314,13 @@ namespace bravoDor.Tests
         {
             Site site = Token("u4", "51043");
             Site.AssertAt(site, "/audit/WagesBill.aspx");
-            AssertShows(site, "value=\"12000\"");
-            Post(site, "btnSave", "txtGross", "12000", "txtDeductions", "1000");
+            Site.AssertShows(site, "value=\"12000\"");
+            Site.Post(site, "btnSave", "txtGross", "12000", "txtDeductions", "1000");
             Assert.Equal("Updated successfully.", site.TextOf("lblMessage1"));
-            Post(site, "btnContinue", "CheckList1$dgCheckList$ctl01$chkSelection2", "on");
-            Post(site, "btnConfirm", "CheckList1$dgCheckList$ctl01$chkSelection2", "on");
-            AssertShows(site, "Your Bill 100000Pay Bills (Token No:202601010051043) is returned herewith following reasons:");
-            AssertShows(site, "1. ");
+            Site.Post(site, "btnContinue", "CheckList1$dgCheckList$ctl01$chkSelection2", "on");
+            Site.Post(site, "btnConfirm", "CheckList1$dgCheckList$ctl01$chkSelection2", "on");
+            Site.AssertShows(site, "Your Bill 100000Pay Bills (Token No:202601010051043) is returned herewith following reasons:");
+            Site.AssertShows(site, "1. ");
         }
     }
 }

@@ -17,11 +17,6 @@ namespace bravoDor.Tests
             site.PostBack(f, button, false);
         }
 
-        static void AssertShows(Site site, string text)
-        {
-            Assert.True(site.Html.Contains(text), "expected \"" + text + "\" on " + site.Url + ": " + Site.Excerpt(site.Html));
-        }
-
         // An auditor's register link in the page header.
         static Site Header(string link)
         {
@@ -55,14 +50,14 @@ namespace bravoDor.Tests
             Site site = Header("lnkbtnBillRegister");
             Site.AssertAt(site, "/BillRegister/BillRegister.aspx");
             Post(site, "btngrid", "txtFromDate", "01/10/2026", "txtToDate", "31/10/2026");
-            AssertShows(site, "202601010044003");
+            Site.AssertShows(site, "202601010044003");
             // the opening balance counts every office's bills (the code passes no office), so other start data adds to it
             Assert.Equal(new[] { "3", "1", "1" }, new[] { site.TextOf("txtRecived"), site.TextOf("txtDisposed"), site.TextOf("txtReturn") });
             Assert.Equal(int.Parse(site.TextOf("txtOB")) + 3 - 1 - 1, int.Parse(site.TextOf("txtCB")));
             Post(site, "btnNFDReport", "txtFromDate", "01/10/2026", "txtToDate", "31/10/2026");
             Site.AssertAt(site, "/BillRegister/BillRegisterReport.aspx");
-            AssertShows(site, "( N . F . D )");
-            AssertShows(site, "202601010044006");
+            Site.AssertShows(site, "( N . F . D )");
+            Site.AssertShows(site, "202601010044006");
         }
 
         [Fact]
@@ -71,9 +66,9 @@ namespace bravoDor.Tests
             Site site = Header("lnkBillregisterBAS");
             Post(site, "btnFDReport", "txtFromDate", "01/10/2026", "txtToDate", "31/10/2026");
             Site.AssertAt(site, "/BillRegister/BillRegisterReport.aspx");
-            AssertShows(site, "F . D BASWISE");
-            AssertShows(site, "Pay Section");
-            AssertShows(site, "202601010044004");
+            Site.AssertShows(site, "F . D BASWISE");
+            Site.AssertShows(site, "Pay Section");
+            Site.AssertShows(site, "202601010044004");
         }
 
         [Fact]
@@ -84,20 +79,20 @@ namespace bravoDor.Tests
             foreach (string token in new[] { "202601010044004", "202601010044006" })
                 f[Regex.Match(site.Html, token + "</span>.*?name=\"([^\"]*chkreceive)\"", RegexOptions.Singleline).Groups[1].Value] = "on";
             site.PostBack(f, "btnSave", false);
-            AssertShows(site, "alert('Record Saved!')");
+            Site.AssertShows(site, "alert('Record Saved!')");
             site.Get("BillDistribution.aspx");
             Assert.DoesNotContain("202601010044004", site.Html);
             site = Report(DateTime.Now.ToString("dd/MM/yyyy"), "BillDistributionReport.aspx");
-            AssertShows(site, "T.N.T.C.FORM 70-A");
-            AssertShows(site, "202601010044006");
+            Site.AssertShows(site, "T.N.T.C.FORM 70-A");
+            Site.AssertShows(site, "202601010044006");
         }
 
         [Fact]
         public void DailyTokenStatus_ListsTheDaysTokens()
         {
             Site site = Report("20/10/2026", "DailyTokenDetails.aspx");
-            AssertShows(site, "D A I L Y");
-            AssertShows(site, "202601010044012");
+            Site.AssertShows(site, "D A I L Y");
+            Site.AssertShows(site, "202601010044012");
         }
 
         [Fact]
@@ -111,8 +106,8 @@ namespace bravoDor.Tests
         public void EmployeeReports_ShowServiceAndLastPay()
         {
             Site site = Report("20/10/2026", "HistoryOfService.aspx");
-            AssertShows(site, "K. Ramesh");
-            AssertShows(site, "Junior Assistant");
+            Site.AssertShows(site, "K. Ramesh");
+            Site.AssertShows(site, "Junior Assistant");
             site.Get("LastPayCertificate.aspx");
             Assert.Matches("Total:\\s*\\|\\s*53575.00", site.Html);
         }
@@ -126,11 +121,11 @@ namespace bravoDor.Tests
                 + "<data><cslno>44602</cslno><scdt>2026-10-21</scdt><bncd>320010000</bncd><amnt>900</amnt><napt>B</napt></data></scroll>";
             Dictionary<string, string> f = new Dictionary<string, string> { { "DropDownList1", "-1" } };
             site.PostFile(f, "btnSave", "File1", "scroll44.xml", xml);
-            AssertShows(site, "File Converted Successfully..");
+            Site.AssertShows(site, "File Converted Successfully..");
             site.PostFile(f, "btnSave", "File1", "scroll44.xml", xml);
-            AssertShows(site, "File Already Uploaded..");
+            Site.AssertShows(site, "File Already Uploaded..");
             site.PostFile(f, "btnSave", "File1", "scroll44.txt", "x");
-            AssertShows(site, "Error: Select A XML File..");
+            Site.AssertShows(site, "Error: Select A XML File..");
         }
 
         [Fact]
@@ -144,8 +139,8 @@ namespace bravoDor.Tests
                 "txtresState", "33", "txtresPin", "600001", "txtresCode", "044", "txtresstd", "25671235", "txtresEmail", "kr@example.in", "txtCategory", "S");
             Assert.Equal("Data has been saved Sucessfully", site.TextOf("lblError"));
             site.Get("TweentyFourG.aspx");
-            AssertShows(site, "value=\"PAO Chennai 44\"");
-            AssertShows(site, "value=\"UPDATE\"");
+            Site.AssertShows(site, "value=\"PAO Chennai 44\"");
+            Site.AssertShows(site, "value=\"UPDATE\"");
         }
 
         [Fact]
@@ -160,11 +155,11 @@ namespace bravoDor.Tests
             {
                 Post(site, "btnaddebbilldetails", "cboOfficeCode", "4401", bill[0], bill[1], bill[2], bill[3], bill[4], bill[5], "cboMeterNo1", meters[i],
                     "txtPreviousReading", meters[i + 1], "txtCurrentReading", meters[i + 2], "txtebamount", meters[i + 3]);
-                AssertShows(site, "alert('Meter Details added Successfully')");
+                Site.AssertShows(site, "alert('Meter Details added Successfully')");
             }
-            AssertShows(site, "value=\"3000\"");
+            Site.AssertShows(site, "value=\"3000\"");
             Post(site, "btnSave", "cboOfficeCode", "4401", bill[0], bill[1], bill[2], bill[3], bill[4], "05/12/2099");
-            AssertShows(site, "alert('Bill Date can not be greater than todays date')");
+            Site.AssertShows(site, "alert('Bill Date can not be greater than todays date')");
             Post(site, "btnSave", "cboOfficeCode", "4401", bill[0], bill[1], bill[2], bill[3], bill[4], bill[5]);
             Assert.Equal("Data Saved", site.TextOf("lblMessage1"));
         }
@@ -179,7 +174,7 @@ namespace bravoDor.Tests
                 "txtAmt", "30000", "txtInstallments", "10");
             Assert.Equal("Marriage Advance Details Saved", site.TextOf("lblMessage1"));
             site.PostBack(new Dictionary<string, string> { { "txtGPFNo", "44001" }, { "cboGpfSuffix", "AGS" } }, "ImageButton1", true);
-            AssertShows(site, "SO-44/2026");
+            Site.AssertShows(site, "SO-44/2026");
         }
 
         [Fact]
@@ -189,7 +184,7 @@ namespace bravoDor.Tests
             Post(site, "btnsave", "txtGPFNo", "44002", "cboGpfSuffix", "AGS", "cboSex", "Female", "txtName", "M. Lakshmi", "drpDesignation", "Superintendent",
                 "txtSanctionOrderNo", "SO-44/2026-3", "txtSanctionDate", "05/12/2026", "cboWhom", "3 -> Daughter", "txtMarriageDate", "20/11/2026",
                 "txtAmt", "90000", "txtInstallments", "10");
-            AssertShows(site, "alert('Marriage Advance Already Sanctioned Two Times')");
+            Site.AssertShows(site, "alert('Marriage Advance Already Sanctioned Two Times')");
         }
     }
 }

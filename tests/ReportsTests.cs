@@ -7,19 +7,6 @@ namespace bravoDor.Tests
 {
     public class ReportsTests
     {
-        static void Post(Site site, string button, params string[] fields)
-        {
-            Dictionary<string, string> form = new Dictionary<string, string>();
-            for (int i = 0; i < fields.Length; i += 2)
-                form[fields[i]] = fields[i + 1];
-            site.PostBack(form, button, false);
-        }
-
-        static void AssertShows(Site site, string text)
-        {
-            Assert.True(site.Html.Contains(text), "expected \"" + text + "\" on " + site.Url + ": " + Site.Excerpt(site.Html));
-        }
-
         static string RunFolder(string sub)
         {
             string run = Environment.GetEnvironmentVariable("SITE_RUN");
@@ -42,16 +29,16 @@ namespace bravoDor.Tests
                 "61102|2|N|C|L1|S|61001|2071001010000|05/04/2024|8|GP2|A|pay|2000|0|2000|1|0|0|12|01|1\n");
             Site site = Site.As("u14");
             site.PostEvent("lnkcompiledata", "");
-            AssertShows(site, "alert('Data has been uploaded')");
+            Site.AssertShows(site, "alert('Data has been uploaded')");
             Assert.Contains("61102", File.ReadAllText(RunFolder("c:/upload/p1.txt")));
             site.PostEvent("lnkcompiledata", "");
-            AssertShows(site, "Duplicate entry");
+            Site.AssertShows(site, "Duplicate entry");
             File.WriteAllText(RunFolder("c:/upload/p16161.txt"), "<root><NewDataSet><Table><tokenno>61201</tokenno><gpay>500</gpay><AMdate>06/04/2024</AMdate></Table></NewDataSet>"
                 + "<NewDataSet><Table><tokenno>61202</tokenno><gpay>700</gpay></Table></NewDataSet></root>");
-            Post(site, null, "__EVENTTARGET", "lnkupload", "txtToCode", "6161");
-            AssertShows(site, "p26161.txt");
-            Post(site, null, "__EVENTTARGET", "lnkupload", "txtToCode", "6161");
-            AssertShows(site, "alert('Duplicate entry \\\"61201");
+            Site.Post(site, null, "__EVENTTARGET", "lnkupload", "txtToCode", "6161");
+            Site.AssertShows(site, "p26161.txt");
+            Site.Post(site, null, "__EVENTTARGET", "lnkupload", "txtToCode", "6161");
+            Site.AssertShows(site, "alert('Duplicate entry \\\"61201");
         }
 
         [Fact]
@@ -64,7 +51,7 @@ namespace bravoDor.Tests
             Dictionary<string, string> f = new Dictionary<string, string> { { "DDLMonth", "1" }, { "DDLYear", DateTime.Now.Year.ToString() } };
             site.PostFile(f, "btnupload", "fileup", "pay.txt", "61|bill", "text/plain");
             string name = "pay0101January" + DateTime.Now.Year + ".txt";
-            AssertShows(site, name);
+            Site.AssertShows(site, name);
             Assert.Equal("61|bill", File.ReadAllText(RunFolder("ftp/" + name)));
             site.PostFile(f, "btnupload", "fileup", "pay.txt", "61|bill", "text/plain");
             Assert.Equal("pay.txt file Already Exist", site.TextOf("lblMessage"));
@@ -78,9 +65,9 @@ namespace bravoDor.Tests
             Site site = Site.As("u18");
             site.PostEvent("lbtnReport", "");
             Site.AssertAt(site, "/Reports/showstatus.aspx");
-            Post(site, "Button1", "drpdownmnth", "01", "drpdownyr", "2026");
-            AssertShows(site, "salary0101January2026.txt");
-            Post(site, "Button1", "drpdownmnth", "02", "drpdownyr", "2026");
+            Site.Post(site, "Button1", "drpdownmnth", "01", "drpdownyr", "2026");
+            Site.AssertShows(site, "salary0101January2026.txt");
+            Site.Post(site, "Button1", "drpdownmnth", "02", "drpdownyr", "2026");
             Assert.DoesNotContain("salary0101January2026.txt", site.Html);
         }
 
@@ -89,7 +76,7 @@ namespace bravoDor.Tests
         {
             Site site = Site.As("u14");
             site.Get("MAReportHome.aspx");
-            Post(site, "btnSubmit", "txtFromDate", from, "txtToDate", to);
+            Site.Post(site, "btnSubmit", "txtFromDate", from, "txtToDate", to);
             Site.AssertAt(site, "/MAccountReport/ReportMenulist.aspx");
             return site;
         }
@@ -99,10 +86,10 @@ namespace bravoDor.Tests
         {
             Site site = Site.As("u14");
             site.Get("SAReportHome.aspx");
-            Post(site, "btnSubmit", "txtFromDate", "01/04/2026", "txtToDate", "30/04/2026", "txtSUBAccno", "12");
+            Site.Post(site, "btnSubmit", "txtFromDate", "01/04/2026", "txtToDate", "30/04/2026", "txtSUBAccno", "12");
             Site.AssertAt(site, "/SAReports/ReportMenulist.aspx");
             site.Get("/Reports/SAReportHome.aspx");
-            AssertShows(site, "value=\"30/04/2026\"");
+            Site.AssertShows(site, "value=\"30/04/2026\"");
             Period("01/04/2026", "30/04/2026");
         }
 
@@ -126,11 +113,11 @@ namespace bravoDor.Tests
         {
             Site site = Site.As("u14");
             site.Get("CPSTransaction.aspx");
-            Post(site, "btnReport", "ddlMonth", "04", "ddlYear", "2026");
+            Site.Post(site, "btnReport", "ddlMonth", "04", "ddlYear", "2026");
             string text = site.TextOf("txtReportText");
             Assert.Contains("CPS61002", text);
             Assert.Contains("Devi S", text);
-            Post(site, "btnNPGPFDownload", "ddlMonth", "04", "ddlYear", "2026");
+            Site.Post(site, "btnNPGPFDownload", "ddlMonth", "04", "ddlYear", "2026");
             Assert.Equal("Report Download in CPS Folder", site.TextOf("lblerror"));
         }
 
@@ -139,9 +126,9 @@ namespace bravoDor.Tests
         {
             Site site = Site.As("u14");
             site.Get("CPSVoucher.aspx");
-            Post(site, "btnReport", "txtfrm", "01/04/2026", "txtTO", "30/04/2026");
+            Site.Post(site, "btnReport", "txtfrm", "01/04/2026", "txtTO", "30/04/2026");
             Assert.Matches("3500\\s+100\\s+3600", site.TextOf("txtReportText"));
-            Post(site, "btnDownload", "txtfrm", "01/04/2026", "txtTO", "30/04/2026");
+            Site.Post(site, "btnDownload", "txtfrm", "01/04/2026", "txtTO", "30/04/2026");
             Assert.Equal("Report Download in CPS Folder", site.TextOf("lblerror"));
         }
 
@@ -150,9 +137,9 @@ namespace bravoDor.Tests
         {
             Site site = Site.As("u14");
             site.Get("CPS_AM_Abstract.aspx");
-            Post(site, "btnReport", "txtfrm", "01/04/2026", "txtTO", "30/04/2026");
+            Site.Post(site, "btnReport", "txtfrm", "01/04/2026", "txtTO", "30/04/2026");
             Assert.Matches("4700\\s+100", site.TextOf("txtReportText"));
-            Post(site, "btnDownload", "txtfrm", "01/04/2026", "txtTO", "30/04/2026");
+            Site.Post(site, "btnDownload", "txtfrm", "01/04/2026", "txtTO", "30/04/2026");
             Assert.Equal("Report Download in CPS Folder", site.TextOf("lblerror"));
         }
 
@@ -161,11 +148,11 @@ namespace bravoDor.Tests
         {
             Site site = Site.As("u14");
             site.Get("CPS_EcsData.aspx");
-            Post(site, "btnReport", "txtfrm", "01/04/2026", "txtTO", "30/04/2026");
+            Site.Post(site, "btnReport", "txtfrm", "01/04/2026", "txtTO", "30/04/2026");
             string text = site.TextOf("txtReportText");
             Assert.Contains("CPS61001", text);
             Assert.Matches("2000\\s+100\\s+2100", text);
-            Post(site, "btnDownload", "txtfrm", "01/04/2026", "txtTO", "30/04/2026");
+            Site.Post(site, "btnDownload", "txtfrm", "01/04/2026", "txtTO", "30/04/2026");
             Assert.Equal("Report Download in CPS Folder", site.TextOf("lblerror"));
         }
 
@@ -179,17 +166,17 @@ namespace bravoDor.Tests
                 new string[] { "NPSReport.aspx", "NPS Report", "CPS61004" } })
             {
                 site.Get("/Reports/" + r[0]);
-                Post(site, "btnReport", "txtfrm", "01/04/2026", "txtTO", "30/04/2026");
+                Site.Post(site, "btnReport", "txtfrm", "01/04/2026", "txtTO", "30/04/2026");
                 Assert.Equal(r[1] + " Download in CPS Folder", site.TextOf("lblerror"));
                 site.Get("/CPS/" + r[1] + " For the date between 20260401-20260430.xls");
-                AssertShows(site, r[2]);
+                Site.AssertShows(site, r[2]);
             }
-            AssertShows(site, "Total</td><td>1200</td><td>1200</td><td>2400</td>");
+            Site.AssertShows(site, "Total</td><td>1200</td><td>1200</td><td>2400</td>");
             site.Get("/Reports/GPFReport.aspx");
-            Post(site, "btnReport", "txtfrm", "01/05/2026", "txtTO", "31/05/2026");
+            Site.Post(site, "btnReport", "txtfrm", "01/05/2026", "txtTO", "31/05/2026");
             Assert.Equal("No Records found", site.TextOf("lblerror"));
-            Post(site, "btnReport", "txtfrm", "01/04/2026", "txtTO", "31/12/2099");
-            AssertShows(site, "ToDate should be lesser than current date");
+            Site.Post(site, "btnReport", "txtfrm", "01/04/2026", "txtTO", "31/12/2099");
+            Site.AssertShows(site, "ToDate should be lesser than current date");
         }
 
         [Fact]
@@ -197,17 +184,17 @@ namespace bravoDor.Tests
         {
             Site site = Site.As("u14");
             site.Get("ExportData.aspx");
-            Post(site, "btnExport", "drpMonth", "3", "drpYear", "2026");
+            Site.Post(site, "btnExport", "drpMonth", "3", "drpYear", "2026");
             Assert.Equal("File m0101326.csv Saved Successfully in AGReports", site.TextOf("lnkSucess"));
             Assert.Equal("6", site.TextOf("lblTotalRecords"));
             Assert.Equal("99700", site.TextOf("lblTotalEcsNet"));
             Assert.Equal("111000", site.TextOf("lblTotalGross"));
-            Post(site, "btnExport", "drpMonth", "0", "drpYear", "2026");
+            Site.Post(site, "btnExport", "drpMonth", "0", "drpYear", "2026");
             Assert.Equal("Select Month & Year", site.TextOf("lblError"));
-            Post(site, "btnExport", "drpMonth", "1", "drpYear", "2027");
+            Site.Post(site, "btnExport", "drpMonth", "1", "drpYear", "2027");
             Assert.Equal("Error: Future Date Not Allowed", site.TextOf("lblError"));
             site.Get("/AGReports/m0101326.csv");
-            AssertShows(site, "Fathima N");
+            Site.AssertShows(site, "Fathima N");
         }
 
         [Fact]
@@ -215,12 +202,12 @@ namespace bravoDor.Tests
         {
             Site site = Site.As("u14");
             site.Get("EScrollBank.aspx");
-            Post(site, "cmdImport", "txtfromdate", "01/01/2020", "txttodate", "02/01/2020", "DDLBank", "ALL");
-            AssertShows(site, "alert('Please Generate the Report')");
-            Post(site, "btngo", "txtfromdate", "01/04/2026", "txttodate", "30/04/2026", "DDLBank", "002");
-            AssertShows(site, "alert('EScroll Report is Generated')");
-            Post(site, "cmdImport", "txtfromdate", "01/04/2026", "txttodate", "30/04/2026", "DDLBank", "002");
-            AssertShows(site, "34300");
+            Site.Post(site, "cmdImport", "txtfromdate", "01/01/2020", "txttodate", "02/01/2020", "DDLBank", "ALL");
+            Site.AssertShows(site, "alert('Please Generate the Report')");
+            Site.Post(site, "btngo", "txtfromdate", "01/04/2026", "txttodate", "30/04/2026", "DDLBank", "002");
+            Site.AssertShows(site, "alert('EScroll Report is Generated')");
+            Site.Post(site, "cmdImport", "txtfromdate", "01/04/2026", "txttodate", "30/04/2026", "DDLBank", "002");
+            Site.AssertShows(site, "34300");
             Assert.DoesNotContain("State Bank", site.Html);
         }
 
@@ -229,12 +216,12 @@ namespace bravoDor.Tests
         {
             Site site = Site.As("u21");
             site.Get("/Reports/PaymentsReceipts.aspx");
-            Post(site, null, "__EVENTTARGET", "DrpMonth", "DrpMonth", "3");
+            Site.Post(site, null, "__EVENTTARGET", "DrpMonth", "DrpMonth", "3");
             Assert.Equal("Select DPCode and Year", site.TextOf("lblMessage"));
-            Post(site, null, "__EVENTTARGET", "DrpMonth", "DrpDPCode", "205400095AA0101", "YearCombo1", "2026", "DrpMonth", "4");
-            AssertShows(site, "value=\"15000.00\"");
-            Post(site, "btnView", "DrpDPCode", "205400095AA0101", "YearCombo1", "2026", "DrpMonth", "4", "drpddo", "10001", "TextBox1", "15000.00");
-            AssertShows(site, "AbstractPaymentsReceipts&amp;rs:Command=HTML&amp;DOCode=10001&amp;DPCode=205400095AA0101&amp;Month=5&amp;Year=2026&amp;OpenBalance=15000.00");
+            Site.Post(site, null, "__EVENTTARGET", "DrpMonth", "DrpDPCode", "205400095AA0101", "YearCombo1", "2026", "DrpMonth", "4");
+            Site.AssertShows(site, "value=\"15000.00\"");
+            Site.Post(site, "btnView", "DrpDPCode", "205400095AA0101", "YearCombo1", "2026", "DrpMonth", "4", "drpddo", "10001", "TextBox1", "15000.00");
+            Site.AssertShows(site, "AbstractPaymentsReceipts&amp;rs:Command=HTML&amp;DOCode=10001&amp;DPCode=205400095AA0101&amp;Month=5&amp;Year=2026&amp;OpenBalance=15000.00");
         }
 
         [Fact]
@@ -246,13 +233,13 @@ namespace bravoDor.Tests
                 + "<data><csno>61602</csno><cslno>61602</cslno><scdt>2026-04-21</scdt><bncd>320010000</bncd><amnt>900</amnt></data></scroll>";
             Dictionary<string, string> f = new Dictionary<string, string> { { "DropDownList1", "-1" } };
             site.PostFile(f, "btnSave", "File1", "scroll61.xml", xml);
-            AssertShows(site, "File Converted Successfully..");
+            Site.AssertShows(site, "File Converted Successfully..");
             site.PostFile(f, "btnSave", "File1", "scroll61.xml", xml);
-            AssertShows(site, "File Already Uploaded..");
+            Site.AssertShows(site, "File Already Uploaded..");
             site.PostFile(f, "btnSave", "File1", "scroll61.txt", "x");
-            AssertShows(site, "Error: Select A XML File..");
-            Post(site, "btnAvailability", "txtFromDate", "21/04/2026", "txtToDate", "");
-            AssertShows(site, "/ReportServer/Pages/ReportViewer.aspx?%2ftreasuryApp%2fScrollUpload&amp;rs:Command=Render&amp;SCDate1=");
+            Site.AssertShows(site, "Error: Select A XML File..");
+            Site.Post(site, "btnAvailability", "txtFromDate", "21/04/2026", "txtToDate", "");
+            Site.AssertShows(site, "/ReportServer/Pages/ReportViewer.aspx?%2ftreasuryApp%2fScrollUpload&amp;rs:Command=Render&amp;SCDate1=");
         }
     }
 }

@@ -55,6 +55,21 @@ namespace bravoDor.Tests
             Assert.True(string.IsNullOrEmpty(error), site.Url + " shows an error: " + error);
         }
 
+        // Posts the form with the given fields (id, value, id, value, ...) and the clicked button.
+        public static void Post(Site site, string button, params string[] fields)
+        {
+            Dictionary<string, string> form = new Dictionary<string, string>();
+            for (int i = 0; i < fields.Length; i += 2)
+                form[fields[i]] = fields[i + 1];
+            site.PostBack(form, button, false);
+        }
+
+        public static void AssertShows(Site site, params string[] texts)
+        {
+            foreach (string text in texts)
+                Assert.True(site.Html.Contains(text), "expected \"" + text + "\" on " + site.Url + ": " + Excerpt(site.Html));
+        }
+
         public static string Excerpt(string html)
         {
             string text = Regex.Replace(html, "<[^>]*>", " ");
