@@ -320,7 +320,7 @@ namespace bravoDor.BusinessRules.ReportClass
                         strrpttext.Append(string.Format("\r\n\t{0,-20}{1,-30}{2,10}{3,20}", SNO.ToString(), dr["DPCode"].ToString(), dr["SANO"].ToString(), dr["Amt"].ToString()));
                         firstLine = false;
                         // The last row closes its group with a Total.
-                        if (dtrptCR.Rows.IndexOf(dr) == dtrptCR.Rows.Count - 1)
+                        if (dr == dtrptCR.Rows[dtrptCR.Rows.Count - 1])
                         {
                             strrpttext.Append(Getline());
                             strrpttext.Append(string.Format("\r\n\t{0,-20}{1,-25}{2,15}{3,15}", "Total", "", "", totsubs.ToString()));
