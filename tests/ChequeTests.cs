@@ -77,6 +77,26 @@ namespace bravoDor.Tests
             Assert.Equal("0", site.TextOf("lblNcheques"));
         }
 
+        // The leaves given number that many waiting cheques, ending on the last leaf; the rest wait for the next range.
+        [Fact]
+        public void ChequeDataGenerate_NumbersNoFurtherThanTheLastLeaf()
+        {
+            Site site = Site.As("u43107");
+            site.PostEvent("lbtnChequePrepare", "");
+            Assert.Equal("7", site.TextOf("lblNcheques"));
+            Post(site, null, "BtnGenerate", "txtChqalphano", "AB", "txtChequeStartNo", "700101", "txtChequeEndNo", "700105");
+            Assert.Equal("2", site.TextOf("lblNcheques"));
+            Post(site, null, "BtnGenerate", "txtChqalphano", "AB", "txtChequeStartNo", "700106", "txtChequeEndNo", "700110");
+            Assert.Equal("0", site.TextOf("lblNcheques"));
+            site.PostEvent("lblBillStatus", "");
+            string[] tokens = { "43103", "43104", "43105" }, numbers = { "700105", "700106", "700107" };
+            for (int i = 0; i < 3; i++)
+            {
+                Post(site, null, "btnSubmitbyToken", "radbillStatusby", "1", "txtQueryTokenNo", tokens[i]);
+                Assert.Equal(numbers[i], ValueOf(site, "txtchequeno"));
+            }
+        }
+
         // Job 3: the numbered cheques are laid out with payee and amount in words, once; the menu's other print pages open.
         [Fact]
         public void ChequePrinting_PrintsEachNumberedChequeOnce()
@@ -93,6 +113,21 @@ namespace bravoDor.Tests
             Assert.Equal("There are no Cheques to print...", site.TextOf("lblMessage"));
             site.PostEvent("lnkpaochequeprt", "");
             Site.AssertAt(site, "/Cheque/Paochequeprinting1.aspx");
+            Post(site, null, "btnGenerate");
+            Assert.Equal("There are no Cheques to print...", site.TextOf("lblMessage"));
+        }
+
+        // The new PAO printing from the menu lays out the numbered cheque with payee and amount in words, once.
+        [Fact]
+        public void PaoChequePrintingNew_PrintsTheNumberedCheques()
+        {
+            Site site = Site.As("u43207");
+            site.PostEvent("lnkpaochequenew", "");
+            Site.AssertAt(site, "/Cheque/Paochequeprinting.aspx");
+            Post(site, null, "btnGenerate");
+            Assert.Equal("Cheques are Generated Successfully", site.TextOf("lblMessage"));
+            Assert.Contains("N. Priya", site.TextOf("lblChequetext"));
+            Assert.Contains("Four Thousand Three Hundred Twenty One", site.TextOf("lblChequetext"));
             Post(site, null, "btnGenerate");
             Assert.Equal("There are no Cheques to print...", site.TextOf("lblMessage"));
         }

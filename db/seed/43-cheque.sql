@@ -53,3 +53,35 @@ INSERT INTO masUsers (UserId, UserName, OriginalPassword, SecondaryPassword, Use
 INSERT IGNORE INTO BillStatusMas (BillStatus, BillStatusDesc) VALUES
   (8, 'Cheque Printed'), (11, 'Cheque Amount Not Tallied'), (12, 'Cheque Details Entered');
 INSERT INTO BillStatusUserType (UserTypeId, BillStatus) VALUES (7, 7), (7, 12);
+
+-- Offices 4301 and 4302 of this section's own, PAOs with a cheque user each (u43107, u43207): in 4301 seven cheques
+-- wait for numbers (four individual, three of DDOs); in 4302 one numbered cheque waits for printing.
+INSERT INTO ControlMas (TOCode, Office, Fin_Year, Officer1, Officer2, PaoSto, StoCode, Audit_Level, PassOrderSign1, PassOrderSign2,
+  HillStation, bpbudget, TokenYear)
+VALUES ('4301', 'PAO - Cheque Test', '2024-2025', 'Pay and Accounts Officer', 'Asst. PAO', 'PAO', '4301', 3,
+  'Pay and Accounts Officer', 'Asst. PAO', 'N', 'Y', 2026),
+  ('4302', 'PAO - Cheque Print Test', '2024-2025', 'Pay and Accounts Officer', 'Asst. PAO', 'PAO', '4302', 3,
+  'Pay and Accounts Officer', 'Asst. PAO', 'N', 'Y', 2026);
+INSERT INTO masUsers (UserId, UserName, OriginalPassword, SecondaryPassword, UserTypeID, StatusID, TOCode) VALUES
+  ('u43107', 'Cheque 4301', 'F1-5B-3B-D4-AA-F2-5B-69-45-8C-DB-90-B7-2B-7C-A6', 'sec123', 7, 'A', '4301'),
+  ('u43207', 'Cheque 4302', 'F1-5B-3B-D4-AA-F2-5B-69-45-8C-DB-90-B7-2B-7C-A6', 'sec123', 7, 'A', '4302');
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, ecs, BillStatus,
+  PresentedDate, passeddate, InputDate) VALUES
+  (202643010043101, '4301', '220201101AA0203', '43001', '110000', 30000, 1, 'u1', '0', 12, '2026-12-01', '2026-12-05', '2026-12-02'),
+  (202643010043102, '4301', '220201101AA0203', '43001', '110000', 20000, 1, 'u1', '0', 12, '2026-12-01', '2026-12-05', '2026-12-02'),
+  (202643010043103, '4301', '205400095AA0101', '43003', '100000', 21000, 1, 'u1', '0', 12, '2026-12-01', '2026-12-05', '2026-12-02'),
+  (202643010043104, '4301', '205400095AA0101', '43004', '100000', 22000, 1, 'u1', '0', 12, '2026-12-01', '2026-12-05', '2026-12-02'),
+  (202643010043105, '4301', '205400095AA0101', '43005', '100000', 23000, 1, 'u1', '0', 12, '2026-12-01', '2026-12-05', '2026-12-02'),
+  (202643020043201, '4302', '220201101AA0203', '43002', '110000', 4321, 1, 'u1', '0', 12, '2026-12-01', '2026-12-05', '2026-12-02');
+INSERT INTO ChequeBr (TokenNo, NoofCheques, DdoorInd) VALUES
+  (202643010043101, 2, 'I'), (202643010043102, 2, 'I'), (202643010043103, 1, 'D'), (202643010043104, 1, 'D'),
+  (202643010043105, 1, 'D'), (202643020043201, 1, 'I');
+INSERT INTO ChequeInd (TokenNo, ChequeType, MemberNo, MemberName, Amount, DOCode, TOCode, ChequeNo, ChequeAlpha, ChequeDate, ChequePrinted) VALUES
+  (202643010043101, 'i', 1, 'F. Babu', 18000, '43001', '4301', NULL, NULL, NULL, 0),
+  (202643010043101, 'i', 2, 'G. Rani', 12000, '43001', '4301', NULL, NULL, NULL, 0),
+  (202643010043102, 'i', 1, 'H. Devan', 15000, '43001', '4301', NULL, NULL, NULL, 0),
+  (202643010043102, 'i', 2, 'J. Meena', 5000, '43001', '4301', NULL, NULL, NULL, 0),
+  (202643010043103, 'd', 1, 'Treasury Officer, Chennai', 21000, '43003', '4301', NULL, NULL, NULL, 0),
+  (202643010043104, 'd', 1, 'Treasury Officer, Chennai', 22000, '43004', '4301', NULL, NULL, NULL, 0),
+  (202643010043105, 'd', 1, 'Treasury Officer, Chennai', 23000, '43005', '4301', NULL, NULL, NULL, 0),
+  (202643020043201, 'i', 1, 'N. Priya', 4321, '43002', '4302', '432010', 'AB', '2026-12-10', 0);

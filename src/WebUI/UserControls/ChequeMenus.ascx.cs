@@ -218,7 +218,7 @@ namespace bravoDor.WebUI.UserControls
 
         protected void lnkpaochequenew_Click(object sender, System.EventArgs e)
         {
-            Response.Redirect("../cheque/Paochequenew.aspx");
+            Response.Redirect("../Cheque/Paochequeprinting.aspx");
         }
 
         protected void LnkPaoCheckSBI_Click(object sender, System.EventArgs e)
