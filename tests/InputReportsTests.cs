@@ -148,6 +148,16 @@ namespace bravoDor.Tests
         }
 
         [Fact]
+        public void Job24_Chitta_TotalsAHeadOnceWithTheSumOfItsDays()
+        {
+            Site site = Menu("lnkReceiptchitta");
+            site.PostBack(Fields("txtFromDate", "01/10/2026", "txtToDate", "31/10/2026"), "btnGenerate1", false);
+            site.Get("/TextReports/chittaextract.txt");
+            Assert.Single(Regex.Matches(site.Html, "Total\\|"));
+            Assert.Matches("Total\\|       7500\\|.*\\s+7500\\|        7500     Stamp Commission          150", site.Html);
+        }
+
+        [Fact]
         public void Job25_Stamp_ListsTheChallansOfTheDPCodeWithTheDiscount()
         {
             Site site = Menu("lnkStamp");

@@ -14,21 +14,21 @@ namespace bravoDor.Tests
             return form;
         }
 
-        // The Report user sets April 2024 on MAReportHome (reached from its home page) and lands on the menu.
-        static Site Menu()
+        // The Report user sets April 2024 (or the given period) on MAReportHome (reached from its home page) and lands on the menu.
+        static Site Menu(string from = "01/04/2024", string to = "30/04/2024")
         {
             Site site = Site.As("u14");
             Site.AssertAt(site, "/Reports/AGReportMenus.aspx");
             site.Get("MAReportHome.aspx");
             Site.AssertPageRendered(site);
-            site.PostBack(Fields("txtFromDate", "01/04/2024", "txtToDate", "30/04/2024"), "btnSubmit", false);
+            site.PostBack(Fields("txtFromDate", from, "txtToDate", to), "btnSubmit", false);
             Site.AssertAt(site, "/MAccountReport/ReportMenulist.aspx");
             return site;
         }
 
-        static string Report(string page)
+        static string Report(string page, string from = "01/04/2024", string to = "30/04/2024")
         {
-            Site site = Menu();
+            Site site = Menu(from, to);
             site.Get(page);
             Site.AssertPageRendered(site);
             return System.Net.WebUtility.HtmlDecode(site.TextOf("txtReportText"));
@@ -79,6 +79,15 @@ namespace bravoDor.Tests
             string text = Report("MainReconcAcct.aspx");
             Assert.Matches(@"Total as per List of Payment\s+110200\.00", text);
             Assert.Matches(@"Total Deduction\s+6500\.00", text);
+        }
+
+        [Fact]
+        public void CR_ABSReport_GrandTotalIsTheSumOfTheGroupTotals()
+        {
+            string text = Report("CR_ABSReport.aspx", "01/06/2024", "30/06/2024");
+            Assert.Matches(@"Total\s+205400095AA\s+1750\s", text);
+            Assert.Matches(@"Total\s+220201101AA\s+700\s", text);
+            Assert.Matches(@"Grand Total\s+2450\s", text);
         }
 
         static string ValueOf(Site site, string id)

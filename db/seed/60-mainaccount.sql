@@ -44,5 +44,12 @@ INSERT INTO R2 (ChallanNo, SlNo, DPCode, Amount, Remarks) VALUES (20240101006000
   (202401010060003, 1, '003000102AA0101', 5000, 'Stamps sold');
 INSERT INTO R4 (ChallanNo, SlNo, DPCode, Amount, Remarks) VALUES (202401010060001, 1, '220201101AA0209', 900, 'Excess pay recovered');
 
+-- A June 2024 bill of sub-account 23 whose cash recoveries fall in two sub-head groups, the first with two rows.
+INSERT INTO P1 (TokenNo, Nature, PaymentType, DOType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, Part, InputBy, chequeno, InputDate, `date`) VALUES
+  (202401010060008, 'P', 'C', 'N', '10001', '205400095AA0101', 30000, 2450, 27550, 1, 0, 3, 1, 'u5', '600008', '2024-06-10 11:00:00', '2024-06-10');
+INSERT INTO CN (TokenNo, SANo, Flag) VALUES (202401010060008, '23', 'S');
+INSERT INTO P4 (TokenNo, Nature, DPCode, Amt, OrderNo) VALUES
+  (202401010060008, 'C', '205400095AA0209', 1500, 1), (202401010060008, 'C', '205400095AA0210', 250, 2), (202401010060008, 'C', '220201101AA0209', 700, 3);
+
 -- AM token and challan serials of the office start after 60000.
 UPDATE Challan_Details SET LastAMTokenNo = 60000, LastAMChallanNo = 60000 WHERE STOCode = '0101';

@@ -34,6 +34,15 @@ INSERT INTO R2 (ChallanNo, SlNo, DPCode, Amount, Remarks) VALUES
   (20260101000062005, 1, '003000102AA0001', 10000, ''), (20260101000062006, 1, '003000102AA0001', 4000, '');
 INSERT INTO R3 (ChallanNo, SlNo, MHCode, DPCode, Amount) VALUES
   (20260101000062005, 1, '0030', '003000102AA0001', 200), (20260101000062006, 1, '0030', '003000102AA0001', 80);
+-- October 2026: two receipts of head 0030 on two days, then one of 0041, for the chitta's group totals.
+INSERT INTO R1 (ChallanNo, TOCode, Nature, PaymentType, DOType, DOCode, DPCode, GPay, NPay, Deduction, NOC, Remitter, SubAccountNo, `date`, InputBy, CounterUserID, InputDate) VALUES
+  (20260101000062007, '0101', 'R', 'C', 'N', '', '0030', 5000, 4900, 100, 1, 'P. Selvi', '', '2026-10-07', 'u19', 'u19', '2026-10-07 11:00:00'),
+  (20260101000062008, '0101', 'R', 'C', 'N', '', '0030', 2500, 2450, 50, 1, 'K. Arul', '', '2026-10-08', 'u19', 'u19', '2026-10-08 11:00:00'),
+  (20260101000062009, '0101', 'R', 'C', 'N', '', '0041', 600, 600, 0, 1, 'V. Mani', '', '2026-10-08', 'u19', 'u19', '2026-10-08 11:10:00');
+INSERT INTO R2 (ChallanNo, SlNo, DPCode, Amount, Remarks) VALUES
+  (20260101000062007, 1, '003000102AA0001', 5000, ''), (20260101000062008, 1, '003000102AA0001', 2500, ''), (20260101000062009, 1, '004100101AA0003', 600, '');
+INSERT INTO R3 (ChallanNo, SlNo, MHCode, DPCode, Amount) VALUES
+  (20260101000062007, 1, '0030', '003000102AA0001', 100), (20260101000062008, 1, '0030', '003000102AA0001', 50);
 INSERT INTO ChequeInd (TokenNo, ChequeType, MemberNo, MemberName, Amount, DOCode, TOCode, ChequeNo, ChequeDate, ChequePrinted) VALUES
   (202601010062001, 'IND', 1, 'Treasury Officer, Chennai', 30000, '10001', '0101', '620001', '2026-11-05', 1),
   (202601010062001, 'IND', 2, 'Chennai Co-op Society', 15000, '10001', '0101', '620002', '2026-11-05', 1);

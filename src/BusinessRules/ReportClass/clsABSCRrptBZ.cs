@@ -733,11 +733,7 @@ namespace bravoDor.BusinessRules.ReportClass
                             // Convert.ToInt32 limits each row amount to the int range even though
                             // the totals are long. A DBNull in Amount throws here.
                             MheadTotal = MheadTotal + Convert.ToInt32(dr["Amount"]);
-                            // Grtot adds the running group total MheadTotal, not the row amount,
-                            // so rows are counted again on every later row of the same group. For
-                            // example, a group of amounts 10, 20, 30 gives MheadTotal 10, 30, 60,
-                            // and Grtot becomes 10+30+60 = 100, not 60.
-                            Grtot = Grtot + MheadTotal;
+                            Grtot = Grtot + Convert.ToInt32(dr["Amount"]);
 
 
                         }

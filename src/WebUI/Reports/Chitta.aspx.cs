@@ -173,16 +173,14 @@ namespace bravoDor.WebUI.Reports
                         writer.WriteLine("-".PadLeft(linelength, '-'));
                         writer.WriteLine("Total" + pipe + Convert.ToString(SA01).PadLeft(11, spacechar) + pipe + Convert.ToString(SA02).PadLeft(11, spacechar) + pipe + Convert.ToString(SA03).PadLeft(12, spacechar) + pipe + Convert.ToString(SA04).PadLeft(12, spacechar) + pipe + Convert.ToString(SA05).PadLeft(12, spacechar) + pipe + Convert.ToString(SA06).PadLeft(12, spacechar) + pipe);
                         writer.Write(Convert.ToString(trowtotal).PadLeft(12, spacechar) + pipe + Convert.ToString(tdailytotal).PadLeft(12, spacechar));
-                        // The row here already belongs to the new group, so this test checks the
-                        // new mhcode, while tcomm still holds the previous group's commission.
-                        if (row["mhcode"].ToString() == "0030" && tcomm != 0)
+                        if (mhcd == "0030" && tcomm != 0)
                         {
                             writer.WriteLine("     Stamp Commission"+ Convert.ToString(tcomm).PadLeft(13, spacechar));
                             linecount = linecount + 1;
                         }
                         writer.WriteLine();
                         // The sub-totals are fetched with the old mhcode because mhcd is updated
-                        // only at the end of this block.
+                        // only after this block.
                         DataTable dt2 = rptchitta.GetMChitta(mhcd, txtFromDate.Text, txtToDate.Text);
                         foreach (DataRow row2 in dt2.Rows)
                         {
@@ -203,8 +201,8 @@ namespace bravoDor.WebUI.Reports
                         tcomm = 0;
                         trowtotal = 0;
                         tdailytotal = 0;
-                        this.mhcd = row["mhcode"].ToString();
                     }
+                    this.mhcd = row["mhcode"].ToString();
                     // Keeps the last row's total only when the day number stays the same; a new
                     // day restarts from zero.
                     if (Convert.ToDateTime(row["Date"]).Day != dayy)
@@ -302,7 +300,7 @@ namespace bravoDor.WebUI.Reports
                     // groups.
                     dailytotal = dailytotal + rowtotal;
                     trowtotal = trowtotal + rowtotal;
-                    tdailytotal = tdailytotal + dailytotal;
+                    tdailytotal = tdailytotal + rowtotal;
                     writer.Write(Convert.ToString(rowtotal).PadLeft(12, spacechar) + pipe + Convert.ToString(dailytotal).PadLeft(12, spacechar));
                     writer.WriteLine();
 
@@ -316,8 +314,6 @@ namespace bravoDor.WebUI.Reports
                         tcomm = tcomm + Convert.ToInt32(comm); 
                         linecount = linecount + 1; pageejectcheck();
                     }
-                    // mhcd is updated only when a group closes after the first, so during the
-                    // first group this still queries with the initial single-space value.
                     DataTable dt1 = rptchitta.GetMChitta(mhcd, txtFromDate.Text, txtToDate.Text);
                     foreach (DataRow row1 in dt1.Rows)
                     {
