@@ -445,6 +445,20 @@ namespace bravoDor.Tests
             site.Login("u33206", "Admin@3320", Site.Secondary);
             Site.AssertAt(site, "/Admin/AdminHome.aspx");
         }
+        [Fact]
+        public void ChangePassword_CtaUserSignsInWithTheNewPasswordForBoth()
+        {
+            Site site = Site.As("u33031");
+            site.PostEvent("lnkPassword", "");
+            Site.AssertAt(site, "/Admin/ChangePassword.aspx");
+            Post(site, "btnSubmit", "txtoldPassword", "Wrong@123", "txtPassword", "Cta@33031", "txtConfirmpassword", "Cta@33031");
+            Assert.Equal("Old Password is Not Correct...", site.TextOf("lblMessage"));
+            Post(site, "btnSubmit", "txtoldPassword", Site.Password, "txtPassword", "Cta@33031", "txtConfirmpassword", "Cta@33031");
+            Assert.Equal("Password is Changed Successfully...", site.TextOf("lblMessage"));
+            site.PostEvent("lbtnLogout", "");
+            site.Login("u33031", "Cta@33031", "Cta@33031");
+            Site.AssertAt(site, "/Admin/RevertEcsBatch.aspx");
+        }
             [Fact]
         public void Encryption_EncryptsAConnectionStringWithTheSecurityHelper()
         {

@@ -2,6 +2,6 @@ DROP PROCEDURE IF EXISTS GetFestival;
 DELIMITER //
 CREATE PROCEDURE GetFestival()
 BEGIN
-  SELECT FestivalCode, FestivalName FROM FestivalMas ORDER BY FestDate;
+  SELECT FestivalCode, FestivalName FROM FestivalMas ORDER BY FestivalCode;
 END //
 DELIMITER ;

@@ -1,6 +1,7 @@
 -- Masters B (issue 10): ECS settings and credit, token corrections, checklist, utilities, reference tables (keys 33000-33999).
 -- Offices 3301 and 3302 of its own, so that ECS dates, batches and credits change without touching the start office:
--- administrators u33006 / u33106 / u33206 (changes its password), ECS users u33015 / u33115 (Pass@123, secondary sec123).
+-- administrators u33006 / u33106 / u33206 (changes its password), ECS users u33015 / u33115 (Pass@123, secondary sec123),
+-- CTA u33031 (changes both its passwords).
 INSERT INTO ControlMas (TOCode, Office, Fin_Year, Officer1, Officer2, PaoSto, StoCode, Audit_Level, PassOrderSign1, PassOrderSign2,
   HillStation, bpbudget, TokenYear, SalEcsSetDate, ecsbatch)
 VALUES ('3301', 'PAO - Masters B Test', '2024-2025', 'Pay and Accounts Officer', 'Asst. PAO', 'PAO', '3301', 3,
@@ -12,7 +13,8 @@ INSERT INTO masUsers (UserId, UserName, OriginalPassword, SecondaryPassword, Use
   ('u33106', 'Admin 3302', 'F1-5B-3B-D4-AA-F2-5B-69-45-8C-DB-90-B7-2B-7C-A6', 'sec123', 6, 'A', '3302'),
   ('u33015', 'Ecs 3301', 'F1-5B-3B-D4-AA-F2-5B-69-45-8C-DB-90-B7-2B-7C-A6', 'sec123', 15, 'A', '3301'),
   ('u33206', 'Admin 3301 B', 'F1-5B-3B-D4-AA-F2-5B-69-45-8C-DB-90-B7-2B-7C-A6', 'sec123', 6, 'A', '3301'),
-  ('u33115', 'Ecs 3302', 'F1-5B-3B-D4-AA-F2-5B-69-45-8C-DB-90-B7-2B-7C-A6', 'sec123', 15, 'A', '3302');
+  ('u33115', 'Ecs 3302', 'F1-5B-3B-D4-AA-F2-5B-69-45-8C-DB-90-B7-2B-7C-A6', 'sec123', 15, 'A', '3302'),
+  ('u33031', 'CTA 3301', 'dFybxzSgSstXXzdm/cUx2U/cGkgRLvUOYHdK9sJ11KQ=', 'vfrAFX9Edxvu+LgZDpfpxg==', 31, 'A', '3301');
 INSERT INTO RBICONTROL (TOCode, ECSCODE, USER_NO, USER_NAME, SPON_BBCOD, USERACTNO, LEDGERNO, ifsc, tapeno) VALUES
   ('0101', '33001', '3300101', 'PAO CHENNAI', '600002001', '330010000001', '3301', 'RBIS0CHN001', '1'),
   ('3301', '33002', '3300201', 'PAO MASTERS B', '600002002', '330020000001', '3302', 'RBIS0CHN002', '1');

@@ -457,7 +457,8 @@ public DataTable GetTotal_AM_AmountforReconcfromP1(string sacno, string sfromdat
  }
 
 /// <summary>
-/// Takes no office code, like GetTotal_AM_AmountforReconcfromP1.
+/// Takes no office code, like GetTotal_AM_AmountforReconcfromP1. The procedure name is passed
+/// exactly as written, trailing character included.
 /// </summary>
 public DataTable GetTotal_AM_AmountforReconcfromP1AM(string sacno, string sfromdate, string stodate)
  {
@@ -467,7 +468,7 @@ public DataTable GetTotal_AM_AmountforReconcfromP1AM(string sacno, string sfromd
             SqlParameter[] parameters = new SqlParameter[] { ModHelper.CreateParameter("@sano", SqlDbType.VarChar, 3, ParameterDirection.Input, sacno),
                 ModHelper.CreateParameter("@Fromdate", SqlDbType.DateTime, 8, ParameterDirection.Input, cvtdt.cvtdate(sfromdate)),
                 ModHelper.CreateParameter("@Todate", SqlDbType.DateTime, 8, ParameterDirection.Input, cvtdt.cvtdate(stodate)) };
-            DataTable det = SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "GetTotal_AM_AmountforReconcfromP1AM", parameters).Tables[0];
+            DataTable det = SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "GetTotal_AM_AmountforReconcfromP1AM ", parameters).Tables[0];
             return det;
         }
         catch (Exception exception)

@@ -79,8 +79,11 @@ namespace bravoDor.WebUI.Receipts
 
                 _dtRecords = _objRecordview.GetBankChallanStatus(FormateGivenDate(txtTransDate.Text));
 
-                this.dgrdBankChallanStatus.DataSource = _dtRecords;
-                this.dgrdBankChallanStatus.DataBind();
+                if (_dtRecords.Rows.Count > 0)
+                {
+                    this.dgrdBankChallanStatus.DataSource = _dtRecords;
+                    this.dgrdBankChallanStatus.DataBind();
+                }
             }
             catch (Exception ex)
             {

@@ -141,8 +141,6 @@ namespace bravoDor.WebUI.Receipts
 			lblMessage.Text="";
 			try
 			{
-				// The office is passed by its display text, not its value, while the receipt type
-				// is passed by its value.
 				bool ret = receipts.ReceiptsIns(Convert.ToInt32(txtVoucherNo.Text), Convert.ToDateTime(txtVoucherDate.Text),cboDoCode.SelectedItem.Value,cboReceiptType.SelectedItem.Value);
 				if(ret)
 				{

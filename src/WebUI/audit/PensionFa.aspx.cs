@@ -124,7 +124,9 @@ namespace bravoDor.WebUI.audit
                     Bank1.BankBranchCode = bankBranchCode;
 
                     string festivalCode = (dr.IsDBNull(3) ? "" : Convert.ToInt32(dr.GetValue(3)).ToString());
-                    cboFestival.SelectedIndex = cboFestival.Items.IndexOf(cboFestival.Items.FindByValue(festivalCode));
+                    // Festival codes are taken to run from 1 in the same order as the bound list,
+                    // so code 1 selects index 0; a null code ("") makes Convert.ToInt32 throw.
+                    cboFestival.SelectedIndex = Convert.ToInt32(festivalCode) - 1;
                     // Keeps the PPO number in session, as btnSave_Click also does before every
                     // action.
                     Session["USRPPONO"] = txtPpoNo.Text.ToString();

@@ -105,7 +105,7 @@ namespace bravoDor.WebUI.audit
             }
 
             // Because && binds tighter than ||, the postback test applies only to BILL_UPDATE; in
-            // BILL_PASSING and BILL_INSERT the caption is set again on every postback, which also
+            // BILL_PASSING and BILL_PROCESS the caption is set again on every postback, which also
             // reloads the form from the database in passing mode.
             if (!Page.IsPostBack && appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING || appMode == AppGlobal.APP_MODE.BILL_PROCESS)
             {
