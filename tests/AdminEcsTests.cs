@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -217,6 +218,19 @@ namespace bravoDor.Tests
             Assert.Matches("205400095AA[^\\r\\n]*53000", text);
             Assert.Matches("7610 :\\s+31FA\\s+-\\s+2000", text);
             Assert.Equal("RepPostingAbs0212", site.TextOf("lblFileName"));
+        }
+
+        // Two days of one head and two heads a section: head lines and grand totals are the sums of their lines.
+        [Fact]
+        public void PostingAbstract_TotalsAreTheSumsOfTheirLines()
+        {
+            Site site = Site.As("u6");
+            site.Get("/Admin/PostingAbsReport.aspx");
+            Post(site, "btnSubmit", false, "txtFromDate", "14/09/2026", "txtTodate", "15/09/2026");
+            string text = site.TextOf("txtReportText");
+            Assert.Matches("\n205400095AA[ 0]* 50000\r?\n", text);
+            Assert.Equal(2, Regex.Matches(text, "\n0070[ 0]* 300\r?\n").Count);
+            Assert.Equal("54600 50200 2100 2300 2300", string.Join(" ", Regex.Matches(text, "Gr\\.Total[ 0-9]* (\\d+)\r?\n").Cast<Match>().Select(m => m.Groups[1].Value)));
         }
 
         [Fact]

@@ -96,6 +96,15 @@ namespace bravoDor.Tests
         }
 
         [Fact]
+        public void FlyLeafBNonPlan_TotalsTheContingentVouchersAndTheirDeductions()
+        {
+            string text = Report("BLeafNonPlan", "34");
+            Assert.Contains("F L Y L E A F - B - Non Plan", text);
+            Assert.Matches("\nTotal +10000\r?\n", text);
+            Assert.Matches("Grand Total +12500", text);
+        }
+
+        [Fact]
         public void CList_NumbersAndListsTheVouchersWithTheirNet()
         {
             string text = Report("Clist", "12");

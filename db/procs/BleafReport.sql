@@ -12,7 +12,7 @@ BEGIN
     AND IFNULL(p.`date`, DATE(p.InputDate)) BETWEEN DATE(`@Fromdate`) AND DATE(`@Todate`)
     AND IF(SUBSTRING(d.DPCode, 10, 1) < 'J', 'NP', 'P') = `@RType`
   UNION ALL
-  SELECT IFNULL(n.SANo, p.SRSANo), IFNULL(n.SANo, p.SRSANo), d.Nature, d.DPCode, d.DPCode, NULL, d.Amt, DATE_FORMAT(IFNULL(p.`date`, p.InputDate), '%d/%m/%Y'),
+  SELECT IFNULL(n.SANo, p.SRSANo), IFNULL(n.SANo, p.SRSANo), p.Nature, d.DPCode, d.DPCode, d.Amt, d.Amt, DATE_FORMAT(IFNULL(p.`date`, p.InputDate), '%d/%m/%Y'),
     p.TokenNo, p.PaymentType, SUBSTRING(p.TokenNo, 5, 4), CAST(IFNULL(p.Part, 1) AS CHAR), CAST(IFNULL(p.VoucherNo, '') AS CHAR)
   FROM P4 d JOIN P1 p ON p.TokenNo = d.TokenNo LEFT JOIN CN n ON n.TokenNo = p.TokenNo
   WHERE SUBSTRING(p.TokenNo, 5, 4) = `@TOCode` AND IFNULL(n.SANo, p.SRSANo) = `@SANo` AND IFNULL(p.AMSign, '') = ''

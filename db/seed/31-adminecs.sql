@@ -71,3 +71,20 @@ INSERT INTO ChequeBr (TokenNo, NoofCheques, DdoorInd) VALUES (202601010031005, 2
 INSERT INTO ChequeInd (TokenNo, ChequeType, MemberNo, MemberName, Amount, DOCode, TOCode, ChequeNo, ChequeAlpha, ChequeDate, ChequePrinted, ChequeRealisedDate) VALUES
   (202601010031005, 'I', 1, 'R. Murugan', 70000, '31001', '0101', '31001', 'AB', '2026-10-12', 1, NULL),
   (202601010031005, 'I', 2, 'Tambaram Stores', 50000, '31001', '0101', '31002', 'AB', '2026-10-12', 1, '2026-10-20');
+-- Posting abstract of 14-15/09/2026: two bills of head 2054 on two days (one with a credit to receipts, both recovering
+-- a festival advance) and one of head 2202; challans of head 0041 on both days and of head 0070.
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, BillStatus, PresentedDate, passeddate, BillMode, InputDate) VALUES
+  (202601010031041, '0101', '205400095AA0101', '31009', '100000', 40000, 1, 'u1', 7, '2026-09-10 10:00:00', '2026-09-14', 'C', '2026-09-10 10:00:00'),
+  (202601010031042, '0101', '205400095AA0101', '31009', '100000', 10000, 1, 'u1', 7, '2026-09-11 10:00:00', '2026-09-15', 'C', '2026-09-11 10:00:00'),
+  (202601010031043, '0101', '220201101AA0203', '31009', '100000', 5000, 1, 'u1', 7, '2026-09-11 10:00:00', '2026-09-14', 'C', '2026-09-11 10:00:00');
+INSERT INTO P1 (TokenNo, Nature, PaymentType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, InputBy, InputDate, `date`) VALUES
+  (202601010031041, 'P', 'C', '31009', '205400095AA0101', 40000, 1900, 38100, 1, 2, 0, 'u5', '2026-09-10 11:00:00', '2026-09-14'),
+  (202601010031042, 'P', 'C', '31009', '205400095AA0101', 10000, 600, 9400, 1, 1, 0, 'u5', '2026-09-11 11:00:00', '2026-09-15'),
+  (202601010031043, 'P', 'C', '31009', '220201101AA0203', 5000, 0, 5000, 1, 0, 0, 'u5', '2026-09-11 11:00:00', '2026-09-14');
+INSERT INTO P3 (TokenNo, MHCode, DPCode, Amt, OrderNo, SANo, `date`) VALUES
+  (202601010031041, '7610', '761000101AA0001', 1500, 1, '31FA', '2026-09-14'), (202601010031042, '7610', '761000101AA0001', 600, 1, '31FA', '2026-09-15');
+INSERT INTO P4 (TokenNo, Nature, DPCode, Amt, OrderNo) VALUES (202601010031041, 'C', '205400095AA772', 400, 1);
+INSERT INTO R1 (ChallanNo, TOCode, Nature, PaymentType, DOType, DOCode, DPCode, GPay, NPay, Deduction, NOC, Remitter, `date`, InputBy, CounterUserID, InputDate) VALUES
+  (20260101000031041, '0101', 'R', 'C', 'N', '', '0041', 1200, 1200, 0, 1, 'V. Arul', '2026-09-14', 'u19', 'u19', '2026-09-14 10:00:00'),
+  (20260101000031042, '0101', 'R', 'C', 'N', '', '0041', 800, 800, 0, 1, 'V. Arul', '2026-09-15', 'u19', 'u19', '2026-09-15 10:00:00'),
+  (20260101000031043, '0101', 'R', 'C', 'N', '', '0070', 300, 300, 0, 1, 'V. Arul', '2026-09-14', 'u19', 'u19', '2026-09-14 10:00:00');

@@ -75,3 +75,11 @@ INSERT INTO P1 (TokenNo, Nature, PaymentType, DOType, DOCode, DPCode, GPay, Dedu
 INSERT INTO CN (TokenNo, SANo, Flag) VALUES (202401010063020, '15', 'S');
 INSERT INTO P2 (TokenNo, DPCode, Amt, Part, OrderNo) VALUES (202401010063020, '505400337AA0801', 20000, '1', 1);
 INSERT INTO P3 (TokenNo, MHCode, DPCode, Amt, OrderNo, SANo) VALUES (202401010063020, '8009', '800901101AA0101', 1500, 1, '15');
+-- Sub-account 34: two non-plan contingent bills under one head, one with a second head, the other with a CR deduction.
+INSERT INTO P1 (TokenNo, Nature, PaymentType, DOType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, Part, InputBy, chequeno, InputDate, `date`) VALUES
+  (202401010063021, 'C', 'C', 'N', '63001', '205400095AA0501', 9000, 0, 9000, 2, 0, 0, 1, 'u5', '630021', '2024-05-21 11:00:00', '2024-05-21'),
+  (202401010063022, 'C', 'C', 'N', '63001', '205400095AA0501', 3000, 500, 2500, 1, 1, 0, 1, 'u5', '630022', '2024-05-22 11:00:00', '2024-05-22');
+INSERT INTO CN (TokenNo, SANo, Flag) VALUES (202401010063021, '34', 'S'), (202401010063022, '34', 'S');
+INSERT INTO P2 (TokenNo, DPCode, Amt, Part, OrderNo) VALUES (202401010063021, '205400095AA0501', 7000, '1', 1), (202401010063021, '205400095AA0601', 2000, '1', 2),
+  (202401010063022, '205400095AA0501', 3000, '1', 1);
+INSERT INTO P4 (TokenNo, Nature, DPCode, Amt, OrderNo) VALUES (202401010063022, 'C', '205400095AA772', 500, 1);

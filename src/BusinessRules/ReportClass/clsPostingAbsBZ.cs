@@ -229,6 +229,7 @@ namespace bravoDor.BusinessRules.ReportClass
                     // Flushes the last group after the loop, since only a change in key inside the
                     // loop prints a group.
                     DispRecords(mhcode, sdesc, "");
+                    DispMhTot(mhcode);
                     linecnt = linecnt + 4;
                     FindRGrTot();
                     DispRGrTot();
@@ -323,15 +324,18 @@ namespace bravoDor.BusinessRules.ReportClass
         }
 
         /// <summary>
-        /// Resets the gross, credit and receipt grand arrays together. Each section calls it before
-        /// it starts, so totals from one section do not leak into the next.
+        /// Resets the gross, credit and receipt grand arrays, the credit total and the head array
+        /// together. Each section calls it before it starts, so totals from one section do not leak
+        /// into the next.
         /// </summary>
         private void ClearGrArr()
         {
+            Grcrtot = 0;
             for (int guc = 0; guc <= 31; guc++)
             {
                 Grdat[guc] = 0;              
                 Grcrdat[guc] = 0;
+                Mhdat[guc] = 0;
             }
             for (int guc = 0; guc <= 31; guc++)
             {
@@ -446,7 +450,6 @@ namespace bravoDor.BusinessRules.ReportClass
                         {
                             DispRecords1("", "", Tocode);
                             linecnt = linecnt + 4;
-                            FindGrTot();
                             ClearArr();
                             ClearCrArr();
                         }
@@ -461,17 +464,13 @@ namespace bravoDor.BusinessRules.ReportClass
                             ClearArr();
                             ClearMhArr();
                         }
-                        // A sub-account change within the same head prints a sub-account line and
-                        // folds it into the grand totals, but the head subtotal line is printed
-                        // only when the head changes.
+                        // A sub-account change within the same head prints a sub-account line; the
+                        // head subtotal line is printed only when the head changes.
                         if (mhcode == _drtrrow["mhcode"].ToString() && sano != _drtrrow["sano"].ToString())
                         {
                             DispRecords1("", sano, "");
-                            FindMhTot();
                             linecnt = linecnt + 4;
-                            FindGrTot();
                             ClearArr();
-                            ClearMhArr();
                         }
                         //------------------------
                         mhcode = _drtrrow["mhcode"].ToString().Trim();
@@ -480,7 +479,6 @@ namespace bravoDor.BusinessRules.ReportClass
                         FindTot(_drtrrow);
                     }
                     DispRecords1("", sano, "");
-                    FindMhTot();
                     DispMhTot(mhcode);
                     FindGrTot();
                     DispR1GrTot();                    
@@ -532,7 +530,6 @@ namespace bravoDor.BusinessRules.ReportClass
                         {
                             DispRecords1("", "", Tocode);
                             linecnt = linecnt + 4;
-                            FindGrTot();
                             ClearArr();
                             ClearCrArr();
                         }
@@ -540,7 +537,6 @@ namespace bravoDor.BusinessRules.ReportClass
                         if (mhcode != _drtrrow["mhcode"].ToString())
                         {
                             DispRecords1("", sano, "");
-                            FindMhTot();
                             DispMhTot(mhcode);
                             linecnt = linecnt + 8;
                             strrpttext.Append(string.Format("\r\n{0,-5}:{1,-15}", _drtrrow["mhcode"].ToString().Substring(0, 4), GetDescr(_drtrrow["mhcode"].ToString())));
@@ -551,7 +547,6 @@ namespace bravoDor.BusinessRules.ReportClass
                         if (mhcode == _drtrrow["mhcode"].ToString() && sano != _drtrrow["sano"].ToString())
                         {
                             DispRecords1("", sano, "");
-                            FindMhTot();
                             linecnt = linecnt + 4;
                             ClearArr();
                         }
@@ -562,7 +557,6 @@ namespace bravoDor.BusinessRules.ReportClass
                         FindTot(_drtrrow);
                     }
                     DispRecords1("", sano, "");
-                    FindMhTot();
                     DispMhTot(mhcode);
                     DispGrTot();
                     linecnt = linecnt + 12;
@@ -672,8 +666,7 @@ namespace bravoDor.BusinessRules.ReportClass
                     crtot = crtot + System.Convert.ToInt64(cr[i]);
                 }
             }
-            // Grcrtot keeps growing across every call for the life of the object, and DispGrTot
-            // subtracts it from each grand total it prints.
+            // Grcrtot is the section's credit total; DispGrTot subtracts it from the grand total.
             Grcrtot = Grcrtot + crtot;
             if (crtot > 0)
             {
@@ -713,16 +706,13 @@ namespace bravoDor.BusinessRules.ReportClass
                         cr[30].ToString().Length == 0 ? "-" : cr[30].ToString()));
                 strrpttext.Append(Getline());
             }
-            // Gross and credit amounts are added into the grand arrays on every call, even when
-            // nothing is printed, because the grand totals must include groups whose credit total
-            // is zero.
-            FindPayGrTot();
+            // Credit amounts are added into the credit grand array on every call; the gross
+            // amounts reach the grand totals through the head subtotal (DispMhTot).
             FindPayCRTot();
         }
         /// <summary>
         /// Prints the head subtotal from Mhdat, adds it into Grtot and Grdat, and then clears
-        /// Mhdat. In GenerateReport2 and GeneratePaymentReport, FindMhTot runs again before this,
-        /// so the same amounts can be added to Mhdat twice.
+        /// Mhdat.
         /// </summary>
         private void DispMhTot(string mhcode)
         {
@@ -1069,12 +1059,11 @@ namespace bravoDor.BusinessRules.ReportClass
                         if (Tocode != _drtrrow["tocode"].ToString())
                         {
                             // Each group prints its gross amounts first and then its credits
-                            // (DispCrtot), and DispCrtot adds both into the grand arrays. Clearing
-                            // dat or cr earlier would drop that group from the grand totals.
+                            // (DispCrtot), which adds the credits into the credit grand array.
+                            // Clearing dat or cr earlier would drop that group from the totals.
                             DispRecords1(mhcode.Substring(0, 4), sano, Tocode);
                             DispCrtot(mhcode.Substring(0, 4), sano, "");
                             linecnt = linecnt + 4;
-                            FindGrTot();
                             ClearArr();
                             ClearCrArr();
                         }
@@ -1095,7 +1084,6 @@ namespace bravoDor.BusinessRules.ReportClass
                             DispRecords1(mhcode.Substring(0, 4), sano, "");
                             DispCrtot(mhcode.Substring(0, 4), sano, "");
                             linecnt = linecnt + 4;
-                            FindGrTot();
                             ClearArr();
                             ClearCrArr();
                         }
