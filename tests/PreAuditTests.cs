@@ -203,6 +203,32 @@ namespace bravoDor.Tests
             Assert.Equal("39500.00", site.TextOf("txtNetTotal"));
         }
 
+        // The pre-audit reports' input form (header link) for the employee, then the salary slip from its menu.
+        static Site Slip(string emp)
+        {
+            Site site = Site.As("u2");
+            site.Get(Regex.Match(site.Html, "href=\"([^\"]*InputForm.aspx)\"").Groups[1].Value);
+            Site.Post(site, "btnSubmit", "txtEmpIdNo", emp, "drpEMPSuffix", "AGS", "txtdate", "13/12/2026");
+            site.Get(Regex.Match(site.Html, "href=\"([^\"]*PayLeaveSalarySlip.aspx)\"").Groups[1].Value);
+            Site.AssertPageRendered(site);
+            return site;
+        }
+
+        [Fact]
+        public void PayLeaveSalarySlip_PrintsTheLatestPayAsEditedAndItsTotals()
+        {
+            Site site = Slip("53031");
+            Shows(site, "PAO - Chennai", "R. Kannan", "|Dearness A |14000.00   |GPF", "|House Rent |2500.00    |SPF", "|Pay        |28000.00");
+            Assert.Matches(@"\|Total\s+\|44500\.00\s+\|Total\s+\|3500\.00\s+\|Total\s+\|0\s+\|", site.Html);
+            site = Register("EarningsAndDeductions.aspx");
+            string[] month = { "txtEmpIdNo", "53031", "txtEMPSuffix", "AGS", "txtDate", "01/11/2026", "txtMcNo", "5311" };
+            Change(site, "txtMcNo", "5311", month);
+            site.PostBack(Form(month.Concat(new[] { "ddlPayBreakUp", "011", "txtAmount", "29500", "txtReason", "Nov" }).ToArray()), "btnAdd", false);
+            Shows(site, "Record Saved");
+            Shows(Slip("53031"), "|Pay        |29500.00", "|Total      |46000.00");
+            Assert.Matches(@"\|Total\s+\|0\s+\|Total\s+\|0\s+\|Total\s+\|0\s+\|", Slip("53032").Html);
+        }
+
         [Fact]
         public void LeaveParticulars_SavesTheLeaveAndDebitsTheBalance()
         {

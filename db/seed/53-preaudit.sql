@@ -34,6 +34,18 @@ INSERT INTO PersonalDetails (EmpIdNo, EmpIdSuffix, EmpName, EmpDesignation, EmpP
   ServiceType, EarnedLeave, UnEarnedPersonal, UnEarnedMedical, HalfPayLeave, ExtraordinaryLeave, Dept) VALUES
   ('53001', 'AGS', 'M. Selvi', 'Assistant', '5200-20200', '1975-03-15', '2000-06-01', '2035-03-31', '2026-06-01', '0', '205400095AA0209', 'Madurai',
    'A', 120, 30, 40, 60, 100, 'Revenue');
+-- The pay of the latest cycle (5311) and the one before it, for the pay/leave salary slip; 53032 has no pay rows.
+INSERT INTO PersonalDetails (EmpIdNo, EmpIdSuffix, EmpName, EmpDesignation, EmpPay, EmpDOB, EmpDCS, EmpDOR, EmpDPCode, HomeTown, ServiceType, Dept) VALUES
+  ('53031', 'AGS', 'R. Kannan', 'Assistant', '5200-20200', '1980-04-10', '2005-07-01', '2040-04-30', '205400095AA0209', 'Madurai', 'A', 'Revenue'),
+  ('53032', 'AGS', 'S. Meena', 'Typist', '5200-20200', '1985-02-20', '2010-03-01', '2045-02-28', '205400095AA0209', 'Madurai', 'A', 'Revenue');
+INSERT INTO Earnings (EmpIdNo, EmpIdSuffix, EarnDate, McNo, PayBreakUp, Amount, Reason) VALUES
+  ('53031', 'AGS', '2026-10-01', '5310', 'Pay', 27000, 'Oct'),
+  ('53031', 'AGS', '2026-11-01', '5311', 'Pay', 28000, 'Nov'),
+  ('53031', 'AGS', '2026-11-01', '5311', 'Dearness A', 14000, 'Nov'),
+  ('53031', 'AGS', '2026-11-01', '5311', 'House Rent', 2500, 'Nov');
+INSERT INTO Deductions (EmpIdNo, EmpIdSuffix, DeductionDate, McNo, DeductionCode, SerialNo, Amount, Reason) VALUES
+  ('53031', 'AGS', '2026-11-01', '5311', 'GPF', 1, 3000, 'Nov'),
+  ('53031', 'AGS', '2026-11-01', '5311', 'SPF', 2, 500, 'Nov');
 INSERT INTO GpfAispfBr (TokenNo, GpfNo, GpfSuffix, EmpName, Subs, Refund, wDrawal, AmtSanctioned, SanctionOrder, SanctionDate, BalAmount) VALUES
   (202601010053901, '53001', 'AGS', 'M. Selvi', 2000, 500, 0, 25000, 'GO 53/2025', '2025-11-10', 180000),
   (202601010053902, '53001', 'AGS', 'M. Selvi', 2000, 500, 0, 15000, 'GO 54/2026', '2026-04-02', 170000);

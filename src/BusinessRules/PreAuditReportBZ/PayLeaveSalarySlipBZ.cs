@@ -722,15 +722,14 @@ namespace bravoDor.BusinessRules.PreAuditReportBZ
                 // as the table rows.
                 strrpttext.Append(string.Format("{0}\t", "\r\n"));
                 strrpttext.Append("-".PadLeft(105, '-'));
-                // The three totals are printed in the order loan, deduction, earnings, left to
-                // right across the row. Each is printed with the default decimal format.
+                // Each total is printed under its own column, with the default decimal format.
                 strrpttext.Append(string.Format("{0}\t{1,2}{2,-10}{3,2}{4,-10}{5,2}{6,-25}{7,2}{8,-10}{9,2}{10,-25}{11,2}{12,-10}{13,2}", "\r\n",
                                          "|", "Total",
-                                            "|", loanTotal,
+                                            "|", earnTotal,
                                              "|", "Total",
                                               "|", dedTotal,
                                                "|", "Total",
-                                                "|", earnTotal,
+                                                "|", loanTotal,
                                                  "|"));
                 strrpttext.Append("\r\n" + "\t");
                 strrpttext.Append("\r\n" + "\t" + "-".PadLeft(105, '-'));

@@ -36,9 +36,7 @@ namespace bravoDor.DataAccess.PreAuditReportDB
                 _objdbcmd.TableName = "Earnings";
                 _objdbcmd.ProcedureName = "Get_MaxMcNo";
                 object temp = _objdbcmd.ExecuteScalar();
-                // A DBNull result still reaches Convert.ToInt32 and throws, because only a null
-                // reference maps to 0.
-                return temp != null ? Convert.ToInt32(temp) : 0; 
+                return temp != null && temp != DBNull.Value ? Convert.ToInt32(temp) : 0; 
             }
             catch (Exception ex)
             {

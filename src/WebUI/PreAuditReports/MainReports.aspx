@@ -14,6 +14,7 @@
   <li><a href="LeaveAccount.aspx">Leave Account</a></li>
   <li><a href="LastPayCertificate.aspx">Last Pay Certificate</a></li>
   <li><a href="LoanDetails.aspx">Loan Details</a></li>
+  <li><a href="../Reports/PayLeaveSalarySlip.aspx">Pay / Leave Salary Slip</a></li>
   <li><a href="../BillRegister/DailyTokenDetails.aspx">Daily Token Status</a></li>
   <li><a href="../BillRegister/BillDistributionReport.aspx">Bill Distribution Register (Form 70-A)</a></li>
   <li><a href="../BillRegister/Adv_Drawn_Art99.aspx">Temporary Advances drawn under Article 99</a></li>

@@ -1,0 +1,7 @@
+DROP PROCEDURE IF EXISTS Get_MaxMcNo;
+DELIMITER //
+CREATE PROCEDURE Get_MaxMcNo(`@EmpIdNo` CHAR(10), `@EmpIdSuffix` CHAR(6))
+BEGIN
+  SELECT MAX(CAST(McNo AS SIGNED)) AS McNo FROM Earnings WHERE EmpIdNo = `@EmpIdNo` AND EmpIdSuffix = `@EmpIdSuffix`;
+END //
+DELIMITER ;
