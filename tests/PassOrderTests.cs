@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace bravoDor.Tests
@@ -321,6 +322,48 @@ namespace bravoDor.Tests
             Site.Post(site, "btnConfirm", "CheckList1$dgCheckList$ctl01$chkSelection2", "on");
             Site.AssertShows(site, "Your Bill 100000Pay Bills (Token No:202601010051043) is returned herewith following reasons:");
             Site.AssertShows(site, "1. ");
+        }
+
+        [Fact]
+        public void CheckList_MemoOfAPayBillListsBothUntickedItems()
+        {
+            Site site = Token("u4", "51045");
+            Site.AssertAt(site, "/audit/Pay_Bill.aspx");
+            Site.Post(site, "btnSave", "txtGross", "30000", "txtDeductions", "3000");
+            site.PostBack(null, "btnContinue", false);
+            site.PostBack(null, "btnConfirm", false);
+            Site.AssertShows(site, "1. Pay not drawn as per the sanctioned scale", "2. Deductions schedule not enclosed");
+            Assert.DoesNotContain("3. ", site.Html);
+        }
+
+        [Fact]
+        public void CheckList_MemoOfAWagesBillListsTheUntickedItemAndIsPrinted()
+        {
+            Site site = Token("u4", "51046");
+            Site.AssertAt(site, "/audit/WagesBill.aspx");
+            Site.Post(site, "btnSave", "txtGross", "8500", "txtDeductions", "500");
+            Site.Post(site, "btnContinue", "CheckList1$dgCheckList$ctl01$chkSelection2", "on");
+            Site.Post(site, "btnConfirm", "CheckList1$dgCheckList$ctl01$chkSelection2", "on");
+            Site.AssertShows(site, "1. Deductions schedule not enclosed");
+            Assert.DoesNotContain("2. ", site.Html);
+            Site print = Site.As("u8");
+            print.PostBack(new Dictionary<string, string> { { "txtTransDate", DateTime.Now.ToString("dd/MM/yyyy") } }, "ibtnTokenGo", true);
+            Site.Post(print, null, "__EVENTTARGET", Regex.Match(print.Html, "202601010051046.*?(dgrdTokens\\$ctl\\d+\\$ctl00)", RegexOptions.Singleline).Groups[1].Value);
+            Site.AssertShows(print, "Deductions schedule not enclosed - ");
+        }
+
+        [Fact]
+        public void Pension_LooksUpThePensionerOfAPpo()
+        {
+            Site site = Token("u2", "51047");
+            Pick(site, "120500");
+            site.PostBack(new Dictionary<string, string> { { "txtPpoNo", "PPO51903" } }, "ImageButton1", true);
+            Site.AssertShows(site, "202601010051903", "A. Kannan");
+            Token("u2", "51047");
+            Pick(site, "120500");
+            site.PostBack(new Dictionary<string, string> { { "txtPpoNo", "PPO51999" } }, "ImageButton1", true);
+            Site.AssertShows(site, "Earlier advances");
+            Assert.DoesNotContain("<td>TokenNo</td>", site.Html);
         }
     }
 }

@@ -28,11 +28,12 @@ INSERT IGNORE INTO BillTypeMas (BillType, BillDesc, FormCategory, FormUrl) VALUE
   ('120700', 'Pensioner Festival Advance', 2, '../audit/PensionFa.aspx'),
   ('160200', 'Refund of Revenue', 2, '../audit/refund.aspx'),
   ('050900', 'Put GPF', 2, '../audit/PutGpf.aspx');
-INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES
-  ('100000', 1, 'A', 'Pay drawn as per the sanctioned scale'),
-  ('100000', 2, 'A', 'Deductions schedule enclosed'),
-  ('120000', 1, 'A', 'PPO number and pensioner identity verified'),
-  ('110000', 1, 'A', 'Sanction and vouchers enclosed');
+-- The check items are numbered apart from the counter's: the objection memo finds an item by its number in every stage.
+INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr, Descr3) VALUES
+  ('100000', 51001, 'A', 'Pay drawn as per the sanctioned scale', 'Pay not drawn as per the sanctioned scale'),
+  ('100000', 51002, 'A', 'Deductions schedule enclosed', 'Deductions schedule not enclosed'),
+  ('120000', 51001, 'A', 'PPO number and pensioner identity verified', 'PPO number / pensioner identity not verified'),
+  ('110000', 51001, 'A', 'Sanction and vouchers enclosed', 'Sanction order / vouchers not enclosed');
 
 -- A pay bill at the counter stage for Auditor1, whose sub-category is still to be chosen.
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
@@ -122,3 +123,25 @@ INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount,
   (202601010051044, '0101', '205400095AA0101', '10001', '100000', 21000, 1, 'u1', '', '0', 0, 2, '2026-12-01 10:50:00', 'C', '2026-12-01 11:00:00');
 INSERT INTO P1 (TokenNo, Nature, PaymentType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, InputBy, InputDate) VALUES
   (202601010051044, 'P', 'C', '10001', '205400095AA0101', 21000, 0, 21000, 1, 0, 0, 'u5', '2026-12-01 11:00:00');
+
+-- A pay bill (51045) and a wages bill (51046) audited by Auditor1 and transferred to Auditor3 (status 5), whose check lists
+-- Auditor3 returns with objections.
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate, BillSub1) VALUES
+  (202601010051045, '0101', '205400095AA0101', '10001', '100000', 27000, 1, 'u1', '', '0', 0, 5, '2026-12-01 11:00:00', 'C', '2026-12-01 12:00:00', '100100'),
+  (202601010051046, '0101', '205400095AA0101', '10001', '100000', 8000, 1, 'u1', '', '0', 0, 5, '2026-12-01 11:10:00', 'C', '2026-12-01 12:00:00', '100200');
+INSERT INTO P1 (TokenNo, Nature, PaymentType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, InputBy, InputDate) VALUES
+  (202601010051045, 'P', 'C', '10001', '205400095AA0101', 30000, 3000, 27000, 1, 1, 0, 'u5', '2026-12-01 12:00:00');
+INSERT INTO PayBill (TokenNo, BillMonth, BillYear, Gross, Deductions, PTax, NSDTotal, BillType, ToMonth, ToYear, NOdays, Rate, UserTypeId, UserID) VALUES
+  (202601010051045, 11, 2026, 30000, 3000, 200, 0, 'P', 11, 2026, 0, 0, 2, 'u2');
+INSERT INTO WagesBill (TokenNo, BillMonth, BillYear, Gross, Deductions, BillType, UserTypeId, UserID) VALUES
+  (202601010051046, 10, 2026, 8500, 500, 'W', 2, 'u2');
+
+-- A pension bill at the counter stage for Auditor1 (51047), and an October pension of PPO51903 audited earlier.
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate, BillSub1) VALUES
+  (202601010051047, '0101', '205400095AA0101', '10001', '120000', 16000, 1, 'u1', '', '0', 0, 1, '2026-12-04 10:45:00', 'C', '2026-12-04 11:00:00', NULL),
+  (202601010051903, '0101', '205400095AA0101', '10001', '120000', 14000, 1, 'u1', '', '0', 0, 6, '2026-10-05 10:00:00', 'C', '2026-10-05 11:00:00', '120500');
+INSERT INTO PensionBr (TokenNo, PenGroup, SanctionOrderNo, SanctionDate, PpoNo, Name, DateOfRetirement, DateOfCommencement, Category,
+  PensionMonth, PensionYear, ActualPension, TotalDeduction, PensionType, UserTypeId, UserID) VALUES
+  (202601010051903, '2', 'SO/51/903', '01/09/2026', 'PPO51903', 'A. Kannan', '31/03/2021', '01/04/2021', '01', 10, 2026, 14500, 500, 1, 2, 'u2');
