@@ -164,6 +164,38 @@ namespace bravoDor.Tests
             Site.AssertShows(site, "Madurai", "2300");
         }
 
+        // Token 50071 is a tour advance of two persons (4500 for GPF 50001, 2500 for GPF 50002): each settles against his own share.
+        [Fact]
+        public void TourAdvanceSettlement_TakesTheAdvanceOfThePersonSettled()
+        {
+            Site site = Open("50072", "140100");
+            foreach (string[] p in new[] { new[] { "50002", "3000", "2500", "500" }, new[] { "50001", "6000", "4500", "1500" } })
+            {
+                Change(site, "txtdTokenNo", "txtdTokenNo", "202601010050071");
+                Change(site, "cboGpfSuffix", "txtdTokenNo", "202601010050071", "txtGpfNo", p[0], "cboGpfSuffix", "AGS");
+                Change(site, "txtGrossAmount", "txtdTokenNo", "202601010050071", "txtGpfNo", p[0], "cboGpfSuffix", "AGS", "txtGrossAmount", p[1]);
+                Site.AssertShows(site, "value=\"" + p[2] + "\"", "value=\"" + p[3] + "\"");
+                Site.Post(site, "cmdAdd", "txtdTokenNo", "202601010050071", "txtGpfNo", p[0], "cboGpfSuffix", "AGS", "txtGrossAmount", p[1],
+                    "txtAmount", p[3], "txtdtcompletion", "10/11/2026", "txtdtsubmission", "20/11/2026", "drpchallan", "No", "txtchAmount", "0");
+            }
+            Site.AssertShows(site, "AdvAmount_0\">2500<", "NetAmount_0\">500<", "AdvAmount_1\">4500<", "NetAmount_1\">1500<");
+        }
+
+        // The advance token typed as its number in this office and year; a number never issued leaves the advance at 0, open to type.
+        [Fact]
+        public void TourAdvanceSettlement_TakesTheShortAdvanceTokenNumber()
+        {
+            Site site = Open("50072", "140100");
+            Change(site, "txtdTokenNo", "txtdTokenNo", "50071");
+            Site.AssertShows(site, "value=\"202601010050071\"");
+            Change(site, "cboGpfSuffix", "txtdTokenNo", "202601010050071", "txtGpfNo", "50002", "cboGpfSuffix", "AGS");
+            Site.AssertShows(site, "value=\"2500\"");
+            Change(site, "txtdTokenNo", "txtdTokenNo", "50999");
+            Change(site, "cboGpfSuffix", "txtdTokenNo", "202601010050999", "txtGpfNo", "50003", "cboGpfSuffix", "AIS");
+            Assert.Matches("value=\"0\"[^>]*name=\"txtAdvamount\" id", site.Html);
+            Site.AssertPageRendered(site);
+        }
+
         [Fact]
         public void EarnedLeave_IsSavedForTheSubscriber()
         {

@@ -2,7 +2,7 @@ DROP PROCEDURE IF EXISTS GetTourAdvanceAmt;
 DELIMITER //
 CREATE PROCEDURE GetTourAdvanceAmt(IN `@TokenNo` BIGINT, IN `@Gpfno` VARCHAR(20), IN `@Gpfsuffix` VARCHAR(10))
 BEGIN
-  -- The advance drawn on the earlier tour-advance token.
-  SELECT CAST(BillAmount AS CHAR) FROM CounterStage WHERE TokenNo = `@TokenNo`;
+  -- The advance of this person in the earlier tour-advance token, as the tour advance form saved it.
+  SELECT CAST(Amount AS CHAR) FROM TourAdvanceDet WHERE TokenNo = `@TokenNo` AND GpfNo = `@Gpfno` AND GpfSuffix = `@Gpfsuffix`;
 END //
 DELIMITER ;

@@ -158,6 +158,13 @@ INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount,
   BillStatus, PresentedDate, BillMode, InputDate) VALUES
   (202601010050070, '0101', '205400095AA0209', '10001', '140000', 5000, 10, 'u1', '', '0', 0, 7, '2026-10-01 10:00:00', 'C', '2026-10-01 11:00:00');
 INSERT INTO ScaleofPayMas (scaletype) VALUES ('Level 10'), ('Level 11');
+-- A tour advance of two persons (passed) and a settlement token for it; each person's advance as the tour advance form saves it.
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate) VALUES
+  (202601010050071, '0101', '205400095AA0209', '10001', '140000', 7000, 10, 'u1', '', '0', 0, 7, '2026-10-02 10:00:00', 'C', '2026-10-02 11:00:00'),
+  (202601010050072, '0101', '205400095AA0209', '10001', '140000', 2000, 10, 'u1', '', '0', 0, 1, '2026-12-01 10:25:00', 'C', '2026-12-01 11:00:00');
+INSERT INTO TourAdvanceDet (TokenNo, GpfNo, GpfSuffix, Amount) VALUES
+  (202601010050070, '50001', 'AGS', 5000), (202601010050071, '50001', 'AGS', 4500), (202601010050071, '50002', 'AGS', 2500);
 -- The GPF purpose the form sets for a final settlement (the natures and other purposes come with 52-auditloans).
 INSERT IGNORE INTO GpfLoanPurpose (PurposeCode, PurposeDesc) VALUES (6, 'Others');
 -- Book adjustments audited by Auditor1 (status 2) and by Auditor3 (6), keyed by the input desk and with their pass orders, ready to pass on.

@@ -684,8 +684,12 @@ namespace bravoDor.WebUI.audit
          {
              alfToken = dr.IsDBNull(0) ? "" : dr.GetString(0);
          }
-         // The entered number is padded to seven digits and prefixed with the treasury code's
-         // token prefix, e.g. "123" becomes the prefix followed by "0000123"; a full 15-digit token is kept.
+         SqlDataReader cm = new MasterBZ().ControlMasGet(Session["TOCode"].ToString());
+         if (cm.Read())
+             alfToken = cm["tokenyear"].ToString() + alfToken;
+         cm.Close();
+         // The entered number is padded to seven digits and prefixed with the token year and the
+         // treasury code, e.g. "123" becomes year, code and "0000123"; a full 15-digit token is kept.
          n = n.PadLeft(7, '0');
          if (n.Length != 15)
              n = alfToken + n;
