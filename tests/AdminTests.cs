@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -25,22 +24,6 @@ namespace bravoDor.Tests
             Match input = Regex.Match(site.Html, "<input[^>]*\\bid=\"" + id + "\"[^>]*>");
             Match m = Regex.Match(input.Value, "\\bvalue=\"([^\"]*)\"");
             return m.Success ? m.Groups[1].Value : null;
-        }
-
-        // The bills submitted on line and not yet received at the counter (the counter's own list).
-        static List<long> OnlineTokens()
-        {
-            List<long> tokens = new List<long>();
-            using (SqlConnection c = new SqlConnection("Data Source=127.0.0.1,14330;Initial Catalog=bravodor;User ID=sa;Password=bravodor"))
-            {
-                c.Open();
-                SqlCommand cmd = new SqlCommand("GetOnlineTokenNo", c);
-                cmd.CommandType = System.Data.CommandType.StoredProcedure;
-                using (SqlDataReader r = cmd.ExecuteReader())
-                    while (r.Read())
-                        tokens.Add(Convert.ToInt64(r[0]));
-            }
-            return tokens;
         }
 
         // The online user's own login page (the address its logout names); signs in once per browser.
@@ -361,11 +344,11 @@ namespace bravoDor.Tests
             Change(site, "txtDOCode", "cboBillType", "100000", "txtDOCode", "30001", "CboEcs", "0");
             Site.Post(site, "btnSave", bill);
             Site.AssertShows(site, "alert('Bill Amount cannot be Zero...')");
-            List<long> before = OnlineTokens();
             bill[bill.Length - 1] = "1750";
             Site.Post(site, "btnSave", bill);
-            Site.AssertAt(site, "/OnlineUser/OnlineMain.aspx");
-            long token = OnlineTokens().Find(t => !before.Contains(t));
+            Site.AssertAt(site, "/OnlineUser/OnlineUserDefault.aspx");
+            string token = ValueOf(site, "txtTokenNo");
+            site.Get("OnlineMain.aspx");
             site.PostEvent("lnkBillStatus", "");
             Site.Post(site, "btnSubmitbyToken", "txtQueryTokenNo", token.ToString().Substring(8));
             Assert.Equal("30001", ValueOf(site, "txtDoCode"));

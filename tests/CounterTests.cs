@@ -25,11 +25,11 @@ namespace bravoDor.Tests
             return System.Net.WebUtility.HtmlDecode(Regex.Match(m.Value, "value=\"([^\"]*)\"").Groups[1].Value);
         }
 
-        // The check list's boxes as a browser posts them: every item ticked (no objection).
-        static string[] Ticked(Site site)
+        // The check list's boxes (of the user's column) as a browser posts them: every item ticked (no objection).
+        static string[] Ticked(Site site, string column = "chkSelection")
         {
             List<string> f = new List<string>();
-            foreach (Match m in Regex.Matches(site.Html, "name=\"([^\"]*chkSelection)\""))
+            foreach (Match m in Regex.Matches(site.Html, "name=\"([^\"]*" + column + ")\""))
             {
                 f.Add(m.Groups[1].Value);
                 f.Add("on");
@@ -236,6 +236,67 @@ namespace bravoDor.Tests
             site.PostEvent("EditTokenEntry", "");
             Post(site, "txtTokenNo", null, "txtTokenNo", "40011");
             Assert.Equal("Bill is already Passed ,You can't modify the bill", site.TextOf("lblMessage"));
+        }
+
+        // The online user submits a bill (type, DP code, amount, sub-category, then its form's fields), sees it on its token
+        // page, opens the sub-category's form and saves it: the bill's check list is shown. Returns the token.
+        static string SubmitOnline(string user, string doCode, params string[] bill)
+        {
+            Site site = Site.As(user);
+            Post(site, "txtDOCode", null, "cboBillType", bill[0], "txtDOCode", doCode, "CboEcs", "0");
+            Post(site, null, "btnSave", "cboBillType", bill[0], "txtDOCode", doCode, "cboDrawingOfficer", doCode, "txtDPCode", bill[1],
+                "cbodpcode", bill[1].Substring(0, 11), "drpsubdpcode", bill[1].Substring(11), "CboEcs", "0", "txtBillAmount", bill[2]);
+            Site.AssertAt(site, "/OnlineUser/OnlineUserDefault.aspx");
+            Assert.Equal(bill[2], ValueOf(site, "BillInfo1_txtBillAmount"));
+            string token = ValueOf(site, "txtTokenNo");
+            Post(site, site.NameOf("cboBillSubCategory1"), null, "cboBillSubCategory1", bill[3]);
+            string[] form = new string[bill.Length - 4];
+            Array.Copy(bill, 4, form, 0, form.Length);
+            Post(site, null, "btnSave", form);
+            Site.AssertShows(site, "chkonlineSelection");
+            return token;
+        }
+
+        // Online bill submission: a bill waits for the online user's own check list, whose acknowledgement slip hands it to the
+        // online counter; an objection returns it with the objection slip instead (a sub treasury's user: a PAO's online check
+        // list raises none); an unknown token is refused.
+        [Fact]
+        public void OnlineBill_ChecklistHandsItToTheOnlineCounterOrReturnsIt()
+        {
+            string[][] bills = {
+                new[] { "100000", "205400095AA0101", "18500", "100200", "MonthCombo1$cboMonth", "October", "txtGross", "20000", "txtDeductions", "1500" },
+                new[] { "110000", "205400095AA0209", "2750", "110900", "txtGPFNo", "40027", "cboGpfSuffix", "AGS", "txtFromDate", "01/11/2026",
+                    "txtToDate", "30/11/2026", "txtName", "R. Kumar" } };
+            List<string> tokens = new List<string>();
+            foreach (string[] bill in bills)
+            {
+                tokens.Add(SubmitOnline("u12", "40027", bill));
+                Site site = Site.Of("u12");
+                Post(site, null, "btnContinue", Ticked(site, "chkonlineSelection"));
+                string slip = site.TextOf("Label1");
+                Assert.Contains("Acknowledgement Slip", slip);
+                Assert.Matches("Token Number\\s+" + tokens[tokens.Count - 1].Substring(4), slip);
+                Assert.Matches("Bill Amount\\s+" + bill[2], slip);
+            }
+            Site counter = Site.As("u26");
+            for (int i = 0; i < tokens.Count; i++)
+            {
+                Post(counter, null, "ibtnTokenGo", "txtTokenNo", tokens[i].Substring(8));
+                Assert.Equal(bills[i][2], ValueOf(counter, "txtAmount"));
+                Post(counter, null, "btnSave");
+                Post(counter, null, "btnContinue", Ticked(counter));
+                Assert.Equal("Status Updated Successfully", counter.TextOf("lblMessage1"));
+            }
+            string objected = SubmitOnline("u40012", "40012", "100000", "205400095AA0101", "9000", "100200", "MonthCombo1$cboMonth", "October",
+                "txtGross", "10000", "txtDeductions", "1000");
+            Site sto = Site.Of("u40012");
+            Post(sto, null, "btnContinue");
+            Post(sto, null, "btnConfirm");
+            Site.AssertShows(sto, "(Token No:" + objected + ") is returned herewith following reasons");
+            Assert.DoesNotContain(objected, Site.As("u26").Html);
+            sto.Get("/OnlineUser/OnlineUserDefault.aspx");
+            Post(sto, null, "ibtnTokenGo", "txtTokenNo", "202640010099999");
+            Assert.Equal("Incorrect Token Number", sto.TextOf("lblMessage"));
         }
 
         // Online counter: a token that is not a pending online bill is refused.

@@ -3,7 +3,7 @@ DELIMITER //
 CREATE PROCEDURE CounterStageOnlineIns(IN `@DPCode` VARCHAR(15), IN `@DOCode` VARCHAR(5), IN `@BillType` VARCHAR(6), IN `@BillAmount` DECIMAL(14,2),
   IN `@CounterID` INT, IN `@CounterUserId` VARCHAR(50), OUT `@TokenNo` BIGINT, IN `@SerialNo` VARCHAR(50), IN `@ecs` VARCHAR(1))
 BEGIN
-  -- A bill submitted on line by a DDO: the next token of the online user's office, waiting for the counter (BillMode 'O', BillStatus 0).
+  -- A bill submitted on line by a DDO: the next token of the online user's office, waiting for its check list (BillMode 'O', BillStatus 99).
   DECLARE office VARCHAR(4);
   SELECT TOCode INTO office FROM masUsers WHERE UserId = `@CounterUserId`;
   UPDATE Challan_Details SET LastTokenNo = IFNULL(LastTokenNo, 0) + 1 WHERE STOCode = office;
@@ -12,6 +12,6 @@ BEGIN
   INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs,
     BillStatus, PresentedDate, BillMode)
   VALUES (`@TokenNo`, office, `@DPCode`, `@DOCode`, `@BillType`, `@BillAmount`, `@CounterID`, `@CounterUserId`, `@SerialNo`, `@ecs`,
-    0, NOW(), 'O');
+    99, NOW(), 'O');
 END //
 DELIMITER ;

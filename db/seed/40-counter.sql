@@ -24,7 +24,7 @@ INSERT INTO SerialNumber (DOCode, Prefix, SNumber, SerialNo, Flag) VALUES
   ('40001', 'A', 40001, 'A40001', 'N'),
   ('40001', 'A', 40002, 'A40002', 'N');
 
--- Bills the online user (u12) submitted, waiting for the online counter (as CounterStageOnlineIns leaves them).
+-- Bills the online user (u12) submitted, waiting for the online counter (as its check list leaves them).
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BillStatus, PresentedDate, BillMode) VALUES
   (202601010040001, '0101', '205400095AA0209', '40001', '110000', 7500, 10, 'u12', '', '0', 0, '2026-12-10 10:00:00', 'O'),
   (202601010040002, '0101', '205400095AA0101', '40001', '100000', 64000, 10, 'u12', '', '0', 0, '2026-12-10 10:30:00', 'O');
@@ -50,3 +50,21 @@ INSERT INTO masUsers (UserId, UserName, OriginalPassword, SecondaryPassword, Use
 INSERT INTO BranchMas (RBI_CODE, BR_NAME, BR_CITY, TOCode) VALUES
   ('400400001', 'Counter Street Branch', 'Chennai', '0101'),
   ('400400002', 'Treasury Road Branch', 'Chennai', '0101');
+
+-- Online bills through the DDO's own check list: DO 40027 of the PAO for u12, and a sub treasury of its own (4001, no budget
+-- check) whose online user u40012 may object to a bill on its check list.
+INSERT INTO ControlMas (TOCode, Office, Fin_Year, Officer1, Officer2, PaoSto, StoCode, Audit_Level,
+  PassOrderSign1, PassOrderSign2, HillStation, bpbudget, TokenYear)
+VALUES ('4001', 'STO - Online Test', '2024-2025', 'Sub Treasury Officer', 'Assistant Treasury Officer', 'STO', '4001', 3,
+  'Sub Treasury Officer', 'Assistant Treasury Officer', 'N', 'N', 2026);
+INSERT INTO Challan_Details (STOCode, ChallanYear, LastChallanNo, LastTokenNo) VALUES ('4001', 2026, 0, 0);
+INSERT INTO masUsers (UserId, UserName, OriginalPassword, SecondaryPassword, UserTypeID, StatusID, TOCode) VALUES
+  ('u40012', 'Online 40012', 'F1-5B-3B-D4-AA-F2-5B-69-45-8C-DB-90-B7-2B-7C-A6', 'sec123', 12, 'A', '4001');
+INSERT INTO DdoMas (DOCODE, TOCode, DODESC, ADD1, ADD2, ADD3, City, State, PinCode, MAIN_DOCODE, CHEQUE1, NG, LOGID, Multiple) VALUES
+  ('40027', '0101', 'Block Development Officer, Online Test', 'Panchayat Union', 'Main Road', 'Chennai', 'Chennai', 'Tamil Nadu', '600002', '40027', 'Block Development Officer', 'G', 0, 'N'),
+  ('40012', '4001', 'Tahsildar, Online Test', 'Taluk Office', 'Station Road', 'Chennai', 'Chennai', 'Tamil Nadu', '600003', '40012', 'Tahsildar', 'G', 0, 'N');
+INSERT INTO DPCodeMas (docode, dpcode, BillType, TOCode) VALUES
+  ('40027', '205400095AA0101', 'P', '0101'), ('40027', '205400095AA0209', 'C', '0101'), ('40012', '205400095AA0101', 'P', '4001');
+INSERT INTO DoAllotmentMas (Docode, Dpcode, Fin_year, TOCode, Amt_sanc, Quarter1, Quarter2, Quarter3, Quarter4, Revised, Fma, BillType, Addl_allot) VALUES
+  ('40027', '205400095AA0101', '2026-2027', '0101', 400000, 100000, 100000, 100000, 100000, 0, 0, '100000', 0),
+  ('40027', '205400095AA0209', '2026-2027', '0101', 400000, 100000, 100000, 100000, 100000, 0, 0, '110000', 0);

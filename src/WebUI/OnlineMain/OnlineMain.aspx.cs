@@ -424,7 +424,7 @@ private void FormSystemQuery(string orders)
             if (ValidateForm())
             {
                 SaveBill();
-                Response.Redirect("../OnlineUser/OnlineMain.aspx".ToString());
+                Response.Redirect("../OnlineUser/OnlineUserDefault.aspx".ToString());
             }
         }
 

@@ -415,8 +415,6 @@ namespace bravoDor.WebUI.UserControls
 						chkSelection.Visible = false;
 						chkSelection = (CheckBox) dgItem.FindControl("chkSelection2");
 						chkSelection.Visible = false;
-						chkSelection = (CheckBox) dgItem.FindControl("chkonlineSelection");
-						chkSelection.Visible = false;
 					}
 				}
 				if ((Session["billsubmitmode"].ToString()).ToLower()!="o" && (Session["gAuditLevel"].ToString()=="2"))

@@ -27,6 +27,7 @@ namespace bravoDor.WebUI.audit
         protected bravoDor.WebUI.UserControls.Footer Footer1;
         protected void Page_Load(object sender, System.EventArgs e)
         {
+            DoFormInit();
             ErrorLabel1.Visible = false;
              
             try
@@ -216,7 +217,7 @@ namespace bravoDor.WebUI.audit
                             return;
                         }
 
-                        Session["tokenno"] = GetFullTokenNo();
+                        Session["tokenno"] = tokenno;
                         Server.Transfer(str);
                     }
                     else
