@@ -5,7 +5,6 @@ BEGIN
   -- an AM CR challan: its R1 row (with AM date and sign) from the root's attributes, its R4 rows from the break-up rows
   DECLARE x LONGTEXT DEFAULT `@xmlData4R1R4`;
   DECLARE c BIGINT DEFAULT CAST(ExtractValue(x, '/root/@challanNo') AS SIGNED);
-  DECLARE i INT DEFAULT 1;
   INSERT INTO R1 (ChallanNo, TOCode, Nature, PaymentType, DOType, DOCode, DPCode, GPay, NPay, Deduction, NOC, `date`, InputBy, InputDate, AMDate, AMSign)
   VALUES (c, SUBSTRING(c, 5, 4), ExtractValue(x, '/root/@billNature'), LEFT(ExtractValue(x, '/root/@paymentType'), 1),
     LEFT(ExtractValue(x, '/root/@dotype'), 1), ExtractValue(x, '/root/@docode'), ExtractValue(x, '/root/@dpcode'),
@@ -13,11 +12,6 @@ BEGIN
     STR_TO_DATE(ExtractValue(x, '/root/@billPassedDate'), '%d/%m/%Y'), ExtractValue(x, '/root/@inputby'), NOW(),
     ExtractValue(x, '/root/@AMDate'), ExtractValue(x, '/root/@AMSign'));
   UPDATE Challan_Details SET LastAMChallanNo = GREATEST(IFNULL(LastAMChallanNo, 0), c MOD 1000000) WHERE STOCode = SUBSTRING(c, 5, 4);
-  WHILE i <= ExtractValue(x, 'count(/root/NewDataSet/*)') DO
-    INSERT INTO R4 (ChallanNo, SlNo, DPCode, Amount, Remarks) VALUES (c, i,
-      ExtractValue(x, CONCAT('/root/NewDataSet/*[', i, ']/Code')), ExtractValue(x, CONCAT('/root/NewDataSet/*[', i, ']/Amount')),
-      ExtractValue(x, CONCAT('/root/NewDataSet/*[', i, ']/Remarks')));
-    SET i = i + 1;
-  END WHILE;
+  CALL CRDetailsRows(c, x);
 END //
 DELIMITER ;

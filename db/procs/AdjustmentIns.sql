@@ -7,7 +7,6 @@ BEGIN
   -- The audited bill (2 rows): its adjustment, and the token marked audited at this level with its sub-categories.
   INSERT INTO AdjustmentBr (TokenNo, BookAdjustment, CreditDPCode, Prev_TokenNo, Prev_Tokendt, Amount, Type, UserTypeId, UserID)
   VALUES (`@TokenNo`, `@BookAdjustment`, `@CreditDPCode`, `@Prev_TokenNo`, `@Prev_Tokendt`, `@Amount`, `@Type`, `@UserTypeId`, `@UserID`);
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

@@ -6,7 +6,6 @@ CREATE PROCEDURE AdjustmentUpt(IN `@TokenNo` BIGINT, IN `@BookAdjustment` CHAR(1
 BEGIN
   UPDATE AdjustmentBr SET BookAdjustment = `@BookAdjustment`, CreditDPCode = `@CreditDPCode`, Prev_TokenNo = `@Prev_TokenNo`,
     Prev_Tokendt = `@Prev_Tokendt`, Amount = `@Amount`, UserTypeId = `@UserTypeId`, UserID = `@UserID` WHERE TokenNo = `@TokenNo`;
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

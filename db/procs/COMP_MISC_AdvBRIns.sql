@@ -6,7 +6,6 @@ CREATE PROCEDURE COMP_MISC_AdvBRIns(IN `@TokenNo` BIGINT, IN `@GPFNo` VARCHAR(20
 BEGIN
   INSERT INTO CompMiscAdvBr (TokenNo, GPFNo, GpfSuffix, SanctionOrder, SanctionDate, Basic, Name, Designation, LoanAmount, NoofInstallments, UserTypeId, UserID)
   VALUES (`@TokenNo`, `@GPFNo`, `@GpfSuffix`, `@SanctionOrder`, `@SanctionDate`, `@Basic`, `@Name`, `@Designation`, `@LoanAmount`, `@noofinstallments`, `@UserTypeId`, `@UserID`);
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

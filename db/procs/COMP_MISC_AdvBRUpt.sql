@@ -7,7 +7,6 @@ BEGIN
   UPDATE CompMiscAdvBr SET GPFNo = `@GPFNo`, GpfSuffix = `@GpfSuffix`, SanctionOrder = `@SanctionOrder`, SanctionDate = `@SanctionDate`, Basic = `@Basic`,
     Name = `@Name`, Designation = `@Designation`, LoanAmount = `@LoanAmount`, NoofInstallments = `@noofinstallments`, UserTypeId = `@UserTypeId`, UserID = `@UserID`
   WHERE TokenNo = `@TokenNo`;
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

@@ -5,7 +5,6 @@ BEGIN
   -- a CR challan: the root's attributes make its R1 row, the break-up rows (NewDataSet) its R4 rows
   DECLARE x LONGTEXT DEFAULT `@xmlData4R1R4`;
   DECLARE c BIGINT DEFAULT CAST(ExtractValue(x, '/root/@challanNo') AS SIGNED);
-  DECLARE i INT DEFAULT 1;
   INSERT INTO R1 (ChallanNo, TOCode, Nature, PaymentType, DOType, DOCode, DPCode, GPay, NPay, Deduction, NOC, Remitter,
     `date`, InputBy, CounterUserID, InputDate, AMDate, AMSign)
   VALUES (c, SUBSTRING(c, 5, 4), ExtractValue(x, '/root/@billNature'), LEFT(ExtractValue(x, '/root/@paymentType'), 1),
@@ -15,11 +14,6 @@ BEGIN
     ExtractValue(x, '/root/@inputby'), ExtractValue(x, '/root/@CounterUserID'), NOW(),
     ExtractValue(x, '/root/@AMDate'), ExtractValue(x, '/root/@AMSign'));
   CALL ChallanNoTaken(c);
-  WHILE i <= ExtractValue(x, 'count(/root/NewDataSet/*)') DO
-    INSERT INTO R4 (ChallanNo, SlNo, DPCode, Amount, Remarks) VALUES (c, i,
-      ExtractValue(x, CONCAT('/root/NewDataSet/*[', i, ']/Code')), ExtractValue(x, CONCAT('/root/NewDataSet/*[', i, ']/Amount')),
-      ExtractValue(x, CONCAT('/root/NewDataSet/*[', i, ']/Remarks')));
-    SET i = i + 1;
-  END WHILE;
+  CALL CRDetailsRows(c, x);
 END //
 DELIMITER ;

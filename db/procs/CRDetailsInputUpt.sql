@@ -5,7 +5,6 @@ BEGIN
   -- a CR challan changed: its R1 row from the root's attributes, its R4 rows replaced by the break-up rows
   DECLARE x LONGTEXT DEFAULT `@xmlData4R1R4`;
   DECLARE c BIGINT DEFAULT CAST(ExtractValue(x, '/root/@challanNo') AS SIGNED);
-  DECLARE i INT DEFAULT 1;
   UPDATE R1 SET PaymentType = LEFT(ExtractValue(x, '/root/@paymentType'), 1), DOType = LEFT(ExtractValue(x, '/root/@dotype'), 1),
     DOCode = ExtractValue(x, '/root/@docode'), DPCode = ExtractValue(x, '/root/@dpcode'),
     GPay = ExtractValue(x, '/root/@grosspay'), NPay = ExtractValue(x, '/root/@npay'), NOC = ExtractValue(x, '/root/@noc'),
@@ -14,11 +13,6 @@ BEGIN
     InputBy = ExtractValue(x, '/root/@inputby'), AMDate = ExtractValue(x, '/root/@AMDate'), AMSign = ExtractValue(x, '/root/@AMSign')
   WHERE ChallanNo = c;
   DELETE FROM R4 WHERE ChallanNo = c;
-  WHILE i <= ExtractValue(x, 'count(/root/NewDataSet/*)') DO
-    INSERT INTO R4 (ChallanNo, SlNo, DPCode, Amount, Remarks) VALUES (c, i,
-      ExtractValue(x, CONCAT('/root/NewDataSet/*[', i, ']/Code')), ExtractValue(x, CONCAT('/root/NewDataSet/*[', i, ']/Amount')),
-      ExtractValue(x, CONCAT('/root/NewDataSet/*[', i, ']/Remarks')));
-    SET i = i + 1;
-  END WHILE;
+  CALL CRDetailsRows(c, x);
 END //
 DELIMITER ;

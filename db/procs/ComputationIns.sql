@@ -6,7 +6,6 @@ CREATE PROCEDURE ComputationIns(IN `@TokenNo` BIGINT, IN `@Deduction` BIGINT, IN
 BEGIN
   INSERT INTO ComputationBr (TokenNo, PpoNo, Name, BankCode, OriginalPension, CommutedPortion, Deduction, PensionType, UserTypeId, UserID)
   VALUES (`@TokenNo`, `@PpoNo`, `@Name`, `@BankCode`, `@OriginalPension`, `@CommutedPortion`, `@Deduction`, `@PensionType`, `@UserTypeId`, `@UserID`);
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

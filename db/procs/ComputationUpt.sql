@@ -6,7 +6,6 @@ CREATE PROCEDURE ComputationUpt(IN `@TokenNo` BIGINT, IN `@Deduction` BIGINT, IN
 BEGIN
   UPDATE ComputationBr SET PpoNo = `@PpoNo`, Name = `@Name`, BankCode = `@BankCode`, OriginalPension = `@OriginalPension`, CommutedPortion = `@CommutedPortion`,
     Deduction = `@Deduction`, PensionType = `@PensionType`, UserTypeId = `@UserTypeId`, UserID = `@UserID` WHERE TokenNo = `@TokenNo`;
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

@@ -3,9 +3,7 @@ DELIMITER //
 CREATE PROCEDURE CounterStageIns(IN `@DPCode` VARCHAR(15), IN `@DOCode` VARCHAR(5), IN `@BillType` VARCHAR(6), IN `@BillAmount` BIGINT, IN `@CounterID` INT, IN `@CounterUserId` VARCHAR(50), IN `@SerialNo` VARCHAR(50), IN `@ecs` VARCHAR(1), IN `@Lnkcode` VARCHAR(18), IN `@BAS_UNIT` INT, IN `@TOCode` VARCHAR(4), OUT `@TokenNo` BIGINT)
 BEGIN
   -- Next token of the office: token year (ControlMas) + office code + 7-digit serial (Challan_Details.LastTokenNo).
-  UPDATE Challan_Details SET LastTokenNo = IFNULL(LastTokenNo, 0) + 1 WHERE STOCode = `@TOCode`;
-  SELECT CAST(CONCAT(c.TokenYear, `@TOCode`, LPAD(d.LastTokenNo, 7, '0')) AS SIGNED) INTO `@TokenNo`
-  FROM ControlMas c JOIN Challan_Details d ON d.STOCode = c.TOCode WHERE c.TOCode = `@TOCode`;
+  CALL getNewTokenNumber(`@TokenNo`, `@TOCode`);
   INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs,
     Lnkcode, BAS_UNIT, BillStatus, PresentedDate, BillMode)
   VALUES (`@TokenNo`, `@TOCode`, `@DPCode`, `@DOCode`, `@BillType`, `@BillAmount`, `@CounterID`, `@CounterUserId`, `@SerialNo`, `@ecs`,

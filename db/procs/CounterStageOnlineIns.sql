@@ -6,9 +6,7 @@ BEGIN
   -- A bill submitted on line by a DDO: the next token of the online user's office, waiting for its check list (BillMode 'O', BillStatus 99).
   DECLARE office VARCHAR(4);
   SELECT TOCode INTO office FROM masUsers WHERE UserId = `@CounterUserId`;
-  UPDATE Challan_Details SET LastTokenNo = IFNULL(LastTokenNo, 0) + 1 WHERE STOCode = office;
-  SELECT CAST(CONCAT(c.TokenYear, office, LPAD(d.LastTokenNo, 7, '0')) AS SIGNED) INTO `@TokenNo`
-  FROM ControlMas c JOIN Challan_Details d ON d.STOCode = c.TOCode WHERE c.TOCode = office;
+  CALL getNewTokenNumber(`@TokenNo`, office);
   INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs,
     BillStatus, PresentedDate, BillMode)
   VALUES (`@TokenNo`, office, `@DPCode`, `@DOCode`, `@BillType`, `@BillAmount`, `@CounterID`, `@CounterUserId`, `@SerialNo`, `@ecs`,

@@ -6,7 +6,6 @@ CREATE PROCEDURE DepositRefundIns(IN `@TokenNo` BIGINT, IN `@DepositNo` BIGINT, 
 BEGIN
   INSERT INTO DepositRefundBr (TokenNo, DepositNo, RefundOrderNo, PaymentDate, RefAuth, DateOfRefund, ToWhom, DOCode, DPCode, RefundAmt, UserTypeId, UserID)
   VALUES (`@TokenNo`, `@DepositNo`, `@RefundOrderNo`, `@PaymentDate`, `@RefAuth`, `@DateOfRefund`, `@ToWhom`, `@DOCode`, `@DPCode`, `@RefundAmt`, `@UserTypeId`, `@UserID`);
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

@@ -7,7 +7,6 @@ BEGIN
   UPDATE DepositRefundBr SET DepositNo = `@DepositNo`, RefundOrderNo = `@RefundOrderNo`, PaymentDate = `@PaymentDate`, RefAuth = `@RefAuth`,
     DateOfRefund = `@DateOfRefund`, ToWhom = `@ToWhom`, DOCode = `@DOCode`, DPCode = `@DPCode`, RefundAmt = `@RefundAmt`, UserTypeId = `@UserTypeId`,
     UserID = `@UserID` WHERE TokenNo = `@TokenNo`;
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

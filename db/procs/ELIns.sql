@@ -6,7 +6,6 @@ CREATE PROCEDURE ELIns(IN `@TokenNo` BIGINT, IN `@GpfNo` VARCHAR(10), IN `@GpfSu
 BEGIN
   INSERT INTO ELBr (TokenNo, GpfNo, GpfSuffix, Name, SanctionOrderNo, SanctionDate, ELDays, ELAmount, ELPADays, ELPAAmount, PensionType, UserTypeId, UserID)
   VALUES (`@TokenNo`, `@GpfNo`, `@GpfSuffix`, `@Name`, `@SanctionOrderNo`, `@SanctionDate`, `@ELDays`, `@ELAmount`, `@ELPADays`, `@ELPAAmount`, `@PensionType`, `@UserTypeId`, `@UserID`);
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

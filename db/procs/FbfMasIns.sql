@@ -6,7 +6,6 @@ CREATE PROCEDURE FbfMasIns(IN `@TokenNo` BIGINT, IN `@GPFNo` VARCHAR(50), IN `@G
 BEGIN
   INSERT INTO FbfBr (TokenNo, GPFNo, GpfSuffix, SanctionOrder, SanctionDate, TypeofClaim, BillAmount, DeathDate, UserTypeId, UserID)
   VALUES (`@TokenNo`, `@GPFNo`, `@GpfSuffix`, `@SanctionOrder`, `@SanctionDate`, `@TypeofClaim`, `@BillAmount`, `@DeathDate`, `@UserTypeId`, `@UserID`);
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

@@ -6,7 +6,6 @@ CREATE PROCEDURE FbfMasUpt(IN `@TokenNo` BIGINT, IN `@GPFNo` VARCHAR(50), IN `@G
 BEGIN
   UPDATE FbfBr SET GPFNo = `@GPFNo`, GpfSuffix = `@GpfSuffix`, SanctionOrder = `@SanctionOrder`, SanctionDate = `@SanctionDate`, TypeofClaim = `@TypeofClaim`,
     BillAmount = `@BillAmount`, DeathDate = `@DeathDate`, UserTypeId = `@UserTypeId`, UserID = `@UserID` WHERE TokenNo = `@TokenNo`;
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

@@ -6,7 +6,6 @@ CREATE PROCEDURE FestivalBRUpt(IN `@TokenNo` BIGINT, IN `@SanctionOrder` VARCHAR
 BEGIN
   UPDATE FestivalBr SET SanctionOrder = `@SanctionOrder`, SanctionDate = `@SanctionDate`, FestivalCode = `@festivalcode`, NumberofPersons = `@NumberofPersons`,
     CAuthority = `@CAuthority`, Department = `@Department`, UserTypeId = `@UserTypeId`, UserID = `@UserID` WHERE TokenNo = `@TokenNo`;
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

@@ -6,7 +6,6 @@ CREATE PROCEDURE FestivalMasIns(IN `@TokenNo` BIGINT, IN `@SanctionOrder` VARCHA
 BEGIN
   INSERT INTO FestivalBr (TokenNo, SanctionOrder, SanctionDate, FestivalCode, NumberofPersons, CAuthority, Department, UserTypeId, UserID)
   VALUES (`@TokenNo`, `@SanctionOrder`, `@SanctionDate`, `@festivalcode`, `@NumberofPersons`, `@CAuthority`, `@Department`, `@UserTypeId`, `@UserID`);
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

@@ -2,6 +2,6 @@ DROP PROCEDURE IF EXISTS FillScaleofPay;
 DELIMITER //
 CREATE PROCEDURE FillScaleofPay()
 BEGIN
-  SELECT scaletype FROM ScaleofPayMas ORDER BY scaletype;
+  CALL FillPayScale();
 END //
 DELIMITER ;

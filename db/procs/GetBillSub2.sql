@@ -3,7 +3,6 @@ DELIMITER //
 CREATE PROCEDURE GetBillSub2(IN `@BillType` VARCHAR(6), IN `@Category` TINYINT UNSIGNED)
 BEGIN
   -- Second sub-categories (FormCategory 3) of the first sub-category whose code starts with the given digits.
-  SELECT BillDesc, BillType FROM BillTypeMas
-  WHERE FormCategory = `@Category` AND BillType LIKE CONCAT(`@BillType`, '%') ORDER BY BillType;
+  CALL GetBillSub1(`@BillType`, `@Category`);
 END //
 DELIMITER ;

@@ -3,6 +3,6 @@ DELIMITER //
 CREATE PROCEDURE GetCodep3()
 BEGIN
   -- the 3-character line codes of the P2 report (characters 12-14 of a DP code)
-  SELECT DISTINCT LEFT(CODE, 3) AS CODE FROM RefP2 WHERE CHAR_LENGTH(CODE) >= 3 ORDER BY CODE;
+  CALL GetCodep2();
 END //
 DELIMITER ;

@@ -3,6 +3,6 @@ DELIMITER //
 CREATE PROCEDURE GetDPCode4Depp()
 BEGIN
   -- heads of account (first 11 characters of a DP code)
-  SELECT MHCODE FROM BudSub ORDER BY MHCODE;
+  CALL GetDPCode1();
 END //
 DELIMITER ;

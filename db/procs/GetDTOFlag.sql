@@ -3,6 +3,6 @@ DELIMITER //
 CREATE PROCEDURE GetDTOFlag(IN `@TOCode` VARCHAR(4))
 BEGIN
   -- "PAO" or "DTO": the kind of office.
-  SELECT PaoSto FROM ControlMas WHERE TOCode = `@TOCode`;
+  CALL GetPAOSTO(`@TOCode`);
 END //
 DELIMITER ;

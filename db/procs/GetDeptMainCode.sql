@@ -2,6 +2,6 @@ DROP PROCEDURE IF EXISTS GetDeptMainCode;
 DELIMITER //
 CREATE PROCEDURE GetDeptMainCode()
 BEGIN
-  SELECT DepartmentCode, DepartmentName FROM DepartmentMas ORDER BY DepartmentName;
+  CALL GetAllDepartments();
 END //
 DELIMITER ;

@@ -11,7 +11,6 @@ BEGIN
   VALUES (`@TokenNo`, `@GpfNo`, `@GpfSuffix`, `@EmpName`, STR_TO_DATE(NULLIF(`@DOB`, ''), '%d/%m/%Y'), STR_TO_DATE(NULLIF(`@DOR`, ''), '%d/%m/%Y'), `@Basic`, `@AgAmt`, `@Subs`, `@Refund`, `@Ida`, `@wDrawal`,
     `@BillNature`, STR_TO_DATE(NULLIF(`@CommencementDt`, ''), '%d/%m/%Y'), `@Category`, `@Purpose`, `@AmtSanctioned`, `@ConsAmt`, `@PendAmt`, `@SanctionOrder`, STR_TO_DATE(NULLIF(`@SanctionDate`, ''), '%d/%m/%Y'),
     `@BalAmount`, `@Admissiableamt`, `@NoofInstallments`, `@UserTypeId`, `@UserID`);
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

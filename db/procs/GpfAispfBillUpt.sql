@@ -11,7 +11,6 @@ BEGIN
     Category = `@Category`, Purpose = `@Purpose`, AmtSanctioned = `@AmtSanctioned`, ConsAmt = `@ConsAmt`, PendAmt = `@PendAmt`, SanctionOrder = `@SanctionOrder`,
     SanctionDate = DATE(`@SanctionDate`), BalAmount = `@BalAmount`, Admissiableamt = `@Admissiableamt`, NoofInstallments = `@NoofInstallments`,
     UserTypeId = `@UserTypeId`, UserID = `@UserID` WHERE TokenNo = `@TokenNo`;
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

@@ -7,7 +7,6 @@ CREATE PROCEDURE GrantsBRIns(IN `@TokenNo` BIGINT, IN `@SanctionOrder` VARCHAR(5
 BEGIN
   INSERT INTO GrantsBr (TokenNo, SanctionOrder, SanctionDate, Grossamt, Deductionamt, Totalamt, drawamt, balance, UserTypeId, UserID)
   VALUES (`@TokenNo`, `@SanctionOrder`, `@SanctionDate`, `@Grossamt`, `@Deductionamt`, `@Totalamt`, `@drawamt`, `@balance`, `@UserTypeId`, `@UserID`);
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

@@ -7,7 +7,6 @@ CREATE PROCEDURE GrantsBRUpt(IN `@TokenNo` BIGINT, IN `@SanctionOrder` VARCHAR(5
 BEGIN
   UPDATE GrantsBr SET SanctionOrder = `@SanctionOrder`, SanctionDate = `@SanctionDate`, Grossamt = `@Grossamt`, Deductionamt = `@Deductionamt`,
     Totalamt = `@Totalamt`, drawamt = `@drawamt`, balance = `@balance`, UserTypeId = `@UserTypeId`, UserID = `@UserID` WHERE TokenNo = `@TokenNo`;
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

@@ -9,7 +9,6 @@ BEGIN
     BasicPay = `@BasicPay`, Name = `@Name`, Designation = `@Designation`, SanctionAmount = `@SanctionAmount`, ReleaseOrder = `@ReleaseOrder`,
     ReleaseDate = `@ReleaseDate`, ReleaseAmount = `@ReleaseAmount`, InstallmentNo = `@InstallmentNo`, UserTypeId = `@UserTypeId`, UserID = `@UserID`
   WHERE TokenNo = `@TokenNo`;
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

@@ -7,7 +7,6 @@ BEGIN
   UPDATE LtcAdvBillBr SET GpfNo = `@GpfNo`, GpfSuffix = `@GpfSuffix`, SanctionOrder = `@SanctionOrder`, SanctionDate = `@SanctionDate`, Basic =
     `@Basic`, BlockYear = `@BlockYear`, AdvDrawn = `@AdvDrawn`, UserTypeId = `@UserTypeId`, UserID = `@UserID`, Code = `@Code`
   WHERE TokenNo = `@TokenNo`;
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

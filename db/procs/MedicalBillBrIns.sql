@@ -5,7 +5,6 @@ CREATE PROCEDURE MedicalBillBrIns(IN `@TokenNo` BIGINT, IN `@AmtClaimed` BIGINT,
 BEGIN
   INSERT INTO MedicalBillBr (TokenNo, AmtClaimed, AmtSanctioned, UserTypeId, UserID)
   VALUES (`@TokenNo`, `@AmtClaimed`, `@AmtSanctioned`, `@UserTypeId`, `@UserID`);
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

@@ -5,7 +5,6 @@ CREATE PROCEDURE MedicalBillBrUpd(IN `@TokenNo` BIGINT, IN `@AmtClaimed` BIGINT,
 BEGIN
   UPDATE MedicalBillBr SET AmtClaimed = `@AmtClaimed`, AmtSanctioned = `@AmtSanctioned`, UserTypeId = `@UserTypeId`, UserID = `@UserID`
   WHERE TokenNo = `@TokenNo`;
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

@@ -3,6 +3,6 @@ DELIMITER //
 CREATE PROCEDURE MedicalBillGetDet(IN `@TokenNo` BIGINT)
 BEGIN
   -- The employees claimed for in a medical reimbursement bill.
-  SELECT TokenNo, GPFNo, GpfSuffix, EmpName, Basic, AmtClaimed, AmtSanctioned FROM MedicalBillEmp WHERE TokenNo = `@TokenNo` ORDER BY GPFNo;
+  CALL MedicalBillGet(`@TokenNo`);
 END //
 DELIMITER ;

@@ -7,7 +7,6 @@ BEGIN
   -- The audited miscellaneous claim (2 rows): the claimant and period, and the token marked audited at this level.
   INSERT INTO MiscBr (TokenNo, GpfNo, GpfSuffix, FromDate, ToDate, Amount, EName, Article99, UserTypeId, UserID)
   VALUES (`@TokenNo`, `@gpfnumber`, `@gpfsuffix`, `@fromdate`, `@todate`, `@Amount`, `@ename`, `@Article99`, `@UserTypeId`, `@UserID`);
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

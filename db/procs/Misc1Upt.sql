@@ -6,7 +6,6 @@ CREATE PROCEDURE Misc1Upt(IN `@TokenNo` BIGINT, IN `@gpfnumber` VARCHAR(10), IN 
 BEGIN
   UPDATE MiscBr SET GpfNo = `@gpfnumber`, GpfSuffix = `@gpfsuffix`, FromDate = `@fromdate`, ToDate = `@todate`, Amount = `@Amount`,
     EName = `@ename`, Article99 = `@Article99`, UserTypeId = `@UserTypeId`, UserID = `@UserID` WHERE TokenNo = `@TokenNo`;
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

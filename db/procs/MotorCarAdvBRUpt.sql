@@ -9,7 +9,6 @@ BEGIN
     LoanNatureID = `@LoanNatureID`, Basic = `@Basic`, Name = `@Name`, Designation = `@Designation`, UserTypeId = `@UserTypeId`, UserID =
     `@UserID`, dtFundByCTA = `@dtFundByCTA`, NoofInstallments = `@NoofInstallments`
   WHERE TokenNo = `@TokenNo`;
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

@@ -8,7 +8,6 @@ BEGIN
   INSERT INTO PayBill (TokenNo, BillMonth, BillYear, Gross, Deductions, PTax, NSDTotal, BillType, ToMonth, ToYear, NOdays, Rate, UserTypeId, UserID)
   VALUES (`@TokenNo`, `@BillMonth`, `@BillYear`, `@Gross`, `@Deductions`, `@PTax`, `@NSDTotal`, `@BillType`, `@Tomonth`, `@Toyear`, `@NOdays`, `@Rate`,
     `@UserTypeId`, `@UserID`);
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

@@ -13,7 +13,6 @@ BEGIN
     DPAccountNo = `@DPAccountNo`, Category = `@Category`, PensionMonth = `@PensionMonth`, PensionYear = `@PensionYear`,
     ActualPension = `@ActualPension`, TotalDeduction = `@TotalDeduction`, PensionType = `@PensionType`, PHF = `@phf`, PFSF = `@pfsf`, FA = `@fa`,
     IT = `@it`, CR = `@cr`, Others = `@others`, DeathDate = `@deathdate`, UserTypeId = `@UserTypeId`, UserID = `@UserID` WHERE TokenNo = `@TokenNo`;
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

@@ -6,7 +6,6 @@ BEGIN
   -- The audited festival advance of a pensioner (2 rows): pensioner, bank branch and festival, and the token marked audited.
   INSERT INTO PensionFaBr (TokenNo, PpoNo, Name, BankCode, FestivalCode, PensionType, UserTypeId, UserID)
   VALUES (`@TokenNo`, `@PpoNo`, `@Name`, `@BankCode`, `@FestivalCode`, `@PensionType`, `@UserTypeId`, `@UserID`);
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

@@ -5,7 +5,6 @@ CREATE PROCEDURE PensionFaUpt(IN `@TokenNo` BIGINT, IN `@PpoNo` VARCHAR(15), IN 
 BEGIN
   UPDATE PensionFaBr SET PpoNo = `@PpoNo`, Name = `@Name`, BankCode = `@BankCode`, FestivalCode = `@FestivalCode`, PensionType = `@PensionType`,
     UserTypeId = `@UserTypeId`, UserID = `@UserID` WHERE TokenNo = `@TokenNo`;
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

@@ -15,7 +15,6 @@ BEGIN
     `@DateOfCommencement`, `@ReEmployed`, `@HealthFund`, `@Fsf`, `@DoublePension`, `@DPBankCode`, `@DPAccountNo`, `@Category`, `@PensionMonth`,
     `@PensionYear`, `@ActualPension`, `@TotalDeduction`, `@PensionType`, `@phf`, `@pfsf`, `@fa`, `@it`, `@cr`, `@others`, `@deathdate`,
     `@UserTypeId`, `@UserID`);
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

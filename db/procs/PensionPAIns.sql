@@ -13,7 +13,6 @@ BEGIN
   VALUES (`@TokenNo`, `@PenGroup`, `@SanctionOrderNo`, `@SanctionDate`, `@PpoNo`, `@Name`, `@DateOfRetirement`, `@PensionRS`, `@PensionNoofday`,
     `@DA`, `@DANoofDays`, `@MA`, `@MANoofDays`, `@Category`, `@deathdate`, `@ActualPension`, `@PHF`, `@PFSF`, `@FA`, `@IT`, `@CR`, `@FR`,
     `@Others`, `@TotalDeduction`, `@PensionType`, `@UserTypeId`, `@UserID`);
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

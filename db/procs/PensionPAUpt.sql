@@ -11,7 +11,6 @@ BEGIN
     DANoofDays = `@DANoofDays`, MA = `@MA`, MANoofDays = `@MANoofDays`, Category = `@Category`, DeathDate = `@deathdate`,
     ActualPension = `@ActualPension`, PHF = `@PHF`, PFSF = `@PFSF`, FA = `@FA`, IT = `@IT`, CR = `@CR`, FR = `@FR`, Others = `@Others`,
     TotalDeduction = `@TotalDeduction`, PensionType = `@PensionType`, UserTypeId = `@UserTypeId`, UserID = `@UserID` WHERE TokenNo = `@TokenNo`;
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

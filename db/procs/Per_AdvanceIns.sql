@@ -6,7 +6,6 @@ CREATE PROCEDURE Per_AdvanceIns(IN `@TokenNo` BIGINT, IN `@SanctionOrderNo` VARC
 BEGIN
   INSERT INTO Per_AdvanceBr (TokenNo, SanctionOrderNo, SanctionDate, UserTypeId, UserID, Article99, WorkCode)
   VALUES (`@TokenNo`, `@SanctionOrderNo`, `@SanctionDate`, `@UserTypeId`, `@UserID`, `@Article99`, `@WorkCode`);
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

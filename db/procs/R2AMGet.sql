@@ -2,6 +2,6 @@ DROP PROCEDURE IF EXISTS R2AMGet;
 DELIMITER //
 CREATE PROCEDURE R2AMGet(IN `@ChallanNo` BIGINT)
 BEGIN
-  SELECT DPCode AS Code, Amount, Remarks FROM R2 WHERE ChallanNo = `@ChallanNo` ORDER BY SlNo;
+  CALL R2Get(`@ChallanNo`);
 END //
 DELIMITER ;

@@ -5,7 +5,6 @@ CREATE PROCEDURE RefundIns(IN `@TokenNo` BIGINT, IN `@Amount` BIGINT, IN `@billS
 BEGIN
   -- The audited refund bill (2 rows): the amount refunded, and the token marked audited at this level.
   INSERT INTO RefundBr (TokenNo, Amount, Type, UserTypeId, UserID) VALUES (`@TokenNo`, `@Amount`, `@Type`, `@UserTypeId`, `@UserID`);
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

@@ -6,7 +6,6 @@ CREATE PROCEDURE RentIns(IN `@TokenNo` BIGINT, IN `@OfficeCode` VARCHAR(11), IN 
 BEGIN
   INSERT INTO RentBr (TokenNo, OfficeCode, MonthFrom, YearFrom, MonthTo, YearTo, ITax, rentamt, UserTypeId, UserID)
   VALUES (`@TokenNo`, `@OfficeCode`, `@MonthFrom`, `@YearFrom`, `@MonthTo`, `@YearTo`, `@ITax`, `@rentamt`, `@UserTypeId`, `@UserID`);
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

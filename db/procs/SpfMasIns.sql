@@ -6,7 +6,6 @@ CREATE PROCEDURE SpfMasIns(IN `@TokenNo` BIGINT, IN `@GPFNo` VARCHAR(20), IN `@G
 BEGIN
   INSERT INTO SpfMas (TokenNo, GPFNo, GpfSuffix, SanctionOrder, SanctionDate, spfid, TypeWD, UserTypeId, UserID)
   VALUES (`@TokenNo`, `@GPFNo`, `@GpfSuffix`, `@SanctionOrder`, `@SanctionDate`, `@spfid`, `@TypeWD`, `@UserTypeId`, `@UserID`);
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

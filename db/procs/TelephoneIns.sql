@@ -7,10 +7,9 @@ CREATE PROCEDURE TelephoneIns(IN `@TokenNo` BIGINT, IN `@OfficeCode` VARCHAR(11)
   IN `@UserID` VARCHAR(10))
 BEGIN
   INSERT INTO TelephoneBr (TokenNo, OfficeCode, PaidMonth, PaidYear, PreviousReading, CurrentReading, BillDate, ChallanNo, ChallanDate,
-    ChallanAmount, TelephoneNo, DuplicateFlag, ChallanFlag, billSub1, billSub2, UserTypeId, UserID)
+    ChallanAmount, TelephoneNo, DuplicateFlag, ChallanFlag, UserTypeId, UserID)
   VALUES (`@TokenNo`, `@OfficeCode`, `@PaidMonth`, `@PaidYear`, `@PreviousReading`, `@CurrentReading`, `@BillDate`, `@ChallanNo`, `@ChallanDate`,
-    `@ChallanAmount`, `@TelephoneNo`, `@DuplicateFlag`, `@ChallanFlag`, `@billSub1`, `@billSub2`, `@UserTypeId`, `@UserID`);
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+    `@ChallanAmount`, `@TelephoneNo`, `@DuplicateFlag`, `@ChallanFlag`, `@UserTypeId`, `@UserID`);
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

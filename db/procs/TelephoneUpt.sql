@@ -8,10 +8,9 @@ CREATE PROCEDURE TelephoneUpt(IN `@TokenNo` BIGINT, IN `@OfficeCode` VARCHAR(11)
 BEGIN
   UPDATE TelephoneBr SET OfficeCode = `@OfficeCode`, PaidMonth = `@PaidMonth`, PaidYear = `@PaidYear`, PreviousReading = `@PreviousReading`,
     CurrentReading = `@CurrentReading`, BillDate = `@BillDate`, ChallanNo = `@ChallanNo`, ChallanDate = `@ChallanDate`, ChallanAmount =
-    `@ChallanAmount`, TelephoneNo = `@TelephoneNo`, DuplicateFlag = `@DuplicateFlag`, ChallanFlag = `@ChallanFlag`, billSub1 = `@billSub1`,
-    billSub2 = `@billSub2`, UserTypeId = `@UserTypeId`, UserID = `@UserID`
+    `@ChallanAmount`, TelephoneNo = `@TelephoneNo`, DuplicateFlag = `@DuplicateFlag`, ChallanFlag = `@ChallanFlag`,
+    UserTypeId = `@UserTypeId`, UserID = `@UserID`
   WHERE TokenNo = `@TokenNo`;
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

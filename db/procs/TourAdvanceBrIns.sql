@@ -11,7 +11,6 @@ BEGIN
     INSERT INTO TourAdvanceBr (TokenNo, GPFNo, GpfSuffix, SanctionOrder, SanctionDate, UserTypeId, UserID)
     VALUES (`@TokenNo`, `@GPFNo`, `@GpfSuffix`, `@SanctionOrder`, `@SanctionDate`, `@UserTypeId`, `@UserID`);
   END IF;
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

@@ -7,7 +7,6 @@ BEGIN
   -- A settlement entered on the adjustment bill itself (no advance token: AdvTokenNo 0), with the recovery challan.
   INSERT INTO TourAdvanceSettlement (TokenNo, AdvTokenNo, Gpfno, GpfSuffix, AdvAmount, ChallanNo, ChallanAmount, ChallanDate)
   VALUES (`@TokenNo`, 0, `@GPFNo`, `@GpfSuffix`, `@AdvAmount`, `@ChallanNo`, `@ChallanAmount`, `@ChallanDate`);
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

@@ -6,7 +6,6 @@ CREATE PROCEDURE TourAdvanceSettlementUpt(IN `@TokenNo` BIGINT, IN `@GPFNo` VARC
 BEGIN
   UPDATE TourAdvanceSettlement SET Gpfno = `@GPFNo`, GpfSuffix = `@GpfSuffix`, AdvAmount = `@AdvAmount`, ChallanNo = `@ChallanNo`,
     ChallanAmount = `@ChallanAmount`, ChallanDate = `@ChallanDate` WHERE TokenNo = `@TokenNo` AND AdvTokenNo = 0;
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

@@ -6,7 +6,6 @@ BEGIN
   -- The audited wages bill (2 rows): its month and amounts, and the token marked audited at this level with its sub-categories.
   INSERT INTO WagesBill (TokenNo, BillMonth, BillYear, Gross, Deductions, BillType, UserTypeId, UserID)
   VALUES (`@TokenNo`, `@BillMonth`, `@BillYear`, `@Gross`, `@Deductions`, `@BillType`, `@UserTypeId`, `@UserID`);
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

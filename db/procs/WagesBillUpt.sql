@@ -5,7 +5,6 @@ CREATE PROCEDURE WagesBillUpt(IN `@TokenNo` BIGINT, IN `@BillMonth` INT, IN `@Bi
 BEGIN
   UPDATE WagesBill SET BillMonth = `@BillMonth`, BillYear = `@BillYear`, Gross = `@Gross`, Deductions = `@Deductions`, BillType = `@BillType`,
     UserTypeId = `@UserTypeId`, UserID = `@UserID` WHERE TokenNo = `@TokenNo`;
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

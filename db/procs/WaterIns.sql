@@ -7,7 +7,6 @@ BEGIN
   INSERT INTO WaterBr (TokenNo, OfficeCode, MeterNo, PaidMonth, PaidYear, PreviousReading, CurrentReading, BillDate, UserTypeId, UserID)
   VALUES (`@TokenNo`, `@OfficeCode`, `@MeterNo`, `@PaidMonth`, `@PaidYear`, `@PreviousReading`, `@CurrentReading`, `@BillDate`, `@UserTypeId`,
     `@UserID`);
-  UPDATE CounterStage SET BillSub1 = IFNULL(`@billSub1`, BillSub1), BillSub2 = `@billSub2`,
-    BillStatus = IF(BillStatus IN (1, 3, 5), BillStatus + 1, BillStatus) WHERE TokenNo = `@TokenNo`;
+  CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;

@@ -2,6 +2,6 @@ DROP PROCEDURE IF EXISTS select_Paosto;
 DELIMITER //
 CREATE PROCEDURE select_Paosto(`@TOCode` VARCHAR(4))
 BEGIN
-  SELECT PaoSto FROM ControlMas WHERE TOCode = `@TOCode`;
+  CALL GetPAOSTO(`@TOCode`);
 END //
 DELIMITER ;

@@ -12,8 +12,6 @@ CREATE TABLE TelephoneBr (
   TelephoneNo VARCHAR(12),
   DuplicateFlag CHAR(1),
   ChallanFlag CHAR(1),
-  billSub1 VARCHAR(6),
-  billSub2 VARCHAR(6),
   UserTypeId TINYINT UNSIGNED,
   UserID VARCHAR(10)
 );

@@ -16,11 +16,11 @@ namespace bravoDor.BusinessRules
         }
 
         /// <summary>
-        /// The returned reader must be closed by the caller.
+        /// Takes no argument. The returned reader must be closed by the caller.
         /// </summary>
-        public SqlDataReader GetFullTokenNo(string TOCode)
+        public SqlDataReader GetFullTokenNo()
         {
-            return passOrder.GetFullTokenNo(TOCode);
+            return passOrder.GetFullTokenNo();
         }        
 
         /// <summary>

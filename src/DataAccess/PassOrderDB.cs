@@ -18,11 +18,11 @@ namespace bravoDor.DataAccess
             connectionString = SqlHelper.GetConnectionString;
         }
 
-        public SqlDataReader GetFullTokenNo(string TOCode)
+        public SqlDataReader GetFullTokenNo()
         {
             try
             {
-                return SqlHelper.ExecuteReader(CommandType.StoredProcedure, "GetFullTokenNo", ModHelper.CreateParameter("@TOCode", SqlDbType.NVarChar, 4, ParameterDirection.Input, TOCode));
+                return SqlHelper.ExecuteReader(CommandType.StoredProcedure, "GetFullTokenNo");
             }
             catch (Exception ex)
             {
