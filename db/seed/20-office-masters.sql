@@ -9,9 +9,9 @@ INSERT INTO Challan_Details (STOCode, ChallanYear, LastChallanNo, LastTokenNo) V
   ('0101', 2026, 0, 0);
 
 INSERT INTO BillTypeMas (BillType, BillDesc, FormNo, Budget, FormCategory, FormUrl, InputUrl, BillNature, NATR) VALUES
-  ('100000', 'Pay Bills', '1', 'Y', 1, NULL, NULL, 'P', 'P'),
-  ('110000', 'Contingent Bills', '2', 'Y', 1, NULL, NULL, 'C', 'C'),
-  ('130000', 'Grant-in-aid Bills', '3', 'Y', 1, NULL, NULL, 'O', 'O');
+  ('100000', 'Pay Bills', '1', 'Y', 1, NULL, '../Input/PayBillInput.aspx', 'P', 'P'),
+  ('110000', 'Contingent Bills', '2', 'Y', 1, NULL, '../Input/PayBillInput.aspx', 'C', 'C'),
+  ('130000', 'Grant-in-aid Bills', '3', 'Y', 1, NULL, '../Input/PayBillInput.aspx', 'O', 'O');
 
 INSERT INTO OnlineBillTypes (BillType) VALUES ('100000'), ('110000');
 

@@ -12,7 +12,7 @@ INSERT INTO BudSub (MHCODE, `DESC`, DESC1, DESC2, ADHD) VALUES
   ('003000102AA', 'Stamps and Registration - Non-Judicial Stamps - Sale of Stamps', NULL, NULL, '01'),
   ('003000103AA', 'Stamps and Registration - Non-Judicial Stamps - Duty on Impressing of Documents', NULL, NULL, '01');
 
--- GPF account suffixes.
+-- GPF account suffixes (the audit forms keep the text, and the pre-audit volumes take the suffix as its first word).
 INSERT INTO GpfSuffixMas (GpfSuffix, `Desc`) VALUES
-  ('AGS', 'General Provident Fund (State Government)'),
-  ('AIS', 'All India Services Provident Fund');
+  ('AGS', 'AGS General Provident Fund (State Government)'),
+  ('AIS', 'AIS All India Services Provident Fund');

@@ -1,6 +1,6 @@
 -- ECS (u15), budget (u17), CTA (u31) and admin report jobs.
 -- The office's current salary ECS settlement date and batch serial, as the ECS date assignment leaves them.
-UPDATE ControlMas SET SalEcsSetDate = IFNULL(SalEcsSetDate, '15/12/2026'), ecsbatch = IFNULL(ecsbatch, '1') WHERE TOCode = '0101';
+UPDATE ControlMas SET SalEcsSetDate = '15/12/2026', ecsbatch = '1' WHERE TOCode = '0101';
 -- A passed ECS salary bill with its employees (net-account-bank code encrypted in evalue, as the ECS upload leaves it) not yet in a batch.
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, Lnkcode, BAS_UNIT,
   BillStatus, PresentedDate, passeddate, BillMode, InputDate) VALUES

@@ -8,6 +8,7 @@ VALUES ('3301', 'PAO - Masters B Test', '2024-2025', 'Pay and Accounts Officer',
   'Pay and Accounts Officer', 'Asst. PAO', 'N', 'Y', 2026, '10/12/2026', '1'),
   ('3302', 'PAO - Masters B ECS date', '2024-2025', 'Pay and Accounts Officer', 'Asst. PAO', 'PAO', '3302', 3,
   'Pay and Accounts Officer', 'Asst. PAO', 'N', 'Y', 2026, '20/12/2026', '2');
+INSERT INTO Challan_Details (STOCode, ChallanYear, LastChallanNo, LastTokenNo) VALUES ('3301', 2026, 0, 0);
 INSERT INTO masUsers (UserId, UserName, OriginalPassword, SecondaryPassword, UserTypeID, StatusID, TOCode) VALUES
   ('u33006', 'Admin 3301', 'F1-5B-3B-D4-AA-F2-5B-69-45-8C-DB-90-B7-2B-7C-A6', 'sec123', 6, 'A', '3301'),
   ('u33106', 'Admin 3302', 'F1-5B-3B-D4-AA-F2-5B-69-45-8C-DB-90-B7-2B-7C-A6', 'sec123', 6, 'A', '3302'),
@@ -19,20 +20,19 @@ INSERT INTO RBICONTROL (TOCode, ECSCODE, USER_NO, USER_NAME, SPON_BBCOD, USERACT
   ('0101', '33001', '3300101', 'PAO CHENNAI', '600002001', '330010000001', '3301', 'RBIS0CHN001', '1'),
   ('3301', '33002', '3300201', 'PAO MASTERS B', '600002002', '330020000001', '3302', 'RBIS0CHN002', '1');
 -- Passed ECS bills as the ECS batch assigning leaves them: of office 3301 two in batch 33011012261 (not yet credited) and
--- one in batch 33010512261; of office 3302 two in batch 33022012262.
+-- one in batch 33010512261 (credited on 12/12/2026); of office 3302 two in batch 33022012262.
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, Lnkcode, BAS_UNIT,
-  BillStatus, PresentedDate, passeddate, ecsbatch, BillMode, InputDate) VALUES
-  (202633010033001, '3301', '205400095AA0101', '33001', '100000', 52000, 1, 'u1', '', '1', 'L33001', 0, 7, '2026-12-01 10:00:00', '2026-12-05', '33011012261', 'C', '2026-12-01 11:00:00'),
-  (202633010033002, '3301', '205400095AA0101', '33002', '100000', 31000, 1, 'u1', '', '1', 'L33002', 0, 7, '2026-12-01 10:05:00', '2026-12-05', '33011012261', 'C', '2026-12-01 11:05:00'),
-  (202633010033003, '3301', '205400095AA0101', '33001', '100000', 18000, 1, 'u1', '', '1', 'L33003', 0, 7, '2026-12-01 10:10:00', '2026-12-05', '33010512261', 'C', '2026-12-01 11:10:00'),
-  (202633020033004, '3302', '205400095AA0101', '33001', '100000', 9000, 1, 'u1', '', '1', 'L33004', 0, 7, '2026-12-01 10:15:00', '2026-12-05', '33022012262', 'C', '2026-12-01 11:15:00'),
-  (202633020033005, '3302', '205400095AA0101', '33002', '100000', 7000, 1, 'u1', '', '1', 'L33005', 0, 7, '2026-12-01 10:20:00', '2026-12-05', '33022012262', 'C', '2026-12-01 11:20:00');
+  BillStatus, PresentedDate, passeddate, ecsbatch, BillMode, InputDate, ecssetdate) VALUES
+  (202633010033001, '3301', '205400095AA0101', '33001', '100000', 52000, 1, 'u1', '', '1', 'L33001', 0, 7, '2026-12-01 10:00:00', '2026-12-05', '33011012261', 'C', '2026-12-01 11:00:00', NULL),
+  (202633010033002, '3301', '205400095AA0101', '33002', '100000', 31000, 1, 'u1', '', '1', 'L33002', 0, 7, '2026-12-01 10:05:00', '2026-12-05', '33011012261', 'C', '2026-12-01 11:05:00', NULL),
+  (202633010033003, '3301', '205400095AA0101', '33001', '100000', 18000, 1, 'u1', '', '1', 'L33003', 0, 7, '2026-12-01 10:10:00', '2026-12-05', '33010512261', 'C', '2026-12-01 11:10:00', '12/12/2026'),
+  (202633020033004, '3302', '205400095AA0101', '33001', '100000', 9000, 1, 'u1', '', '1', 'L33004', 0, 7, '2026-12-01 10:15:00', '2026-12-05', '33022012262', 'C', '2026-12-01 11:15:00', NULL),
+  (202633020033005, '3302', '205400095AA0101', '33002', '100000', 7000, 1, 'u1', '', '1', 'L33005', 0, 7, '2026-12-01 10:20:00', '2026-12-05', '33022012262', 'C', '2026-12-01 11:20:00', NULL);
 INSERT INTO ECSMas (LinkCode, DOCode, BillNo, BillMonth, BillYear, BillNet, PTax, NSDeduction, ECSNet, NOEmployee, DPCode, PAOSTOCode, BillType) VALUES
   ('L33001', '33001', '331', 11, 2026, 52000, 1000, 1000, 50000, 3, '205400095AA0101', '3301', '100000'),
   ('L33002', '33002', '332', 11, 2026, 31000, 500, 500, 30000, 2, '205400095AA0101', '3301', '100000'),
   ('L33003', '33001', '333', 11, 2026, 18000, 500, 500, 17000, 1, '205400095AA0101', '3301', '100000');
 -- Batch 33010512261 credited on 12/12/2026 (values kept encrypted as the ECS credit writes them: date, 1 record, 17000).
-UPDATE CounterStage SET ecssetdate = '12/12/2026' WHERE TokenNo = 202633010033003;
 INSERT INTO ChequeDO (TOCode, Amount, NoofTokens, ChequeDate, EcsBatch) VALUES ('3301', 17000, 1, '2026-12-12', '33010512261');
 INSERT INTO ECSCreditDetails (ECSBatch, TOCode, SettlementDate, TotalRecords, TotalAmount, Status, UserId, CreditedOn) VALUES
   ('33010512261', '3301', 'P3ZEl+4TMKbgDP1nE6edIQ==', 'tOCKWAmyp8Y=', '5nGSGixv7K0=', 'N', 'u33015', '2026-12-12 10:00:00');

@@ -1,11 +1,7 @@
--- Input desk (issue 12): the input form of each bill type, and tokens as the counter leaves them (status 1, not yet keyed).
+-- Input desk (issue 12): the pension bill types with their input forms, and tokens as the counter leaves them (status 1, not yet keyed).
 INSERT INTO BillTypeMas (BillType, BillDesc, FormNo, Budget, FormCategory, InputUrl, BillNature, NATR) VALUES
-  ('100000', 'Pay Bills', '1', 'Y', 1, '../Input/PayBillInput.aspx', 'P', 'P'),
-  ('110000', 'Contingent Bills', '2', 'Y', 1, '../Input/PayBillInput.aspx', 'C', 'C'),
-  ('130000', 'Grant-in-aid Bills', '3', 'Y', 1, '../Input/PayBillInput.aspx', 'O', 'O'),
   ('120000', 'Pension Bills', '52', 'Y', 1, '../Input/PensionBillInput.aspx', 'N', 'N'),
-  ('041000', 'Other Pension Bills', '52', 'N', 1, '../Input/OtherBillInput.aspx', 'N', 'N')
-ON DUPLICATE KEY UPDATE InputUrl = VALUES(InputUrl);
+  ('041000', 'Other Pension Bills', '52', 'N', 1, '../Input/OtherBillInput.aspx', 'N', 'N');
 
 INSERT IGNORE INTO BudSub (MHCODE, `DESC`, DESC1, DESC2, ADHD) VALUES
   ('207101101AA', 'Pensions and Other Retirement Benefits - Superannuation and Retirement Allowances', NULL, NULL, '01');

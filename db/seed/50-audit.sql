@@ -8,7 +8,6 @@ INSERT IGNORE INTO BillTypeMas (BillType, BillDesc, FormNo, Budget, FormCategory
   ('070200', 'Miscellaneous Advance', NULL, NULL, 2, '../audit/Comp_Misc_Adv.aspx', NULL, NULL, NULL),
   ('070300', 'Education Advance', NULL, NULL, 2, '../audit/EducationAdvance.aspx', NULL, NULL, NULL),
   ('070400', 'Festival Advance', NULL, NULL, 2, '../audit/FestivalAdvance.aspx', NULL, NULL, NULL),
-  ('120000', 'Pension Bills', '52', 'Y', 1, NULL, NULL, 'N', 'N'),
   ('120100', 'Commutation of Pension', NULL, NULL, 2, '../audit/Computation.aspx', NULL, NULL, NULL),
   ('120200', 'Death cum Retirement Gratuity', NULL, NULL, 2, '../audit/Dcrg.aspx', NULL, NULL, NULL),
   ('120300', 'Earned Leave Encashment', NULL, NULL, 2, '../audit/EL.aspx', NULL, NULL, NULL),
@@ -22,7 +21,8 @@ INSERT IGNORE INTO BillTypeMas (BillType, BillDesc, FormNo, Budget, FormCategory
   ('160000', 'Refund Bills', '55', 'N', 1, NULL, NULL, 'R', 'R'),
   ('160100', 'Deposit Refund', NULL, NULL, 2, '../audit/DepositRefund.aspx', NULL, NULL, NULL);
 
--- Tokens issued at the counter (status 1) and keyed by the input desk, waiting for Auditor1.
+-- Tokens issued at the counter (status 1) and keyed by the input desk, waiting for Auditor1; two (50015, 50016) at Auditor-2's
+-- stage (status 3) for the token entry correction and the status reset.
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
   BillStatus, PresentedDate, BillMode, InputDate) VALUES
   (202601010050001, '0101', '205400095AA0209', '10001', '150000', 0, 10, 'u1', '', '0', 0, 1, '2026-12-01 10:00:00', 'C', '2026-12-01 11:00:00'),
@@ -39,8 +39,8 @@ INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount,
   (202601010050012, '0101', '205400095AA0209', '10001', '050000', 30000, 10, 'u1', '', '0', 0, 1, '2026-12-01 10:12:00', 'C', '2026-12-01 11:00:00'),
   (202601010050013, '0101', '205400095AA0209', '10001', '130000', 95000, 10, 'u1', '', '0', 0, 1, '2026-12-01 10:13:00', 'C', '2026-12-01 11:00:00'),
   (202601010050014, '0101', '205400095AA0209', '10001', '130000', 40000, 10, 'u1', '', '0', 0, 1, '2026-12-01 10:14:00', 'C', '2026-12-01 11:00:00'),
-  (202601010050015, '0101', '205400095AA0209', '10001', '110000', 7000, 10, 'u1', '', '0', 0, 1, '2026-12-01 10:15:00', 'C', '2026-12-01 11:00:00'),
-  (202601010050016, '0101', '205400095AA0209', '10001', '110000', 8000, 10, 'u1', '', '0', 0, 1, '2026-12-01 10:16:00', 'C', '2026-12-01 11:00:00'),
+  (202601010050015, '0101', '205400095AA0209', '10001', '110000', 7000, 10, 'u1', '', '0', 0, 3, '2026-12-01 10:15:00', 'C', '2026-12-01 11:00:00'),
+  (202601010050016, '0101', '205400095AA0209', '10001', '110000', 8000, 10, 'u1', '', '0', 0, 3, '2026-12-01 10:16:00', 'C', '2026-12-01 11:00:00'),
   (202601010050017, '0101', '205400095AA0209', '10001', '110000', 9000, 10, 'u1', '', '0', 0, 1, '2026-12-01 10:17:00', 'C', '2026-12-01 11:00:00');
 
 -- GPF subscribers, designations and advance limits the audit forms look up.
@@ -120,8 +120,6 @@ INSERT IGNORE INTO BillStatusMas (BillStatus, BillStatusDesc) VALUES
   (2, 'Audited by Auditor-1'), (3, 'With Auditor-2'), (4, 'Audited by Auditor-2'), (5, 'With Auditor-3'), (6, 'Audited by Auditor-3'),
   (7, 'Passed'), (21, 'Returned with objections');
 INSERT INTO BillStatusUserType (UserTypeId, BillStatus) VALUES (2, 1), (3, 1), (3, 3), (4, 1), (4, 3), (4, 5);
--- Bills at Auditor-2's stage for the token entry correction and the status reset.
-UPDATE CounterStage SET BillStatus = 3, BillSub1 = NULL WHERE TokenNo IN (202601010050015, 202601010050016);
 INSERT IGNORE INTO DoAllotmentMas (Docode, Dpcode, Fin_year, TOCode, Amt_sanc, Quarter1, Quarter2, Quarter3, Quarter4, Revised, Fma, BillType, Addl_allot) VALUES
   ('10001', '205400095AA0209', '2026-2027', '0101', 40000000, 10000000, 10000000, 10000000, 10000000, 0, 0, '110000', 0);
 -- An ECS (non-salary) bill with its employees, the net, account and bank code encrypted as the ECS upload leaves them.

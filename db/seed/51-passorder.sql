@@ -18,8 +18,6 @@ INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount,
 
 -- Sub-categories of the bill types audited here, with their audit forms, and their audit check items (stage A).
 INSERT IGNORE INTO BillTypeMas (BillType, BillDesc, FormCategory, FormUrl) VALUES
-  ('120000', 'Pension Bills', 1, NULL),
-  ('160000', 'Refund Bills', 1, NULL),
   ('100100', 'Pay Bill', 2, '../audit/Pay_Bill.aspx'),
   ('100200', 'Wages Bill', 2, '../audit/WagesBill.aspx'),
   ('110900', 'Miscellaneous Claims', 2, '../audit/misc1.aspx'),

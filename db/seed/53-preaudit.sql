@@ -64,5 +64,3 @@ INSERT IGNORE INTO DepartmentMas (DepartmentCode, DepartmentName) VALUES ('5301'
 INSERT IGNORE INTO DesignationCodeMas (DepartmentCode, DesigCode, Designation) VALUES
   ('5301', '5311', 'Tahsildar'), ('5301', '5312', 'Assistant'), ('5302', '5321', 'Teacher');
 INSERT IGNORE INTO ScaleofPayMas (scaletype) VALUES ('5200-20200'), ('9300-34800');
--- The audit forms keep the suffix list's text, and the volumes take the suffix as its first word.
-UPDATE GpfSuffixMas SET `Desc` = CONCAT(GpfSuffix, ' ', `Desc`) WHERE `Desc` NOT LIKE CONCAT(GpfSuffix, ' %');

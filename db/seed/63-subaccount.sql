@@ -1,6 +1,5 @@
 -- Sub-account reports: bills of May 2024 on office 0101 in sub-accounts 12 and 15 (plan and non-plan heads, CR/FA).
-INSERT IGNORE INTO BudMini (MH_SM_MI, Descr1) VALUES ('205400095', 'District Treasuries'), ('220201101', 'Government Primary Schools');
-INSERT IGNORE INTO BudSub (MHCODE, `DESC`) VALUES ('205400095AA', 'Treasury Establishment'), ('220201101JA', 'Schools Scheme');
+INSERT IGNORE INTO BudSub (MHCODE, `DESC`) VALUES ('220201101JA', 'Schools Scheme');
 INSERT IGNORE INTO DdoMas (DOCODE, TOCode, DODESC) VALUES ('63001', '0101', 'District Treasury Officer'), ('63002', '0101', 'Head Master, Govt School');
 INSERT INTO P1 (TokenNo, Nature, PaymentType, DOType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, Part, InputBy, chequeno, InputDate, `date`) VALUES
   (202401010063001, 'P', 'C', 'N', '63001', '205400095AA0114', 48000, 3800, 44200, 2, 1, 2, 1, 'u5', '630001', '2024-05-06 11:00:00', '2024-05-06'),
