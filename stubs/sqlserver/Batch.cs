@@ -1,6 +1,6 @@
 // Part of the SQL Server stand-in: a T-SQL batch the code sends as text (one that starts with DECLARE) turned into a
 // MariaDB anonymous block: DECLARE @v → user variables set to NULL, ';' after each statement, IF/ELSE → IF THEN ELSE END IF,
-// SELECT @v = x → SET, BEGIN/COMMIT/ROLLBACK TRAN, @@ERROR as 0 (a failing statement raises, rolling back), CONVERT styles, [names].
+// SELECT @v = x → SET, BEGIN/COMMIT/ROLLBACK TRANSACTION, @@ERROR as 0 (a failing statement raises, rolling back), CONVERT style 112, [names].
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -11,16 +11,15 @@ namespace SqlServerStandIn
     static class TSqlBatch
     {
         static readonly HashSet<string> starts = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
-            { "SELECT", "SET", "UPDATE", "INSERT", "DELETE", "DECLARE", "BEGIN", "END", "IF", "ELSE", "COMMIT", "ROLLBACK", "WHILE", "RETURN", "EXEC", "PRINT" };
+            { "SELECT", "SET", "UPDATE", "INSERT", "DECLARE", "BEGIN", "END", "IF", "ELSE", "COMMIT", "ROLLBACK" };
 
         public static bool Applies(string sql) { return Regex.IsMatch(sql, @"^\s*DECLARE\b", RegexOptions.IgnoreCase); }
 
         public static string ToMariaDb(string sql)
         {
             var t = new List<string>();
-            foreach (Match m in Regex.Matches(sql, @"'(?:[^']|'')*'|\[[^\]]*\]|@@\w+|[@#\w.$]+|--[^\n]*|/\*.*?\*/|\s+|.", RegexOptions.Singleline))
-                if (!m.Value.StartsWith("--") && !m.Value.StartsWith("/*"))
-                    t.Add(m.Value.StartsWith("[") ? "`" + m.Value.Substring(1, m.Value.Length - 2) + "`" : m.Value);
+            foreach (Match m in Regex.Matches(sql, @"'(?:[^']|'')*'|\[[^\]]*\]|@@\w+|[@#\w.$]+|\s+|."))
+                t.Add(m.Value.StartsWith("[") ? "`" + m.Value.Substring(1, m.Value.Length - 2) + "`" : m.Value);
             var p = new Parser { t = t };
             p.Skip();
             while (p.i < t.Count) p.Statement();
@@ -44,29 +43,26 @@ namespace SqlServerStandIn
                 if (Is("BEGIN") || Is("COMMIT") || Is("ROLLBACK"))
                 {
                     string w = Take().ToUpperInvariant();
-                    if (Is("TRAN") || Is("TRANSACTION"))
+                    if (Is("TRANSACTION"))
                     {
                         Take();
-                        if (i < t.Count && !starts.Contains(t[i])) Take();
                         o.Append(w == "BEGIN" ? "START TRANSACTION; " : w + "; ");
                         return;
                     }
-                    if (w != "BEGIN") { o.Append(w + "; "); return; }
                     o.Append("BEGIN ");
                     while (i < t.Count && !Is("END")) Statement();
                     if (i < t.Count) Take();
                     o.Append("END; ");
                     return;
                 }
-                if (Is("IF") || Is("WHILE"))
+                if (Is("IF"))
                 {
-                    bool loop = Is("WHILE");
                     o.Append(Take().ToUpperInvariant() + " ");
                     Copy(null);
-                    o.Append(loop ? " DO " : " THEN ");
+                    o.Append(" THEN ");
                     Statement();
-                    if (!loop && Is("ELSE")) { Take(); o.Append("ELSE "); Statement(); }
-                    o.Append(loop ? "END WHILE; " : "END IF; ");
+                    if (Is("ELSE")) { Take(); o.Append("ELSE "); Statement(); }
+                    o.Append("END IF; ");
                     return;
                 }
                 if (Is("DECLARE"))
@@ -86,7 +82,7 @@ namespace SqlServerStandIn
                     if (names.Count > 0) o.Append("SET " + string.Join(", ", names) + "; ");
                     return;
                 }
-                if (Is("SELECT") && At(Next(i)).StartsWith("@") && !At(Next(i)).StartsWith("@@") && At(Next(Next(i))) == "=")
+                if (Is("SELECT") && At(Next(i)).StartsWith("@") && At(Next(Next(i))) == "=")
                 {
                     Take();
                     o.Append("SET ");
@@ -99,33 +95,21 @@ namespace SqlServerStandIn
             void Copy(string kind)
             {
                 if (kind != null) o.Append(kind + " ");
-                int depth = 0, cases = 0;
-                bool setSeen = false;
-                string prev = kind ?? "";
+                int depth = 0;
                 while (i < t.Count)
                 {
                     string s = t[i];
-                    if (depth == 0 && cases == 0 && starts.Contains(s))
-                    {
-                        bool part = (s.Equals("SET", StringComparison.OrdinalIgnoreCase) && "UPDATE".Equals(kind, StringComparison.OrdinalIgnoreCase) && !setSeen)
-                            || (s.Equals("SELECT", StringComparison.OrdinalIgnoreCase) && ("INSERT".Equals(kind, StringComparison.OrdinalIgnoreCase)
-                                || Regex.IsMatch(prev, "^(UNION|ALL|EXCEPT|INTERSECT)$", RegexOptions.IgnoreCase)));
-                        if (!part) return;
-                        setSeen = true;
-                    }
+                    // the SET of an UPDATE belongs to it
+                    if (depth == 0 && starts.Contains(s) && !(s.Equals("SET", StringComparison.OrdinalIgnoreCase) && "UPDATE".Equals(kind, StringComparison.OrdinalIgnoreCase))) return;
                     if (s == "(") depth++;
                     else if (s == ")") depth--;
-                    else if (s.Equals("CASE", StringComparison.OrdinalIgnoreCase)) cases++;
-                    else if (s.Equals("END", StringComparison.OrdinalIgnoreCase)) cases--;
-                    if (s.Equals("CONVERT", StringComparison.OrdinalIgnoreCase) && Convert()) { prev = ")"; continue; }
-                    o.Append(s.Equals("@@ERROR", StringComparison.OrdinalIgnoreCase) ? "0" : s.Equals("GETDATE", StringComparison.OrdinalIgnoreCase) ? "NOW"
-                        : s.Equals("ISNULL", StringComparison.OrdinalIgnoreCase) ? "IFNULL" : s);
-                    if (s.Trim().Length > 0) prev = s;
+                    if (s.Equals("CONVERT", StringComparison.OrdinalIgnoreCase) && Convert()) continue;
+                    o.Append(s.Equals("@@ERROR", StringComparison.OrdinalIgnoreCase) ? "0" : s);
                     i++;
                 }
             }
 
-            // CONVERT(type, x[, style]) at t[i]: dates with style 112/103 → DATE_FORMAT, others → CAST(x AS CHAR|type).
+            // CONVERT(type, x, 112) at t[i] → DATE_FORMAT(x,'%Y%m%d'); other CONVERTs are left as they are.
             bool Convert()
             {
                 int k = Next(i);
@@ -139,12 +123,8 @@ namespace SqlServerStandIn
                     if (depth == 0 && t[k] == ",") args.Add(new StringBuilder());
                     else args[args.Count - 1].Append(t[k]);
                 }
-                if (k >= t.Count || args.Count < 2) return false;
-                string type = args[0].ToString().Trim(), x = args[1].ToString();
-                string style = args.Count > 2 ? args[2].ToString().Trim() : "";
-                if (style == "112") o.Append("DATE_FORMAT(" + x + ",'%Y%m%d')");
-                else if (style == "103") o.Append("DATE_FORMAT(" + x + ",'%d/%m/%Y')");
-                else o.Append("CAST(" + x + " AS " + (Regex.IsMatch(type, "char", RegexOptions.IgnoreCase) ? "CHAR" : Regex.IsMatch(type, "int", RegexOptions.IgnoreCase) ? "SIGNED" : type) + ")");
+                if (k >= t.Count || args.Count < 3 || args[2].ToString().Trim() != "112") return false;
+                o.Append("DATE_FORMAT(" + args[1] + ",'%Y%m%d')");
                 i = k + 1;
                 return true;
             }

@@ -159,27 +159,7 @@ namespace SqlServerStandIn
             try
             {
                 long affected;
-                using (cmd)
-                using (MySqlDataReader r = cmd.ExecuteReader())
-                {
-                    do
-                    {
-                        if (r.FieldCount == 0) continue;
-                        List<TypeInfo> cols = MapColumns(r.GetColumnSchema());
-                        w.ColMetadata(cols);
-                        wrote = true;
-                        object[] values = new object[cols.Count];
-                        long rows = 0;
-                        while (r.Read())
-                        {
-                            r.GetValues(values);
-                            w.Row(cols, values);
-                            rows++;
-                        }
-                        w.Done(0xFF, info.NoCount ? 0x01 : 0x11, 0xC1, rows);
-                    } while (r.NextResult());
-                    affected = Math.Max(0, r.RecordsAffected);
-                }
+                using (cmd) affected = SendResults(cmd, info.NoCount ? 0x01 : 0x11, ref wrote);
                 object[] results = new object[outs.Count + 1];
                 using (var read = new MySqlCommand("SELECT @__ret" + (outs.Count > 0 ? ", " + string.Join(", ", outs) : ""), db))
                 using (MySqlDataReader r = read.ExecuteReader())
@@ -188,9 +168,8 @@ namespace SqlServerStandIn
                     r.GetValues(results);
                 }
                 if (!info.NoCount) w.Done(0xFF, 0x11, 0xC3, affected);
-                long number;
                 string text = results[0] as string;
-                if (text != null && !long.TryParse(text, out number))
+                if (text != null && !long.TryParse(text, out _))
                 {
                     // a procedure standing for a scalar function sets @__ret to its text result
                     w.ReturnStatus(0);
@@ -229,22 +208,8 @@ namespace SqlServerStandIn
                 using (var cmd = new MySqlCommand(TSqlBatch.Applies(sql) ? TSqlBatch.ToMariaDb(sql) : sql, db))
                 {
                     foreach (RpcArg a in args) cmd.Parameters.AddWithValue(a.Name, a.Value ?? DBNull.Value);
-                    long affected;
-                    using (MySqlDataReader r = cmd.ExecuteReader())
-                    {
-                        do
-                        {
-                            if (r.FieldCount == 0) continue;
-                            List<TypeInfo> cols = MapColumns(r.GetColumnSchema());
-                            w.ColMetadata(cols);
-                            object[] values = new object[cols.Count];
-                            long rows = 0;
-                            while (r.Read()) { r.GetValues(values); w.Row(cols, values); rows++; }
-                            w.Done(0xFF, 0x11, 0xC1, rows);
-                        } while (r.NextResult());
-                        affected = Math.Max(0, r.RecordsAffected);
-                    }
-                    w.Done(0xFF, 0x11, 0xC3, affected);
+                    bool wrote = false;
+                    w.Done(0xFF, 0x11, 0xC3, SendResults(cmd, 0x11, ref wrote));
                     w.ReturnStatus(0);
                     w.Done(0xFE, 0, 0xE0, 0);
                     w.End();
@@ -253,6 +218,27 @@ namespace SqlServerStandIn
             catch (Exception ex) when (!(ex is System.IO.IOException))
             {
                 SendError(ex, "sp_executesql", 0xFE);
+            }
+        }
+
+        // Runs the command and sends each result set with its DONEINPROC (the given status); wrote = a result set was begun.
+        // Gives the rows affected.
+        long SendResults(MySqlCommand cmd, int doneStatus, ref bool wrote)
+        {
+            using (MySqlDataReader r = cmd.ExecuteReader())
+            {
+                do
+                {
+                    if (r.FieldCount == 0) continue;
+                    List<TypeInfo> cols = MapColumns(r.GetColumnSchema());
+                    w.ColMetadata(cols);
+                    wrote = true;
+                    object[] values = new object[cols.Count];
+                    long rows = 0;
+                    while (r.Read()) { r.GetValues(values); w.Row(cols, values); rows++; }
+                    w.Done(0xFF, doneStatus, 0xC1, rows);
+                } while (r.NextResult());
+                return Math.Max(0, r.RecordsAffected);
             }
         }
 

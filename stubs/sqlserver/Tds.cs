@@ -266,10 +266,6 @@ namespace SqlServerStandIn
 
         public void ReturnStatus(int value) { Byte(0x79); Int32(value); }
 
-        // A value wider than an int RETURN (a scalar function's result): a nameless RETURNVALUE, which the client
-        // gives to its ReturnValue parameter.
-        public void FunctionResult(long value) { Byte(0xAC); UInt16(0); Byte(0); Byte(0x02); Int32(0); UInt16(0); Byte(0x26); Byte(8); Byte(8); Int64(value); }
-
         // An Output/InputOutput parameter sent back in the client's own TYPE_INFO.
         public void ReturnValue(int ordinal, string name, TypeInfo t, object value)
         {
@@ -278,9 +274,10 @@ namespace SqlServerStandIn
         }
 
         // A scalar function's result (status 2, no name): the client gives it to its ReturnValue parameter.
-        public void FunctionResult(string value)
+        // Text as nvarchar(4000), a number (one wider than an int RETURN) as bigint.
+        public void FunctionResult(object value)
         {
-            TypeInfo t = TypeInfo.NVarChar("", 4000);
+            TypeInfo t = value is string ? TypeInfo.NVarChar("", 4000) : TypeInfo.Int("", 8);
             Byte(0xAC); UInt16(0); BVarChar(""); Byte(0x02); Int32(0); UInt16(0);
             TypeInfoBytes(t); Value(t, value);
         }

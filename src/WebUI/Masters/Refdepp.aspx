@@ -25,7 +25,7 @@
 <asp:TemplateColumn HeaderText="DP Code"><ItemTemplate><asp:Label ID="dgrdlblDPCode" runat="server" Text='<%# Eval("DPCODE") %>' /></ItemTemplate></asp:TemplateColumn>
 <asp:TemplateColumn HeaderText="Subject"><ItemTemplate><asp:Label ID="dgrdlblSubject" runat="server" Text='<%# Eval("SUBJECT") %>' /></ItemTemplate></asp:TemplateColumn>
 <asp:TemplateColumn HeaderText="Description"><ItemTemplate><asp:Label ID="dgrdlblDesc" runat="server" Text='<%# Eval("DESC") %>' /></ItemTemplate></asp:TemplateColumn>
-<asp:TemplateColumn><ItemTemplate><asp:LinkButton ID="lnkDelete" runat="server" CommandName="Delete" OnClientClick="return fnconfirmation('Are you sure to delete this record...');">Delete</asp:LinkButton></ItemTemplate></asp:TemplateColumn>
+<asp:TemplateColumn><ItemTemplate><asp:LinkButton ID="lnkDelete" runat="server" CommandName="Delete">Delete</asp:LinkButton></ItemTemplate></asp:TemplateColumn>
 <asp:EditCommandColumn EditText="Edit" />
 </Columns>
 </asp:DataGrid>
