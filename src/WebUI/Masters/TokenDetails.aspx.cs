@@ -315,17 +315,17 @@ namespace bravoDor.WebUI.Masters
             ToCode = null;
             // This needs the "TOCode" session value to be set before any lookup. The first row of
             // the returned reader supplies the prefix.
-            dtr = common.GetFullTokenNo(Session["TOCode"].ToString());
+            dtr = common.GetChallanFirstPart(Session["TOCode"].ToString());
             if (dtr.Read())
             {
-                ToCode = dtr.IsDBNull(0) ? "" : dtr.GetString(0);
+                ToCode = dtr.GetValue(0).ToString() + dtr.GetValue(1).ToString();
             }
-            // The typed token is left-padded to seven digits and placed after the current year and
-            // the treasury code, as tokens are numbered: "2026" + "0101" + "0000045".
+            // The typed token is left-padded to seven digits and placed after the office's token year
+            // and treasury code, as tokens are numbered: "2026" + "0101" + "0000045".
             // Input longer than seven characters is kept whole, not cut. If no treasury code row
             // is found, ToCode stays null and the padded number is used on its own.
             lsDCode = lsToNo.PadLeft(7, '0');
-            lsToNo = DateTime.Now.Year + ToCode + lsDCode;
+            lsToNo = ToCode + lsDCode;
             // Convert.ToInt64 throws on non-digit text, on an empty result and on values beyond
             // the range of long. The caller does not catch this.
             return Convert.ToInt64(lsToNo);

@@ -679,15 +679,11 @@ namespace bravoDor.WebUI.audit
      {
          string alfToken = null;
          n = txtdTokenNo.Text;
-         dr = common.GetFullTokenNo(Session["TOCode"].ToString());
+         dr = common.GetChallanFirstPart(Session["TOCode"].ToString());
          if (dr.Read())
          {
-             alfToken = dr.IsDBNull(0) ? "" : dr.GetString(0);
+             alfToken = dr.GetValue(0).ToString() + dr.GetValue(1).ToString();
          }
-         SqlDataReader cm = new MasterBZ().ControlMasGet(Session["TOCode"].ToString());
-         if (cm.Read())
-             alfToken = cm["tokenyear"].ToString() + alfToken;
-         cm.Close();
          // The entered number is padded to seven digits and prefixed with the token year and the
          // treasury code, e.g. "123" becomes year, code and "0000123"; a full 15-digit token is kept.
          n = n.PadLeft(7, '0');

@@ -187,15 +187,11 @@ namespace bravoDor.WebUI.audit
                 string tok="";
                 string dcode = null;
                 tok = this.txtTokenNo.Text;
-                dr = pso.GetFullTokenNo(Session["TOCode"].ToString());
+                dr = common.GetChallanFirstPart(Session["TOCode"].ToString());
                 if (dr.Read())
                 {
-                    dcode = dr.IsDBNull(0) ? "" : dr.GetString(0);
+                    dcode = dr.GetValue(0).ToString() + dr.GetValue(1).ToString();
                 }
-                SqlDataReader cm = new MasterBZ().ControlMasGet(Session["TOCode"].ToString());
-                if (cm.Read())
-                    dcode = cm["tokenyear"].ToString() + dcode;
-                cm.Close();
 
                 tok = tok.PadLeft(7,'0');
                 ttokenno = dcode + tok;
