@@ -811,17 +811,6 @@ namespace bravoDor.BusinessRules.ReportClass
         }
 
 
-        private void FindPayGrTot()
-        {
-            for (int aa = 0; aa <= 31; aa++)
-            {
-                if (dat[aa].Trim().Length > 0)
-                {
-                    Grdat[aa] = Grdat[aa] + Convert.ToInt64(dat[aa]);
-                }
-            }
-        }
-
         private void FindPayCRTot()
         {
             for (int aa = 0; aa <= 31; aa++)
