@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
+using static bravoDor.Tests.Site;
 
 namespace bravoDor.Tests
 {
@@ -14,12 +15,6 @@ namespace bravoDor.Tests
             for (int i = 0; i < pairs.Length; i += 2)
                 f[pairs[i]] = pairs[i + 1];
             return site.PostBack(f, button, image);
-        }
-
-        static string ValueOf(Site site, string id)
-        {
-            Match m = Regex.Match(site.Html, "<input[^>]*\\bid=\"" + Regex.Escape(id) + "\"[^>]*>");
-            return System.Net.WebUtility.HtmlDecode(Regex.Match(m.Value, "value=\"([^\"]*)\"").Groups[1].Value);
         }
 
         static Site Ecs(string link)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
+using static bravoDor.Tests.Site;
 
 namespace bravoDor.Tests
 {
@@ -17,13 +18,6 @@ namespace bravoDor.Tests
             all.Add("__EVENTTARGET");
             all.Add(site.NameOf(control));
             Site.Post(site, null, all.ToArray());
-        }
-
-        static string ValueOf(Site site, string id)
-        {
-            Match input = Regex.Match(site.Html, "<input[^>]*\\bid=\"" + id + "\"[^>]*>");
-            Match m = Regex.Match(input.Value, "\\bvalue=\"([^\"]*)\"");
-            return m.Success ? m.Groups[1].Value : null;
         }
 
         // The online user's own login page (the address its logout names); signs in once per browser.
@@ -108,7 +102,7 @@ namespace bravoDor.Tests
             Site.Post(site, "btnSave", "txtUserID", "u30101", "txtUserName", "Clerk One", "txtPassword", "Abcdef12", "txtSecondaryPwd", "Secnd123", "cboUserType", "7", "cboUserStatus", "A");
             Assert.Equal("Saved successfully.", site.TextOf("lblMessage1"));
             Site.Post(site, "btnSearch", "txtUserID", "u30101");
-            Assert.Equal("Clerk One", ValueOf(site, "txtUserName"));
+            Assert.Equal("Clerk One", ValueOf(site, "txtUserName", decode: false));
             Site clerk = new Site();
             clerk.Login("u30101", "Abcdef12", "Secnd123");
             Site.AssertAt(clerk, "/Cheque/chequeentry.aspx");
@@ -171,15 +165,7 @@ namespace bravoDor.Tests
             Site.AssertShows(site, "alert('Please check the Date')");
             Site.Post(site, "btnSubmit", "txtFromDate", today, "txtTodate", today, "txttocode", "3009");
             Site.AssertShows(site, "alert('Data has been uploaded to c:/upload')");
-            string run = Environment.GetEnvironmentVariable("SITE_RUN");
-            if (string.IsNullOrEmpty(run))
-            {
-                DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-                while (!Directory.Exists(Path.Combine(dir.FullName, "db/seed")))
-                    dir = dir.Parent;
-                run = Path.Combine(dir.FullName, "run");
-            }
-            string upload = Path.Combine(run, "c:/upload");
+            string upload = RunFolder("c:/upload");
             foreach (string name in new string[] { "p1", "p2", "p3", "p4", "r1", "r2", "r3", "r4", "rn", "cn", "cs" })
                 Assert.True(File.Exists(Path.Combine(upload, name + "3009.txt")), name);
             Assert.Contains("202601010030001|0101|", File.ReadAllText(Path.Combine(upload, "cs3009.txt")));
@@ -249,14 +235,14 @@ namespace bravoDor.Tests
             Change(site, "txtTokenNo", "CboTokenYear", "2026", "DrpStocode", "0101", "txtTokenNo", "39999", "CboEcs", "0");
             Assert.Equal("Token Number not found", site.TextOf("lblMessage"));
             Change(site, "txtTokenNo", "CboTokenYear", "2026", "DrpStocode", "0101", "txtTokenNo", "30001", "CboEcs", "0");
-            Assert.Equal("30500", ValueOf(site, "txtBillAmount"));
+            Assert.Equal("30500", ValueOf(site, "txtBillAmount", decode: false));
             Site.Post(site, "btnSave", "CboTokenYear", "2026", "DrpStocode", "0101", "txtTokenNo", "202601010030001", "txtDOCode", "30001",
                 "cboDrawingOfficer", "30001", "cboBillType", "100000", "txtDPCode", "205400095AA0101", "cbodpcode", "205400095AA",
                 "drpsubdpcode", "0101", "CboEcs", "0", "txtBillAmount", "31000", "txtCounterID", "12");
             Assert.Equal("you changed DOCODE/DPCODE/BILLAMOUNT for the passed bill", site.TextOf("lblMessage"));
             site.Get("AdminCounter.aspx");
             Change(site, "txtTokenNo", "CboTokenYear", "2026", "DrpStocode", "0101", "txtTokenNo", "30001", "CboEcs", "0");
-            Assert.Equal("31000", ValueOf(site, "txtBillAmount"));
+            Assert.Equal("31000", ValueOf(site, "txtBillAmount", decode: false));
         }
 
         [Fact]
@@ -271,7 +257,7 @@ namespace bravoDor.Tests
             string[] bill = { "CboTokenYear", "2026", "DrpStocode", "0101", "cboDrawingOfficer", "30001", "cboPaymentType", "Cash", "cboBillType", "100000",
                 "cbodpcode", "205400095AA", "cboDOType", "Non-Gazetted", "cboAccountPart", "Part-I", "CboEcs", "0", "txtBillAmount", "20000", "drpsubdpcode", "0209" };
             Change(site, "drpsubdpcode", bill);
-            Assert.Equal("205400095AA0209", ValueOf(site, "txtDPCode"));
+            Assert.Equal("205400095AA0209", ValueOf(site, "txtDPCode", decode: false));
             Site.Post(site, "btnSave", bill);
             Assert.Equal("Saved successfully.", site.TextOf("lblMessage"));
         }
@@ -286,7 +272,7 @@ namespace bravoDor.Tests
             string[] form = { "radBillType", "1", "CboChallanYear", "2026", "txtAMDate", DateTime.Now.ToString("dd/MM/yyyy"), "drpSourcesign", "+", "drpDessign", "-" };
             List<string> token = new List<string>(form) { "txtTokenNo", "30002" };
             Change(site, "txtTokenNo", token.ToArray());
-            Assert.Equal("202601010030002", ValueOf(site, "txtTokenNo"));
+            Assert.Equal("202601010030002", ValueOf(site, "txtTokenNo", decode: false));
             List<string> next = new List<string>(form) { "txtTokenNo", "202601010030002", "radAMFlag", "0" };
             Site.Post(site, "btnNext", next.ToArray());
             Site.AssertAt(site, "/Input/PayBillInput.aspx");
@@ -328,8 +314,8 @@ namespace bravoDor.Tests
             Site.AssertShows(site, "../SuperUser/AssignBills.aspx");
             site.Get("AssignBills.aspx");
             site.PostBack(new Dictionary<string, string> { { "txtQTokenNo", "30001" } }, "ibtnTokenGo", true);
-            Assert.Equal("202601010030001", ValueOf(site, "txtTokenNo"));
-            Assert.Equal("30001", ValueOf(site, "txtDoCode"));
+            Assert.Equal("202601010030001", ValueOf(site, "txtTokenNo", decode: false));
+            Assert.Equal("30001", ValueOf(site, "txtDoCode", decode: false));
             site = Site.As("u23");
             Site.AssertAt(site, "/Super/MainMenu.aspx");
             Site.AssertPageRendered(site);
@@ -347,12 +333,12 @@ namespace bravoDor.Tests
             bill[bill.Length - 1] = "1750";
             Site.Post(site, "btnSave", bill);
             Site.AssertAt(site, "/OnlineUser/OnlineUserDefault.aspx");
-            string token = ValueOf(site, "txtTokenNo");
+            string token = ValueOf(site, "txtTokenNo", decode: false);
             site.Get("OnlineMain.aspx");
             site.PostEvent("lnkBillStatus", "");
             Site.Post(site, "btnSubmitbyToken", "txtQueryTokenNo", token.ToString().Substring(8));
-            Assert.Equal("30001", ValueOf(site, "txtDoCode"));
-            Assert.Equal("1750", ValueOf(site, "txtBillAmount"));
+            Assert.Equal("30001", ValueOf(site, "txtDoCode", decode: false));
+            Assert.Equal("1750", ValueOf(site, "txtBillAmount", decode: false));
             Site.Post(site, "btnSubmitbyToken", "txtQueryTokenNo", "30001");
             Assert.Equal("Invalid Token Number", site.TextOf("errmsg"));
         }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
+using static bravoDor.Tests.Site;
 
 namespace bravoDor.Tests
 {
@@ -21,7 +22,7 @@ namespace bravoDor.Tests
         // An AutoPostBack control's change (a drop-down or text box raises it through setTimeout, which PostEvent does not read).
         static void Change(Site site, string id, params string[] fields)
         {
-            Dictionary<string, string> form = Form(fields);
+            Dictionary<string, string> form = Fields(fields);
             form["__EVENTTARGET"] = site.NameOf(id);
             site.PostBack(form, null, false);
         }
@@ -32,14 +33,6 @@ namespace bravoDor.Tests
             Site site = Token("u2", token);
             Change(site, "cboBillSubCategory1", "cboBillSubCategory1", subCategory);
             return site;
-        }
-
-        static Dictionary<string, string> Form(string[] fields)
-        {
-            Dictionary<string, string> form = new Dictionary<string, string>();
-            for (int i = 0; i < fields.Length; i += 2)
-                form[fields[i]] = fields[i + 1];
-            return form;
         }
 
         // Continue with every check item of the auditor's column left ticked: no objection, back to the bill in update mode.
@@ -242,13 +235,6 @@ namespace bravoDor.Tests
                 if (tr.Value.Contains(text))
                     return Regex.Match(tr.Value, pattern).Groups[1].Value;
             return null;
-        }
-
-        static string[] Join(string[] a, params string[] b)
-        {
-            List<string> all = new List<string>(a);
-            all.AddRange(b);
-            return all.ToArray();
         }
 
         [Fact]

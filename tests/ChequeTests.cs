@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using Xunit;
+using static bravoDor.Tests.Site;
 
 namespace bravoDor.Tests
 {
@@ -9,23 +10,7 @@ namespace bravoDor.Tests
     {
         static void Post(Site site, string target, string button, params string[] pairs)
         {
-            Dictionary<string, string> f = new Dictionary<string, string>();
-            for (int i = 0; i < pairs.Length; i += 2)
-                f[pairs[i]] = pairs[i + 1];
-            if (target != null)
-                f["__EVENTTARGET"] = target;
-            site.PostBack(f, button, button == "ibtnchqGo");
-        }
-
-        static string ValueOf(Site site, string id)
-        {
-            Match m = Regex.Match(site.Html, "<input[^>]*\\bid=\"" + Regex.Escape(id) + "\"[^>]*>");
-            return WebUtilityDecode(Regex.Match(m.Value, "value=\"([^\"]*)\"").Groups[1].Value);
-        }
-
-        static string WebUtilityDecode(string s)
-        {
-            return System.Net.WebUtility.HtmlDecode(s);
+            PostForm(site, target, button, "ibtnchqGo", pairs);
         }
 
         // The cheque user's menu item.

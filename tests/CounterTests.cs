@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
+using static bravoDor.Tests.Site;
 
 namespace bravoDor.Tests
 {
@@ -11,18 +12,7 @@ namespace bravoDor.Tests
     {
         static void Post(Site site, string target, string button, params string[] pairs)
         {
-            Dictionary<string, string> f = new Dictionary<string, string>();
-            for (int i = 0; i < pairs.Length; i += 2)
-                f[pairs[i]] = pairs[i + 1];
-            if (target != null)
-                f["__EVENTTARGET"] = target;
-            site.PostBack(f, button, button == "ibtnTokenGo");
-        }
-
-        static string ValueOf(Site site, string id)
-        {
-            Match m = Regex.Match(site.Html, "<input[^>]*\\bid=\"" + Regex.Escape(id) + "\"[^>]*>");
-            return System.Net.WebUtility.HtmlDecode(Regex.Match(m.Value, "value=\"([^\"]*)\"").Groups[1].Value);
+            PostForm(site, target, button, "ibtnTokenGo", pairs);
         }
 
         // The check list's boxes (of the user's column) as a browser posts them: every item ticked (no objection).

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using Xunit;
+using static bravoDor.Tests.Site;
 
 namespace bravoDor.Tests
 {
@@ -8,20 +9,6 @@ namespace bravoDor.Tests
     public class InputReportsTests
     {
         const string Day = "05/11/2026";
-
-        static Dictionary<string, string> Fields(params string[] pairs)
-        {
-            Dictionary<string, string> f = new Dictionary<string, string>();
-            for (int i = 0; i < pairs.Length; i += 2)
-                f[pairs[i]] = pairs[i + 1];
-            return f;
-        }
-
-        static string Alert(Site site)
-        {
-            Match m = Regex.Match(site.Html, "alert\\('([^']*)'\\)");
-            return m.Success ? m.Groups[1].Value : site.TextOf("errmsg");
-        }
 
         // The input desk's home, "Reports" on the day, then a link of the report menu.
         static Site Menu(string link)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using Xunit;
+using static bravoDor.Tests.Site;
 
 namespace bravoDor.Tests
 {
@@ -25,18 +26,6 @@ namespace bravoDor.Tests
             for (int i = 0; i < pairs.Length; i += 2)
                 f[pairs[i]] = pairs[i + 1];
             site.PostBack(f, button, button == "ibtnTokenGo");
-        }
-
-        static string Alert(Site site)
-        {
-            Match m = Regex.Match(site.Html, "alert\\('([^']*)'\\)");
-            return m.Success ? m.Groups[1].Value : site.TextOf("errmsg");
-        }
-
-        static string ValueOf(Site site, string id)
-        {
-            Match m = Regex.Match(site.Html, "<input[^>]*\\bid=\"" + Regex.Escape(id) + "\"[^>]*>");
-            return Regex.Match(m.Value, "value=\"([^\"]*)\"").Groups[1].Value;
         }
 
         // The input desk's home with the day, then an item of its Input Type list.
@@ -102,9 +91,9 @@ namespace bravoDor.Tests
             Site site = OpenToken("41001");
             Site.AssertAt(site, "/Input/PayBillInput.aspx");
             Post(site, "PayBreakup1$cboDesc", "PayBreakup1$cboDesc", "011");
-            Click(site, "PayBreakup1$btnAdd", "PayBreakup1$txtCode", ValueOf(site, "PayBreakup1_txtCode"), "PayBreakup1$txtAmount", "40000");
+            Click(site, "PayBreakup1$btnAdd", "PayBreakup1$txtCode", ValueOf(site, "PayBreakup1_txtCode", decode: false), "PayBreakup1$txtAmount", "40000");
             Post(site, "PayBreakup1$cboDesc", "PayBreakup1$cboDesc", "012");
-            Click(site, "PayBreakup1$btnAdd", "PayBreakup1$txtCode", ValueOf(site, "PayBreakup1_txtCode"), "PayBreakup1$txtAmount", "8000");
+            Click(site, "PayBreakup1$btnAdd", "PayBreakup1$txtCode", ValueOf(site, "PayBreakup1_txtCode", decode: false), "PayBreakup1$txtAmount", "8000");
             Post(site, "PayDeductions1$txtCode", "PayDeductions1$txtCode", "01");
             Click(site, "PayDeductions1$btnAdd", "PayDeductions1$txtCode", "01", "PayDeductions1$txtAmount", "3000");
             Click(site, "btnSave");
@@ -121,7 +110,7 @@ namespace bravoDor.Tests
         {
             Site site = OpenToken("41005");
             Post(site, "PayBreakup1$cboDesc", "PayBreakup1$cboDesc", "020");
-            Click(site, "PayBreakup1$btnAdd", "PayBreakup1$txtCode", ValueOf(site, "PayBreakup1_txtCode"), "PayBreakup1$txtAmount", "4000");
+            Click(site, "PayBreakup1$btnAdd", "PayBreakup1$txtCode", ValueOf(site, "PayBreakup1_txtCode", decode: false), "PayBreakup1$txtAmount", "4000");
             Click(site, "btnSave");
             Assert.Equal("Bill Amount should match with Sum of Pay Breakup,Deductions and CR_OR.", site.TextOf("lblMessage"));
         }
@@ -141,7 +130,7 @@ namespace bravoDor.Tests
             Click(site, "btnSave", "txtPPO", "PPO41003");
             Assert.Equal("Update Successfully", Alert(site));
             site = OpenToken("41003");
-            Assert.Equal("PPO41003", ValueOf(site, "txtPPO"));
+            Assert.Equal("PPO41003", ValueOf(site, "txtPPO", decode: false));
             Assert.Contains("207101101AA0202", site.Html);
             Assert.Contains("765001101AA0005", site.Html);
         }
@@ -173,7 +162,7 @@ namespace bravoDor.Tests
             string token = Regex.Match(Alert(site), "^Saved Successfully\\.\\.\\.TokenNo - (\\d{15})$").Groups[1].Value;
             Assert.NotEqual("", token);
             Click(site, "ibtnTokenGo", "txtTokenNo", token);
-            Assert.Equal("7000", ValueOf(site, "txtAmount"));
+            Assert.Equal("7000", ValueOf(site, "txtAmount", decode: false));
             entry[9] = "7500";
             Click(site, "btnUpdate", entry);
             Assert.Equal("TokenNumber Updated Successfully", Alert(site));
@@ -205,12 +194,12 @@ namespace bravoDor.Tests
             Click(site, "ibtnTokenGo", "txtTokenNo", "41999");
             Assert.Equal("Cheque Entry is not Found", Alert(site));
             Click(site, "ibtnTokenGo", "txtTokenNo", "41010");
-            Assert.Equal("4101001", ValueOf(site, "txtChequeNo"));
+            Assert.Equal("4101001", ValueOf(site, "txtChequeNo", decode: false));
             Click(site, "btnSave", "txtDOCode", "10001", "cboDrawingOfficer", "10001", "txtDPCode", "205400095AA0503", "txtChequeNo", "4101001",
                 "txtAmount", "9500", "cboNature", "Q", "cboPaymentType", "Cash");
             Assert.Equal("Data Updated Successfully", Alert(site));
             Click(site, "ibtnTokenGo", "txtTokenNo", "41010");
-            Assert.Equal("9500", ValueOf(site, "txtAmount"));
+            Assert.Equal("9500", ValueOf(site, "txtAmount", decode: false));
         }
 
         // Job 16: the verify desk sees the keyed input of a token as a report.

@@ -1,19 +1,12 @@
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using Xunit;
+using static bravoDor.Tests.Site;
 
 namespace bravoDor.Tests
 {
     public class MainAccountTests
     {
-        static Dictionary<string, string> Fields(params string[] pairs)
-        {
-            Dictionary<string, string> form = new Dictionary<string, string>();
-            for (int i = 0; i < pairs.Length; i += 2)
-                form[pairs[i]] = pairs[i + 1];
-            return form;
-        }
-
         // The Report user sets April 2024 (or the given period) on MAReportHome (reached from its home page) and lands on the menu.
         static Site Menu(string from = "01/04/2024", string to = "30/04/2024")
         {
@@ -90,12 +83,6 @@ namespace bravoDor.Tests
             Assert.Matches(@"Grand Total\s+2450\s", text);
         }
 
-        static string ValueOf(Site site, string id)
-        {
-            Match m = Regex.Match(site.Html, "id=\"" + id + "\"[^>]*value=\"([^\"]*)\"|value=\"([^\"]*)\"[^>]*id=\"" + id + "\"");
-            return m.Groups[1].Value + m.Groups[2].Value;
-        }
-
         static string Alert(Site site)
         {
             return Regex.Match(site.Html, "alert\\('([^']*)'\\)").Groups[1].Value;
@@ -111,17 +98,17 @@ namespace bravoDor.Tests
             site.PostBack(Fields("DrpBillType", "100000"), null, false);
             site.PostBack(Fields("txtDPcode", "205400095AA0101"), null, false);
             site.PostBack(Fields("PayBreakup1$cboDesc", "011"), null, false);
-            site.PostBack(Fields("PayBreakup1$txtCode", ValueOf(site, "PayBreakup1_txtCode"), "PayBreakup1$txtAmount", "1200"), "PayBreakup1$btnAdd", false);
+            site.PostBack(Fields("PayBreakup1$txtCode", ValueOf(site, "PayBreakup1_txtCode", decode: false), "PayBreakup1$txtAmount", "1200"), "PayBreakup1$btnAdd", false);
             site.PostBack(Fields("PayBreakup1$cboDesc", "012"), null, false);
-            site.PostBack(Fields("PayBreakup1$txtCode", ValueOf(site, "PayBreakup1_txtCode"), "PayBreakup1$txtAmount", "300"), "PayBreakup1$btnAdd", false);
+            site.PostBack(Fields("PayBreakup1$txtCode", ValueOf(site, "PayBreakup1_txtCode", decode: false), "PayBreakup1$txtAmount", "300"), "PayBreakup1$btnAdd", false);
             site.PostBack(Fields("txtxsrsa", "412", "txtDate", "15/05/2024", "rbtnas", "Less"), "btnSave", false);
             Assert.Equal("Saved  Successfully", Alert(site));
-            string token = ValueOf(site, "txtTokenNo");
+            string token = ValueOf(site, "txtTokenNo", decode: false);
             site.PostBack(Fields("txtTokenNo", token.Substring(8)), "ibtnTokenGo", true);
-            Assert.Equal("205400095AA0101", ValueOf(site, "txtDPcode"));
-            Assert.Equal("15/05/2024", ValueOf(site, "txtDate"));
+            Assert.Equal("205400095AA0101", ValueOf(site, "txtDPcode", decode: false));
+            Assert.Equal("15/05/2024", ValueOf(site, "txtDate", decode: false));
             Assert.Contains("1200", site.Html);
-            Assert.Equal("UPDATE", ValueOf(site, "btnSave"));
+            Assert.Equal("UPDATE", ValueOf(site, "btnSave", decode: false));
         }
 
         [Fact]
@@ -160,9 +147,9 @@ namespace bravoDor.Tests
             Assert.StartsWith("Challan Number is ", site.TextOf("lblMessage"));
             string challan = site.TextOf("lblMessage").Substring(18);
             site.PostBack(Fields("txtChallanNo", challan.Substring(8)), "ibtnTokenGo", true);
-            Assert.Equal("800", ValueOf(site, "txtBillAmount"));
-            Assert.Equal("20/05/2024", ValueOf(site, "txtDateofTr"));
-            Assert.Equal("Update", ValueOf(site, "btnSave"));
+            Assert.Equal("800", ValueOf(site, "txtBillAmount", decode: false));
+            Assert.Equal("20/05/2024", ValueOf(site, "txtDateofTr", decode: false));
+            Assert.Equal("Update", ValueOf(site, "btnSave", decode: false));
             Assert.Contains("205400095AA7739", site.Html);
         }
 
@@ -177,14 +164,14 @@ namespace bravoDor.Tests
             Post(site, f, null, "txtfundscode", "ZZ");
             Assert.Equal("ZZ is not valid.", site.TextOf("lblMessage"));
             Post(site, f, null, "txtfundscode", "SP");
-            Assert.Equal("801100105AA0009", ValueOf(site, "txtDPCode"));
+            Assert.Equal("801100105AA0009", ValueOf(site, "txtDPCode", decode: false));
             Post(site, f, "btnSave", "DDLAMSign", "-", "txtDateofTr", "21/05/2024", "txtName", "R. Kumar", "txtSANo", "24", "txtRemarks", "short credit", "txtAmount", "750");
             Assert.StartsWith("Data Saved. Challan Number is ", site.TextOf("lblMessage"));
             string challan = site.TextOf("lblMessage").Substring(30);
             site.PostBack(Fields("txtChallanNo", challan.Substring(8)), "ibtnTokenGo", true);
-            Assert.Equal("R. Kumar", ValueOf(site, "txtName"));
-            Assert.Equal("750", ValueOf(site, "txtAmount"));
-            Assert.Equal("Update", ValueOf(site, "btnSave"));
+            Assert.Equal("R. Kumar", ValueOf(site, "txtName", decode: false));
+            Assert.Equal("750", ValueOf(site, "txtAmount", decode: false));
+            Assert.Equal("Update", ValueOf(site, "btnSave", decode: false));
         }
 
         // Job 29: on its home page the AM user saves a receipt challan with two heads; it is loaded again; a wrong total is refused.
@@ -206,8 +193,8 @@ namespace bravoDor.Tests
             Assert.StartsWith("Data Saved. Challan Number is ", site.TextOf("lblMessage"));
             string challan = site.TextOf("lblMessage").Substring(30);
             site.PostBack(Fields("txtChallanNo", challan.Substring(8)), "ibtnTokenGo", true);
-            Assert.Equal("1250", ValueOf(site, "txtBillAmount"));
-            Assert.Equal("22/05/2024", ValueOf(site, "txtDateofTr"));
+            Assert.Equal("1250", ValueOf(site, "txtBillAmount", decode: false));
+            Assert.Equal("22/05/2024", ValueOf(site, "txtDateofTr", decode: false));
             Assert.Contains("003000103AA0004", site.Html);
         }
 

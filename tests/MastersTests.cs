@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
+using static bravoDor.Tests.Site;
 
 namespace bravoDor.Tests
 {
@@ -13,19 +14,6 @@ namespace bravoDor.Tests
     // (administrator u6 and u32006 of office 3201, master user u25 for DO 32010, input user u5; db/seed/32-masters.sql).
     public class MastersTests
     {
-        static Dictionary<string, string> F(params string[] pairs)
-        {
-            Dictionary<string, string> f = new Dictionary<string, string>();
-            for (int i = 0; i < pairs.Length; i += 2)
-                f[pairs[i]] = pairs[i + 1];
-            return f;
-        }
-
-        static void Post(Site site, string button, params string[] pairs)
-        {
-            site.PostBack(F(pairs), button, false);
-        }
-
         // The administrator's master-forms list opens the page.
         static Site Open(string user, string form)
         {
@@ -51,12 +39,6 @@ namespace bravoDor.Tests
         static void Click(Site site, string text, string link)
         {
             site.PostEvent(Link(site, text, link), "");
-        }
-
-        static string ValueOf(Site site, string id)
-        {
-            Match input = Regex.Match(site.Html, "<input[^>]*\\bid=\"" + id + "\"[^>]*>");
-            return WebUtility.HtmlDecode(Regex.Match(input.Value, "value=\"([^\"]*)\"").Groups[1].Value);
         }
 
         static void AssertAlert(Site site, string message)
@@ -227,14 +209,6 @@ namespace bravoDor.Tests
             Assert.Equal("32002 Deleted successfully.", site.TextOf("lblMessage1"));
         }
 
-        static string[] Join(string[] a, params string[] b)
-        {
-            string[] all = new string[a.Length + b.Length];
-            a.CopyTo(all, 0);
-            b.CopyTo(all, a.Length);
-            return all;
-        }
-
         // Job 10: the input user's list of drawing officers, edited in the grid row.
         [Fact]
         public void DOMaster_UpdatesAnOfficerInTheGrid()
@@ -327,7 +301,7 @@ namespace bravoDor.Tests
             Site site = Site.As("u25");
             Post(site, null, "__EVENTTARGET", "ddlTOCode", "ddlTOCode", "0101");
             Post(site, null, "__EVENTTARGET", "ddlDOCode", "ddlDOCode", "32010-Ddo@32010");
-            site.PostBack(F("ddlDOCode", "32010-Ddo@32010", "txtPassword", "Ddo@32010"), "cmdLogin", true);
+            site.PostBack(Fields("ddlDOCode", "32010-Ddo@32010", "txtPassword", "Ddo@32010"), "cmdLogin", true);
             Site.AssertAt(site, "/Admin/MasterHome.aspx");
             site.Get("../Masters/DPCodeMas.aspx");
             Site.AssertPageRendered(site);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
+using static bravoDor.Tests.Site;
 
 namespace bravoDor.Tests
 {
@@ -11,14 +12,6 @@ namespace bravoDor.Tests
     // db/seed/33-mastersutil.sql).
     public class MastersUtilityTests
     {
-        static void Post(Site site, string button, params string[] pairs)
-        {
-            Dictionary<string, string> f = new Dictionary<string, string>();
-            for (int i = 0; i < pairs.Length; i += 2)
-                f[pairs[i]] = pairs[i + 1];
-            site.PostBack(f, button, false);
-        }
-
         static Site Open(string user, string form)
         {
             Site site = Site.As(user);
@@ -40,12 +33,6 @@ namespace bravoDor.Tests
                             return;
                         }
             throw new Exception("no " + link + " in the row of " + text + " on " + site.Url);
-        }
-
-        static string ValueOf(Site site, string id)
-        {
-            Match input = Regex.Match(site.Html, "<input[^>]*\\bid=\"" + id + "\"[^>]*>");
-            return WebUtility.HtmlDecode(Regex.Match(input.Value, "value=\"([^\"]*)\"").Groups[1].Value);
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
+using static bravoDor.Tests.Site;
 
 namespace bravoDor.Tests
 {
@@ -22,14 +23,6 @@ namespace bravoDor.Tests
             site.Get(WebUtility.HtmlDecode(src.Groups[1].Value));
             Site.AssertPageRendered(site);
             return site;
-        }
-
-        static Dictionary<string, string> F(params string[] pairs)
-        {
-            Dictionary<string, string> d = new Dictionary<string, string>();
-            for (int i = 0; i < pairs.Length; i += 2)
-                d[pairs[i]] = pairs[i + 1];
-            return d;
         }
 
         static void AssertReport(Site site, string report, params string[] parameters)
@@ -57,63 +50,63 @@ namespace bravoDor.Tests
         [Fact]
         public void BillStatusReportTakesBothDates()
         {
-            AssertReport(Report("u21", "BillStatusReport.aspx", F("txtFromDate", "05/03/2026", "txtToDate", "20/03/2026"), "BtnDate"),
+            AssertReport(Report("u21", "BillStatusReport.aspx", Fields("txtFromDate", "05/03/2026", "txtToDate", "20/03/2026"), "BtnDate"),
                 "BillStatusMain", "TOCode</td><td>0101", "3/5/2026", "3/20/2026");
         }
 
         [Fact]
         public void EcsNonEcsBillTypeDetailsUsesFromDateWhenToIsBlank()
         {
-            AssertReport(Report("u24", "ECSNonECSBillTypeDetails.aspx", F("txtFromDate", "07/04/2026"), "btnView"),
+            AssertReport(Report("u24", "ECSNonECSBillTypeDetails.aspx", Fields("txtFromDate", "07/04/2026"), "btnView"),
                 "ECSNonECSBillTypeDetails", "FromDate</td><td>4/7/2026", "ToDate</td><td>4/7/2026");
         }
 
         [Fact]
         public void RealisedChequeReportSendsType()
         {
-            AssertReport(Report("u21", "RealisedChequeReport.aspx", F("txtFromDate", "01/02/2026", "txtToDate", "28/02/2026"), "BtnDate"),
+            AssertReport(Report("u21", "RealisedChequeReport.aspx", Fields("txtFromDate", "01/02/2026", "txtToDate", "28/02/2026"), "BtnDate"),
                 "RealisedCheque", "Type</td><td>Realised Cheque", "2/28/2026");
         }
 
         [Fact]
         public void TopListTakesTheRange()
         {
-            AssertReport(Report("u22", "List.aspx", F("txtFromDate", "01/01/2026", "txtToDate", "31/01/2026"), "btnView"),
+            AssertReport(Report("u22", "List.aspx", Fields("txtFromDate", "01/01/2026", "txtToDate", "31/01/2026"), "btnView"),
                 "TopList", "1/31/2026", "TOCode</td><td>0101");
         }
 
         [Fact]
         public void ImmediateReliefTakesTheRange()
         {
-            AssertReport(Report("u24", "ImmediateRelief.aspx", F("txtFromDate", "10/06/2026", "txtToDate", "12/06/2026"), "BtnDate"),
+            AssertReport(Report("u24", "ImmediateRelief.aspx", Fields("txtFromDate", "10/06/2026", "txtToDate", "12/06/2026"), "BtnDate"),
                 "ImmediateRelief", "fromdate</td><td>6/10/2026", "todate</td><td>6/12/2026");
         }
 
         [Fact]
         public void GpfFinalSettlementSendsStatus()
         {
-            AssertReport(Report("u21", "GPF.aspx", F("txtFromDate", "01/05/2026", "txtToDate", "15/05/2026"), "btnView"),
+            AssertReport(Report("u21", "GPF.aspx", Fields("txtFromDate", "01/05/2026", "txtToDate", "15/05/2026"), "btnView"),
                 "GPF_Final_Settlement", "Status</td><td>GPF", "5/15/2026");
         }
 
         [Fact]
         public void CorpusTotalTakesMonthAndYear()
         {
-            AssertReport(Report("u22", "CORPUS.aspx", F("DDLMonth", "8", "DDLyear", "2025"), "BtnCheck"),
+            AssertReport(Report("u22", "CORPUS.aspx", Fields("DDLMonth", "8", "DDLyear", "2025"), "BtnCheck"),
                 "CorpusTotal", "Month</td><td>8", "Year</td><td>2025");
         }
 
         [Fact]
         public void PostingRegisterAbstractSendsNextMonthNumber()
         {
-            AssertReport(Report("u21", "PosRegisterReport.aspx", F("DrpDPCode0", "10", "YearCombo1", "2026"), "btnView"),
+            AssertReport(Report("u21", "PosRegisterReport.aspx", Fields("DrpDPCode0", "10", "YearCombo1", "2026"), "btnView"),
                 "PostingRegisterAbstract", "Month</td><td>11", "Year</td><td>2026", "url</td><td>http://127.0.0.1:8080/ReportServer");
         }
 
         [Fact]
         public void DepositsAbstractSendsConsolidatedHead()
         {
-            AssertReport(Report("u24", "DepositsRpt.aspx", F("DrpHead", "8443", "DrpDPCode0", "2", "YearCombo1", "2025"), "btnView"),
+            AssertReport(Report("u24", "DepositsRpt.aspx", Fields("DrpHead", "8443", "DrpDPCode0", "2", "YearCombo1", "2025"), "btnView"),
                 "AbstractDepositsRpt", "ConsolidateHead</td><td>8443", "Month</td><td>3", "Year</td><td>2025");
         }
 
@@ -130,14 +123,14 @@ namespace bravoDor.Tests
             site.Get("/MiseReports/TNTC70A.aspx");
             Assert.Contains("Contingent Section", site.Html);
             Assert.Contains("Unit II", site.Html);
-            AssertReport(Report("u21", "TNTC70A.aspx", F("DDLBAS", "2", "DDLUnit", "2", "txtFromDate", "01/03/2026", "txtTODate", "31/03/2026"), "btnView"),
+            AssertReport(Report("u21", "TNTC70A.aspx", Fields("DDLBAS", "2", "DDLUnit", "2", "txtFromDate", "01/03/2026", "txtTODate", "31/03/2026"), "btnView"),
                 "TNTC70A", "BAS</td><td>2", "Unit</td><td>2", "FromDate</td><td>03/01/2026", "TODate</td><td>03/31/2026");
         }
 
         [Fact]
         public void TwentyFourGNonSalary()
         {
-            AssertReport(Report("u24", "tweentyFourG.aspx", F("txtFromDate", "01/04/2026", "txtToDate", "30/06/2026", "DDLpattern", "Quarterly", "DDLgazzate", "G"), "BtnDate"),
+            AssertReport(Report("u24", "tweentyFourG.aspx", Fields("txtFromDate", "01/04/2026", "txtToDate", "30/06/2026", "DDLpattern", "Quarterly", "DDLgazzate", "G"), "BtnDate"),
                 "TweentyFourGNonSalary", "Patteren</td><td>Quarterly", "Gazzatte</td><td>G", "ToDate</td><td>06/30/2026");
         }
 
@@ -146,7 +139,7 @@ namespace bravoDor.Tests
         {
             Site site = Site.As("u21");
             site.Get("/MiseReports/CPS.aspx");
-            site.PostBack(F("DDLyear", "2026"), "BtnCheck", false);
+            site.PostBack(Fields("DDLyear", "2026"), "BtnCheck", false);
             Assert.Contains("Select the Month", site.Html);
             Assert.Contains("Input string was not in a correct format", site.Html);
             Assert.DoesNotMatch("<iframe[^>]*\\bsrc=", site.Html);
@@ -165,7 +158,7 @@ namespace bravoDor.Tests
         {
             Site site = Site.As("u24");
             site.Get("/MiseReports/BillStatusReport.aspx");
-            site.PostBack(F("txtFromDate", "2026-03-05"), "BtnDate", false);
+            site.PostBack(Fields("txtFromDate", "2026-03-05"), "BtnDate", false);
             Assert.Equal("From Date must be dd/MM/yyyy", site.TextOf("revTranDate"));
         }
     }

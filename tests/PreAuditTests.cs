@@ -3,20 +3,13 @@ using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
+using static bravoDor.Tests.Site;
 
 namespace bravoDor.Tests
 {
     // Issue 19: the auditor opens a token (db/seed/53-preaudit.sql) and goes to its pre-audit volumes and registers.
     public class PreAuditTests
     {
-        static Dictionary<string, string> Form(params string[] fields)
-        {
-            Dictionary<string, string> form = new Dictionary<string, string>();
-            for (int i = 0; i < fields.Length; i += 2)
-                form[fields[i]] = fields[i + 1];
-            return form;
-        }
-
         // The auditor's home with the token picked, then the header's Volume link.
         static Site Volume(string user, string token)
         {
@@ -28,7 +21,7 @@ namespace bravoDor.Tests
         static Site Pick(Site site, string token)
         {
             site.Get("/Audit/AuditDefault.aspx");
-            site.PostBack(Form("txtTokenNo", token), "ibtnTokenGo", true);
+            site.PostBack(Fields("txtTokenNo", token), "ibtnTokenGo", true);
             return site;
         }
 
@@ -69,16 +62,10 @@ namespace bravoDor.Tests
             Submit(site, null, "__EVENTTARGET", m.Groups[1].Value);
         }
 
-        static string ValueOf(Site site, string id)
-        {
-            Match m = Regex.Match(site.Html, "<input[^>]*\\bid=\"([^\"]*_)?" + id + "\"[^>]*>");
-            return WebUtility.HtmlDecode(Regex.Match(m.Value, "value=\"([^\"]*)\"").Groups[1].Value);
-        }
-
         // An AutoPostBack control's change, with the other fields given.
         static void Change(Site site, string id, string value, params string[] fields)
         {
-            Dictionary<string, string> form = Form(fields);
+            Dictionary<string, string> form = Fields(fields);
             form["__EVENTTARGET"] = site.NameOf(id);
             form[id] = value;
             site.PostBack(form, null, false);
@@ -105,7 +92,7 @@ namespace bravoDor.Tests
             Site site = Site.As("u2");
             Pick(site, "53002");
             Change(site, "cboBillSubCategory1", "050100");
-            site.PostBack(Form("__EVENTTARGET", "TopHeader1$lnkbtnVolume", "txtGPFNo", "53001", "cboGpfSuffix", "AGS"), null, false);
+            site.PostBack(Fields("__EVENTTARGET", "TopHeader1$lnkbtnVolume", "txtGPFNo", "53001", "cboGpfSuffix", "AGS"), null, false);
             Site.AssertAt(site, "/PreAudit/GPFVolume.aspx");
             Shows(site, "GO 53/2025", "GO 54/2026");
             Pick(site, "53003").PostEvent("lnkbtnVolume", "");
@@ -122,7 +109,7 @@ namespace bravoDor.Tests
             Site site = Pick(Site.As("u2"), "53008");
             Change(site, "cboBillSubCategory1", "115300");
             Change(site, "cboOfficeCode", "53001");
-            site.PostBack(Form("cboOfficeCode", "53001", "MonthCombo1$cboMonth", "November", "YearCombo1$cboYear", "2026", "txtPreviousReading", "1490",
+            site.PostBack(Fields("cboOfficeCode", "53001", "MonthCombo1$cboMonth", "November", "YearCombo1$cboYear", "2026", "txtPreviousReading", "1490",
                 "txtCurrentReading", "1600", "txtBillDate", "01/12/2026", "cboChallan", "No"), "btnSave", false);
             Assert.Equal("Bill saved successfully.", site.TextOf("lblMessage1"));
             site.PostEvent("lnkbtnVolume", "");
@@ -135,17 +122,17 @@ namespace bravoDor.Tests
         {
             Site site = Pick(Site.As("u2"), "53007");
             Change(site, "cboBillSubCategory1", "010200");
-            site.PostBack(Form("MonthCombo1$cboMonth", "January", "YearCombo1$cboYear", "2026", "MonthCombo2$cboMonth", "February", "YearCombo2$cboYear", "2026",
+            site.PostBack(Fields("MonthCombo1$cboMonth", "January", "YearCombo1$cboYear", "2026", "MonthCombo2$cboMonth", "February", "YearCombo2$cboYear", "2026",
                 "txtGross", "50000", "txtDeductions", "2500", "txtPtax", "200", "txtNsdtotal", "700"), "btnSave", false);
             Assert.Equal("Saved successfully.", site.TextOf("lblsaved"));
             site.PostEvent("lnkbtnVolume", "");
             Change(site, "drpvolume", "../PreAudit/NGPaybill.aspx");
-            Assert.Equal("50000", ValueOf(site, "txtgross"));
+            Assert.Equal("50000", ValueOf(site, "txtgross", inContainer: true));
             Submit(site, "btnAddNew", "txtslo", "SLO 5301", "MonthCombo1$cboMonth", "November");
             Submit(site, "btnAddNew", "txttokenno", "202601010053001", "txtgross", "42000");
             Shows(site, "Record Saved!", "202601010053007", "50000.00", "42000.00", "SLO 5301");
             Click(site, "lnkEdit");
-            Assert.Equal("42000.00", ValueOf(site, "txtgross"));
+            Assert.Equal("42000.00", ValueOf(site, "txtgross", inContainer: true));
             Submit(site, "btnAddNew", "txtgross", "43000");
             Shows(site, "43000.00", "50000.00");
         }
@@ -156,7 +143,7 @@ namespace bravoDor.Tests
             Site site = Volume("u2", "53004");
             Site.AssertAt(site, "/PreAudit/TAVolume.aspx");
             Site.AssertPageRendered(site);
-            site.PostBack(Form("txtfromdate", "02/11/2026", "txttodate", "04/11/2026", "txtplace", "Chennai"), "btnAddNew", false);
+            site.PostBack(Fields("txtfromdate", "02/11/2026", "txttodate", "04/11/2026", "txtplace", "Chennai"), "btnAddNew", false);
             Shows(site, "Record Saved!", "Chennai", "02/11/2026", "3500");
         }
 
@@ -166,7 +153,7 @@ namespace bravoDor.Tests
             Site site = Volume("u2", "53005");
             Site.AssertAt(site, "/PreAudit/MedicalCharges.aspx");
             Site.AssertPageRendered(site);
-            site.PostBack(Form("ddltowhom", "Spouse", "txtPeriodFrom", "01/10/2026", "txtPeriodTo", "15/10/2026"), "btnAddNew", false);
+            site.PostBack(Fields("ddltowhom", "Spouse", "txtPeriodFrom", "01/10/2026", "txtPeriodTo", "15/10/2026"), "btnAddNew", false);
             Shows(site, "Record Saved", "Spouse", "15/10/2026", "7500");
         }
 
@@ -176,7 +163,7 @@ namespace bravoDor.Tests
             Site site = Register("PersonalDetails.aspx");
             Change(site, "drpEMPSuffix", "AGS", "txtEMPIDNo", "53001");
             Assert.Contains("M. Selvi", site.Html);
-            site.PostBack(Form("txtEMPIDNo", "53001", "drpEMPSuffix", "AGS", "txtEMPName", "M. Selvi Rani", "txtDOB", "15/03/1975", "txtDOS", "01/06/2000",
+            site.PostBack(Fields("txtEMPIDNo", "53001", "drpEMPSuffix", "AGS", "txtEMPName", "M. Selvi Rani", "txtDOB", "15/03/1975", "txtDOS", "01/06/2000",
                 "txtDOR", "31/03/2035", "txtDOI", "01/06/2026", "txtHomeTown", "Trichy", "radType", "0", "radService", "0", "txtEarnedLEave", "110",
                 "txtUnearnedPrivate", "30", "txtUnearnedMedical", "40", "txtHalfPay", "60", "txtExtraordinary", "100"), "btnSave", false);
             Shows(site, "Details Saved");
@@ -191,13 +178,13 @@ namespace bravoDor.Tests
             Site site = Register("EarningsAndDeductions.aspx");
             string[] month = { "txtEmpIdNo", "53001", "txtEMPSuffix", "AGS", "txtDate", "01/11/2026", "txtMcNo", "5301" };
             Change(site, "txtMcNo", "5301", month);
-            site.PostBack(Form(month.Concat(new[] { "ddlPayBreakUp", "011", "txtAmount", "30000", "txtReason", "Nov" }).ToArray()), "btnAdd", false);
-            site.PostBack(Form(month.Concat(new[] { "ddlPayBreakUp", "012", "txtAmount", "12000", "txtReason", "Nov" }).ToArray()), "btnAdd", false);
+            site.PostBack(Fields(month.Concat(new[] { "ddlPayBreakUp", "011", "txtAmount", "30000", "txtReason", "Nov" }).ToArray()), "btnAdd", false);
+            site.PostBack(Fields(month.Concat(new[] { "ddlPayBreakUp", "012", "txtAmount", "12000", "txtReason", "Nov" }).ToArray()), "btnAdd", false);
             Shows(site, "Record Saved", "Dearness A", "30000.00");
             Assert.Equal("42000.00", site.TextOf("txtTotal"));
             Change(site, "drpvolume", "../PreAudit/Deductions.aspx");
             Site.AssertAt(site, "/PreAudit/Deductions.aspx");
-            site.PostBack(Form("txtEmpIdNo", "53001", "txtEMPSuffix", "AGS", "txtDeducDate", "01/11/2026", "txtMcNo", "5301", "ddlDeducCode", "800901101AA0000",
+            site.PostBack(Fields("txtEmpIdNo", "53001", "txtEMPSuffix", "AGS", "txtDeducDate", "01/11/2026", "txtMcNo", "5301", "ddlDeducCode", "800901101AA0000",
                 "txtTokenNo", "202601010053001", "txtTokenDate", "02/12/2026", "txtSerialNo", "1", "radPayMode", "M", "txtAmount", "2500", "txtReason", "GPF"), "btnAdd", false);
             Shows(site, "Record Saved", "GPF");
             Assert.Equal("39500.00", site.TextOf("txtNetTotal"));
@@ -223,7 +210,7 @@ namespace bravoDor.Tests
             site = Register("EarningsAndDeductions.aspx");
             string[] month = { "txtEmpIdNo", "53031", "txtEMPSuffix", "AGS", "txtDate", "01/11/2026", "txtMcNo", "5311" };
             Change(site, "txtMcNo", "5311", month);
-            site.PostBack(Form(month.Concat(new[] { "ddlPayBreakUp", "011", "txtAmount", "29500", "txtReason", "Nov" }).ToArray()), "btnAdd", false);
+            site.PostBack(Fields(month.Concat(new[] { "ddlPayBreakUp", "011", "txtAmount", "29500", "txtReason", "Nov" }).ToArray()), "btnAdd", false);
             Shows(site, "Record Saved");
             Shows(Slip("53031"), "|Pay        |29500.00", "|Total      |46000.00");
             Assert.Matches(@"\|Total\s+\|0\s+\|Total\s+\|0\s+\|Total\s+\|0\s+\|", Slip("53032").Html);
@@ -234,12 +221,12 @@ namespace bravoDor.Tests
         {
             Site site = Register("LeaveParticulars.aspx");
             Change(site, "drpEMPSuffix", "AGS", "txtEMPIDNo", "53001");
-            int earned = int.Parse(ValueOf(site, "txtEarnedLEave"));
+            int earned = int.Parse(ValueOf(site, "txtEarnedLEave", inContainer: true));
             Submit(site, "btnAddNew", "txtEmpIdNo", "53001", "txtEMPSuffix", "AGS", "txtOrderNo", "5301", "txtOrderDate", "01/12/2026", "drpKindOfLeave", "0",
                 "txtDaysAdmissible", "10", "txtFromDate", "07/12/2026", "txtToDate", "16/12/2026", "txtPost", "Assistant", "txtStation", "Madurai");
             Submit(site, "btnAddNew", "txtOrderNo", "5302", "drpKindOfLeave", "3", "txtDaysAdmissible", "70");
             Shows(site, "Leave Credit Not Available", "Earned Leave", "07/12/2026");
-            Assert.Equal((earned - 10).ToString(), ValueOf(site, "txtEarnedLEave"));
+            Assert.Equal((earned - 10).ToString(), ValueOf(site, "txtEarnedLEave", inContainer: true));
             Assert.DoesNotContain("Half Pay", Regex.Match(site.Html, "dgrdLeave.*</table>", RegexOptions.Singleline).Value);
         }
 
@@ -252,7 +239,7 @@ namespace bravoDor.Tests
             Submit(site, "btnAdd", journey);
             Submit(site, "btnAdd", journey.Concat(new[] { "txtPlace", "Ooty", "radLtcAvailed", "SA" }).ToArray());
             Shows(site, "Record Saved", "Kanyakumari", "Ooty", "SA");
-            Assert.Equal("2", ValueOf(site, "txtLTCNo"));
+            Assert.Equal("2", ValueOf(site, "txtLTCNo", inContainer: true));
         }
 
         [Fact]
@@ -278,7 +265,7 @@ namespace bravoDor.Tests
             Submit(site, "btnSave", post);
             Submit(site, "btnSave", post.Concat(new[] { "txtPostName", "Assistant", "txtFromDate", "01/06/2010", "txtTodate", "" }).ToArray());
             Shows(site, "Record Saved", "Junior Assistant", "31/05/2010", "01/06/2010");
-            Assert.Equal("2", ValueOf(site, "txtPostNo"));
+            Assert.Equal("2", ValueOf(site, "txtPostNo", inContainer: true));
         }
 
         [Fact]
@@ -301,10 +288,10 @@ namespace bravoDor.Tests
             Change(site, "txtGPFNo", "53001", "cboGpfSuffix", "AGS");
             Pick(site, "53001").PostEvent("lnkbtnVolume", "");
             Change(site, "drpvolume", "../PreAudit/OSRegister.aspx");
-            Assert.Equal("53001", ValueOf(site, "txtEmpGPFNo"));
+            Assert.Equal("53001", ValueOf(site, "txtEmpGPFNo", inContainer: true));
             Submit(site, "btnAddNew", "txtOrderNo", "5301", "txtOrderDate", "01/11/2026", "txtReason", "Tour advance");
             Shows(site, "Record Saved");
-            Assert.Equal("1", ValueOf(site, "txtSerialNo"));
+            Assert.Equal("1", ValueOf(site, "txtSerialNo", inContainer: true));
             Submit(site, "btnadd", "txtTokenNoDet", "202601010053004", "txtAmountDet", "3000", "txtChallenNO", "53001", "txtDate", "05/12/2026",
                 "txtChallenAmt", "500", "txtExcessPayment", "0", "txtAdjustmentDate", "06/12/2026");
             Shows(site, "Record Saved", "202601010053004", "3000.00", "06/12/2026");
@@ -314,7 +301,7 @@ namespace bravoDor.Tests
         public void Pleaders_ListsTheFeesPaidInTheCase()
         {
             Site site = Register("Pleaders.aspx");
-            Assert.Equal("02/12/2026", ValueOf(site, "txtDate"));
+            Assert.Equal("02/12/2026", ValueOf(site, "txtDate", inContainer: true));
             Submit(site, "btnAddNew", "txtCaseNo", "OS 53/2026", "txtSubject", "Land acquisition", "txtAmount", "5000");
             Submit(site, "btnAddNew", "txtTokenNo", "202601010053005", "txtDate", "20/11/2026", "txtAmount", "2500");
             Shows(site, "Record saved", "202601010053001", "202601010053005", "5000.00", "20/11/2026");

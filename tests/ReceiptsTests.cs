@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using Xunit;
+using static bravoDor.Tests.Site;
 
 namespace bravoDor.Tests
 {
@@ -36,13 +37,6 @@ namespace bravoDor.Tests
                 f[pairs[i]] = pairs[i + 1];
             f["__EVENTTARGET"] = "";
             site.PostBack(f, button, button == "ibtnTokenGo");
-        }
-
-        static string ValueOf(Site site, string id)
-        {
-            Match m = Regex.Match(site.Html, "<input[^>]*\\bid=\"" + Regex.Escape(id) + "\"[^>]*>");
-            Match v = Regex.Match(m.Value, "value=\"([^\"]*)\"");
-            return v.Groups[1].Value;
         }
 
         static string NewChallan(Site site)
@@ -82,8 +76,8 @@ namespace bravoDor.Tests
             string challan = NewChallan(site);
 
             Click(site, f, "ibtnTokenGo", "txtChallanNo", challan.Substring(8).TrimStart('0'));
-            Assert.Equal(challan, ValueOf(site, "txtChallanNo"));
-            Assert.Equal("800", ValueOf(site, "txtBillAmount"));
+            Assert.Equal(challan, ValueOf(site, "txtChallanNo", decode: false));
+            Assert.Equal("800", ValueOf(site, "txtBillAmount", decode: false));
             Assert.Contains("205400095AA7739", site.Html);
         }
 
@@ -129,7 +123,7 @@ namespace bravoDor.Tests
             string challan = NewChallan(site);
 
             Click(site, f, "ibtnTokenGo", "txtChallanNo", challan.Substring(8).TrimStart('0'));
-            Assert.Equal("900", ValueOf(site, "txtBillAmount"));
+            Assert.Equal("900", ValueOf(site, "txtBillAmount", decode: false));
             Assert.Contains("003000103AA0004", site.Html);
         }
 
@@ -159,9 +153,9 @@ namespace bravoDor.Tests
             Dictionary<string, string> f = new Dictionary<string, string>();
             Post(site, f, "cboFundsCode", "CboChallanYear", "2026", "DrpStocode", "0101", "cboType", "Cash",
                 "cboDOType", "Non-Gazetted", "cboFundsCode", "SP");
-            Assert.Equal("801100105AA0009", ValueOf(site, "txtDPCode"));
+            Assert.Equal("801100105AA0009", ValueOf(site, "txtDPCode", decode: false));
             Post(site, f, "cboDrawingOfficer", "cboDrawingOfficer", "10002");
-            Assert.Equal("Headmaster, Govt. Higher Secondary School", ValueOf(site, "txtName"));
+            Assert.Equal("Headmaster, Govt. Higher Secondary School", ValueOf(site, "txtName", decode: false));
             Post(site, f, "txtSANo", "txtName", "Govt. Hr. Sec. School", "txtSANo", "99");
             Assert.Equal("Invalid SA Number", site.TextOf("lblMessage"));
             Post(site, f, "txtSANo", "txtSANo", "02");
@@ -169,8 +163,8 @@ namespace bravoDor.Tests
             string challan = NewChallan(site);
 
             Click(site, f, "ibtnTokenGo", "txtChallanNo", challan.Substring(8).TrimStart('0'));
-            Assert.Equal("12000", ValueOf(site, "txtAmount"));
-            Assert.Equal("801100105AA0009", ValueOf(site, "txtSRCode"));
+            Assert.Equal("12000", ValueOf(site, "txtAmount", decode: false));
+            Assert.Equal("801100105AA0009", ValueOf(site, "txtSRCode", decode: false));
         }
 
         // Job 21: from the receipt desk's home, the bank status of the challans of a day (start data of 01/12/2026).

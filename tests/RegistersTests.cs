@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using Xunit;
+using static bravoDor.Tests.Site;
 
 namespace bravoDor.Tests
 {
@@ -9,14 +10,6 @@ namespace bravoDor.Tests
     // on the bills and service books of db/seed/44-registers.sql.
     public class RegistersTests
     {
-        static void Post(Site site, string button, params string[] pairs)
-        {
-            Dictionary<string, string> f = new Dictionary<string, string>();
-            for (int i = 0; i < pairs.Length; i += 2)
-                f[pairs[i]] = pairs[i + 1];
-            site.PostBack(f, button, false);
-        }
-
         // An auditor's register link in the page header.
         static Site Header(string link)
         {

@@ -2,24 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Xunit;
+using static bravoDor.Tests.Site;
 
 namespace bravoDor.Tests
 {
     public class ReportsTests
     {
-        static string RunFolder(string sub)
-        {
-            string run = Environment.GetEnvironmentVariable("SITE_RUN");
-            if (string.IsNullOrEmpty(run))
-            {
-                DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-                while (!Directory.Exists(Path.Combine(dir.FullName, "db/seed")))
-                    dir = dir.Parent;
-                run = Path.Combine(dir.FullName, "run");
-            }
-            return Path.Combine(run, sub);
-        }
-
         [Fact]
         public void AGReportMenus_CompilesTheOfficeFilesIntoTheDatabase()
         {

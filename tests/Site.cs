@@ -58,10 +58,64 @@ namespace bravoDor.Tests
         // Posts the form with the given fields (id, value, id, value, ...) and the clicked button.
         public static void Post(Site site, string button, params string[] fields)
         {
+            site.PostBack(Fields(fields), button, false);
+        }
+
+        // Posts the fields, the __EVENTTARGET target if given, and the clicked button (as an ImageButton if it is imageButton).
+        public static void PostForm(Site site, string target, string button, string imageButton, params string[] pairs)
+        {
+            Dictionary<string, string> f = Fields(pairs);
+            if (target != null)
+                f["__EVENTTARGET"] = target;
+            site.PostBack(f, button, button == imageButton);
+        }
+
+        // The fields given as id, value, id, value, ...
+        public static Dictionary<string, string> Fields(params string[] pairs)
+        {
             Dictionary<string, string> form = new Dictionary<string, string>();
-            for (int i = 0; i < fields.Length; i += 2)
-                form[fields[i]] = fields[i + 1];
-            site.PostBack(form, button, false);
+            for (int i = 0; i < pairs.Length; i += 2)
+                form[pairs[i]] = pairs[i + 1];
+            return form;
+        }
+
+        // The value of an input by id, HTML-decoded unless decode is false; inContainer also finds it inside a naming
+        // container (id "Parent_id").
+        public static string ValueOf(Site site, string id, bool decode = true, bool inContainer = false)
+        {
+            Match input = Regex.Match(site.Html, "<input[^>]*\\bid=\"" + (inContainer ? "([^\"]*_)?" : "") + Regex.Escape(id) + "\"[^>]*>");
+            string value = Regex.Match(input.Value, "value=\"([^\"]*)\"").Groups[1].Value;
+            return decode ? WebUtility.HtmlDecode(value) : value;
+        }
+
+        // The message of the page's script alert, else the errmsg label's text.
+        public static string Alert(Site site)
+        {
+            Match m = Regex.Match(site.Html, "alert\\('([^']*)'\\)");
+            return m.Success ? m.Groups[1].Value : site.TextOf("errmsg");
+        }
+
+        // The items of a followed by those of b.
+        public static string[] Join(string[] a, params string[] b)
+        {
+            string[] all = new string[a.Length + b.Length];
+            a.CopyTo(all, 0);
+            b.CopyTo(all, a.Length);
+            return all;
+        }
+
+        // A path under the site's run folder (SITE_RUN, else run/ of the checkout).
+        public static string RunFolder(string sub)
+        {
+            string run = Environment.GetEnvironmentVariable("SITE_RUN");
+            if (string.IsNullOrEmpty(run))
+            {
+                DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+                while (!Directory.Exists(Path.Combine(dir.FullName, "db/seed")))
+                    dir = dir.Parent;
+                run = Path.Combine(dir.FullName, "run");
+            }
+            return Path.Combine(run, sub);
         }
 
         public static void AssertShows(Site site, params string[] texts)
