@@ -210,7 +210,7 @@ namespace bravoDor.Tests
             Post(site, "btnSubmit", false, "txtFromDate", "02/12/2026", "txtTodate", "03/12/2026");
             string text = site.TextOf("txtReportText");
             Assert.Contains("(Payment)Posting Details for the date of 02/12/2026 to 03/12/2026", text);
-            Assert.Matches("205400095AA[^\\r\\n]*53000", text);
+            Assert.Matches("2054[^\\r\\n]*53000", text);
             Assert.Matches("7610 :\\s+31FA\\s+-\\s+2000", text);
             Assert.Equal("RepPostingAbs0212", site.TextOf("lblFileName"));
         }
@@ -223,9 +223,22 @@ namespace bravoDor.Tests
             site.Get("/Admin/PostingAbsReport.aspx");
             Post(site, "btnSubmit", false, "txtFromDate", "14/09/2026", "txtTodate", "15/09/2026");
             string text = site.TextOf("txtReportText");
-            Assert.Matches("\n205400095AA[ 0]* 50000\r?\n", text);
+            Assert.Matches("\n2054[ 0]* 50000\r?\n", text);
             Assert.Equal(2, Regex.Matches(text, "\n0070[ 0]* 300\r?\n").Count);
             Assert.Equal("54600 50200 2100 2300 2300", string.Join(" ", Regex.Matches(text, "Gr\\.Total[ 0-9]* (\\d+)\r?\n").Cast<Match>().Select(m => m.Groups[1].Value)));
+        }
+
+        // Issue 38: two heads of major head 2054 on one day add up in its day, head and grand totals; the credits follow as CR-Total.
+        [Fact]
+        public void PostingAbstract_TwoHeadsOfAMajorHeadOnOneDayAndTheCreditTotal()
+        {
+            Site site = Site.As("u6");
+            site.Get("/Admin/PostingAbsReport.aspx");
+            Post(site, "btnSubmit", false, "txtFromDate", "14/07/2026", "txtTodate", "16/07/2026");
+            string text = site.TextOf("txtReportText");
+            Assert.Matches("\n2054[ 0]* 47000\r?\n[ 0]* 47000 ", text);
+            Assert.Matches("Gr\\.Total[ 0]* 60300\r?\n[^\n]*\n[^\n]*\n-+\r?\nCR-Total[ 0]* 700\r?\n", text);
+            Assert.Matches(" 9 +10 +Total\r?\n", text);
         }
 
         [Fact]

@@ -53,7 +53,7 @@ namespace bravoDor.BusinessRules.ReportClass
             m_rptcolhead += "-".PadLeft(lineLength, '-');
 
             m_rptcolhead += string.Format("\r\n{0,-15}{1,13}{2,13}{3,13}{4,13}{5,13}{6,13}{7,13}{8,13}{9,13}{10,13}{11,15}",
-                "MHCODE", "1", "2", "3", "4", "5", "6", "7", "8", "9","13","Total");
+                "MHCODE", "1", "2", "3", "4", "5", "6", "7", "8", "9","10","Total");
             m_rptcolhead += string.Format("\r\n{0,-15}{1,13}{2,13}{3,13}{4,13}{5,13}{6,13}{7,13}{8,13}{9,13}{10,13}",
                 "DESC", "11", "12", "13", "14", "15", "16", "17", "18", "19", "20");
             m_rptcolhead += string.Format("\r\n{0,-15}{1,13}{2,13}{3,13}{4,13}{5,13}{6,13}{7,13}{8,13}{9,13}{10,13}{11,13}",
@@ -93,7 +93,7 @@ namespace bravoDor.BusinessRules.ReportClass
             m_rptcolhead1 += "-".PadLeft(lineLength, '-');
 
             m_rptcolhead1 += string.Format("\r\n{0,-14}{1,-7}{2,11}{3,13}{4,13}{5,13}{6,13}{7,13}{8,13}{9,13}{10,13}{11,13}{12,15}",
-                "MHCODE    SANO", " TrName ", "1", "2", "3", "4", "5", "6", "7", "8", "9", "13", "Total");
+                "MHCODE    SANO", " TrName ", "1", "2", "3", "4", "5", "6", "7", "8", "9", "10", "Total");
             m_rptcolhead1 += string.Format("\r\n{0,-20}{1,13}{2,13}{3,13}{4,13}{5,13}{6,13}{7,13}{8,13}{9,13}{10,13}",
                 "DESC", "11", "12", "13", "14", "15", "16", "17", "18", "19", "20");
             m_rptcolhead1 += string.Format("\r\n{0,-20}{1,13}{2,13}{3,13}{4,13}{5,13}{6,13}{7,13}{8,13}{9,13}{10,13}{11,13}",
@@ -324,7 +324,7 @@ namespace bravoDor.BusinessRules.ReportClass
         }
 
         /// <summary>
-        /// Resets the gross, credit and receipt grand arrays, the credit total and the head array
+        /// Resets the gross and receipt grand arrays, the credit total and the head array
         /// together. Each section calls it before it starts, so totals from one section do not leak
         /// into the next.
         /// </summary>
@@ -334,7 +334,6 @@ namespace bravoDor.BusinessRules.ReportClass
             for (int guc = 0; guc <= 31; guc++)
             {
                 Grdat[guc] = 0;              
-                Grcrdat[guc] = 0;
                 Mhdat[guc] = 0;
             }
             for (int guc = 0; guc <= 31; guc++)
