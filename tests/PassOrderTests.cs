@@ -353,6 +353,18 @@ namespace bravoDor.Tests
         }
 
         [Fact]
+        public void CheckList_MemoOfABookAdjustmentNamesOnlyTheUntickedItem()
+        {
+            Site site = Token("u4", "51048");
+            Site.AssertAt(site, "/audit/Adjustment.aspx");
+            Site.Post(site, "btnSave", "YesNo1", "Y", "txtCreditDPCode", "205400095AA0101", "txtAmount", "0");
+            Site.Post(site, "btnContinue", "CheckList1$dgCheckList$ctl01$chkSelection2", "on");
+            Site.Post(site, "btnConfirm", "CheckList1$dgCheckList$ctl01$chkSelection2", "on");
+            Site.AssertShows(site, "1. Bill not signed by the drawing officer");
+            Assert.DoesNotContain("2. ", site.Html);
+        }
+
+        [Fact]
         public void Pension_LooksUpThePensionerOfAPpo()
         {
             Site site = Token("u2", "51047");

@@ -135,6 +135,13 @@ INSERT INTO PayBill (TokenNo, BillMonth, BillYear, Gross, Deductions, PTax, NSDT
 INSERT INTO WagesBill (TokenNo, BillMonth, BillYear, Gross, Deductions, BillType, UserTypeId, UserID) VALUES
   (202601010051046, 10, 2026, 8500, 500, 'W', 2, 'u2');
 
+-- A book adjustment (51048) audited by Auditor1 and transferred to Auditor3 (status 5), who returns it with one objection.
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate, BillSub1) VALUES
+  (202601010051048, '0101', '205400095AA0209', '10001', '150000', 0, 1, 'u1', '', '0', 0, 5, '2026-12-01 11:20:00', 'C', '2026-12-01 12:00:00', '150100');
+INSERT INTO AdjustmentBr (TokenNo, BookAdjustment, CreditDPCode, Prev_TokenNo, Prev_Tokendt, Amount, Type, UserTypeId, UserID) VALUES
+  (202601010051048, 'Y', '205400095AA0101', '202601010050001', '01/12/2026', 0, 'A', 2, 'u2');
+
 -- A pension bill at the counter stage for Auditor1 (51047), and an October pension of PPO51903 audited earlier.
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
   BillStatus, PresentedDate, BillMode, InputDate, BillSub1) VALUES

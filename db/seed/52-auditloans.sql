@@ -5,7 +5,7 @@ INSERT IGNORE INTO BillTypeMas (BillType, BillDesc, FormCategory, FormUrl) VALUE
 INSERT INTO HbaTypeMas (HBAType, HBATypedesc) VALUES ('1', 'Construction of a new house'), ('2', 'Purchase of a ready-built house'),
   ('3', 'Enlargement of a house');
 INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES
-  ('075200', 1, 'A', 'Mortgage deed and title documents verified');
+  ('075200', 52001, 'A', 'Mortgage deed and title documents verified');
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
   BillStatus, PresentedDate, BillMode, InputDate) VALUES
   (202601010052001, '0101', '205400095AA0101', '10001', '070000', 250000, 1, 'u1', '', '0', 0, 1, '2026-12-05 10:00:00', 'C', '2026-12-05 11:00:00');
@@ -20,8 +20,8 @@ INSERT INTO MotorCarLoanTypeMas (VechicleType, VechicleDesc, LoanAmount) VALUES
 INSERT INTO LoanAdvanceLimit (LoanNatureID, MinBasic, MaxInstalments) VALUES
   ('11', 35000, 150), ('12', 15000, 60), ('13', 15000, 60), ('14', 10000, 50), ('15', 0, 20);
 INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES
-  ('075311', 1, 'A', 'Vehicle purchase invoice enclosed'),
-  ('075312', 1, 'A', 'Vehicle purchase invoice enclosed');
+  ('075311', 52001, 'A', 'Vehicle purchase invoice enclosed'),
+  ('075312', 52001, 'A', 'Vehicle purchase invoice enclosed');
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
   BillStatus, PresentedDate, BillMode, InputDate) VALUES
   (202601010052002, '0101', '205400095AA0101', '10001', '070000', 45000, 1, 'u1', '', '0', 0, 1, '2026-12-05 10:05:00', 'C', '2026-12-05 11:00:00');
@@ -48,7 +48,7 @@ INSERT INTO SpfTypeMas (spfid, spftype) VALUES ('1', 'SPF 1984'), ('2', 'SPF 200
 INSERT INTO SpfWithdrawalMas (spfid, TypeWD, WDDesc) VALUES
   ('1', 'F', 'Final withdrawal on retirement'), ('1', 'D', 'Withdrawal on death'), ('2', 'F', 'Final withdrawal on retirement'),
   ('2', 'V', 'Withdrawal on voluntary retirement');
-INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES ('055200', 1, 'A', 'SPF subscription recoveries verified');
+INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES ('055200', 52001, 'A', 'SPF subscription recoveries verified');
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
   BillStatus, PresentedDate, BillMode, InputDate) VALUES
   (202601010052006, '0101', '205400095AA0101', '10001', '050000', 35000, 1, 'u1', '', '0', 0, 1, '2026-12-05 10:25:00', 'C', '2026-12-05 11:00:00');
@@ -60,7 +60,7 @@ INSERT INTO GpfLoanNature (NatureCode, NatureDesc, Percentage) VALUES
   ('t', 'Temporary Advance', 50), ('p', 'Part Final Withdrawal', 75), ('S', 'Final Settlement', 100);
 INSERT INTO GpfLoanPurpose (PurposeCode, PurposeDesc) VALUES (1, 'Medical treatment'), (2, 'Education'), (3, 'Marriage'), (4, 'House building');
 INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES
-  ('055300', 1, 'A', 'TPF account balance verified'),
+  ('055300', 52001, 'A', 'TPF account balance verified'),
   ('050000', 107, 'S', 'Sanctioned amount exceeds the admissible amount');
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
   BillStatus, PresentedDate, BillMode, InputDate) VALUES
@@ -73,8 +73,8 @@ INSERT IGNORE INTO BillTypeMas (BillType, BillDesc, FormCategory, FormUrl) VALUE
 INSERT INTO RelationShipMas (RelationShip, RelationShipDesc) VALUES (1, 'Self'), (2, 'Spouse'), (3, 'Son'), (4, 'Daughter'), (5, 'Father'), (6, 'Mother');
 INSERT INTO ScaleMas (code, Scale) VALUES (1, 'Level 1-9'), (2, 'Level 10-16'), (3, 'Level 17 and above');
 INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES
-  ('145200', 1, 'A', 'Block year and eligibility of the family members verified'),
-  ('145300', 1, 'A', 'Tickets and journey particulars verified');
+  ('145200', 52001, 'A', 'Block year and eligibility of the family members verified'),
+  ('145300', 52001, 'A', 'Tickets and journey particulars verified');
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
   BillStatus, PresentedDate, BillMode, InputDate) VALUES
   (202601010052008, '0101', '205400095AA0101', '10001', '140000', 16000, 1, 'u1', '', '0', 0, 1, '2026-12-05 10:35:00', 'C', '2026-12-05 11:00:00'),
@@ -83,7 +83,7 @@ INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount,
 -- Medical reimbursement.
 INSERT IGNORE INTO BillTypeMas (BillType, BillDesc, FormCategory, FormUrl) VALUES
   ('115200', 'Medical Reimbursement', 2, '../audit/MedicalBill.aspx');
-INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES ('115200', 1, 'A', 'Essentiality certificate and bills enclosed');
+INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES ('115200', 52001, 'A', 'Essentiality certificate and bills enclosed');
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
   BillStatus, PresentedDate, BillMode, InputDate) VALUES
   (202601010052010, '0101', '205400095AA0101', '10001', '110000', 9000, 1, 'u1', '', '0', 0, 1, '2026-12-05 10:45:00', 'C', '2026-12-05 11:00:00');
@@ -92,12 +92,12 @@ INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount,
 INSERT IGNORE INTO BillTypeMas (BillType, BillDesc, FormCategory, FormUrl) VALUES
   ('145400', 'Tour Advance', 2, '../audit/TourAdvance.aspx'),
   ('145500', 'Tour Advance Adjustment', 2, '../audit/TourAdvanceSet.aspx');
-INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES ('145400', 1, 'A', 'Tour programme approved by the controlling officer');
+INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES ('145400', 52001, 'A', 'Tour programme approved by the controlling officer');
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
   BillStatus, PresentedDate, BillMode, InputDate) VALUES
   (202601010052011, '0101', '205400095AA0101', '10001', '140000', 7000, 1, 'u1', '', '0', 0, 1, '2026-12-05 10:50:00', 'C', '2026-12-05 11:00:00'),
   (202601010052012, '0101', '205400095AA0101', '10001', '140000', 3500, 1, 'u1', '', '0', 0, 1, '2026-12-05 10:55:00', 'C', '2026-12-05 11:00:00');
-INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES ('145500', 1, 'A', 'Recovery of the unspent advance credited');
+INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES ('145500', 52001, 'A', 'Recovery of the unspent advance credited');
 
 -- Office telephone bills: the DO's connection with its call and amount limits.
 INSERT IGNORE INTO BillTypeMas (BillType, BillDesc, FormCategory, FormUrl) VALUES
@@ -105,7 +105,7 @@ INSERT IGNORE INTO BillTypeMas (BillType, BillDesc, FormCategory, FormUrl) VALUE
 INSERT INTO TelephoneMas (DOCode, OfficeCode, TOCode, OfficeName, TelephoneNo, MaxCalls, MaxAmount, Group_Ind, Resi_Office_Cell, No_of_telephones) VALUES
   ('10001', '52001', '0101', 'Treasury Office', '0445200101', 500, 2000, 'I', 'O', 1);
 INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES
-  ('115300', 1, 'A', 'Telephone bill and call details enclosed'),
+  ('115300', 52001, 'A', 'Telephone bill and call details enclosed'),
   ('110000', 200, 'S', 'Sub-vouchers do not make up the bill amount'),
   ('110000', 202, 'S', 'Sub-vouchers not enclosed for a bill above Rs.1000');
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
@@ -117,7 +117,7 @@ INSERT IGNORE INTO BillTypeMas (BillType, BillDesc, FormCategory, FormUrl) VALUE
   ('115400', 'Water Charges', 2, '../audit/Water.aspx');
 INSERT INTO WaterMas (DoCode, OfficeCode, MeterNo, TOCode, OfficeName, dept) VALUES
   ('10001', '52002', 'WM52001', '0101', 'Treasury Office', '5201'), ('10001', '52002', 'WM52002', '0101', 'Treasury Office', '5201');
-INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES ('115400', 1, 'A', 'Water board demand notice enclosed');
+INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES ('115400', 52001, 'A', 'Water board demand notice enclosed');
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
   BillStatus, PresentedDate, BillMode, InputDate) VALUES
   (202601010052014, '0101', '205400095AA0101', '10001', '110000', 1800, 1, 'u1', '', '0', 0, 1, '2026-12-05 11:05:00', 'C', '2026-12-05 11:30:00');
@@ -128,7 +128,7 @@ INSERT IGNORE INTO BillTypeMas (BillType, BillDesc, FormCategory, FormUrl) VALUE
 INSERT INTO BuildingRentMas (DOCode, OfficeCode, TOCode, OfficeName, Sqft, Rent, It, PeriodFrom, PeriodTo) VALUES
   ('10001', '52003', '0101', 'Treasury Office', 1200, 8000, 0, '01/04/2026', '31/03/2027');
 INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES
-  ('115500', 1, 'A', 'Rent reasonableness certificate enclosed'),
+  ('115500', 52001, 'A', 'Rent reasonableness certificate enclosed'),
   ('110000', 201, 'S', 'Bill amount exceeds the rent due for the period');
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
   BillStatus, PresentedDate, BillMode, InputDate) VALUES
@@ -138,7 +138,7 @@ INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount,
 INSERT IGNORE INTO BillTypeMas (BillType, BillDesc, FormCategory, FormUrl) VALUES
   ('115600', 'Permanent Advance', 2, '../audit/Per_advance.aspx');
 INSERT INTO DPCodeMas (docode, dpcode, BillType, TOCode) VALUES ('10001', '205400095AA1601', 'C', '0101');
-INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES ('115600', 1, 'A', 'Sanction of the permanent advance enclosed');
+INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES ('115600', 52001, 'A', 'Sanction of the permanent advance enclosed');
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
   BillStatus, PresentedDate, BillMode, InputDate) VALUES
   (202601010052016, '0101', '205400095AA1601', '10001', '110000', 5000, 1, 'u1', '', '0', 0, 1, '2026-12-05 11:15:00', 'C', '2026-12-05 11:30:00');
