@@ -232,7 +232,11 @@ namespace bravoDor.Tests
         // page, opens the sub-category's form and saves it: the bill's check list is shown. Returns the token.
         static string SubmitOnline(string user, string doCode, params string[] bill)
         {
-            Site site = Site.As(user);
+            return SubmitOnline(Site.As(user), doCode, bill);
+        }
+
+        static string SubmitOnline(Site site, string doCode, params string[] bill)
+        {
             Post(site, "txtDOCode", null, "cboBillType", bill[0], "txtDOCode", doCode, "CboEcs", "0");
             Post(site, null, "btnSave", "cboBillType", bill[0], "txtDOCode", doCode, "cboDrawingOfficer", doCode, "txtDPCode", bill[1],
                 "cbodpcode", bill[1].Substring(0, 11), "drpsubdpcode", bill[1].Substring(11), "CboEcs", "0", "txtBillAmount", bill[2]);
@@ -287,6 +291,23 @@ namespace bravoDor.Tests
             sto.Get("/OnlineUser/OnlineUserDefault.aspx");
             Post(sto, null, "ibtnTokenGo", "txtTokenNo", "202640010099999");
             Assert.Equal("Incorrect Token Number", sto.TextOf("lblMessage"));
+        }
+
+        // Issue 39: after a bill's slip the online user returns to OnlineMain and, in the same session, submits a second bill
+        // of the same sub-category: its form opens too; the printed slip carries the token as the slip on screen does.
+        [Fact]
+        public void OnlineBill_SecondBillInOneSessionOpensItsForm()
+        {
+            Site site = Site.As("u12");
+            foreach (string[] pay in new[] { new[] { "12400", "13000", "600" }, new[] { "6300", "7000", "700" } })
+            {
+                string token = SubmitOnline(site, "40027", "100000", "205400095AA0101", pay[0], "100200", "MonthCombo1$cboMonth", "November",
+                    "txtGross", pay[1], "txtDeductions", pay[2]);
+                Post(site, null, "btnContinue", Ticked(site, "chkonlineSelection"));
+                Assert.Matches("Token Number\\s+" + token.Substring(4), site.TextOf("Label1"));
+                Assert.Contains("TokenNo:-" + token.Substring(4) + "**", site.TextOf("lblprttext"));
+                site.Get("/OnlineUser/OnlineMain.aspx");
+            }
         }
 
         // Online counter: a token that is not a pending online bill is refused.

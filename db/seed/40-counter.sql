@@ -68,3 +68,5 @@ INSERT INTO DPCodeMas (docode, dpcode, BillType, TOCode) VALUES
 INSERT INTO DoAllotmentMas (Docode, Dpcode, Fin_year, TOCode, Amt_sanc, Quarter1, Quarter2, Quarter3, Quarter4, Revised, Fma, BillType, Addl_allot) VALUES
   ('40027', '205400095AA0101', '2026-2027', '0101', 400000, 100000, 100000, 100000, 100000, 0, 0, '100000', 0),
   ('40027', '205400095AA0209', '2026-2027', '0101', 400000, 100000, 100000, 100000, 100000, 0, 0, '110000', 0);
+-- The two statuses an online bill passes before the counter receives it (1): waiting for its check list, then at the online counter.
+INSERT IGNORE INTO BillStatusMas (BillStatus, BillStatusDesc) VALUES (0, 'Waiting at the Online Counter'), (99, 'Waiting for the Check List');

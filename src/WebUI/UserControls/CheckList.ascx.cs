@@ -1155,7 +1155,7 @@ namespace bravoDor.WebUI.UserControls
 			StringBuilder sbid=new StringBuilder();
 			string temp1,temp2,temp3,temp4;
 			temp1=((string)Session["gOffice"]).Trim();
-			temp2="TokenNo:-"+	mTokenNo.Substring(4,7);
+			temp2="TokenNo:-"+	mTokenNo.Substring(4,11);
 			temp3="Bill Submitted Date:-"+System.DateTime.Now.ToString("dd-MMM-yyyy");
 			temp4="Rs."+Session["billamt"];
 			sbid.Append(string.Format("\n{0,-25}","Acknowledgement Slip"));

@@ -184,6 +184,7 @@ namespace bravoDor.WebUI.audit
         {
             System.Data.SqlClient.SqlDataReader rsTemp = null;
             Session["Tokenno"] = "";
+            Session["tempbillsub1"] = null;
             try
             {
                 
