@@ -490,7 +490,6 @@ namespace bravoDor.BusinessRules
                         }
                         else
                         {
-                            strMessage = "";
                             string sbdc = "";
                             // For nature U, receipts under heads 7610, 7615 and 8658 get only the
                             // receipt sub-account; every other head also has its SRSA number
@@ -512,7 +511,6 @@ namespace bravoDor.BusinessRules
                                 }
                             }
                             commonDB.UpdateReceiptSubAccountNo(Convert.ToInt64(dtr["ChallanNo"].ToString()), strdpcode);
-                            strdpcode = "";
                         }
 
                         if (BFX && strdpcode != "")
@@ -520,6 +518,7 @@ namespace bravoDor.BusinessRules
                             commonDB.UpdateSubAccountNoForFX(Convert.ToInt64(dtr["ChallanNo"].ToString()), strdpcode);
                             BFX = false;
                         }
+                        strdpcode = "";
 
                         if (BFX && strdpcode == "")
                         {
@@ -1998,7 +1997,6 @@ namespace bravoDor.BusinessRules
                         }
                         else
                         {
-                            strMessage = "";
                             string sbdc = "";
                             if (dtr["Nature"].ToString().ToUpper() == "U")
                             {
@@ -2017,7 +2015,6 @@ namespace bravoDor.BusinessRules
                                 }
                             }
                             commonDB.UpdateReceiptSubAccountNoAM(Convert.ToInt64(dtr["ChallanNo"].ToString()), strdpcode);
-                            strdpcode = "";
                         }
 
                         if (BFX && strdpcode != "")
@@ -2025,6 +2022,7 @@ namespace bravoDor.BusinessRules
                             commonDB.UpdateSubAccountNoForFXAM(Convert.ToInt64(dtr["ChallanNo"].ToString()), strdpcode);
                             BFX = false;
                         }
+                        strdpcode = "";
 
                         if (BFX && strdpcode == "")
                         {
@@ -2124,7 +2122,7 @@ namespace bravoDor.BusinessRules
                             case "S":
                             case "Q":
                                 spdc4 = SubAccountNumberForSOQAM(dtr["TokenNo"].ToString(), dtr["DPCode"].ToString(), dtr["Nature"].ToString());
-                                strdpcode = SubAccountNumber(spdc4);
+                                strdpcode = SubAccountNumberAM(spdc4);
                                 spdc4 = SubAccountNumberForSOQIIAM(dtr["TokenNo"].ToString(), dtr["DPCode"].ToString(), dtr["Nature"].ToString());
                                 strsrsano = SubAccountNumberAM(spdc4);
                                 BSOQ = true;
