@@ -262,6 +262,7 @@ namespace bravoDor.BusinessRules
         /// </summary>
         public bool CheckBudgetAmount(string DOCode, string DPCode, DateTime billdate, double billAmount, string TOCode)
         {
+            SqlDataReader dr = null;
             try
             {
                 int billmonth;
@@ -273,10 +274,9 @@ namespace bravoDor.BusinessRules
                 double paymentsum, addamt;
                 paymentsum = 0;
                 addamt = 0;
-                SqlDataReader dr;
                 dr = counter.GetBudgetAmount(DOCode, DPCode, billdate, TOCode);
-                // Only the first row of the budget reader is read, and the reader is never closed
-                // here.
+                // Only the first row of the budget reader is read; the reader is closed in the
+                // finally block below.
                 if (dr.Read())
                 {
                     // Columns 8 to 11 hold one amount per quarter, and that quarter's amount is
@@ -352,11 +352,16 @@ namespace bravoDor.BusinessRules
             {
                 throw new Exception(ex.Message, ex);
             }
+            finally
+            {
+                if (dr != null) dr.Close();
+            }
 
         }
         //checking budget for a particular token on update
         public bool CheckBudgetAmount1(string DOCode, string DPCode, DateTime billdate, double billAmount, long tokenno, string TOCode)
         {
+            SqlDataReader dr = null;
             try
             {
                 int billmonth;
@@ -366,7 +371,6 @@ namespace bravoDor.BusinessRules
                 double paymentsum, addamt;
                 paymentsum = 0;
                 addamt = 0;
-                SqlDataReader dr;
                 dr = counter.GetBudgetAmount(DOCode, DPCode, billdate, TOCode);
                 if (dr.Read())
                 {
@@ -410,6 +414,10 @@ namespace bravoDor.BusinessRules
             catch (Exception ex)
             {
                 throw new Exception(ex.Message, ex);
+            }
+            finally
+            {
+                if (dr != null) dr.Close();
             }
 
         }
