@@ -1541,7 +1541,10 @@ namespace bravoDor.BusinessRules
                         }
                         strrpttext.Append("\r\n\t");
                         strrpttext.Append("-".PadLeft(70, '-'));
-                        // Only the grand total is written after the loop. It is the sum of every
+                        strrpttext.Append(string.Format("\r\n\t{0,30}{1,20}", "Total Bill Amount", string.Format("{0:#,###}", DoTotal)));
+                        strrpttext.Append("\r\n\t");
+                        strrpttext.Append("-".PadLeft(70, '-'));
+                        // The last office's total and then the grand total are written after the loop. The grand total is the sum of every
                         // row, for example rows of 500 and 1500 under two offices give "2,000".
                         strrpttext.Append(string.Format("\r\n\t{0,30}{1,20}", "Grand ECS Net", string.Format("{0:#,###}", GDoTotal)));
                         strrpttext.Append("\r\n\t");
