@@ -245,7 +245,7 @@ namespace bravoDor.BusinessRules.PreAuditReportBZ
         private void GenerateReportUnit(string fromdate,string todate,int flag,string TOCode)
         {
             // i points at the row of the previous BAS group. When the current row's BAS differs, a
-            // group break prints and i advances by one. Rows should arrive sorted by BAS for this
+            // group break prints and i moves to that row. Rows should arrive sorted by BAS for this
             // to group correctly.
             int i = 0;
             bool print = true;
@@ -273,7 +273,7 @@ namespace bravoDor.BusinessRules.PreAuditReportBZ
                                     
                                     strrpttext.Append(string.Format("\r\n{0,-20}{1,-10}{2,-10}{3,-18}{4,-18}{5,-16}{6,-10}{7,-10}{8,-10}", drdispCR["TokenNo"], drdispCR["DOCode"], drdispCR["BillType"], drdispCR["PresentedDate"], drdispCR["PassedDate"],
                                        drdispCR["BillAmount"], drdispCR["Ecs"], drdispCR["BAS"], drdispCR["unit"]));
-                                    i++;
+                                    i = dtrptCR.Rows.IndexOf(drdispCR);
                                 }
                                 else
                                 {
@@ -282,9 +282,8 @@ namespace bravoDor.BusinessRules.PreAuditReportBZ
                                     strrpttext.Append(string.Format("\r\n{0,-20}{1,-10}{2,-10}{3,-18}{4,-18}{5,-16}{6,-10}{7,-10}{8,-10}", drdispCR["TokenNo"], drdispCR["DOCode"], drdispCR["BillType"], drdispCR["PresentedDate"], drdispCR["PassedDate"],
                                        drdispCR["BillAmount"], drdispCR["Ecs"], drdispCR["BAS"], drdispCR["unit"]));
                                 } 
-                               // In this method i is advanced only in the first-page branch, so
-                               // later BAS changes in the else branch repeat the group header for
-                               // every row until i catches up on a new page.
+                               // The else branch moves i to the current row when it prints a group
+                               // header, so the following rows of that group compare equal.
                                lineCount++;
                                 print = false;
                            
@@ -309,6 +308,7 @@ namespace bravoDor.BusinessRules.PreAuditReportBZ
                                 drdispCR["TokenNo"], drdispCR["DOCode"], drdispCR["BillType"], drdispCR["PresentedDate"],
                                 drdispCR["PassedDate"], drdispCR["BillAmount"], drdispCR["Ecs"], drdispCR["BAS"], drdispCR["unit"]));
 
+                                i = dtrptCR.Rows.IndexOf(drdispCR);
                                 lineCount++;
                                 // The closing rule is written just before the page-head branch
                                 // fires on the next row.
@@ -378,7 +378,7 @@ namespace bravoDor.BusinessRules.PreAuditReportBZ
                                 strrpttext.Append(string.Format("\r\n{0,-20}{1,-10}{2,-10}{3,-18}{4,-10}{5,-16}", drdispCR["TokenNo"], drdispCR["DOCode"], 
                                     drdispCR["BillType"], drdispCR["PresentedDate"], drdispCR["BillAmount"],
                                      drdispCR["Ecs"]));
-                                i++;
+                                i = dtrptCR.Rows.IndexOf(drdispCR);
                                 
                             }
                             else
@@ -410,10 +410,9 @@ namespace bravoDor.BusinessRules.PreAuditReportBZ
                             strrpttext.Append(string.Format("\r\n{0,-20}{1,-10}{2,-10}{3,-18}{4,-10}{5,-10}", drdispCR["TokenNo"], drdispCR["DOCode"],
                                 drdispCR["BillType"], drdispCR["PresentedDate"], drdispCR["BillAmount"],
                                 drdispCR["Ecs"]));
-                            // i moves one row forward per group change. With sorted rows and
-                            // single-step changes it tracks the previous group's row, but it lags
-                            // when several rows share a BAS value.
-                            i++;
+                            // i moves to the current row on each group change, so the following
+                            // rows of that group compare equal.
+                            i = dtrptCR.Rows.IndexOf(drdispCR);
                             lineCount++;
                             if (lineCount == 60)
                             {
