@@ -34,6 +34,7 @@ namespace bravoDor.BusinessRules.PreAuditReportBZ
         private int lineLength = 125;
         private System.Text.StringBuilder strrpttext = new System.Text.StringBuilder();
         private DataTable dtrptCR;
+        private string m_reportDate;
 
         # endregion PROPERTY DCLARAIONS
         
@@ -103,6 +104,8 @@ namespace bravoDor.BusinessRules.PreAuditReportBZ
 
                 _objcommon = new clsFillDropDownList();           
               dtrptCR = _objcommon.GetDailyTokenDetails(date);
+              // date comes month first (mm/dd/yyyy); the heading shows it day first, as typed.
+              m_reportDate = date.Length == 10 ? date.Substring(3, 3) + date.Substring(0, 3) + date.Substring(6) : date;
 
               GenerateReport();
                       
@@ -136,9 +139,8 @@ namespace bravoDor.BusinessRules.PreAuditReportBZ
                             
                                 NewPageHead();
                                 strrpttext.Append(string.Format("\r\n\t\t\t\t\t\t\t\t\t\t{0,-10}{1,-10}", "Date:", System.DateTime.Today.ToString()));
-                                // This heading text is fixed and does not follow the date
-                                // argument.
-                                strrpttext.Append(string.Format("\r\n\t{0,-20}", "Report Generate For MARCH-2010"));	
+                                // This heading text follows the date argument as passed.
+                                strrpttext.Append(string.Format("\r\n\t{0,-20}", "Report Generate For " + m_reportDate));	
                                 strrpttext.Append(m_rptcolhead);
                                 strrpttext.Append("\r\n\t" + "-".PadLeft(lineLength, '-'));
 
