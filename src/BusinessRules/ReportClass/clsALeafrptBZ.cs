@@ -184,7 +184,7 @@ namespace bravoDor.BusinessRules.ReportClass
 
             // A change of lcno marks the end of a voucher, so the previous voucher's line is
             // written before this row is added.
-            if (lcno != dtrow["lcno"].ToString())
+            if (lcno != dtrow["lcno"].ToString().Trim())
             {
               FindP4tot(lcno);
               disptot(lcno, trdate, vrno, strtocode);
@@ -236,6 +236,7 @@ namespace bravoDor.BusinessRules.ReportClass
           }
           // After the last row, the final voucher, sub-head and major-head totals are still
           // pending and are flushed in this order before the grand total.
+          FindP4tot(lcno);
           disptot(lcno, trdate, vrno, strtocode);
           Disp11digitTot(sdpcode);
           DispMhTot();
