@@ -711,7 +711,8 @@ namespace bravoDor.BusinessRules.ReportClass
                     }
                     }
                 }
-                FetchandPrintAMDataAbstract(TOCode);
+                if (tempmhcode != null)
+                    FetchandPrintAMDataAbstract(TOCode);
 
 
               
@@ -823,6 +824,12 @@ namespace bravoDor.BusinessRules.ReportClass
                         }
                     }
                 }
+                if (tempmhcode != null)
+                    FetchandPrintAMDataAbstract(TOCode);
+                alnonplanamt -= alnpldeduction;
+                alnpldeduction = 0;
+                alplanamt -= alpldeduction;
+                alpldeduction = 0;
                 // Unlike part 1, no page-break check happens before this line.
                 if (alnet != 0)
                 {
@@ -1225,8 +1232,8 @@ namespace bravoDor.BusinessRules.ReportClass
 
 
                         desc = dr["dpcode"].ToString().Substring(11, 4) + " " + clsReportUtil.GetPayBreakupdescription(dr["dpcode"].ToString().Substring(0, 3), dr["nature"].ToString());
-                        // Both branches put the amount in non-plan, so an AM row never adds to the
-                        // plan column. Convert.ToInt64 rounds the amount to a whole number.
+                        // Below "J" the amount goes to non-plan, and "J" or above goes to plan.
+                        // Convert.ToInt64 rounds the amount to a whole number.
                         if (dr["dpcode"].ToString().Substring(9, 1).CompareTo("J") < 0)
                         {
                             amt4 = Convert.ToInt64(dr["amt"]);
@@ -1234,8 +1241,8 @@ namespace bravoDor.BusinessRules.ReportClass
                         }
                         else
                         {
-                            amt4 = Convert.ToInt64(dr["amt"]);
-                            amt3 = 0;
+                            amt3 = Convert.ToInt64(dr["amt"]);
+                            amt4 = 0;
 
                         }
                         strrpttext.Append(string.Format("\r\n{0,-16}{1,14}{2,14}{3,14}{4,14}", desc,
@@ -1346,8 +1353,8 @@ namespace bravoDor.BusinessRules.ReportClass
             {
                 foreach (DataRow dr in dtAcct1.Rows)
                 {
-                    // As in the printing version, every AM amount falls in non-plan whatever the
-                    // head character.
+                    // As in the printing version, a head character below "J" gives non-plan,
+                    // and "J" or above gives plan.
                     if (dr["dpcode"].ToString().Substring(9, 1).CompareTo("J") < 0)
                     {
                         amt4 = Convert.ToInt64(dr["amt"]);
@@ -1355,8 +1362,8 @@ namespace bravoDor.BusinessRules.ReportClass
                     }
                     else
                     {
-                        amt4 = Convert.ToInt64(dr["amt"]);
-                        amt3 = 0;
+                        amt3 = Convert.ToInt64(dr["amt"]);
+                        amt4 = 0;
                     }
                     if (dr["amsign"].ToString() == "+")
                     {
