@@ -200,6 +200,7 @@ namespace bravoDor.BusinessRules.ReportClass
                     {
                         printdata(TOCode);
                     }
+                    string rowmhcode = drAList["p1dpcode"] == DBNull.Value ? tempmhcode : drAList["p1dpcode"].ToString().Substring(0, 4);
                     if (tempmhcode != null )
                     {
                         if (clsReportUtil.PAODTOFlag(TOCode))
@@ -208,7 +209,7 @@ namespace bravoDor.BusinessRules.ReportClass
                             // A sub-treasury total is printed when either the sub-treasury or the
                             // major head changes. This means a major head change also closes the
                             // current sub-treasury block.
-                            if (drAList["STOCode"].ToString() != tempstocode || drAList["p1dpcode"].ToString().Substring(0, 4) != tempmhcode)
+                            if (drAList["STOCode"].ToString() != tempstocode || rowmhcode != tempmhcode)
                             {
                                 pageeject(tempmhcode,TOCode);
                                 printSTOTotal();
@@ -216,7 +217,7 @@ namespace bravoDor.BusinessRules.ReportClass
                         }
                         // The major head is the first four characters of p1dpcode, so p1dpcode
                         // must be at least four characters long here.
-                        if (drAList["p1dpcode"].ToString().Substring(0, 4) != tempmhcode )
+                        if (rowmhcode != tempmhcode )
                         {
                             pageeject(tempmhcode,TOCode);
                             printmhtotal();
