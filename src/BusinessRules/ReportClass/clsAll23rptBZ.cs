@@ -422,8 +422,8 @@ namespace bravoDor.BusinessRules.ReportClass
                 {
                     foreach (DataRow _dtrow in dtbleaf.Rows)
                     {
-                        // Once past 60 lines, this branch runs on every following row, because
-                        // lineCount is only ever increased and never reset in this method.
+                        // Once past 60 lines, a new page starts here and the heading block below
+                        // resets lineCount for that page.
                         if (lineCount > 60L)
                         {
                             strrpttext.Append(clsReportUtil.PageBreak());
@@ -432,10 +432,13 @@ namespace bravoDor.BusinessRules.ReportClass
                         {
                             dpcode = _dtrow["DPCode"].ToString().Trim();
                             des = _dtrow["Desc1"].ToString().Trim();
+                            if (newflag)
+                            {
+                                lcno = _dtrow["lcno"].ToString().Trim();
+                                pcode = _dtrow["pgroup"].ToString().Trim();
+                            }
                             newflag = false;
-                            lineCount = lineCount + 10L;
-                            lcno = _dtrow["lcno"].ToString().Trim();
-                            pcode = _dtrow["pgroup"].ToString().Trim();
+                            lineCount = ((lineCount > 60L) ? 8L : lineCount) + 10L;
                             string Date = _dtrow["Date"].ToString().Trim();
                             string vrno = _dtrow["Vrno"].ToString().Trim();
                             string todcode = _dtrow["Tocode"].ToString().Trim();
