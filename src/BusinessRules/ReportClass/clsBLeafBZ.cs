@@ -203,7 +203,7 @@ namespace bravoDor.BusinessRules.ReportClass
                 strrpttext.Append("\r\n");
                 if (dtbleaf.Rows.Count > 0)
                 {
-                    foreach (DataRow dtrow in dtbleaf.Rows)
+                    foreach (DataRow dtrow in dtbleaf.Select("", "DPCode, TokenNo"))
                     {
                         printed = "N";
                         dpc1 = dtrow["DPCode"].ToString().Trim();
@@ -691,7 +691,7 @@ namespace bravoDor.BusinessRules.ReportClass
                         {
                             return;
                         }
-                        dpcpart1 = drow["p2dpcode"].ToString().Substring(11, 3);
+                        dpcpart1 = drow["p4dpcode"].ToString().Substring(11, 3);
 
                         if (dpcpart1 == "040")
                         {
