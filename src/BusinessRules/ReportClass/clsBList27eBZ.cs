@@ -208,6 +208,10 @@ namespace bravoDor.BusinessRules.ReportClass
                         }
                         ReportColumnHeading(TOCode);
                     }
+                    if (clsReportUtil.PAODTOFlag(TOCode))
+                    {
+                        stoname = clsReportUtil.GetSubTreasuryName(dr["STOCode"].ToString());
+                    }
                     // tempmhcode is null before the first row, so no total is written ahead of any
                     // data.
                     if (tempmhcode != null)
