@@ -567,9 +567,10 @@ namespace bravoDor.BusinessRules.ReportClass
 					stofa = stofa + faval;
 					mhfa = mhfa + faval;
 					grfa = grfa + faval;
-					// The credit amount is added to the DDO, major-head and grand sums, but stocr
-					// is never incremented in this method.
+					// The credit amount is added to the DDO, sub-treasury, major-head and grand
+					// sums.
 					ddostocr = ddostocr + crval;
+					stocr = stocr + crval;
 
 					mhcr = mhcr + crval;
 					grcr = grcr + crval;
@@ -1428,6 +1429,7 @@ namespace bravoDor.BusinessRules.ReportClass
 				// ReportText is not set.
 				printdototal(tempdocode, TOCode);
 				printabst27D1(tempsubcode1, fromdate, todate, tempmhcode.Substring(0, 11), tempdocode1);
+				printmhtotal27D1(tempmhcode);
 				printmhtotal27D11(tempmhcode);
 				strrpttext.Append("\r\n" + '-'.ToString().PadLeft(80, '-'));
 				strrpttext.Append(clsReportUtil.PageBreak());
