@@ -368,7 +368,7 @@ namespace bravoDor.BusinessRules.ReportClass
                     }
                     tokenno = dr["Tokenno"].ToString();
                     date1 = dr["date1"].ToString();
-                    if (dr["gpf_ppo"].ToString() == null)
+                    if (dr.IsNull("gpf_ppo"))
                     {
                         ppono = clsReportUtil.GetDODescription(dr["docode"].ToString(), tokenno.Substring(4, 4));
                     }
@@ -384,6 +384,8 @@ namespace bravoDor.BusinessRules.ReportClass
                     dtrefp3 = objBlistDB.GetDataforBList27b_2(System.Convert.ToInt64(tokenno));
                     int len = dtrefp3.Rows.Count;
                     deduction = 0;
+                    Array.Clear(sub, 0, sub.Length);
+                    Array.Clear(subamt, 0, subamt.Length);
                     foreach(DataRow dr1 in dtrefp3.Rows)
                     {
                         sub[System.Convert.ToInt32(dr1["order1"].ToString())] = dr1["subject"].ToString();
@@ -413,17 +415,16 @@ namespace bravoDor.BusinessRules.ReportClass
                     strrpttext.Append(string.Format("\r\n{0,-5}{1,-12}{2,-17}", "", "", dr["voucherno"].ToString()));
                     lineCount++;
 
-                    // Walks slots 1 to len, which assumes the order1 values run from 1 up to the
-                    // number of deduction rows. A line is counted even when a zero item is
-                    // skipped.
-                    for (int k = 1; k <= len; k++)
+                    // Walks every slot, which were cleared before this voucher's deductions were
+                    // placed. A line is counted only when an item is printed.
+                    for (int k = 0; k < sub.Length; k++)
                     {
 
                         if (subamt[k] != 0)
                         {
                             strrpttext.Append(string.Format("\r\n{0,74}{1,12}", sub[k], string.Format("{0:####}", subamt[k])));
+                            lineCount++;
                         }
-                        lineCount++;
                     }
                     if (mcrr != 0)
                     {
