@@ -128,7 +128,8 @@ namespace bravoDor.BusinessRules.ReportClass
                 strrpttext.Append("-".PadLeft(lineLength, '-'));
                 // "####" drops decimals, and a zero amount prints as an empty string rather than
                 // "0".
-                strrpttext.Append(string.Format("\r\n{0,-35}{1,22}", "DO Code:(" + tempdocode.ToString() + ")" + clsReportUtil.GetDODescription(tempdocode.ToString(), tempstocode), string.Format("{0:####}", doamt)));
+                if (tempdocode != null)
+                    strrpttext.Append(string.Format("\r\n{0,-35}{1,22}", "DO Code:(" + tempdocode.ToString() + ")" + clsReportUtil.GetDODescription(tempdocode.ToString(), tempstocode), string.Format("{0:####}", doamt)));
                 strrpttext.Append("\r\n");
                 strrpttext.Append("-".PadLeft(lineLength, '-'));
                 strrpttext.Append(string.Format("\r\n{0,-25}{1,4}{2,5}", "Total Number of Vouchers:", "", dcnt));
@@ -378,9 +379,10 @@ namespace bravoDor.BusinessRules.ReportClass
                             lineCount = 0d;
                             strrpttext.Append("\r\n\t" + m_rptcolhead1);
                             // Seeds prevDpCode so the first row never triggers an empty "MH Total"
-                            // line. This also runs after each page break, but it is then
-                            // overwritten by the current row's code, so no subtotal is lost.
-                            prevDpCode = row["DPCode"].ToString().Trim();
+                            // line. After a page break the previous row's code is kept, so no
+                            // subtotal is lost.
+                            if (isFirst)
+                                prevDpCode = row["DPCode"].ToString().Trim();
                             doDescription = row["docode"].ToString().Trim();
                             isFirst = false;
                             lineCount += 3d;
