@@ -159,6 +159,7 @@ namespace bravoDor.BusinessRules.ReportClass
                         if (dr["mhcode"].ToString() != tempmhcode)
                         {
                             lineCount = 0;
+                            pageNo++;
                             GetMHTotal();
                             strrpttext.Append(m_rptcolmhamt);
                             mhamt = 0;
@@ -198,7 +199,7 @@ namespace bravoDor.BusinessRules.ReportClass
         void ReportColumnHeading(string mhcode,string TOCode)
         {
             strrpttext.Append("\r\n");
-            strrpttext.Append(string.Format("\r\n\t{0,-70}{1,20}{2,5}", m_title, "Page No.", pageNo++));
+            strrpttext.Append(string.Format("\r\n\t{0,-70}{1,20}{2,5}", m_title, "Page No.", pageNo));
             strrpttext.Append(string.Format("\r\n\t{0,60}", m_subtitle));
             strrpttext.Append("\r\n");
             m_rptcolhead = "\r\n\tDistrict: " + clsReportUtil.GetOfficeName(TOCode);
