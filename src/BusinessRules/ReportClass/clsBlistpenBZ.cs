@@ -164,7 +164,7 @@ namespace bravoDor.BusinessRules.ReportClass
                             // A new sub-treasury or a new account head both close the current
                             // sub-treasury subtotal. The subtotal is reset to zero after it
                             // prints.
-                            if ((dr["STOCode"].ToString() != tempstocode || dr["p2dpcode"].ToString().Substring(0, 11) != tempmhcode))
+                            if ((dr["STOCode"].ToString() != tempstocode || dr["p2dpcode"].ToString().Length >= 11 && dr["p2dpcode"].ToString().Substring(0, 11) != tempmhcode))
                                 {
                                    if (lineCount > 60)
                                     {
@@ -179,7 +179,7 @@ namespace bravoDor.BusinessRules.ReportClass
                                         lineCount+=2; stamt = 0;}}}
                         // Only a change in account head closes the head total, so several
                         // sub-treasury subtotals can sit inside one head total.
-                        if (dr["p2dpcode"].ToString().Substring(0, 11) != tempmhcode)
+                        if (dr["p2dpcode"].ToString().Length >= 11 && dr["p2dpcode"].ToString().Substring(0, 11) != tempmhcode)
                         {   if (lineCount > 60)
                             {
                                 lineCount = 0;
@@ -227,7 +227,7 @@ namespace bravoDor.BusinessRules.ReportClass
                             if (dr["Nature"].ToString() == "S") //Aid Account
                             {
                                 strrpttext.Append(string.Format("\r\n{0,-12}{1,-17}{2,-10}{3,-27}{4,-12}{5,12}{6,5}", dr["date1"].ToString(), dr["Tokenno"].ToString(), dr["voucherno"].ToString(),
-                                        clsReportUtil.GetDODescription(dr["docode"].ToString(), dr["Tokenno"].ToString().Substring(4, 4)), dr["gpf_ppo"].ToString(), string.Format("{0:####.##}", Convert.ToInt32(dr["amt"])), stoname));
+                                        clsReportUtil.GetDODescription(dr["docode"].ToString(), dr["Tokenno"].ToString().Substring(4, 4)), dr["gpf_ppo"].ToString(), string.Format("{0:####.##}", Convert.ToDouble(dr["amt"])), stoname));
                                 lineCount += 1;
                                 mhamt = mhamt + Convert.ToDouble(dr["amt"]);
                                 stamt = stamt + Convert.ToDouble(dr["amt"]);
