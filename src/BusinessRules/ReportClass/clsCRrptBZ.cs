@@ -186,7 +186,7 @@ namespace bravoDor.BusinessRules.ReportClass
                         // An lcno change within the same head flushes the running token total. If
                         // the last three characters of the code also change, the CR/FA subtotal is
                         // flushed as well.
-                        if (lcno != dtrow["lcno"].ToString() && (cpdpcode.Substring(0, 11) == dtrow["dpcode"].ToString().Substring(0, 11)))
+                        if (lcno != dtrow["lcno"].ToString().Trim() && (cpdpcode.Substring(0, 11) == dtrow["dpcode"].ToString().Substring(0, 11)))
                         {
                             // disptot is given the previous row's values, because the fields are
                             // updated only after Findpaytot.
@@ -409,9 +409,9 @@ namespace bravoDor.BusinessRules.ReportClass
                         }
                         // Only "-" subtracts. Any other amsign adds.
                         if (dtrow["amsign"].ToString() == "-")
-                            MheadTotal -= Convert.ToDouble(dtrow["Amount"]);
+                            MheadTotal -= Convert.IsDBNull(dtrow["Amount"]) ? 0 : Convert.ToDouble(dtrow["Amount"]);
                         else
-                            MheadTotal += Convert.ToDouble(dtrow["Amount"]);
+                            MheadTotal += Convert.IsDBNull(dtrow["Amount"]) ? 0 : Convert.ToDouble(dtrow["Amount"]);
 
                         cpdpcode = dtrow["DPCode"].ToString().Trim();
                     }
