@@ -123,7 +123,7 @@ namespace bravoDor.BusinessRules.ReportClass
                 GenerateReport2(stodate);
 
                 // Realised cheques come from a data reader rather than a table. GenerateReport3
-                // reads it to the end; the reader is not closed here.
+                // reads it to the end; the reader is closed once the sections are done.
                 dtrep = objCommonDB.GetAllRealisedCheque(stodate,TOCode);
                 if (dtrep.HasRows)
                 {
@@ -131,6 +131,13 @@ namespace bravoDor.BusinessRules.ReportClass
                 }
             }
             catch (Exception e) { throw new ApplicationException(e.Message); }
+            finally
+            {
+                if (dtrep != null)
+                {
+                    dtrep.Close();
+                }
+            }
             // The text is stored only when all sections succeed. On an exception it is not
             // assigned.
             m_rptText = strrpttext.ToString();
