@@ -168,6 +168,10 @@ namespace bravoDor.BusinessRules.ReportClass
                             if (row["ToCode"].ToString() != ToCode || row["DPCode"].ToString().Substring(0, 11) != DPcode.Substring(0, 11))
                             {
                                 strrpttext.Append(PrintSTOTotal());
+                                if (DPcode.Substring(0, 4) != row["DPCode"].ToString().Substring(0, 4))
+                                {
+                                    strrpttext.Append(PrintMHTotal(DPcode.Substring(0, 4)));
+                                }
                                 ToCode = row["ToCode"].ToString();
                                 DPcode = row["DPCode"].ToString().Trim();
                             }
@@ -176,6 +180,10 @@ namespace bravoDor.BusinessRules.ReportClass
                         // PrintTHFlag is never set true in this class.
                         if ((FirstPage) || (lineCount > 60) || (PrintTHFlag))
                         {
+                            if ((!FirstPage) && DPcode.Substring(0, 4) != row["DPCode"].ToString().Substring(0, 4))
+                            {
+                                strrpttext.Append(PrintMHTotal(DPcode.Substring(0, 4)));
+                            }
                             strrpttext.Append(Getline());
                             strrpttext.Append(clsReportUtil.PageBreak());
                             ToCode = row["ToCode"].ToString();
@@ -240,6 +248,10 @@ namespace bravoDor.BusinessRules.ReportClass
                         Grded = Grded + Convert.ToInt32(row["deduction"]);
                         Grmis = Grmis + Convert.ToInt32(row["deduction"]);
                         lineCount++;
+                    }
+                    if (clsReportUtil.PAODTOFlag(TOCode))
+                    {
+                        strrpttext.Append(PrintSTOTotal());
                     }
                     // for the last budget head 
                     strrpttext.Append(PrintMHTotal(DPcode.Substring(0, 4)));
