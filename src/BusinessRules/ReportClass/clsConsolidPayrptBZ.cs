@@ -282,6 +282,7 @@ namespace bravoDor.BusinessRules.ReportClass
                         //First pages head & line headings
                         if (flag || lineCount == 60)
                         {
+                            lineCount = 0;
                             NewPageHead();
                             // DateTime.Today.ToString() includes a midnight time part and follows
                             // the server culture.
@@ -550,11 +551,8 @@ namespace bravoDor.BusinessRules.ReportClass
             strrpttext.Append("\r\n\t security given by him. The balance at the Sub-Treasuries amounted on the date specified to the sums");
             strrpttext.Append("\r\n\t shown against them and I have received from Sub-Treasury Officers certificate that the actual");
             strrpttext.Append("\r\n\t verification of these balance.");
-            // This is called a second time here, after the Part III pass, to refresh totalrbd for
-            // certificate (2). If receipts exceed payments it also adds the deposit line to the
-            // Part III grand totals again and prints it inside the certificate text, after the
-            // abstract totals have already been computed.
-            DispRBDData(fromdate, todate, TOCode);
+            // totalrbd for certificate (2) was already set by the DispRBDData call in the Part III
+            // pass, for the same dates and treasury code.
 
             strrpttext.Append("\r\n\n\t (2) I hereby certified that the sum of Rs." + string.Format("{0:#,##0}", totalrbd.ToString(".00")) + "/-");
             strrpttext.Append("\r\n\t credited /debited under the head \" Deposits with Reserve Bank State \" in the accounts agrees with");
