@@ -315,7 +315,7 @@ namespace bravoDor.BusinessRules.ReportClass
                     {
                         foreach (DataRow dtrowded in dtrptded.Rows)
                         {
-                            ded += dtrowded["ded"].ToString().Trim() == "" ? 0 : Convert.ToInt64(dtrowded["ded"].ToString());
+                            ded += dtrowded["ded"].ToString().Trim() == "" ? 0 : Convert.ToDouble(dtrowded["ded"].ToString());
                         }
                     }
                     Displasttot(sano, dpc, 3);
@@ -390,7 +390,9 @@ namespace bravoDor.BusinessRules.ReportClass
             {
                 objrptCR = new clsSPFrptDB();
                 dtrptded = objrptCR.GetConsolidRecDeduct(fromdate, todate, dpc.ToString().Substring(0, 4), sno, part, TOCode);
-                if (dtrptded.Rows.Count > 0)
+                bool newgroup = (sno != dtrow["SANO"].ToString()) ||
+                    (dpc.Substring(0, 4) != dtrow["dpcode"].ToString().Substring(0, 4));
+                if (newgroup && dtrptded.Rows.Count > 0)
                 {
                     foreach (DataRow dtrowded in dtrptded.Rows)
                     {
