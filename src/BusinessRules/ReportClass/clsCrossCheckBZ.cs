@@ -87,7 +87,7 @@ namespace bravoDor.BusinessRules.ReportClass
                         s1= "    | Input- II |";
                         CashII = Convert.ToInt64(dtrow["cash11"]) + Convert.ToInt64(dtrow["cash22"]) - Convert.ToInt64(dtrow["ded1"]);
                         DeductII = Convert.ToInt64(dtrow["deduct11"]) + Convert.ToInt64(dtrow["deduct22"])+Convert.ToInt64(dtrow["deduct33"]) + Convert.ToInt64(dtrow["deduct44"]);
-                        GrossII = Convert.ToInt64(dtrow["gross11"]) + Convert.ToInt64(dtrow["gross22"]) + Convert.ToInt64(dtrow["deduct22"]) + Convert.ToInt64(dtrow["dedrefnd"]);
+                        GrossII = Convert.ToInt64(dtrow["gross11"]) + Convert.ToInt64(dtrow["gross22"]) + Convert.ToInt64(dtrow["deduct33"]) - Convert.ToInt64(dtrow["ded1"]);
                         s1 += string.Format("{0,10}{1,1}", string.Format("{0:####}", CashII), '|');
                         s1 += string.Format("{0,10}{1,1}", string.Format("{0:####}", DeductII), '|');
                         s1 += string.Format("{0,10}{1,1}", string.Format("{0:####}", GrossII), '|');
