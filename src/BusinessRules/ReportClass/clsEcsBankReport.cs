@@ -189,6 +189,13 @@ namespace bravoDor.BusinessRules.ReportClass
                     throw new ApplicationException(e.Message);
 
                 }
+                finally
+                {
+                    if (dtrep != null)
+                    {
+                        dtrep.Close();
+                    }
+                }
                 m_rptText = strrpt.ToString();
             
 
