@@ -303,6 +303,8 @@ namespace bravoDor.BusinessRules.ReportClass
                     FindP4tot(tno, dpcode);
                     disptot(tno, dt, vr, tocod);
                     DispPgrTot();
+                    ClearArr();
+                    FindCommuttot(fromdate, todate, pg.ToString().Substring(0, 2));
                     dispGrtot();
                     VrCount = VrCount + 1;
                     strrpttext.Append(string.Format("\r\n\n{0,-15}{1,-10}", "Total No. of Vouchers  :", VrCount.ToString()));
