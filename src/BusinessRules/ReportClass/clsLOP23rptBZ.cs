@@ -212,7 +212,7 @@ namespace bravoDor.BusinessRules.ReportClass
                         }
                         // The voucher is flushed before the sub-office and group checks. Otherwise
                         // the last voucher of a section would fall into the next section's totals.
-                        if (lastno != drRecord["lcno"].ToString())
+                        if (lastno != drRecord["lcno"].ToString().Trim())
                         {
                             FindP4tot(lastno);
                             FindP3tot(lastno);
@@ -220,10 +220,9 @@ namespace bravoDor.BusinessRules.ReportClass
                             VrCount++;
                             ClearArr();
                         }
-                        // The sub-office total prints on a Tocode change, but the TAsubTX trimmed
-                        // or untrimmed mismatch means trailing spaces would trigger it on every
-                        // row.
-                        if (TAsubTX != drRecord["Tocode"].ToString())
+                        // The sub-office total prints on a Tocode change. Both sides are compared
+                        // trimmed.
+                        if (TAsubTX != drRecord["Tocode"].ToString().Trim())
                         {
                             strrpttext.Append(Getline());
                             dispstrtot();
@@ -250,9 +249,8 @@ namespace bravoDor.BusinessRules.ReportClass
                         Doname = drRecord["Dodesc"].ToString().Trim();
                         TAsubTX = drRecord["Tocode"].ToString().Trim();
                     }
-                    // Final flush, in the same order as inside the loop: voucher, then group, then
-                    // sub-office, then grand total. No commutation section is added after the last
-                    // group.
+                    // Final flush, in the same order as inside the loop: voucher, then group and
+                    // its commutation section, then sub-office, then grand total.
                     FindP4tot(lastno);
                     FindP3tot(lastno);
                     disptot(lastno, date, token, TAsubTX);
@@ -260,6 +258,8 @@ namespace bravoDor.BusinessRules.ReportClass
                     strrpttext.Append(Getline());
                     DispPgrTot(plastno);
                     strrpttext.Append(Getline());
+                    ClearArr();
+                    FindCommuttot(fromdate, todate, plastno.ToString().Substring(0, 2), TOCode);
                     dispstrtot();
                     strrpttext.Append(Getline());
                     dispGrtot();
@@ -610,7 +610,7 @@ namespace bravoDor.BusinessRules.ReportClass
                         TAsubTX = drRecord["Tocode"].ToString().Trim();
                         strrpttext.Append(string.Format("\r\n\t{0,-25}", drRecord["desc1"].ToString()));
                     }
-                    if (lastno != drRecord["lcno"].ToString())
+                    if (lastno != drRecord["lcno"].ToString().Trim())
                     {
                         FindP4tot(lastno);
                         FindP3tot(lastno);
