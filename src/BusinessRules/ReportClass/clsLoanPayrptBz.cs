@@ -174,13 +174,14 @@ namespace bravoDor.BusinessRules.ReportClass
                 {
                     foreach (DataRow dr in dtReport.Rows)
                     {
-                        // This check can start a new page, and the next block then prints a second
-                        // page heading, because lineCount is not reset in either place.
+                        // This check can start a new page, and lineCount is then reset to the
+                        // heading lines, so the next block does not print a second page heading.
                         if (lineCount > 60)
                         {
                             strrpttext.Append("\r\n\t" + "-".PadLeft(lineLength, '-'));
                             strrpttext.Append(clsReportUtil.PageBreak());
                             NewPageHead();
+                            lineCount = 10;
                         }
                         // The first record's values only seed sno, so the following comparison
                         // does not flush an empty row.
@@ -196,9 +197,8 @@ namespace bravoDor.BusinessRules.ReportClass
                         }
 
                         // Rows must be grouped by sano, since totals are flushed only when sano
-                        // changes. Note that sno is trimmed but the comparison value is not, so
-                        // trailing spaces cause an extra flush.
-                        if (sno != dr["sano"].ToString())
+                        // changes. Both sno and the comparison value are trimmed.
+                        if (sno != dr["sano"].ToString().Trim())
                         {
                             DispRecords();
                             FindGrTot();
@@ -245,6 +245,7 @@ namespace bravoDor.BusinessRules.ReportClass
                 strrpttext.Append("\r\n\t" + "-".PadLeft(lineLength, '-'));
                 strrpttext.Append(clsReportUtil.PageBreak());
                 NewPageHead();
+                lineCount = 10;
             }
 
             strrpttext.Append(string.Format("\r\n\t{0,-10}{1,11}{2,11}{3,11}{4,11}{5,11}{6,11}{7,11}{8,11}{9,11}{10,11}{11,11}",
@@ -259,6 +260,7 @@ namespace bravoDor.BusinessRules.ReportClass
                ));
 
             strrpttext.Append(string.Format("\r\n\t{0,-3}", ""));
+            lineCount = lineCount + 3;
 
             // flag is set when any row had ord above 20. Overflow values print four to a block,
             // and zero values are skipped.
@@ -275,6 +277,7 @@ namespace bravoDor.BusinessRules.ReportClass
                         }
                         strrpttext.Append(string.Format("\r\n\t{0,-10}:{1,10}", subj[i], spfarray[i].ToString()));
                         spfrow = spfrow + 1;
+                        lineCount = lineCount + 1;
                     }
                 }
                 // flag is cleared only after printing, so each sub-account shows its own overflow
@@ -291,6 +294,7 @@ namespace bravoDor.BusinessRules.ReportClass
                 strrpttext.Append("\r\n\t" + "-".PadLeft(lineLength, '-'));
                 strrpttext.Append(clsReportUtil.PageBreak());
                 NewPageHead();
+                lineCount = 10;
             }
             strrpttext.Append("\r\n\t" + "-".PadLeft(lineLength, '-'));
             strrpttext.Append(string.Format("\r\n\t{0,-10}{1,11}{2,11}{3,11}{4,11}{5,11}{6,11}{7,11}{8,11}{9,11}{10,11}{11,11}",
@@ -357,7 +361,7 @@ namespace bravoDor.BusinessRules.ReportClass
 
         /// <summary>
         /// The subject parameter is not read here, and the caller passes ord in it. An empty amount
-        /// counts as 0 only for ord 1 to 20. In the overflow path it makes Convert.ToInt32 throw.
+        /// counts as 0.
         /// </summary>
         private void FindTot(int ordr, string amt, string subject)
         {
@@ -372,7 +376,7 @@ namespace bravoDor.BusinessRules.ReportClass
             {
                 flag = true;
                 gflag = true;
-                spfarray[ordr] = spfarray[ordr] + Convert.ToInt32(amt.ToString());
+                spfarray[ordr] = spfarray[ordr] + (amt == "" ? 0 : Convert.ToInt32(amt.ToString()));
             }
         }
 
