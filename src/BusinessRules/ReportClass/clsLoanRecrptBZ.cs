@@ -165,10 +165,9 @@ namespace bravoDor.BusinessRules.ReportClass {
                             // counted at 15.
                             lineCount += 10;
                         }
-                        // Compares the trimmed stored sano with the untrimmed row value. A value
-                        // with trailing spaces counts as a change on every row, which flushes a
-                        // block each time.
-                        if (sno != drRecord["sano"].ToString()) {
+                        // Compares the trimmed stored sano with the trimmed row value, so trailing
+                        // spaces do not start a new block.
+                        if (sno != drRecord["sano"].ToString().Trim()) {
                             DispRecords();
                             FindGrTot();
                             ClearArr();
