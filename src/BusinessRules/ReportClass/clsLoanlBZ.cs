@@ -140,13 +140,14 @@ namespace bravoDor.BusinessRules.ReportClass
             {
                 foreach (DataRow dr in dtblist.Rows)
                 {
+                    if (clsReportUtil.PAODTOFlag(TOCode))
+                        stoname = clsReportUtil.GetSubTreasuryName(dr["STOCode"].ToString());
                     // tempmhcode stays null until the first row has been written, so no
                     // sub-treasury total is emitted before any data.
                     if (tempmhcode != null)
                     {
                         if (clsReportUtil.PAODTOFlag(TOCode))
                         {
-                            stoname = clsReportUtil.GetSubTreasuryName(dr["STOCode"].ToString());
                             // Either key changing closes the sub-treasury group. A new head
                             // therefore also resets the sub-treasury subtotal.
                             if (dr["STOCode"].ToString() != tempstocode || dr["mhcode"].ToString() != tempmhcode)
@@ -154,10 +155,13 @@ namespace bravoDor.BusinessRules.ReportClass
                                 GetSTOTotal();
                                 strrpttext.Append(m_rptcolstamt);
                                 stamt = 0;
-                                strrpttext.Append(clsReportUtil.PageBreak()); pageNo++;
-                                headln = dr["subject"].ToString();
-                                ReportColumnHeading(dr["dpc1"].ToString(), TOCode);
-                                strrpttext.Append(m_rptcolhead);
+                                if (headln.ToString() == dr["subject"].ToString())
+                                {
+                                    strrpttext.Append(clsReportUtil.PageBreak()); pageNo++;
+                                    headln = dr["subject"].ToString();
+                                    ReportColumnHeading(dr["dpc1"].ToString(), TOCode);
+                                    strrpttext.Append(m_rptcolhead);
+                                }
                             }
                         }
                     }
