@@ -295,8 +295,8 @@ namespace bravoDor.BusinessRules.ReportClass
             {
                 tmpstr = "";
                 // stampdiscount is only loaded here. If there is a single deduction row, k never
-                // reaches 1, so stampdiscount and totalamount stay zero for every later total.
-                if(k==1)
+                // reaches 1, so the load runs on that only row instead.
+                if(k==1 || i==1)
                 {
                 dtDeduAcct = objAcctDB.MGetTotalAmountforReconc(fromdate1, todate1, TOCode);
 
@@ -466,7 +466,7 @@ namespace bravoDor.BusinessRules.ReportClass
                         dtDeduAcct = objAcctDB.MGetTotal_AM_AmountforReconcfromP1(fromdate1, todate1, TOCode);
                         foreach (DataRow dtrow in dtDeduAcct.Rows)
                         {
-                            if (dtrow["amsign"].ToString() == "+")
+                            if (boolam && dtrow["amsign"].ToString() == "+")
                             {
                                 totalamamountplus = totalamamountplus + Convert.ToDouble(dtrow["amt"]);
                             }
