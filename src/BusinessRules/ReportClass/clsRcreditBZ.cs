@@ -81,6 +81,7 @@ namespace bravoDor.BusinessRules.ReportClass
 
         public void GenerateRCreditReport(string sacno, string fromdate, string todate, string TOCode)
         {
+            this.TOCode = TOCode;
             fromdate1 = fromdate;
             todate1 = todate;
             msano = sacno;
@@ -202,9 +203,9 @@ namespace bravoDor.BusinessRules.ReportClass
                             slno = 1;
                             mh15amt = 0;
                         }
-                        // A change in characters 10-11 sets hd2, so the head lines for the new
-                        // code are reprinted after all totals have been written.
-                        if (tempmhcode3.Substring(9, 2) != dr["dpcode"].ToString().Substring(9, 2))
+                        // A change in characters 10-11 or in the major head sets hd2, so the head
+                        // lines for the new code are reprinted after all totals have been written.
+                        if (tempmhcode3.Substring(9, 2) != dr["dpcode"].ToString().Substring(9, 2) || tempmhcode3.Substring(0, 4) != dr["dpcode"].ToString().Substring(0, 4))
                         {
                             
                             GetMH11Total(tempmhcode3);
