@@ -256,6 +256,11 @@ namespace bravoDor.BusinessRules.ReportClass
                     dpcode4digit = "";
                     dpcode11digit = "";
                     pageNo++;
+                    PageHeading();
+                    ReportColumnHeading();
+                    strrpttext.Append(m_rptpagehead);
+                    strrpttext.Append(m_rptcolhead);
+                    lineCount = 9;
                     // The second part is skipped for sub-account "23". Only the closing total,
                     // which is zero there, follows.
                     if (sacno1 != "23")
