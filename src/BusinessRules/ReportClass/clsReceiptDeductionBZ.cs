@@ -288,7 +288,7 @@ namespace bravoDor.BusinessRules.ReportClass
                     }//For each 
                 }
                 //Print the last sub account
-                PrintMHTotal(sgrp.Substring(0, 4));
+                PrintMHTotal(sgrp == "" ? sgrp : sgrp.Substring(0, 4));
                 strrpttext.Append(sMHTotal);
                 if (lineCount > 62)
                 {
