@@ -161,10 +161,11 @@ namespace bravoDor.BusinessRules.ReportClass
                 {
                     foreach (DataRow drrcpt in dtrptabstract.Rows)
                     {
-                        // On overflow, the pending major-head total is printed after the new page
-                        // heading and before the group heading. Comparing sgrp on the first row
-                        // would throw, but lineCount starts at 0, so this branch cannot run first.
-                        if (lineCount >60 ) // Next page starts
+                        // On overflow within the same major head, a new page heading and group
+                        // heading start here; a new major head gets its page from the major-head
+                        // branch below. Comparing sgrp on the first row would throw, but
+                        // lineCount starts at 0, so this branch cannot run first.
+                        if (lineCount >60 && sgrp.Substring(0, 4) == drrcpt["DPCode"].ToString().Substring(0, 4)) // Next page starts
                         {
                             strrpttext.Append(clsReportUtil.PageBreak());
                             lineCount = 0;
@@ -174,8 +175,6 @@ namespace bravoDor.BusinessRules.ReportClass
                             {
                                 strrpttext.Append(PrintMHTotal(sgrp.Substring(0, 4)));//PrintMHTotal
                             }
-                            sgrp = drrcpt["DPCode"].ToString().Trim();
-                            sam = drrcpt["AM"].ToString();
 
                             // Convert.ToInt16 throws if the first four characters are not numeric.
                             if ((Convert.ToInt16(drrcpt["DPCode"].ToString().Substring(0, 4)) >= 5) && (Convert.ToInt16(drrcpt["DPCode"].ToString().Substring(0, 4)) <= 1475))
@@ -315,6 +314,10 @@ namespace bravoDor.BusinessRules.ReportClass
                                 }
                                 lineCount++;
                             }
+                            else
+                            {
+                                i13digittot = Convert.ToDouble(drrcpt["Amount"]);
+                            }
                         }
                         else
                         {
@@ -379,7 +382,7 @@ namespace bravoDor.BusinessRules.ReportClass
                         sam = drrcpt["AM"].ToString();
                     }//For each closes
                     // After the loop, the pending 13-level group and totals are closed for the
-                    // last row. The 9-digit total is not printed at this point.
+                    // last row, including the 9-digit total.
                     if ((Convert.ToInt16(sgrp.Substring(0, 4)) >= 5) && (Convert.ToInt16(sgrp.Substring(0, 4)) <= 1475))
                     {
                         strrpttext.Append(GetHeadingAlphabetdesc(sgrp));
@@ -413,6 +416,7 @@ namespace bravoDor.BusinessRules.ReportClass
 
                     lineCount++;           
                     strrpttext.Append(Print11digitTotal());
+                    strrpttext.Append(Print9digitTotal(sgrp));
                     strrpttext.Append(PrintMHTotal(sgrp.Substring(0, 4)));
                     // Only sub-account "27D" gets the RBD line, and it comes after the final
                     // major-head total.
