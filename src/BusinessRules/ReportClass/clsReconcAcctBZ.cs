@@ -293,7 +293,7 @@ namespace bravoDor.BusinessRules.ReportClass
             for (k = 0; k <= (i - 1); k++)
             {
                 str = "";
-                if (k == 1) //-------------Total as per Treasury Account
+                if ((k == 1) || (i == 1)) //-------------Total as per Treasury Account
                 {
                     dt = objAcctDB.GetTotalAmountforReconc(msano, fromdate1, todate1,TOCode);
                     if (msano == "04")
@@ -483,8 +483,8 @@ namespace bravoDor.BusinessRules.ReportClass
             strrpttext.Append("\r\n");
             strrpttext.Append("-".PadLeft(29, '-'));
             // lopdedu is subtracted and then added back, so this total is tot + lopgpay + amt8009
-            // + amt7610 + totalamt + neednot + totalamamountplus.
-            strrpttext.Append(String.Format("\r\n{0,34}{1,-30}{2,5}{3,10}", "", "Total", "", string.Format("{0:##########.00}", ((tot + lopgpay) - lopdedu + amt8009 + amt7610 + totalamt + neednot+lopdedu+totalamamountplus))));
+            // + amt7610 + amt8011 + totalamt + neednot + totalamamountplus.
+            strrpttext.Append(String.Format("\r\n{0,34}{1,-30}{2,5}{3,10}", "", "Total", "", string.Format("{0:##########.00}", ((tot + lopgpay) - lopdedu + amt8009 + amt7610 + amt8011 + totalamt + neednot+lopdedu+totalamamountplus))));
             strrpttext.Append(String.Format("\r\n{0,34}{1,-30}{2,5}{3,10}", "", "", "DEDUCT", ""));
             // GPF is shown net of the need-not vouchers only when there is an 8009 amount. For
             // example, 8009 = 5000 and neednot = 200 prints 4800.00.
@@ -513,12 +513,12 @@ namespace bravoDor.BusinessRules.ReportClass
             // Total Deductions matches the Net line.
             strrpttext.Append(String.Format("\r\n\n\n{0,34}{1,-30}{2,5}{3,10}", "", "Total Deductions", "", string.Format("{0:##########.00}", (loanstotal+mcr+mP4cr+mcrAM + mP4crAM + mfa+mR4cr + mfaAM + mR4crAM+totalamamountminus + refund))));
             strrpttext.Append("\r\n" + spaceChar.ToString().PadLeft(69, spaceChar) + "-".PadLeft(10, '-'));
-            strrpttext.Append(String.Format("\r\n{0,34}{1,-30}{2,5}{3,10}", "", "Net", "", string.Format("{0:##########.00}", ((neednot + lopgpay)+amt8009+amt7610+amt8011+totalamt+totalamamountplus) - (mcr+mfa+mP4cr+mR4cr+mcrAM+mfaAM+mR4crAM+mP4crAM+loanstotal+totalamamountminus + refund))));
+            strrpttext.Append(String.Format("\r\n{0,34}{1,-30}{2,5}{3,10}", "", "Net", "", string.Format("{0:##########.00}", ((tot + neednot + lopgpay)+amt8009+amt7610+amt8011+totalamt+totalamamountplus) - (mcr+mfa+mP4cr+mR4cr+mcrAM+mfaAM+mR4crAM+mP4crAM+loanstotal+totalamamountminus + refund))));
             strrpttext.Append("\r\n" + spaceChar.ToString().PadLeft(69, spaceChar) + "-".PadLeft(10, '-'));
             // This repeats the Net formula from the line above. Both must be changed together,
             // along with net on the next line, or the figures and the words will disagree.
-            strrpttext.Append("\r\nNet   :" + string.Format("{0:##########.00}", ((neednot+lopgpay)+amt8009+amt7610+amt8011+totalamt+totalamamountplus) - (mcr + mfa + mP4cr + mR4cr + mcrAM + mfaAM + mR4crAM + mP4crAM +totalamamountminus+ loanstotal + refund)).ToString());
-            net = (neednot + lopgpay) + amt8009 + amt7610 + amt8011 + totalamt + totalamamountplus - (mcr + mfa + mP4cr + mR4cr + mcrAM + mfaAM + mR4crAM + mP4crAM + totalamamountminus + loanstotal + refund);
+            strrpttext.Append("\r\nNet   :" + string.Format("{0:##########.00}", ((tot+neednot+lopgpay)+amt8009+amt7610+amt8011+totalamt+totalamamountplus) - (mcr + mfa + mP4cr + mR4cr + mcrAM + mfaAM + mR4crAM + mP4crAM +totalamamountminus+ loanstotal + refund)).ToString());
+            net = (tot + neednot + lopgpay) + amt8009 + amt7610 + amt8011 + totalamt + totalamamountplus - (mcr + mfa + mP4cr + mR4cr + mcrAM + mfaAM + mR4crAM + mP4crAM + totalamamountminus + loanstotal + refund);
             // Convert.ToInt64 rounds halves to the nearest even number, so 1234.50 becomes 1234
             // and 1235.50 becomes 1236 in the words. Paise are never spelled out.
             strrpttext.Append("\r\n Rupees " + amtword.amt2Word(Convert.ToInt64(net)) + " only");
@@ -530,7 +530,7 @@ namespace bravoDor.BusinessRules.ReportClass
             }
             strrpttext.Append("\r\n");
             strrpttext.Append("-".PadLeft(90, '-'));
-            if (!clsReportUtil.PAODTOFlag(TOcode))
+            if (!clsReportUtil.PAODTOFlag(TOCode))
                 strrpttext.Append("\r\n\n\nAccountant\t\tSuperintendent\t\tAPAO\t\tPay and Accounts Officer");
             else
                 strrpttext.Append("\r\n\n\nAccountant\t\tSuperintendent\t\tAddl TO\t\tTreasury Officer");
