@@ -115,6 +115,8 @@ namespace bravoDor.BusinessRules.ReportClass
 						// When a reader returns no row, its total stays 0 from the reset below.
 						if(refRecords.Read())
 							reftotal =refRecords["refund"].ToString().Length==0 ? 0 : System.Convert.ToInt64(refRecords["refund"].ToString());
+						rcRecords.Close();
+						refRecords.Close();
 					
 						// Net amount for the head, for example receipts 5000 and refund 1200 give
 						// 3800.
@@ -162,6 +164,12 @@ namespace bravoDor.BusinessRules.ReportClass
 			catch(System.Exception e)
 			{
 				throw new System.ApplicationException(e.Message);
+			}
+			finally
+			{
+				if(rcRecords!=null) rcRecords.Close();
+				if(refRecords!=null) refRecords.Close();
+				if(GlpRecords!=null) GlpRecords.Close();
 			}
 		}
 
