@@ -84,11 +84,11 @@ namespace bravoDor.BusinessRules.ReportClass
                 }
 
                 //total for Sub Treasury
-                if (clsReportUtil.PAODTOFlag(TOCode) == true)
+                if (tempmhcode3 != null && clsReportUtil.PAODTOFlag(TOCode) == true)
                 {
-                    // This total is built but not appended; the later call at the close rebuilds
-                    // it after stamt has been reset.
+                    // The closing sub-treasury total is built and appended here.
                     GetSTOTotal();
+                    strrpttext.Append(m_rptcolstamt);
                 }
                 if (tempmhcode3 != null)
                 {
@@ -162,6 +162,7 @@ namespace bravoDor.BusinessRules.ReportClass
                         if (tempmhcode3.Substring(0, 4) != drow["r3dpcode"].ToString().Substring(0, 4))
                         {
                             GetMHTotal(tempmhcode3);
+                            strrpttext.Append(m_rptcolmhamt);
                             strrpttext.Append(clsReportUtil.PageBreak());
                             ReportColumnHeading(drow["r3dpcode"].ToString(), TOCode);
                             strrpttext.Append(m_rptcolhead);
