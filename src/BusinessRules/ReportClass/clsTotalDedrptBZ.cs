@@ -104,13 +104,18 @@ namespace bravoDor.BusinessRules.ReportClass
                         // more than 60 lines are counted.
                         if (flag == true || lineCount > 60)
                         {
+                            if (flag == false && sano != drow["SANO"].ToString())
+                            {
+                                Displasttot(sano);
+                            }
+                            lineCount = 0;
                             NewPageHead();
                             flag = false;
                             // Combined with the 8 lines NewPageHead adds, each page head counts as
                             // 18 lines, so about 43 sub-accounts fit before the next page head.
                             lineCount += 10;
-                            // Re-seeding sano on a page break does not close the open group, since
-                            // sano already matches the current key.
+                            // Re-seeding sano on a page break is safe, since an open group with a
+                            // different key was flushed above.
                             sano = drow["sano"].ToString();
                         }
                         // Input must be sorted by SANO; a key change flushes the previous
