@@ -119,9 +119,10 @@ namespace bravoDor.BusinessRules.ReportClass
                         // written here.
                         if (first || lineCount > 60)
                         {
+                            if (first)
+                                strtmphead = dr["sano"].ToString();
                             first = false;
                             lineCount = lineCount + 10;
-                            strtmphead = dr["sano"].ToString();
                         }
 
 
