@@ -107,8 +107,8 @@ namespace bravoDor.BusinessRules.ReportClass
             strrpttext.Append(String.Format("\r\n\t{0,50}", m_title));
             strrpttext.Append(String.Format("\r\n\t{0,65}", SubTitle));
             strrpttext.Append("\r\n\t");
-            // m_rptcolhead is appended here, but ReportColumnHeading fills m_rptcolhead1.
-            strrpttext.Append(m_rptcolhead);
+            // ReportColumnHeading fills m_rptcolhead1.
+            strrpttext.Append(m_rptcolhead1);
 
         }
 
@@ -184,9 +184,9 @@ namespace bravoDor.BusinessRules.ReportClass
                         dpcode = dtrep["dpcode"].ToString().Trim().Length == 0 ? " " : dtrep["dpcode"].ToString().Trim();
                         docode = dtrep["docode"].ToString().Trim().Length == 0 ? " " : dtrep["docode"].ToString().Trim();
                         amount = dtrep["chequeamount"].ToString();
-                        // Amount must be integer text: an empty or decimal value makes
-                        // Convert.ToInt64 throw, which aborts the whole report.
-                        TAmt = TAmt + Convert.ToInt64(amount);
+                        // An empty or unreadable amount adds nothing to the total.
+                        double amtValue;
+                        TAmt = TAmt + (double.TryParse(amount, out amtValue) ? amtValue : 0);
                         Disptoken(sno, tokenno, chkno, rbddesc, amount, dpcode, docode);
                 }
                 strrpttext.Append(String.Format(Getline()));
