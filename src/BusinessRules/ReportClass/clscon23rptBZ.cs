@@ -87,6 +87,7 @@ namespace bravoDor.BusinessRules.ReportClass
                 clsSPFrptDB objgen = new clsSPFrptDB();
                 dtTemp = objgen.GetAll23ReportRecords(fromdate, todate);
                 Assignsub();
+                ReportColumnHeading();
                 GenerateReport();
             }
             catch (Exception ex)
@@ -151,12 +152,15 @@ namespace bravoDor.BusinessRules.ReportClass
                         {
                             strrpttext.Append("\r\n\t" + "-".PadLeft(lineLength, '-'));
                             strrpttext.Append(clsReportUtil.PageBreak());
-                            dpcode = row["DPCode"].ToString().Trim();
+                            if (FirstPage)
+                            {
+                                dpcode = row["DPCode"].ToString().Trim();
+                                PgroupCode = row["lcno"].ToString().Trim();
+                                HeadCode = row["pgroup"].ToString().Trim();
+                            }
                             des = row["Desc1"].ToString().Trim();
                             FirstPage = false;
                             lineCount = lineCount + 10;
-                            PgroupCode = row["lcno"].ToString().Trim();
-                            HeadCode = row["pgroup"].ToString().Trim();
                             string Trdate = row["TrDate"].ToString().Trim();
                             string Vrno = row["Vrno"].ToString().Trim();
                             string ToCode = row["Tocode"].ToString().Trim();
@@ -319,7 +323,7 @@ namespace bravoDor.BusinessRules.ReportClass
             {
                 Gross = Gross + HTotal[i];
             }
-            Gross = Gross - HTotal[6];
+            Gross = Gross - 2 * HTotal[6];
             Ded = Ded + HTotal[6] + HTotal[16];
             Grt = Grt + Gross;
             int j;
