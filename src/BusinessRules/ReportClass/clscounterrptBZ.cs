@@ -115,11 +115,12 @@ namespace bravoDor.BusinessRules.ReportClass
 
                         }
 
-                        // Compares with the untrimmed, non-defaulted value while bastr is trimmed
-                        // and defaulted, so blank or space-padded bas values start a new section
-                        // heading on every row.
-                        if (bastr != dtrow["bas"].ToString())
+                        // Compares with the trimmed and defaulted value of this row, so a new
+                        // section heading starts only when bas changes.
+                        string rowbas = dtrow["bas"].ToString().Trim().Length == 0 ? "0" : dtrow["bas"].ToString().Trim();
+                        if (bastr != rowbas)
                         {
+                                bastr = rowbas;
                                 this.NewPage1(bastr);
                         }
 
