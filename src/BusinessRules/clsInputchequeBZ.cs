@@ -198,6 +198,7 @@ namespace bravoDor.BusinessRules
                     billamount = dr.IsDBNull(4) ? 0 : Convert.ToDouble(dr.GetValue(4));
 
                 }
+                dr.Close();
 
             }
             catch (Exception ex)
@@ -217,6 +218,7 @@ namespace bravoDor.BusinessRules
                     p1date = dr.IsDBNull(1) ? "" : dr.GetString(1);
                     sano = dr["sano"].ToString();
                 }
+                dr.Close();
                 // Uses the first four characters of dpcode, so a dpcode shorter than four
                 // characters throws. If no row was read above, p1date keeps its earlier value.
                 dr = common.Gettotvouchers(dpcode.Substring(0, 4).ToString(), p1date);
@@ -225,6 +227,7 @@ namespace bravoDor.BusinessRules
                     // Convert.ToInt16 throws for counts above 32767.
                     Totchallan = Convert.ToInt16(dr["totvoucher"].ToString());
                 }
+                dr.Close();
 
             }
             catch (Exception ex)
@@ -510,6 +513,7 @@ namespace bravoDor.BusinessRules
                     sano = dr["sano"].ToString();     
                     p1date = dr["p1date"].ToString();                
                 }
+                dr.Close();
                 // Like the token path, this needs a dpcode of at least four characters. It also
                 // depends on p1date from the row read above.
                 dr = common.Gettotchallans(dpcode.Substring(0, 4).ToString(), p1date);
@@ -517,6 +521,7 @@ namespace bravoDor.BusinessRules
                 {
                     Totchallan = Convert.ToInt16(dr["totchallan"].ToString());
                 }
+                dr.Close();
 
             }
             catch (Exception ex)
