@@ -16,12 +16,12 @@ namespace bravoDor.BusinessRules
             return rptInput.GetInput2(txtdatTr, stocode);
         }
         /// <summary>
-        /// Narrowed through Convert.ToInt32 and then widened to long, so a balance beyond the int
-        /// range throws OverflowException.
+        /// Converted through Convert.ToInt64, so a balance anywhere in the long range is returned
+        /// as stored.
         /// </summary>
         public long GetRefOpBal(string datTr)
         {
-            return Convert.ToInt32(rptInput.GetRefOpBal(datTr));
+            return Convert.ToInt64(rptInput.GetRefOpBal(datTr));
         }
         public bool Inp2DeleteOutput()
         {
