@@ -525,7 +525,7 @@ namespace bravoDor.DataAccess
             {
                 connection = new SqlConnection(connectionString);
                 SqlParameter[] sqlPara = new SqlParameter[5] {
-                        ModHelper.CreateParameter("@TypeofClaim",SqlDbType.NVarChar,1,ParameterDirection.Input,1),
+                        ModHelper.CreateParameter("@TypeofClaim",SqlDbType.NVarChar,1,ParameterDirection.Input,TypeofClaim),
                         ModHelper.CreateParameter("@GPFNo",SqlDbType.NVarChar,50,ParameterDirection.Input,GPFNo),                        
                         ModHelper.CreateParameter("@GpfSuffix",SqlDbType.NVarChar,5,ParameterDirection.Input,GpfSuffix),                        
                         ModHelper.CreateParameter("@Tokenno",SqlDbType.BigInt,15,ParameterDirection.Input,tokenno),                                                
@@ -811,7 +811,7 @@ namespace bravoDor.DataAccess
             try
             {
                 return SqlHelper.ExecuteReader(CommandType.StoredProcedure, spCheckHbaSanctionExists,
-                    ModHelper.CreateParameter("@SanctionOrder", SqlDbType.NVarChar, 1, ParameterDirection.Input, SanctionOrder),
+                    ModHelper.CreateParameter("@SanctionOrder", SqlDbType.NVarChar, 50, ParameterDirection.Input, SanctionOrder),
                     ModHelper.CreateParameter("@GPFNo", SqlDbType.NVarChar, 50, ParameterDirection.Input, GPFNo),
                     ModHelper.CreateParameter("@GpfSuffix", SqlDbType.NVarChar, 5, ParameterDirection.Input, GpfSuffix)
                     );
@@ -838,7 +838,7 @@ namespace bravoDor.DataAccess
                 connection = new SqlConnection(connectionString);
                 SqlParameter[] sqlPara = new SqlParameter[5] {
                         ModHelper.CreateParameter("@TokenNo",SqlDbType.BigInt,8,ParameterDirection.Input,TokenNo),    
-                        ModHelper.CreateParameter("@SanctionOrder",SqlDbType.NVarChar,1,ParameterDirection.Input,SanctionOrder),
+                        ModHelper.CreateParameter("@SanctionOrder",SqlDbType.NVarChar,50,ParameterDirection.Input,SanctionOrder),
                         ModHelper.CreateParameter("@GPFNo",SqlDbType.NVarChar,50,ParameterDirection.Input,GPFNo),                        
                         ModHelper.CreateParameter("@GpfSuffix",SqlDbType.NVarChar,5,ParameterDirection.Input,GpfSuffix),                        
                         ModHelper.CreateParameter("@SanctionAmount",SqlDbType.Decimal,9,ParameterDirection.Output)
@@ -871,7 +871,7 @@ namespace bravoDor.DataAccess
                 connection = new SqlConnection(connectionString);
                 SqlParameter[] sqlPara = new SqlParameter[5] {
                         ModHelper.CreateParameter("@TokenNo",SqlDbType.BigInt,8,ParameterDirection.Input,TokenNo),    
-                        ModHelper.CreateParameter("@SanctionOrder",SqlDbType.NVarChar,1,ParameterDirection.Input,SanctionOrder),
+                        ModHelper.CreateParameter("@SanctionOrder",SqlDbType.NVarChar,50,ParameterDirection.Input,SanctionOrder),
                         ModHelper.CreateParameter("@GPFNo",SqlDbType.NVarChar,50,ParameterDirection.Input,GPFNo),                        
                         ModHelper.CreateParameter("@GpfSuffix",SqlDbType.NVarChar,5,ParameterDirection.Input,GpfSuffix),                        
                         ModHelper.CreateParameter("@ReleaseAmount",SqlDbType.Decimal,9,ParameterDirection.Output)
