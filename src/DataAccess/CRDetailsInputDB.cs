@@ -114,9 +114,8 @@ namespace bravoDor.DataAccess
         /// <returns> bool </returns>
         public bool AMCRDetailsInputUpt(string xmlText4R1R4)
         {
-            // In this method the catch builds an exception without throwing it, so a database
-            // error falls through to the final return false and looks the same as zero rows
-            // affected.
+            // In this method the catch rethrows a database error with the original as inner
+            // exception, so it is told apart from the false returned for zero rows affected.
             try
             {
                 connection = new SqlConnection(connectionString);
@@ -135,13 +134,13 @@ namespace bravoDor.DataAccess
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message, ex);
+                throw new Exception(ex.Message, ex);
             }
             finally
             {
                 if (connection != null) connection.Dispose();
             }
-            // Reached only when an exception was caught, because both branches inside try return.
+            // Not reached, because both branches inside try return and the catch rethrows.
             return false;
         }
 
@@ -153,7 +152,7 @@ namespace bravoDor.DataAccess
         /// <returns>bool </returns>
         public bool CRDetailsInputUpt(string xmlText4R1R4)
         {
-            // A caught error is not rethrown here; the caller sees false either way.
+            // A caught error is rethrown here with the original as inner exception.
             try
             {
                 connection = new SqlConnection(connectionString);
@@ -171,7 +170,7 @@ namespace bravoDor.DataAccess
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message, ex);
+                throw new Exception(ex.Message, ex);
             }
             finally
             {
@@ -187,7 +186,7 @@ namespace bravoDor.DataAccess
         /// <returns> bool </returns>
         public bool AMCRDetailsInputDelete(long ChallanNo)
         {
-            // A failure and a missing challan both give false, because the catch does not rethrow.
+            // A missing challan gives false; a failure is rethrown by the catch.
             try
             {
                 connection = new SqlConnection(connectionString);
@@ -209,7 +208,7 @@ namespace bravoDor.DataAccess
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message, ex);
+                throw new Exception(ex.Message, ex);
             }
             finally
             {
@@ -226,8 +225,7 @@ namespace bravoDor.DataAccess
         /// <returns> bool </returns>
         public bool AMInputDelete(long ChallanNo)
         {
-            // Same shape as AMCRDetailsInputDelete but calls AMInputDelete; errors are swallowed
-            // and end as false.
+            // Same shape as AMCRDetailsInputDelete but calls AMInputDelete; errors are rethrown.
             try
             {
                 connection = new SqlConnection(connectionString);
@@ -246,7 +244,7 @@ namespace bravoDor.DataAccess
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message, ex);
+                throw new Exception(ex.Message, ex);
             }
             finally
             {
@@ -263,7 +261,7 @@ namespace bravoDor.DataAccess
         /// <returns> bool </returns>
         public bool CRDetailsInputDelete(long ChallanNo)
         {
-            // Errors are swallowed here too and the method returns false.
+            // Errors are rethrown here too.
             try
             {
                 connection = new SqlConnection(connectionString);
@@ -282,7 +280,7 @@ namespace bravoDor.DataAccess
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message, ex);
+                throw new Exception(ex.Message, ex);
             }
             finally
             {
