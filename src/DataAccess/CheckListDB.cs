@@ -83,7 +83,7 @@ namespace bravoDor.DataAccess
             }
             catch (Exception e)
             {
-                new Exception(e.Message, e);
+                throw new Exception(e.Message, e);
             }
             finally
             {
@@ -142,7 +142,7 @@ namespace bravoDor.DataAccess
             }
             catch (Exception e)
             {
-                new Exception(e.Message, e);
+                throw new Exception(e.Message, e);
             }
             finally
             {
@@ -197,7 +197,7 @@ namespace bravoDor.DataAccess
             }
             catch (Exception e)
             {
-                new Exception(e.Message, e);
+                throw new Exception(e.Message, e);
             }
             finally
             {
@@ -245,7 +245,7 @@ namespace bravoDor.DataAccess
             }
             catch(Exception e)
             {
-                new Exception(e.Message, e);
+                throw new Exception(e.Message, e);
             }
             return null;
         }
@@ -277,7 +277,7 @@ namespace bravoDor.DataAccess
             }
             catch(Exception e)
             {
-                new Exception(e.Message, e);
+                throw new Exception(e.Message, e);
             }
             return null;
         }
@@ -436,7 +436,7 @@ namespace bravoDor.DataAccess
             }
             catch (Exception e)
             {
-                new Exception(e.Message, e);
+                throw new Exception(e.Message, e);
             }
             finally
             {
@@ -473,7 +473,7 @@ namespace bravoDor.DataAccess
             }
             catch (Exception e)
             {
-                new Exception(e.Message, e);
+                throw new Exception(e.Message, e);
             }
             finally
             {
@@ -507,7 +507,7 @@ namespace bravoDor.DataAccess
             }
             catch (Exception e)
             {
-                new Exception(e.Message, e);
+                throw new Exception(e.Message, e);
             }
             finally
             {
@@ -556,7 +556,7 @@ namespace bravoDor.DataAccess
             }
             catch (Exception e)
             {
-                new Exception(e.Message, e);
+                throw new Exception(e.Message, e);
             }
             finally
             {
@@ -608,7 +608,7 @@ namespace bravoDor.DataAccess
             }
             catch (Exception e)
             {
-                new Exception(e.Message, e);
+                throw new Exception(e.Message, e);
             }
             finally
             {
@@ -653,7 +653,7 @@ namespace bravoDor.DataAccess
             }
             catch (Exception e)
             {
-                new Exception(e.Message, e);
+                throw new Exception(e.Message, e);
             }
             finally
             {
@@ -700,7 +700,7 @@ namespace bravoDor.DataAccess
             }
             catch (Exception e)
             {
-                new Exception(e.Message, e);
+                throw new Exception(e.Message, e);
             }
             finally
             {
@@ -744,7 +744,7 @@ namespace bravoDor.DataAccess
             }
             catch (Exception e)
             {
-                new Exception(e.Message, e);
+                throw new Exception(e.Message, e);
             }
             finally
             {
@@ -780,7 +780,7 @@ namespace bravoDor.DataAccess
             }
             catch (Exception e)
             {
-                new Exception(e.Message, e);
+                throw new Exception(e.Message, e);
             }
             finally
             {
