@@ -24,7 +24,7 @@ namespace bravoDor.DataAccess
                 // Only the first column of the first row is read. The result is an empty string
                 // when that value is NULL, and null when no row comes back or the call fails.
                 // Callers must treat "" and null as different outcomes.
-                SqlDataReader myReader = SqlHelper.ExecuteReader(CommandType.StoredProcedure, "CheckBillStatus4Audit2Edit", ModHelper.CreateParameter("@TokenNo", SqlDbType.BigInt, 8, ParameterDirection.Input, tokenNo), ModHelper.CreateParameter("@userTypeId", SqlDbType.TinyInt, 2, ParameterDirection.Input, userTypeID), ModHelper.CreateParameter("@userId", SqlDbType.NVarChar, 10, ParameterDirection.Input, userID));
+                using (SqlDataReader myReader = SqlHelper.ExecuteReader(CommandType.StoredProcedure, "CheckBillStatus4Audit2Edit", ModHelper.CreateParameter("@TokenNo", SqlDbType.BigInt, 8, ParameterDirection.Input, tokenNo), ModHelper.CreateParameter("@userTypeId", SqlDbType.TinyInt, 2, ParameterDirection.Input, userTypeID), ModHelper.CreateParameter("@userId", SqlDbType.NVarChar, 10, ParameterDirection.Input, userID)))
                 if (myReader.Read())
                 {
                     return myReader.IsDBNull(0) ? "" : myReader.GetString(0);
@@ -56,7 +56,7 @@ namespace bravoDor.DataAccess
 
                 // This works the same way as the Audit2 check but calls the Audit3 procedure. The
                 // same rules apply: "" for a NULL value, null for no row or a failure.
-                SqlDataReader myReader = SqlHelper.ExecuteReader(CommandType.StoredProcedure, "CheckBillStatus4Audit3Edit", ModHelper.CreateParameter("@TokenNo", SqlDbType.BigInt, 8, ParameterDirection.Input, tokenNo), ModHelper.CreateParameter("@userTypeId", SqlDbType.TinyInt, 2, ParameterDirection.Input, userTypeID), ModHelper.CreateParameter("@userId", SqlDbType.NVarChar, 10, ParameterDirection.Input, userID));
+                using (SqlDataReader myReader = SqlHelper.ExecuteReader(CommandType.StoredProcedure, "CheckBillStatus4Audit3Edit", ModHelper.CreateParameter("@TokenNo", SqlDbType.BigInt, 8, ParameterDirection.Input, tokenNo), ModHelper.CreateParameter("@userTypeId", SqlDbType.TinyInt, 2, ParameterDirection.Input, userTypeID), ModHelper.CreateParameter("@userId", SqlDbType.NVarChar, 10, ParameterDirection.Input, userID)))
                 if (myReader.Read())
                 {
                     return myReader.IsDBNull(0) ? "" : myReader.GetString(0);
@@ -87,7 +87,7 @@ namespace bravoDor.DataAccess
                 // This works the same way as the Audit2 check but calls the Audit4 procedure. The
                 // parameter names are cased differently here; they must match the procedure's own
                 // names.
-                SqlDataReader myReader = SqlHelper.ExecuteReader(CommandType.StoredProcedure, "CheckBillStatus4Audit4Edit", ModHelper.CreateParameter("@TokenNo", SqlDbType.BigInt, 8, ParameterDirection.Input, tokenNo), ModHelper.CreateParameter("@UserTypeID", SqlDbType.TinyInt, 2, ParameterDirection.Input, userTypeID), ModHelper.CreateParameter("@UserID", SqlDbType.NVarChar, 10, ParameterDirection.Input, userID));
+                using (SqlDataReader myReader = SqlHelper.ExecuteReader(CommandType.StoredProcedure, "CheckBillStatus4Audit4Edit", ModHelper.CreateParameter("@TokenNo", SqlDbType.BigInt, 8, ParameterDirection.Input, tokenNo), ModHelper.CreateParameter("@UserTypeID", SqlDbType.TinyInt, 2, ParameterDirection.Input, userTypeID), ModHelper.CreateParameter("@UserID", SqlDbType.NVarChar, 10, ParameterDirection.Input, userID)))
                 if (myReader.Read())
                 {
                     return myReader.IsDBNull(0) ? "" : myReader.GetString(0);
