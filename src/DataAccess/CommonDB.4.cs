@@ -464,7 +464,7 @@ namespace bravoDor.DataAccess
 			}
 			catch (Exception ex)
 			{
-				new Exception(ex.Message, ex);
+				throw new Exception(ex.Message, ex);
 			}
 
 
@@ -489,7 +489,7 @@ namespace bravoDor.DataAccess
 			}
 			catch (Exception ex)
 			{
-				new Exception(ex.Message, ex);
+				throw new Exception(ex.Message, ex);
 			}
 
 			
@@ -518,7 +518,7 @@ namespace bravoDor.DataAccess
 
                 catch (Exception ex)
                 {
-                    new Exception(ex.Message, ex);
+                    throw new Exception(ex.Message, ex);
                 }
                 return null;
             }
@@ -541,7 +541,7 @@ namespace bravoDor.DataAccess
 			}
 			catch (Exception ex)
 			{
-				new Exception(ex.Message, ex);
+				throw new Exception(ex.Message, ex);
 			}
 
 			
@@ -582,7 +582,7 @@ namespace bravoDor.DataAccess
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message, ex);
+                throw new Exception(ex.Message, ex);
             }
             finally
             {
@@ -615,7 +615,7 @@ namespace bravoDor.DataAccess
 			}
 			catch (Exception ex)
 			{
-				new Exception(ex.Message, ex);
+				throw new Exception(ex.Message, ex);
 			}
 			finally
 			{
@@ -643,7 +643,7 @@ namespace bravoDor.DataAccess
 			}
 			catch (Exception ex)
 			{
-				new Exception(ex.Message, ex);
+				throw new Exception(ex.Message, ex);
 			}
 			finally
 			{
