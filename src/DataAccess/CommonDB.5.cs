@@ -122,7 +122,7 @@ namespace bravoDor.DataAccess
 
 
                 /// <summary>
-                /// This looks up the batch a token belongs to. It returns 0 when the lookup does
+                /// This looks up the batch a token belongs to. It throws when the lookup does
                 /// not complete.
                 /// </summary>
                 public long GetBatchno(long tokenno)
@@ -146,7 +146,7 @@ namespace bravoDor.DataAccess
                     }
                     catch (Exception e)
                     {
-                        new Exception(e.Message, e);
+                        throw new Exception(e.Message, e);
                     }
                     finally
                     {
