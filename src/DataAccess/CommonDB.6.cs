@@ -163,7 +163,7 @@ namespace bravoDor.DataAccess
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message, ex);
+                throw new Exception(ex.Message, ex);
             }
             finally
             {
@@ -187,7 +187,7 @@ namespace bravoDor.DataAccess
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message, ex);
+                throw new Exception(ex.Message, ex);
             }
             finally
             {
@@ -242,7 +242,7 @@ namespace bravoDor.DataAccess
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message, ex);
+                throw new Exception(ex.Message, ex);
             }
             finally
             {
