@@ -106,7 +106,7 @@ try
             pms[1] = ModHelper.CreateParameter("@dtbatch", SqlDbType.NVarChar, 50, ParameterDirection.Input, dtbatch);
       
             
-             SqlHelper.ExecuteNonQuery(CommandType.StoredProcedure,"SavefileinControl", pms);
+             SqlHelper.ExecuteNonQuery(connection, CommandType.StoredProcedure,"SavefileinControl", pms);
 
             }
 
@@ -932,18 +932,19 @@ try
         {
             try
             {
-                // The reader is left open after the first value is read. The method returns an
+                // The reader is closed after the first value is read. The method returns an
                 // empty string for a NULL status, null for no row or failure, and the status text
                 // otherwise.
-                SqlDataReader dr = SqlHelper.ExecuteReader(CommandType.StoredProcedure,
+                using (SqlDataReader dr = SqlHelper.ExecuteReader(CommandType.StoredProcedure,
                                                     "CheckBillStatus4Process",
                                                     ModHelper.CreateParameter("@TokenNo", SqlDbType.BigInt, 8, ParameterDirection.Input, tokenNo),
-                                                    ModHelper.CreateParameter("@userTypeId", SqlDbType.TinyInt, 2, ParameterDirection.Input, userTypeID));
-
+                                                    ModHelper.CreateParameter("@userTypeId", SqlDbType.TinyInt, 2, ParameterDirection.Input, userTypeID)))
+                {
                 if (dr.Read())
                     return (dr.IsDBNull(0) ? "" : dr.GetString(0));
                 else
                     return null;
+                }
 
             }
             catch (Exception ex)
@@ -957,15 +958,16 @@ try
         {
             try
             {
-                SqlDataReader dr = SqlHelper.ExecuteReader(CommandType.StoredProcedure,
+                using (SqlDataReader dr = SqlHelper.ExecuteReader(CommandType.StoredProcedure,
                                                     "CheckBillStatus4OnlineProcess",
                                                     ModHelper.CreateParameter("@TokenNo", SqlDbType.BigInt, 8, ParameterDirection.Input, tokenNo),
-                                                    ModHelper.CreateParameter("@userTypeId", SqlDbType.TinyInt, 2, ParameterDirection.Input, userTypeID));
-
+                                                    ModHelper.CreateParameter("@userTypeId", SqlDbType.TinyInt, 2, ParameterDirection.Input, userTypeID)))
+                {
                 if (dr.Read())
                     return (dr.IsDBNull(0) ? "" : dr.GetString(0));
                 else
                     return null;
+                }
 
             }
             catch (Exception ex)
@@ -978,16 +980,17 @@ try
         {
             try
             {
-                SqlDataReader dr = SqlHelper.ExecuteReader(CommandType.StoredProcedure,
+                using (SqlDataReader dr = SqlHelper.ExecuteReader(CommandType.StoredProcedure,
                                                     "CheckBillStatus4Edit",
                                                     ModHelper.CreateParameter("@TokenNo", SqlDbType.BigInt, 8, ParameterDirection.Input, tokenNo),
                                                     ModHelper.CreateParameter("@userTypeId", SqlDbType.TinyInt, 2, ParameterDirection.Input, userTypeID),
-                                                    ModHelper.CreateParameter("@userId", SqlDbType.NVarChar, 10, ParameterDirection.Input, userID));
-
+                                                    ModHelper.CreateParameter("@userId", SqlDbType.NVarChar, 10, ParameterDirection.Input, userID)))
+                {
                 if (dr.Read())
                     return (dr.IsDBNull(0) ? "" : dr.GetString(0));
                 else
                     return null;
+                }
 
             }
             catch (Exception ex)
