@@ -142,8 +142,7 @@ namespace bravoDor.DataAccess
         /// </summary>
         public SqlDataReader GetAllDOCodes(string TOCode)
         {
-            // A failure builds an exception without throwing it, so callers get null instead of a
-            // reader.
+            // A failure is thrown as a new exception wrapping the original one.
             try
             {
                 // As with DOSignatureGet, the caller must close the returned reader.
@@ -153,7 +152,7 @@ namespace bravoDor.DataAccess
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message, ex);
+                throw new Exception(ex.Message, ex);
             }
             return null;
         }
