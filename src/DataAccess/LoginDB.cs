@@ -40,7 +40,7 @@ namespace bravoDor.DataAccess
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message, ex);
+                throw new Exception(ex.Message, ex);
             }
             finally
             {
@@ -69,7 +69,7 @@ namespace bravoDor.DataAccess
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message, ex);
+                throw new Exception(ex.Message, ex);
             }
             finally
             {
