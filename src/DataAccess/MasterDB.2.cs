@@ -399,7 +399,7 @@ namespace bravoDor.DataAccess
                 SqlParameter[] spParms = new SqlParameter[1];
                 spParms[0] = ModHelper.CreateParameter("@DepartmentCode", SqlDbType.NChar, 4 , ParameterDirection.Input, DepartmentCode);
                 object  Count =  SqlHelper.ExecuteScalar (connection, CommandType.StoredProcedure, "GetNextDeptCode",spParms);
-                len = 0;
+                len = (Count == null || Count == DBNull.Value) ? 0 : Convert.ToInt32(Count);
                 return  Convert.ToInt32(len);
             }
             catch (Exception ex)
