@@ -140,7 +140,7 @@ namespace bravoDor.DataAccess
                 sqlParms[0] = ModHelper.CreateParameter("@DPCode", SqlDbType.NVarChar, 15, ParameterDirection.Input, DPCODE);
                 sqlParms[1] = ModHelper.CreateParameter("@Subject", SqlDbType.NVarChar, 11, ParameterDirection.Input, SUBJECT);
                 sqlParms[2] = ModHelper.CreateParameter("@Desc", SqlDbType.NVarChar, 25, ParameterDirection.Input, DESC);
-                sqlParms[3] = ModHelper.CreateParameter("@ID", SqlDbType.NVarChar, 3, ParameterDirection.Input, ID);
+                sqlParms[3] = ModHelper.CreateParameter("@ID", SqlDbType.NVarChar, 5, ParameterDirection.Input, ID);
 
                 int count = SqlHelper.ExecuteNonQuery(connection, CommandType.StoredProcedure, "refpenUpt", sqlParms);
 
@@ -313,7 +313,7 @@ namespace bravoDor.DataAccess
                 sqlParms[0] = ModHelper.CreateParameter("@DPCODE", SqlDbType.NVarChar, 15, ParameterDirection.Input, DPCODE);
                 sqlParms[1] = ModHelper.CreateParameter("@SUBJECT", SqlDbType.NVarChar, 8, ParameterDirection.Input, SUBJECT);
                 sqlParms[2] = ModHelper.CreateParameter("@DESC", SqlDbType.NVarChar, 25, ParameterDirection.Input, DESC);
-                sqlParms[3] = ModHelper.CreateParameter("@ID", SqlDbType.NVarChar, 3, ParameterDirection.Input, ID);
+                sqlParms[3] = ModHelper.CreateParameter("@ID", SqlDbType.NVarChar, 15, ParameterDirection.Input, ID);
 
 
                 int count = SqlHelper.ExecuteNonQuery(connection, CommandType.StoredProcedure, "refdeprUpt", sqlParms);
@@ -710,8 +710,8 @@ namespace bravoDor.DataAccess
         /// </summary>
         public int ValidateNewBatchNumber(string ecsbatch, string TOCode)
         {
-            // When the call throws, control leaves the catch block and reaches the final return,
-            // so a failure also yields 0.
+            // When the call throws, the failure is rethrown as a plain Exception that holds the
+            // original as the inner exception.
             try
             {
                 connection = new SqlConnection(connectionString);
@@ -741,7 +741,7 @@ namespace bravoDor.DataAccess
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message, ex);
+                throw new Exception(ex.Message, ex);
             }
             finally
             {
