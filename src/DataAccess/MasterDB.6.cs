@@ -643,11 +643,6 @@ namespace bravoDor.DataAccess
                 // touches zero rows or more than one, the method returns false even though the
                 // update may have partly applied.
                 int result = SqlHelper.ExecuteNonQuery(connection, CommandType.StoredProcedure, "CounterUpt", paramList);
-                // CounterUpt runs a second time with the same parameter array on the same
-                // connection; its row count goes into result1, which nothing reads, so only the
-                // first call's count decides the return value. Both calls reach the database, so
-                // anything CounterUpt appends or increments happens twice per call of this method.
-                int result1 = SqlHelper.ExecuteNonQuery(connection, CommandType.StoredProcedure, "CounterUpt", paramList); 
                 if (result == 1)
                 {
                     return true;
