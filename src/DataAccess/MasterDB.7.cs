@@ -145,7 +145,7 @@ namespace bravoDor.DataAccess
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message, ex);
+                throw new Exception(ex.Message, ex);
             }
             return null;
         }
@@ -162,7 +162,7 @@ namespace bravoDor.DataAccess
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message, ex);
+                throw new Exception(ex.Message, ex);
             }
             return null;
         }
@@ -181,7 +181,7 @@ namespace bravoDor.DataAccess
             }
             catch (Exception ex)
             {
-                new Exception(ex.Message, ex);
+                throw new Exception(ex.Message, ex);
             }
             return null;
         }
@@ -266,7 +266,7 @@ namespace bravoDor.DataAccess
                 parameters[10] = ModHelper.CreateParameter("@TOCode", SqlDbType.NVarChar, 4, ParameterDirection.Input, TOCode);
 
                 int i = SqlHelper.ExecuteNonQuery(connection, CommandType.StoredProcedure, "depositmasterIns", parameters);
-                if (i > 1)
+                if (i >= 1)
                 {
                     // The output value is read back through the same array slot that was set at
                     // index 6. If the array is reordered, this index must move with it.
