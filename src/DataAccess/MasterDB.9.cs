@@ -572,15 +572,14 @@ namespace bravoDor.DataAccess
         {
             try
             {
-                // The exceptions raised here are not thrown on. On failure the method falls
-                // through and returns null, so callers must check for null.
+                // Exceptions raised here are thrown on, with the original kept as InnerException.
                 return SqlHelper.ExecuteReader(CommandType.StoredProcedure, "GetDOMainCode");
             }
             catch (Exception e)
             {
-                new Exception(e.Message, e);
+                throw new Exception(e.Message, e);
             }
-            // Null is the only signal that the query failed.
+            // A failed query throws, so this line is not reached.
             return null;
         }
 
@@ -703,8 +702,8 @@ namespace bravoDor.DataAccess
 
 
         /// <summary>
-        /// Same contract as GetDOCODE: the caller closes the returned reader, and null is returned
-        /// when the query fails.
+        /// Same contract as GetDOCODE: the caller closes the returned reader, and an exception is
+        /// thrown when the query fails.
         /// </summary>
         public SqlDataReader GetDesig()
         {
@@ -714,7 +713,7 @@ namespace bravoDor.DataAccess
             }
             catch (Exception e)
             {
-                new Exception(e.Message, e);
+                throw new Exception(e.Message, e);
             }
             return null;
 
