@@ -464,9 +464,9 @@ namespace bravoDor.DataAccess
                 connection = new SqlConnection(connectionString);
 
                 SqlParameter[] objParams1 = new SqlParameter[3];
-                objParams1[1] = ModHelper.CreateParameter("@CqDeliveredTo", SqlDbType.NVarChar, 50, ParameterDirection.Input, CqDeliveredTo.ToString());
-                objParams1[4] = ModHelper.CreateParameter("@UserTypeId", SqlDbType.TinyInt, 2, ParameterDirection.Input, UserTypeId);
-                objParams1[5] = ModHelper.CreateParameter("@UserID", SqlDbType.NVarChar, 10, ParameterDirection.Input, UserID);
+                objParams1[0] = ModHelper.CreateParameter("@CqDeliveredTo", SqlDbType.NVarChar, 50, ParameterDirection.Input, CqDeliveredTo.ToString());
+                objParams1[1] = ModHelper.CreateParameter("@UserTypeId", SqlDbType.TinyInt, 2, ParameterDirection.Input, UserTypeId);
+                objParams1[2] = ModHelper.CreateParameter("@UserID", SqlDbType.NVarChar, 10, ParameterDirection.Input, UserID);
 
                 int iRowAffected = SqlHelper.ExecuteNonQuery(connection, CommandType.StoredProcedure, "ChequeIssueIns", objParams1);
                 if (iRowAffected == 2)
@@ -569,9 +569,9 @@ namespace bravoDor.DataAccess
                 connection = new SqlConnection(connectionString);
 
                 SqlParameter[] objParams1 = new SqlParameter[3];
-                objParams1[1] = ModHelper.CreateParameter("@CqDeliveredTo", SqlDbType.NVarChar, 50, ParameterDirection.Input, CqDeliveredTo.ToString());
-                objParams1[4] = ModHelper.CreateParameter("@UserTypeId", SqlDbType.TinyInt, 2, ParameterDirection.Input, UserTypeId);
-                objParams1[5] = ModHelper.CreateParameter("@UserID", SqlDbType.NVarChar, 10, ParameterDirection.Input, UserID);
+                objParams1[0] = ModHelper.CreateParameter("@CqDeliveredTo", SqlDbType.NVarChar, 50, ParameterDirection.Input, CqDeliveredTo.ToString());
+                objParams1[1] = ModHelper.CreateParameter("@UserTypeId", SqlDbType.TinyInt, 2, ParameterDirection.Input, UserTypeId);
+                objParams1[2] = ModHelper.CreateParameter("@UserID", SqlDbType.NVarChar, 10, ParameterDirection.Input, UserID);
 
                 int iRowAffected = SqlHelper.ExecuteNonQuery(connection, CommandType.StoredProcedure, "ChequeIssueUpt", objParams1);
                 if (iRowAffected == 2)
