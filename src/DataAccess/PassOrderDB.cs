@@ -26,7 +26,7 @@ namespace bravoDor.DataAccess
             }
             catch (Exception ex)
             {
-                Exception SHREEEEE = new Exception(ex.Message, ex);
+                throw new Exception(ex.Message, ex);
             }
             return null;
         }
