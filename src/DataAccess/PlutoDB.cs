@@ -858,10 +858,13 @@ namespace bravoDor.DataAccess
                     ModHelper.CreateParameter("@GpfSuffix", SqlDbType.NVarChar, 5, ParameterDirection.Input, GpfSuffix),
                    ModHelper.CreateParameter("@LoanNatureID", SqlDbType.NVarChar, 5, ParameterDirection.Input, LoanNatureID));
                 // Only the presence of a first row matters. Its column values are never read.
-                if (dr.Read())
-                    return false;
-                else
-                    return true;
+                using (dr)
+                {
+                    if (dr.Read())
+                        return false;
+                    else
+                        return true;
+                }
             }
             catch (Exception ex)
             {
