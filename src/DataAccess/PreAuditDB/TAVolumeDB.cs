@@ -68,9 +68,8 @@ namespace bravoDor.DataAccess.PreAuditDB
            }
            catch (Exception ex)
            {
-               // The exception created here is never thrown, so any failure falls through to
-               // return null and the real error is lost. Callers must check for null.
-               new Exception(ex.Message, ex);
+               // Any failure is rethrown with the original error kept as the inner exception.
+               throw new Exception(ex.Message, ex);
            }
 
            return null;
