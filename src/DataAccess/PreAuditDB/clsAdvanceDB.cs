@@ -144,9 +144,10 @@ namespace bravoDor.DataAccess.PreAuditDB
             }
             catch (Exception ex)
             {
-                // The exception is built but never thrown, so any failure ends in the null return
-                // below and callers must check for null.
+                // The exception is wrapped and thrown, so callers see the original error as its
+                // inner exception.
                 Exception exn = new Exception(ex.Message, ex);
+                throw exn;
             }
             return null;
         }
