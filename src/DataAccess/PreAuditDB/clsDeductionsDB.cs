@@ -156,9 +156,9 @@ namespace bravoDor.DataAccess.PreAuditDB
                 _objdbcmd.CreateParameters("@McNo", "char", 4, m_mcno);
                 _objdbcmd.CreateParameters("@DeductionCode", "nvarchar", 8, m_deductioncode);
                 _objdbcmd.CreateParameters("@SerialNo", "int", 4, Convert.ToInt16(m_serialno));
-                // Here the token is an int parsed with Convert.ToInt16, so tokens above 32767
-                // throw OverflowException, while Add_Deductions accepts a long.
-                _objdbcmd.CreateParameters("@TokenNo", "int", 4, Convert.ToInt16(m_tokenno));
+                // Here the token is parsed with Convert.ToInt64 and sent as bigint, matching the
+                // long that Add_Deductions accepts.
+                _objdbcmd.CreateParameters("@TokenNo", "bigint", 20, Convert.ToInt64(m_tokenno));
                 _objdbcmd.CreateParameters("@TokenDate", "date", 8, Convert.ToDateTime(m_tokendate));
                 _objdbcmd.CreateParameters("@PayMode", "char", 1, m_paymode);
                 _objdbcmd.CreateParameters("@Amount", "decimal", 9, m_amount);
