@@ -45,8 +45,8 @@ namespace bravoDor.DataAccess.PreAuditDB
             try
             {
                 _objdbcmd.ClearParameters();
-                // Both token parameters take m_tokenDet, so m_token does not affect the insert.
-                _objdbcmd.CreateParameters("@Adv_TokenNo", "bigint", 10, Convert.ToInt64(m_tokenDet));
+                // The advance token parameter takes m_token and the detail token parameter takes m_tokenDet.
+                _objdbcmd.CreateParameters("@Adv_TokenNo", "bigint", 10, Convert.ToInt64(m_token));
                 _objdbcmd.CreateParameters("@TokenNo_Det", "bigint", 10, Convert.ToInt64(m_tokenDet));
                 _objdbcmd.CreateParameters("@ChallenNo", "bigint", 10, Convert.ToInt64(m_challenno));
                 _objdbcmd.CreateParameters("@Amount_Det", "decimal", 8, Convert.ToDecimal(m_amount));
