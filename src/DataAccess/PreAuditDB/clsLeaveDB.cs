@@ -53,8 +53,8 @@ namespace bravoDor.DataAccess.PreAuditDB
         }
 
         /// <summary>
-        /// Adds one leave order. The numeric strings must parse into Int16, so values outside
-        /// -32768 to 32767 raise OverflowException, which is rethrown as ApplicationException.
+        /// Adds one leave order. The order number must parse into Int32 and the admissible days into
+        /// Int16, so out-of-range values raise OverflowException, which is rethrown as ApplicationException.
         /// </summary>
         public void AddLeave(string m_idno, string m_idsuffix, string m_orderno, string m_orderdate,
                             string m_kindofleave, string m_gazettepage, string m_grantedfrom, string m_grantedto,
@@ -67,7 +67,7 @@ namespace bravoDor.DataAccess.PreAuditDB
 
                 _objdbcmd.CreateParameters("@EmpIdNo", "char", 10, m_idno);
                 _objdbcmd.CreateParameters("@EmpIdSuffix", "char", 6, m_idsuffix);
-                _objdbcmd.CreateParameters("@OrderNo", "int", 4, Convert.ToInt16(m_orderno));
+                _objdbcmd.CreateParameters("@OrderNo", "int", 4, Convert.ToInt32(m_orderno));
                 _objdbcmd.CreateParameters("@KindOfLeave", "char", 15, m_kindofleave);
                 _objdbcmd.CreateParameters("@OrderDate", "date", 8, Convert.ToDateTime(m_orderdate));
                 // The granted dates are passed as strings, unlike OrderDate, which is parsed
