@@ -47,9 +47,8 @@ namespace bravoDor.DataAccess.PreAuditDB
         }
 
         /// <summary>
-        /// Adds a loan record. The sanction number is parsed as Int32 here, but as Int16 when
-        /// deleting. Any number between 32768 and the Int32 limit can therefore be added but not
-        /// deleted through DeleteLoans.
+        /// Adds a loan record. The sanction number is parsed as Int32 here, as it is when
+        /// deleting through DeleteLoans.
         /// </summary>
         public void AddLoans(string m_idno, string m_idsuffix, string m_nature, string m_serialno,
                              string m_sanctioned, string m_recovered, string m_installments,
@@ -101,7 +100,7 @@ namespace bravoDor.DataAccess.PreAuditDB
                 _objdbcmd.CreateParameters("@EmpIdNo", "char", 10, m_idno);
                 _objdbcmd.CreateParameters("@EmpIdSuffix", "char", 6, m_idsuffix);
                 _objdbcmd.CreateParameters("@NatureOfLoan", "char", 15, m_nature);
-                _objdbcmd.CreateParameters("@SanctionOrderNo", "int", 4, Convert.ToInt16(m_serialno));
+                _objdbcmd.CreateParameters("@SanctionOrderNo", "int", 4, Convert.ToInt32(m_serialno));
 
                 _objdbcmd.TableName = "LoansAndAdvances";
                 _objdbcmd.ProcedureName = "Del_Loans";
