@@ -105,9 +105,8 @@ namespace bravoDor.DataAccess.PreAuditDB
             {
                 _objdbcmd = new clsdbCommand();
                 _objdbcmd.ClearParameters();
-                // Parsed as Int32 although sent as bigint, so any token above 2,147,483,647 throws
-                // OverflowException here.
-                _objdbcmd.CreateParameters("@TokenNo", "bigint", 10, Convert.ToInt32(m_tokenno));
+                // Parsed as Int64 to match the bigint parameter.
+                _objdbcmd.CreateParameters("@TokenNo", "bigint", 10, Convert.ToInt64(m_tokenno));
                 _objdbcmd.CreateParameters("@GpfNo", "nvarchar", 10, m_idno);
                 _objdbcmd.CreateParameters("@GpfSuffix", "char", 6, m_idsuffix);
                 _objdbcmd.CreateParameters("@Date", "datetime", 8, Convert.ToDateTime(m_date));
@@ -140,9 +139,8 @@ namespace bravoDor.DataAccess.PreAuditDB
             }
             catch (Exception ex)
             {
-                // This exception is created but not thrown, so on failure the method returns null
-                // and the caller must check for it.
-                new Exception(ex.Message, ex);
+                // The failure is rethrown with the original exception kept as the inner exception.
+                throw new Exception(ex.Message, ex);
             }
             return null;
         }
