@@ -226,8 +226,8 @@ namespace bravoDor.DataAccess.PreAuditDB
         }
         
         /// <summary>
-        /// The connection is not closed here, so the caller owns the returned reader and must close
-        /// it; otherwise the connection stays open until garbage collection.
+        /// The connection is not closed here on success, so the caller owns the returned reader and must
+        /// close it, which also closes the connection; otherwise it stays open until garbage collection.
         /// </summary>
         public SqlDataReader ExecuteReader()
         {
@@ -236,10 +236,11 @@ namespace bravoDor.DataAccess.PreAuditDB
             {
                 m_sqlcmd.CommandText = m_strProcName;
                 m_sqlcmd.Connection = m_sqldbcon.GetdbConnection();
-                m_dr = m_sqlcmd.ExecuteReader();
+                m_dr = m_sqlcmd.ExecuteReader(CommandBehavior.CloseConnection);
             }
             catch (Exception ex)
             {
+                m_sqldbcon.ClosedbConnection();
                 throw new ApplicationException(ex.Message);
             }
             return m_dr;
