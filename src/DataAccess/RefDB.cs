@@ -83,9 +83,9 @@ namespace bravoDor.DataAccess
             try
             {
                 SqlParameter[] sqlParams = new SqlParameter[2];
-                // Code is sized to 3 and NATR to 1 here, while Refp2 sends CODE as 7 and NATR as
-                // 75, so longer values are cut to these sizes before lookup.
-                sqlParams[0] = ModHelper.CreateParameter("@Code", SqlDbType.NVarChar, 3, ParameterDirection.Input, Code);
+                // Code is sized to 7 as in Refp2; NATR is sized to 1 here while Refp2 sends it as
+                // 75, so longer NATR values are cut to this size before lookup.
+                sqlParams[0] = ModHelper.CreateParameter("@Code", SqlDbType.NVarChar, 7, ParameterDirection.Input, Code);
                 sqlParams[1] = ModHelper.CreateParameter("@NATR", SqlDbType.NVarChar, 1, ParameterDirection.Input, NATR);
                 // This connection is never used or disposed; the reader comes from SqlHelper's own
                 // connection, which the caller must close by closing the reader.
@@ -110,9 +110,9 @@ namespace bravoDor.DataAccess
                 connection = new SqlConnection(connectionString);
                 SqlParameter[] sqlParams = new SqlParameter[2];
 
-                // Same 3 and 1 sizes as the lookup, so delete and lookup match rows on the same
-                // cut-down values.
-                sqlParams[0] = ModHelper.CreateParameter("@Code", SqlDbType.NVarChar, 3, ParameterDirection.Input, Code);
+                // Same 7 and 1 sizes as the lookup, so delete and lookup match rows on the same
+                // values.
+                sqlParams[0] = ModHelper.CreateParameter("@Code", SqlDbType.NVarChar, 7, ParameterDirection.Input, Code);
                 sqlParams[1] = ModHelper.CreateParameter("@NATR", SqlDbType.NVarChar, 1, ParameterDirection.Input, NATR);
                
                 int rev = 0;
