@@ -114,8 +114,8 @@ namespace bravoDor.DataAccess.ReportClass
                 SqlParameter[] sparam;
                 sparam = new SqlParameter[1];
                 sparam[0] = ModHelper.CreateParameter("@DPCode", SqlDbType.VarChar, 11, ParameterDirection.Input, DPCode);
-                // The parameter array built above is not passed to this call.
-                object s = SqlHelper.ExecuteScalar(connection, CommandType.StoredProcedure, "SPF26CExists");
+                // The parameter array built above is passed to this call.
+                object s = SqlHelper.ExecuteScalar(connection, CommandType.StoredProcedure, "SPF26CExists", sparam);
                 return s == null ? false : true;
             }
             catch (Exception Ex)
