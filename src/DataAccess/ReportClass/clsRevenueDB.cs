@@ -29,12 +29,12 @@ namespace bravoDor.DataAccess.ReportClass
             }
             catch (Exception exc)
             {
-                // This builds an exception without throwing it, so every failure is swallowed and
-                // the method falls through to return null.
-                new Exception(exc.Message, exc);
+                // The failure is thrown on to the caller, with the original exception kept as the
+                // inner exception.
+                throw new Exception(exc.Message, exc);
             }
 
-            // Callers must check for null, which is the only sign that the query failed.
+            // Not reached: the try block either returns a reader or the catch block throws.
             return null;
         }
 
@@ -56,7 +56,7 @@ namespace bravoDor.DataAccess.ReportClass
             }
             catch (Exception exc)
             {
-                new Exception(exc.Message, exc);
+                throw new Exception(exc.Message, exc);
             }
 
             return null;
@@ -64,7 +64,7 @@ namespace bravoDor.DataAccess.ReportClass
 
         /// <summary>
         /// Same parameters and failure behaviour as GetRevenueRecfromR2: an open reader on success,
-        /// null on any error.
+        /// an exception on any error.
         /// </summary>
         public SqlDataReader GetRevenueRefund(string mhcode, string fromdate, string todate)
          {
@@ -80,7 +80,7 @@ namespace bravoDor.DataAccess.ReportClass
              }
              catch (Exception exc)
              {
-                 new Exception(exc.Message, exc);
+                 throw new Exception(exc.Message, exc);
              }
 
              return null;
