@@ -535,9 +535,9 @@ namespace bravoDor.DataAccess
             return null;
         }
         /// <summary>
-        /// Reads the challan number through an output parameter. The method returns 0 both when the
-        /// procedure leaves the output null and when the call throws, so 0 does not mean a real
-        /// challan number.
+        /// Reads the challan number through an output parameter. The method returns 0 when the
+        /// procedure leaves the output null, so 0 does not mean a real challan number. A failed
+        /// call is rethrown with the original exception kept as the inner exception.
         /// </summary>
         public Int64 GetChallanNoFromXML(String TOCode)
         {
@@ -559,7 +559,7 @@ namespace bravoDor.DataAccess
 
             catch (Exception e)
             {
-                Exception mse = new Exception(e.Message, e);
+                throw (new Exception(e.Message, e));
             }
             finally
             {
