@@ -225,16 +225,18 @@ namespace bravoDor.DataAccess
 
                 // This overload takes no connection object. The connection comes from SqlHelper,
                 // and the finally blocks used elsewhere do not apply here.
-                SqlDataReader dr = SqlHelper.ExecuteReader(CommandType.StoredProcedure, "rptChittaRdesc", paramsArray);
-                if (dr.Read())
+                using (SqlDataReader dr = SqlHelper.ExecuteReader(CommandType.StoredProcedure, "rptChittaRdesc", paramsArray))
                 {
-                    // A database NULL in the first column comes back as an empty string, not null.
-                    // That lets callers tell "no row" apart from "null value".
-                    return dr.GetValue(0).ToString();
+                    if (dr.Read())
+                    {
+                        // A database NULL in the first column comes back as an empty string, not null.
+                        // That lets callers tell "no row" apart from "null value".
+                        return dr.GetValue(0).ToString();
 
+                    }
+                    else
+                        return null;
                 }
-                else
-                    return null;
 
             }
             catch (Exception ex)
