@@ -65,13 +65,16 @@ namespace bravoDor.WebUI.AMReports
           SqlDataReader dr = null;
           dr = common.GetChallanFirstPart(Session["TOCode"].ToString());
 
-          if (dr.Read())
+          using (dr)
           {
-              string strTokenYear = dr.GetValue(0).ToString();
-              string strStocode = dr.GetValue(1).ToString();
+              if (dr.Read())
+              {
+                  string strTokenYear = dr.GetValue(0).ToString();
+                  string strStocode = dr.GetValue(1).ToString();
 
-              CboTokenYear.Items.FindByValue(strTokenYear.ToString()).Selected = true;
-              DrpStocode.Items.FindByValue(strStocode.ToString()).Selected = true;
+                  CboTokenYear.Items.FindByValue(strTokenYear.ToString()).Selected = true;
+                  DrpStocode.Items.FindByValue(strStocode.ToString()).Selected = true;
+              }
           }
       }
      
@@ -89,7 +92,7 @@ namespace bravoDor.WebUI.AMReports
           ListItem item = new ListItem("--Tokenyear--", "");    // item to be added at start
 
           //Retrieving year data
-          SqlDataReader dr = common.GetAllYear();
+          using (SqlDataReader dr = common.GetAllYear())
           {
               CboTokenYear.DataSource = dr;
               CboTokenYear.DataValueField = "Fin_year";
@@ -105,7 +108,7 @@ namespace bravoDor.WebUI.AMReports
           try
           {
               //Retrieving all Bill Types from Counter Domain Class
-              SqlDataReader dr = counter.GetBillType();
+              using (SqlDataReader dr = counter.GetBillType())
               {
                   DrpBillType.DataSource = dr;
                   DrpBillType.DataTextField = "BillDesc";
@@ -155,14 +158,15 @@ namespace bravoDor.WebUI.AMReports
       {
           if (Objsec.PreventSqlInjection(txtTokenNo.Text + txtDPcode.Text) == true)
           {
-              SqlDataReader dr = null;
-              dr = cmnbz.Getsrsa(txtxsrsa.Text);
-              if (txtxsrsa.Text.Trim() != null && txtxsrsa.Text.Trim() != "")
+              using (SqlDataReader dr = cmnbz.Getsrsa(txtxsrsa.Text))
               {
-                  if (!dr.Read())
+                  if (txtxsrsa.Text.Trim() != null && txtxsrsa.Text.Trim() != "")
                   {
-                      lblMessage.Text = "SRSANO. Invalid";
-                      return;
+                      if (!dr.Read())
+                      {
+                          lblMessage.Text = "SRSANO. Invalid";
+                          return;
+                      }
                   }
               }
               lblMessage.Text = null;
@@ -186,7 +190,10 @@ namespace bravoDor.WebUI.AMReports
               if (mode == "Save".ToUpper()) //Add Mode
               {
                   savebill();
-                  clearsession();
+                  if (string.IsNullOrEmpty(lblMessage.Text))
+                  {
+                      clearsession();
+                  }
                   
               }
               else if (mode == "Update".ToUpper()) //Edit Mode
@@ -259,6 +266,10 @@ namespace bravoDor.WebUI.AMReports
                   PayCR_OR1.ClearSessionVars();
                   txtTokenNo.Text = Convert.ToString(tokenNo);
                   ErrorAlert("Saved  Successfully");
+              }
+              else
+              {
+                  lblMessage.Text = "Bill not saved.";
               }
           }
           catch (Exception ex)
@@ -334,6 +345,7 @@ namespace bravoDor.WebUI.AMReports
           string dotype = "N";
           string dpCode = txtDPcode.Text.ToString();
           string AMDate=FormateGivenDate(txtDate.Text);
+          string sign = rbtnas.SelectedItem.Text == "Add" ? "+" : "-";
           if (rbtnas.SelectedItem.Text == "Add")
           {
               amsign = "+";
@@ -369,7 +381,7 @@ namespace bravoDor.WebUI.AMReports
           strBldr.Append(" paymentType=\"" + paymentType + "\"");
           strBldr.Append(" billNature=\"" + XmlAttr(CntrBillNature) + "\"");
           strBldr.Append(" dotype=\"" + dotype + "\"");
-          strBldr.Append(" dpcode=\"" + XmlAttr(dpCode.Substring(0, 15)) + "\"");
+          strBldr.Append(" dpcode=\"" + XmlAttr(dpCode.Length > 15 ? dpCode.Substring(0, 15) : dpCode) + "\"");
           strBldr.Append(" grosspay=\"" + grossPayAmt + "\"");
           strBldr.Append(" deduction=\"" + deductAmt + "\"");
           strBldr.Append(" netpay=\"" + netpay + "\"");
@@ -381,7 +393,7 @@ namespace bravoDor.WebUI.AMReports
           strBldr.Append(" gpf_ppo=\"" + gpfPPO + "\"");
           strBldr.Append(" gpfsuffix=\"" + gpfSuffix + "\"");
           strBldr.Append(" AMDate=\"" + XmlAttr(AMDate) + "\"");
-          strBldr.Append(" AMSign=\"" + amsign + "\"");
+          strBldr.Append(" AMSign=\"" + sign + "\"");
           strBldr.Append(" BillType=\"" + XmlAttr(CntrBillType) + "\"");
           strBldr.Append(" srsa=\"" + XmlAttr(srsa) + "\"");
           strBldr.Append(">");
