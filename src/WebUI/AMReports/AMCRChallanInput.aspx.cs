@@ -219,9 +219,10 @@ namespace bravoDor.WebUI.AMReports
             {
                 string _Save;
                 _Save = btnSave.Text.ToUpper();
+                int billAmount;
                 if (_Save == "Save".ToUpper())
                 {
-                    if (Convert.ToInt32(txtBillAmount.Text) != CRDetails1.PayBreakupTotal)
+                    if (!int.TryParse(txtBillAmount.Text, out billAmount) || billAmount != CRDetails1.PayBreakupTotal)
                     {
                         lblMessage.Text = "PayBreakup is not matching Challan Amount";
                         return;
@@ -231,7 +232,7 @@ namespace bravoDor.WebUI.AMReports
                 }
                 else if (_Save == "Update".ToUpper())
                 {
-                    if (Convert.ToInt32(txtBillAmount.Text) != CRDetails1.PayBreakupTotal)
+                    if (!int.TryParse(txtBillAmount.Text, out billAmount) || billAmount != CRDetails1.PayBreakupTotal)
                     {
                         lblMessage.Text = "PayBreakup is not matching Challan Amount";
                         return;
@@ -537,12 +538,20 @@ namespace bravoDor.WebUI.AMReports
             SqlDataReader dt = null;
 
             dt = common.GetChallanFirstPart(Session["TOCode"].ToString());
-            if (dt.Read())
+            try
             {
-                string Year = dt.GetValue(0).ToString();
-                string Stocode = dt.GetValue(1).ToString();
-                CboChallanYear.Items.FindByValue(Year.ToString()).Selected = true;
-               DrpStocode.Items.FindByValue(Stocode.ToString()).Selected = true;
+                if (dt.Read())
+                {
+                    string Year = dt.GetValue(0).ToString();
+                    string Stocode = dt.GetValue(1).ToString();
+                    CboChallanYear.Items.FindByValue(Year.ToString()).Selected = true;
+                   DrpStocode.Items.FindByValue(Stocode.ToString()).Selected = true;
+                }
+            }
+            finally
+            {
+                if (dt != null)
+                    dt.Dispose();
             }
         }
         private void BindFinancialYear()
@@ -553,7 +562,15 @@ namespace bravoDor.WebUI.AMReports
             CboChallanYear.DataSource = o_year; //Year list needs to be changed while differnt year comes
             CboChallanYear.DataValueField = "Fin_year";
             CboChallanYear.DataTextField = "Fin_year";
-            CboChallanYear.DataBind();
+            try
+            {
+                CboChallanYear.DataBind();
+            }
+            finally
+            {
+                if (o_year != null)
+                    o_year.Dispose();
+            }
             CboChallanYear.Items.Insert(0, li);
         }
 
