@@ -48,7 +48,7 @@ namespace bravoDor.WebUI.AMReports
                     {
                         BindFundsCode();
                         txtfundscode.Text = cboFundsCode.SelectedItem.Value;
-                        ReceiptFundsCodeDetailsGet(cboFundsCode.SelectedItem.Text);
+                        ReceiptFundsCodeDetailsGet(cboFundsCode.SelectedItem.Value);
                         lblHeader.Text = "Funds Remittance";
                         lblFundsCode.Visible = true;
                         lblSaNo.Visible = true;
@@ -286,10 +286,10 @@ namespace bravoDor.WebUI.AMReports
             }
             Session["gDPCode_RR"] = txtDPCode.Text;
             bool _isInsert = false;
-            string date = FormateGivenDate(txtDateofTr.Text);
 
             try
             {
+                string date = FormateGivenDate(txtDateofTr.Text);
                 long ilngChallanNo = 0;
                 //getNextChallanNo
                 ilngChallanNo = Convert.ToInt64(CboChallanYear.SelectedValue + DrpStocode.SelectedValue + receipts.GetNextAMChallanNo(Session["TOCode"].ToString()).ToString().PadLeft(6, '0'));
@@ -318,7 +318,17 @@ namespace bravoDor.WebUI.AMReports
 
         private void UpdateBill()
         {
-            string TransDate = FormateGivenDate(txtDateofTr.Text);
+            string TransDate;
+            try
+            {
+                TransDate = FormateGivenDate(txtDateofTr.Text);
+            }
+            catch (Exception err)
+            {
+                ErrorLabel1.Visible = true;
+                ErrorLabel1.ErrorText = err.Message;
+                return;
+            }
             string gFundsCode;
             if (PAY_NATURE == "F")
             {
@@ -750,7 +760,7 @@ namespace bravoDor.WebUI.AMReports
             try
             {
                 string DPCode = null;
-                string strDPCode = Session["gDPCode_RR"].ToString() + txtDPCode.Text;
+                string strDPCode = txtDPCode.Text;
                 DPCode = counter.GetDPCodecheck(strDPCode);
                 if (DPCode == null || DPCode =="")
                 {
@@ -775,23 +785,35 @@ namespace bravoDor.WebUI.AMReports
         private void BindFinancialYear()
         {
             ListItem lstitem = new ListItem("--Tokenyear--", "");
-            SqlDataReader yearSearch = common.GetAllYear();
-            CboChallanYear.DataSource = yearSearch;
-            CboChallanYear.DataValueField = "Fin_year";
-            CboChallanYear.DataTextField = "Fin_year";
-            CboChallanYear.DataBind();
+            using (SqlDataReader yearSearch = common.GetAllYear())
+            {
+                CboChallanYear.DataSource = yearSearch;
+                CboChallanYear.DataValueField = "Fin_year";
+                CboChallanYear.DataTextField = "Fin_year";
+                CboChallanYear.DataBind();
+            }
             CboChallanYear.Items.Insert(0, lstitem);
         }
         private void GetTokenYearStocode()
         {
             SqlDataReader dReader = null;
-            dReader = common.GetChallanFirstPart(Session["TOCode"].ToString());
-            if (dReader.Read())
+            try
             {
-                string CboChallanYr = dReader.GetValue(0).ToString();
-                string CboStOCode = dReader.GetValue(1).ToString();
-                CboChallanYear.Items.FindByValue(CboChallanYr.ToString()).Selected = true;
-                DrpStocode.Items.FindByValue(CboStOCode.ToString()).Selected = true;
+                dReader = common.GetChallanFirstPart(Session["TOCode"].ToString());
+                if (dReader.Read())
+                {
+                    string CboChallanYr = dReader.GetValue(0).ToString();
+                    string CboStOCode = dReader.GetValue(1).ToString();
+                    CboChallanYear.Items.FindByValue(CboChallanYr.ToString()).Selected = true;
+                    DrpStocode.Items.FindByValue(CboStOCode.ToString()).Selected = true;
+                }
+            }
+            finally
+            {
+                if (dReader != null)
+                {
+                    dReader.Dispose();
+                }
             }
         }
         #endregion
