@@ -327,9 +327,17 @@ namespace bravoDor.WebUI.AMReports
                 r3Xml = "<r3root challanNo=\"" + ChallanNo + "\" mhcode=\"" + XmlAttr(DpCode) + "\">";
                 r3Xml = r3Xml + getr3Xml() + "</r3root>";
 
-                XmlTextWriter xr = new XmlTextWriter(@"c:\temp1\t1.xml", System.Text.Encoding.UTF8);
-                xr.WriteString(xml + r3Xml);
-                xr.Close();
+                try
+                {
+                    using (XmlTextWriter xr = new XmlTextWriter(@"c:\temp1\t1.xml", System.Text.Encoding.UTF8))
+                    {
+                        xr.WriteString(xml + r3Xml);
+                        xr.Close();
+                    }
+                }
+                catch (System.Exception)
+                {
+                }
                 bool retVal = receipts.AMRefundsReceiptsIns(xml, r3Xml, Session["TOCode"].ToString());
 
                 if (retVal)
@@ -439,9 +447,17 @@ namespace bravoDor.WebUI.AMReports
                 r3Xml = "<r3root challanNo=\"" + ChallanNo + "\" mhcode=\"" + XmlAttr(DpCode) + "\">";
                 r3Xml = r3Xml + getr3Xml() + "</r3root>";
 
-                XmlTextWriter xr = new XmlTextWriter(@"c:\temp1\t1.xml", System.Text.Encoding.UTF8);
-                xr.WriteString(xml + r3Xml);
-                xr.Close();
+                try
+                {
+                    using (XmlTextWriter xr = new XmlTextWriter(@"c:\temp1\t1.xml", System.Text.Encoding.UTF8))
+                    {
+                        xr.WriteString(xml + r3Xml);
+                        xr.Close();
+                    }
+                }
+                catch (System.Exception)
+                {
+                }
                 bool retVal = receipts.AMRefundsReceiptsUpt(xml, r3Xml);
 
 
@@ -720,14 +736,21 @@ namespace bravoDor.WebUI.AMReports
             SqlDataReader dr = null;
 
             dr = null;
-            dr = common.GetChallanFirstPart(Session["TOCode"].ToString());
-
-            if (dr.Read())
+            try
             {
-                string tokenyear = dr.GetValue(0).ToString();
-                string stocode = dr.GetValue(1).ToString();
-                CboChallanYear.Items.FindByValue(tokenyear.ToString()).Selected = true;
-                DrpStocode.Items.FindByValue(stocode.ToString()).Selected = true;
+                dr = common.GetChallanFirstPart(Session["TOCode"].ToString());
+
+                if (dr.Read())
+                {
+                    string tokenyear = dr.GetValue(0).ToString();
+                    string stocode = dr.GetValue(1).ToString();
+                    CboChallanYear.Items.FindByValue(tokenyear.ToString()).Selected = true;
+                    DrpStocode.Items.FindByValue(stocode.ToString()).Selected = true;
+                }
+            }
+            finally
+            {
+                if ((dr != null)) dr.Dispose();
             }
         }
 
@@ -735,10 +758,17 @@ namespace bravoDor.WebUI.AMReports
         {
             ListItem litem = new ListItem("--Tokenyear--", "");
             SqlDataReader dr = common.GetAllYear();
-            CboChallanYear.DataSource = dr;
-            CboChallanYear.DataValueField = "Fin_year";
-            CboChallanYear.DataTextField = "Fin_year";
-            CboChallanYear.DataBind();
+            try
+            {
+                CboChallanYear.DataSource = dr;
+                CboChallanYear.DataValueField = "Fin_year";
+                CboChallanYear.DataTextField = "Fin_year";
+                CboChallanYear.DataBind();
+            }
+            finally
+            {
+                if ((dr != null)) dr.Dispose();
+            }
             CboChallanYear.Items.Insert(0, litem);
         }
     }
