@@ -365,6 +365,7 @@ namespace bravoDor.WebUI.Admin
 					CboChallanYear.SelectedIndex = _index;
 				
 			}
+			objSql.Close();
 		}
 		private void BindFinancialYear()
 		{
@@ -375,6 +376,7 @@ namespace bravoDor.WebUI.Admin
 			CboChallanYear.DataValueField = "Fin_year";
 			CboChallanYear.DataTextField = "Fin_year";
 			CboChallanYear.DataBind();
+			objSql.Close();
 			CboChallanYear.Items.Insert(0, item);
 		}
 
