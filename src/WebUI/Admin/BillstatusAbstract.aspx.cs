@@ -28,7 +28,7 @@ namespace bravoDor.WebUI.Admin
         {
             string pstrTreasury = Request.QueryString["TOCode"];
             DataSet ds = new DataSet();
-            SqlDataReader dd = objch.TreasuryName(pstrTreasury);
+            using (SqlDataReader dd = objch.TreasuryName(pstrTreasury))
             while (dd.Read())
             {
                 ds = objbz.GetBillStatusAbstrct(FormateGivenDate(txtFrom.Text), FormateGivenDate(txtTO.Text), dd["StoCode"].ToString());
