@@ -114,6 +114,7 @@ namespace bravoDor.WebUI.Admin
 			cboDrawingOfficer.DataValueField = "DOCode";
 			cboDrawingOfficer.DataTextField = "DODesc";			
 			cboDrawingOfficer.DataBind();
+			objSql.Close();
 		}
 
 
@@ -215,7 +216,7 @@ namespace bravoDor.WebUI.Admin
 						Convert.ToDouble(objSql.GetValue(3)).ToString()+ " + " +
 						Convert.ToDouble(objSql.GetValue(4)).ToString()+ " + " +
 						Convert.ToDouble(objSql.GetValue(5)).ToString()+ " = " + Convert.ToDouble(objSql.GetValue(1)).ToString() ;
-					lblMessage3.Text = "REV/FMA =" + Convert.ToDouble(objSql.GetValue(7)).ToString() ;
+					lblMessage3.Text = "REV/FMA =" + Convert.ToDouble(objSql.IsDBNull(7) ? (Object) 0 : objSql.GetValue(7)).ToString() ;
 
 					if (Convert.ToDouble(objSql.IsDBNull(7) ? (Object) 0 : objSql.GetValue(7))<=0)
 					{
@@ -240,6 +241,11 @@ namespace bravoDor.WebUI.Admin
 			catch (Exception ex)
 			{
 				throw new Exception(ex.Message , ex);
+			}
+			finally
+			{
+				if (objSql != null)
+					objSql.Close();
 			}
 		}
 		
@@ -474,6 +480,7 @@ namespace bravoDor.WebUI.Admin
 					strrpt.Append(string.Format("\r\n\t{0,-7}{1,-20}{2,12}","","",ltotal.ToString()));
 					strrpt.Append("\r\n\t" + "-".PadLeft(lineLength,'-'));	
 				}
+				objsql.Close();
 				string gFilePath = Server.MapPath("../TextReports/BudgetBal") + txtdocode.Text + ".txt";
 				txtReportText.Text = strrpt.ToString();
 				Label2.Text ="BudgetBal" + txtdocode.Text + ".txt Report is Downloaded in TextReports Folder";
