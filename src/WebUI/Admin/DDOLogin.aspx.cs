@@ -23,7 +23,7 @@ namespace bravoDor.WebUI.Admin
         Security ObjSec = new Security();
         private static string tocode;
         private static string docode;
-        private static string[] strArray;
+        private string[] strArray;
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!IsPostBack)
