@@ -12,6 +12,7 @@ using bravoDor.WebUI.UserControls;
 using bravoDor.SystemFrameworks;
 using System.Text;
 using System.Security.AccessControl;
+using System.Security.Principal;
 
 namespace bravoDor.WebUI.Admin
 {
@@ -65,7 +66,7 @@ namespace bravoDor.WebUI.Admin
                 {
                     DirectoryInfo dInfo = new DirectoryInfo(directoryName);
                     DirectorySecurity dSecurity = dInfo.GetAccessControl();
-                    dSecurity.AddAccessRule(new FileSystemAccessRule("everyone", FileSystemRights.FullControl,InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit, PropagationFlags.None, AccessControlType.Allow));
+                    dSecurity.AddAccessRule(new FileSystemAccessRule(new SecurityIdentifier(WellKnownSidType.ServiceSid, null), FileSystemRights.Modify,InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit, PropagationFlags.None, AccessControlType.Allow));
                                                                                                                                            
                     dInfo.SetAccessControl(dSecurity);
                 }
