@@ -33,7 +33,7 @@ namespace bravoDor.WebUI.Admin
             try
             {
                 DataSet dsResult = common.ECSCreditHistoryDetails(FormateGivenDate(txtFromDate.Text),FormateGivenDate(txtToDate.Text),Session["TOCode"].ToString());
-                DataTable dtfinal = dsResult.Tables[0].AsEnumerable().Distinct().CopyToDataTable();
+                DataTable dtfinal = dsResult.Tables[0].Rows.Count > 0 ? dsResult.Tables[0].AsEnumerable().Distinct().CopyToDataTable() : dsResult.Tables[0].Clone();
                 GridView1.DataSource = dtfinal;
                 GridView1.DataBind();
             }
