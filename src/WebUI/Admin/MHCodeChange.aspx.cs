@@ -248,8 +248,8 @@ namespace bravoDor.WebUI.Admin
                     string TOCode = Session["TOCode"].ToString();
                     tokandtokenYr = tokandtokenYr.PadLeft(7, '0');
                     tokandtokenYr = CboTokenYear.SelectedItem.Value.ToString() + DrpStocode.SelectedValue.ToString() + tokandtokenYr;
-                    Session["TokenNo"] = tokandtokenYr.ToString();
                 }
+                Session["TokenNo"] = tokandtokenYr.ToString();
                 if (tokenrdr != null)
                 {
                     tokenrdr.Dispose();
@@ -507,12 +507,12 @@ namespace bravoDor.WebUI.Admin
                     DateTime Date1 = Convert.ToDateTime(tndate, dft);
                     int tnMonth = Convert.ToInt32(dsp1.Tables[0].Rows[0]["TNDate"].ToString().Substring(3, 2));
                     int currMonth = System.DateTime.Now.Month;
-                    if (currMonth == 1 && tnMonth == 12)
+                    if (currMonth == 1 && tnMonth == 12 && System.DateTime.Now.Year - Date1.Year == 1)
                     {
                         Diffmonth = 1;
                     }
                     else
-                        Diffmonth = currMonth - tnMonth;
+                        Diffmonth = (System.DateTime.Now.Year - Date1.Year) * 12 + currMonth - tnMonth;
 
                     if (Diffmonth == 0)
                     {
@@ -727,6 +727,7 @@ namespace bravoDor.WebUI.Admin
             {
                 ErrorLabel1.Visible = true;
                 ErrorLabel1.ErrorText = ex.Message;
+                throw;
             }
         }
 
@@ -755,6 +756,7 @@ namespace bravoDor.WebUI.Admin
             {
                 ErrorLabel1.Visible = true;
                 ErrorLabel1.ErrorText = ex.Message;
+                throw;
             }
         }
 
@@ -780,6 +782,7 @@ namespace bravoDor.WebUI.Admin
             {
                 ErrorLabel1.Visible = true;
                 ErrorLabel1.ErrorText = ex.Message;
+                throw;
             }
         }
 
@@ -806,6 +809,7 @@ namespace bravoDor.WebUI.Admin
             {
                 ErrorLabel1.Visible = true;
                 ErrorLabel1.ErrorText = ex.Message;
+                throw;
             }
         }
 
@@ -830,6 +834,7 @@ namespace bravoDor.WebUI.Admin
             {
                 ErrorLabel1.Visible = true;
                 ErrorLabel1.ErrorText = ex.Message;
+                throw;
             }
         }
 
