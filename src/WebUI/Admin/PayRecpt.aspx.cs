@@ -86,6 +86,7 @@ namespace bravoDor.WebUI.Admin
 		{
 			System.Data.SqlClient.SqlDataReader dr = null;
 			dr= common.GetChallanFirstPart(Session["TOCode"].ToString());
+			using(dr)
 			if(dr.Read())
 			{
 				string StoCode =dr.GetValue(1).ToString();  
