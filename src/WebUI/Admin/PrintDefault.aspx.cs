@@ -285,7 +285,7 @@ public class PrintDefault : System.Web.UI.Page
                         if (strDescription.Length > 0)
                             m_objectionReport +=  "\n"+i+". " + strDescription + " - " + strRuleNo; 
 
-                        struReport.Append("<tr><td>" + htmlspace + strDescription + " - " + strRuleNo + "</td>");
+                        struReport.Append("<tr><td>" + htmlspace + HttpUtility.HtmlEncode(strDescription) + " - " + HttpUtility.HtmlEncode(strRuleNo) + "</td>");
 
                         i ++;
                     }
@@ -328,7 +328,7 @@ public class PrintDefault : System.Web.UI.Page
     private string GetReportHeader()
     {
 
-        AppGlobal.USER_TYPE userTypeId = (AppGlobal.USER_TYPE)Session["userTypeid"];      
+        userTypeId = (AppGlobal.USER_TYPE)Session["userTypeid"];      
 
             string htmlFormHead = "";
             string htmlDistrictName = "";
@@ -398,10 +398,10 @@ public class PrintDefault : System.Web.UI.Page
                 add2 = sqlresponse.IsDBNull(2) ? htmlspace : sqlresponse.GetString(2);
                 add3 = sqlresponse.IsDBNull(3) ? htmlspace : sqlresponse.GetString(3);
 
-                strReturn.Append("<tr><td colspan=2 align='left' class='reportheadline3'>" + bn + "</td></tr>");
-                strReturn.Append("<tr><td colspan=2 align='left' class='reportheadline3'>" + add1 + "</td></tr>");
-                strReturn.Append("<tr><td colspan=2 align='left' class='reportheadline3'>" + add2 + "</td></tr>");
-                strReturn.Append("<tr><td colspan=2 align='left' class='reportheadline3'>" + add3 + "</td></tr>");
+                strReturn.Append("<tr><td colspan=2 align='left' class='reportheadline3'>" + HttpUtility.HtmlEncode(bn) + "</td></tr>");
+                strReturn.Append("<tr><td colspan=2 align='left' class='reportheadline3'>" + HttpUtility.HtmlEncode(add1) + "</td></tr>");
+                strReturn.Append("<tr><td colspan=2 align='left' class='reportheadline3'>" + HttpUtility.HtmlEncode(add2) + "</td></tr>");
+                strReturn.Append("<tr><td colspan=2 align='left' class='reportheadline3'>" + HttpUtility.HtmlEncode(add3) + "</td></tr>");
                 
                 m_objectionReport += "\n    "+bn+"\n    "+add1+"\n    "+add2;
                 m_objectionReport += "\n    "+add3;
@@ -410,7 +410,7 @@ public class PrintDefault : System.Web.UI.Page
             m_objectionReport += "\nSir/Madam,\n";
             strReturn.Append(htmlSirmadam);
             sqlresponse.Close();
-            strReturn.Append("<tr><td colspan=2 align='left' class='reportheadline3'>Your bill " + txtBillType.Text + " (Token No:" + txtTokenNo.Text + ") is returned herewith following reasons:</td></tr>");
+            strReturn.Append("<tr><td colspan=2 align='left' class='reportheadline3'>Your bill " + HttpUtility.HtmlEncode(txtBillType.Text) + " (Token No:" + txtTokenNo.Text + ") is returned herewith following reasons:</td></tr>");
 
             m_objectionReport += "\nYour Bill " + txtBillType.Text + " (Token No:" + txtTokenNo.Text + ") is returned herewith following reasons:-  \n";
             }
