@@ -47,7 +47,7 @@ public class ResetPassword : System.Web.UI.Page
         {
             BindUsers();
         }
-        txtTOCode.Text = Session["TOCode"].ToString();
+        txtTOCode.Text = Convert.ToString(Session["TOCode"]);
  
 
     }
@@ -90,6 +90,14 @@ public class ResetPassword : System.Web.UI.Page
         try
         {
             string getUserLevel = Session["userTypeid"].ToString();
+
+            DataTable dtUser = login.LoginCtaUser(drpUserId.SelectedItem.Value);
+            if (dtUser.Rows.Count > 0 && dtUser.Rows[0]["UserTypeID"].ToString() == "31")
+            {
+                ErrorLabel1.Visible = true;
+                ErrorLabel1.ErrorText = "Cannot Reset Password for this User...";
+                return;
+            }
             
             string encPassword = Security.hashMD5(txtPassword.Text);
 
