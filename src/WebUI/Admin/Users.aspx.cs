@@ -198,6 +198,10 @@ namespace bravoDor.WebUI.Admin
                 ErrorLabel1.Visible = true;
                 ErrorLabel1.ErrorText = exp.Message;
             }
+            finally
+            {
+                if (rds != null) rds.Dispose();
+            }
         }
         private void SaveRecord()
         {
@@ -244,6 +248,7 @@ namespace bravoDor.WebUI.Admin
                     txtTOCode.Text = dt.Rows[0]["TOCode"].ToString();
                     if (cboUserType.SelectedItem.Value == "2" || cboUserType.SelectedItem.Value == "3" || cboUserType.SelectedItem.Value == "4")
                     {
+                        BASUnitload();
                         lblBAS.Visible = true;
                         lblUnit.Visible = true;
                         DrpBAS.Visible = true;
