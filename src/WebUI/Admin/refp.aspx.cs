@@ -181,6 +181,13 @@ namespace bravoDor.WebUI.Admin
             {
                 txtSNO.Text = "0";
             }
+            int intSortOrderNo;
+            if (!int.TryParse(txtSNO.Text, out intSortOrderNo))
+            {
+                ErrorLabel1.Visible = true;
+                ErrorLabel1.ErrorText = "Enter valid Input";
+                return;
+            }
             // The button caption is the mode switch: "UPDATE" after a row is selected, "Save"
             // otherwise.
             if (btnSave.Text == "UPDATE")
