@@ -282,6 +282,7 @@ namespace bravoDor.WebUI.Bank
                     CboChallanYear.SelectedIndex = itempos;
                 }
             }
+            drtoken.Dispose();
         }
 
         private void BindFinancialYear()
@@ -292,6 +293,7 @@ namespace bravoDor.WebUI.Bank
             CboChallanYear.DataValueField = "Fin_year";
             CboChallanYear.DataTextField = "Fin_year";
             CboChallanYear.DataBind();
+            dr.Dispose();
             // The placeholder is inserted after DataBind so binding does not remove it.
             CboChallanYear.Items.Insert(0, DefItem);
         }
