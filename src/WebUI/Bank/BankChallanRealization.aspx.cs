@@ -348,7 +348,7 @@ namespace bravoDor.WebUI.Bank
         private void GetFinyear()
         {
             SqlDataReader objReader;
-            objReader = bz.ControlMasGet(Session["TOCode"].ToString());
+            using (objReader = bz.ControlMasGet(Session["TOCode"].ToString()))
             if (objReader.Read())
             {
                 string finyear;
@@ -371,11 +371,13 @@ namespace bravoDor.WebUI.Bank
         private void BindFinancialYear()
         {
             ListItem itm = new System.Web.UI.WebControls.ListItem("--Tokenyear--", "");
-            SqlDataReader _objReader = common.GetAllYear();
-            CboChallanYear.DataSource = _objReader;
-            CboChallanYear.DataValueField = "Fin_year";
-            CboChallanYear.DataTextField = "Fin_year";
-            CboChallanYear.DataBind();
+            using (SqlDataReader _objReader = common.GetAllYear())
+            {
+                CboChallanYear.DataSource = _objReader;
+                CboChallanYear.DataValueField = "Fin_year";
+                CboChallanYear.DataTextField = "Fin_year";
+                CboChallanYear.DataBind();
+            }
             // The placeholder goes in after DataBind, because DataBind replaces the items and
             // would drop an earlier insert.
             CboChallanYear.Items.Insert(0, itm);
