@@ -134,6 +134,7 @@ namespace bravoDor.WebUI.BillRegister
         protected void btngrid_Click(object sender, System.EventArgs e)
         {
 
+            dgrdBillRegister.CurrentPageIndex = 0;
             BindDataGrid();           
             // Dates are saved after binding, so a bind that throws leaves the earlier session
             // dates in place.
