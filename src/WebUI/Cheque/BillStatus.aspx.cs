@@ -180,11 +180,13 @@ namespace bravoDor.WebUI.Cheque
                     SqlDataReader dr1 = null;
                     // A second query fills the cheque number; that reader is not disposed in the
                     // finally block below, which only releases dr.
+                    this.txtchequeno.Text = "";
                     dr1 = counter.ChequenoGet(strTokenNo);
                     if (dr1.Read())
                     {
                         this.txtchequeno.Text = dr1["chequeno"].ToString().Length == 0 ? "" : dr1["chequeno"].ToString();
                     }
+                    dr1.Dispose();
 				}
 			}
 			catch (Exception ex)
@@ -391,7 +393,6 @@ namespace bravoDor.WebUI.Cheque
 			{			
 				tokenno=GetFullTokenNo().ToString();
 				this.txtTokenNo.Text = tokenno;
-                this.txtQueryTokenNo.Text = tokenno;          
 				this.pnlBYToken.Visible =true;
 				this.pnlBYDate.Visible = false;
 				if(this.txtQueryTokenNo.Text.Trim().Length > 0)
@@ -609,7 +610,7 @@ namespace bravoDor.WebUI.Cheque
         /// </summary>
         private void GetFinyear()
         {
-            SqlDataReader _dr = bz.ControlMasGet(Session["TOCode"].ToString());
+            using (SqlDataReader _dr = bz.ControlMasGet(Session["TOCode"].ToString()))
             if (_dr.Read())
             {
                 string fincode = _dr["tokenyear"].ToString().Length > 0 ? _dr["tokenyear"].ToString() : "";
@@ -635,6 +636,7 @@ namespace bravoDor.WebUI.Cheque
             this.CboTokenYear.DataValueField = "Fin_year";
             this.CboTokenYear.DataTextField = "Fin_year";
             this.CboTokenYear.DataBind();
+            _dre.Close();
             // The placeholder is inserted after DataBind, because binding would clear it if it
             // were added first.
             this.CboTokenYear.Items.Insert(0, item1);
