@@ -93,8 +93,9 @@ namespace bravoDor.WebUI.Cheque
 				GetFinyear();
 			}
 			
-				// This runs on every request, including postbacks, so any delivery date the user
-				// typed into the DDO box is replaced with today before click handlers read it.
+				// This runs only on the first load, so a delivery date the user types into the
+				// DDO box is kept for the click handlers to read.
+				if(!Page.IsPostBack)
 				this.txtDDOdeliverydate.Text = string.Format("{0:dd/MM/yyyy}", Convert.ToDateTime(DateTime.Now));
 		}
 
@@ -105,6 +106,7 @@ namespace bravoDor.WebUI.Cheque
 			this.cboDrawingOfficer.DataValueField = "DOCode";
 			this.cboDrawingOfficer.DataTextField = "DODesc";
 			this.cboDrawingOfficer.DataBind();
+			ddoList.Close();
 			ListItem compItem = new ListItem("-- Select DDO Code --","");
 			cboDrawingOfficer.Items.Insert(0, compItem);
 		}
@@ -250,9 +252,10 @@ namespace bravoDor.WebUI.Cheque
 					{
 						if (di.ItemType == ListItemType.Item || di.ItemType == ListItemType.AlternatingItem)
 						{
-							// Grid cell 4 holds the delivery date and cell 0 the cheque number,
-							// following the column order built in CreateChequeIssueTable.
-							mercury.UptChequeIssue(Convert.ToInt64(this.txtTokenNo.Text),di.Cells[0].Text,FormateGivenDate(di.Cells[4].Text),this.txtCqDeliveredTo.Text,Session["userid"].ToString(), FormateGivenDate(txtCqDate.Text));
+							// Grid cells 0, 1, 3 and 4 hold the row's cheque number, cheque date,
+							// recipient (a blank one shows as &nbsp;) and delivery date, following
+							// the column order built in CreateChequeIssueTable.
+							mercury.UptChequeIssue(Convert.ToInt64(this.txtTokenNo.Text),di.Cells[0].Text,FormateGivenDate(di.Cells[4].Text),HttpUtility.HtmlDecode(di.Cells[3].Text).Trim(),Session["userid"].ToString(), FormateGivenDate(di.Cells[1].Text));
 							ErrorAlert("Cheque Delivered. Included for Input");
 						}
 					}
@@ -688,6 +691,8 @@ namespace bravoDor.WebUI.Cheque
 			txtTokenNo.Text="";
 			txtTokenNo.Enabled=true;
 			pnlcheque.Visible=false;
+			CreateChequeIssueTable();
+			BindDataGrid();
 		}
 		private void GetFinyear()
 		{
@@ -706,6 +711,7 @@ namespace bravoDor.WebUI.Cheque
 					CboTokenYear.SelectedIndex =indexFound ;
 				}
 			}
+			dr.Dispose();
 		}
 		private void BindFinancialYear()
 		{
@@ -717,6 +723,7 @@ namespace bravoDor.WebUI.Cheque
 			CboTokenYear.DataValueField ="Fin_year";
 			CboTokenYear.DataTextField="Fin_year";
 			CboTokenYear.DataBind();
+			dr.Close();
 			CboTokenYear.Items.Insert(0,compItem);
 		}		
 	}	
