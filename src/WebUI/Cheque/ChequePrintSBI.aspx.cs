@@ -62,7 +62,7 @@ namespace bravoDor.WebUI.Cheque
 
         private void GetPAOSTO()
         {
-            SqlDataReader sqlDataReader = earth.GetPAOSTO(Session["TOCode"].ToString());
+            using (SqlDataReader sqlDataReader = earth.GetPAOSTO(Session["TOCode"].ToString()))
             if (sqlDataReader.Read())
             {
                 // A null office type is stored as an empty string, which later selects the STO
@@ -155,7 +155,7 @@ namespace bravoDor.WebUI.Cheque
         {
             string ReVal = "";
             SqlDataReader dr1 = null;
-            dr1=cheque.GetChequeRevalidation(TokenNo,ChequeNo,DOCode,TOCode);
+            using (dr1=cheque.GetChequeRevalidation(TokenNo,ChequeNo,DOCode,TOCode))
             if (dr1.Read())
             {
                 cheque.ChequeRevalidationUpd(TokenNo, ChequeNo, DOCode, TOCode);
@@ -183,6 +183,7 @@ namespace bravoDor.WebUI.Cheque
                     // The reader is fetched again because the Read above, used only to see whether
                     // any rows exist, has already consumed the first row. Without this re-query
                     // the first cheque would be skipped.
+                    dr1.Dispose();
                     dr1 = cheque.LineChequePrinting(toCode);
                     // The office type read into the session by GetPAOSTO decides the layout: "PAO"
                     // in any letter case uses the PAO column positions, and every other value,
@@ -212,12 +213,14 @@ namespace bravoDor.WebUI.Cheque
                     token = Convert.ToInt64(dr2.GetValue(0));
                     cheque.CounterStagePrnUpd(token, 8, Session["userid"].ToString(), toCode);
                 }
+                dr1.Dispose();
                 dr1 = cheque.LineChequeDOPrinting(Session["TOCode"].ToString());
                 if (dr1.Read())
                 {
                     flgfilecreation = true;
                     // The reader is fetched again because the emptiness test above consumed the
                     // first row.
+                    dr1.Dispose();
                     dr1 = cheque.LineChequeDOPrinting(Session["TOCode"].ToString());
                     if (Session["goffice"].ToString().ToUpper() == "PAO")
                     {
