@@ -78,6 +78,7 @@ namespace bravoDor.WebUI.Cheque
                 string PAOSTO = gofficeDR.IsDBNull(0) ? "" : gofficeDR.GetString(0);
                 Session["goffice"] = PAOSTO;
             }
+            gofficeDR.Close();
 
 
         }
@@ -170,8 +171,10 @@ namespace bravoDor.WebUI.Cheque
             {
                 cheque.ChequeRevalidationUpd(TokenNo, ChequeNo, DOCode, TOCode);
                 returnvalue = "(R)";
+                dr.Close();
                 return returnvalue;
             }
+            dr.Close();
             return returnvalue;
         }
 
@@ -366,16 +369,16 @@ namespace bravoDor.WebUI.Cheque
                             if (amountinwords.Substring(99, 1) != " ")
                             {
                                 line3pos = spaceposition(amountinwords, 99);
-                                line3 = amountinwords.Substring(line2pos + 1, line3pos);
+                                line3 = amountinwords.Substring(line2pos + 1, line3pos - line2pos - 1);
 
                             }
                             else
                             {
-                                line3 = amountinwords.Substring(line2pos + 1, amountinwords.Length - line2pos);
+                                line3 = amountinwords.Substring(line2pos + 1, 98 - line2pos);
                                 line3pos = 99;
 
                             }
-                            line4 = amountinwords.Substring(line3pos + 1, amountinwords.Length - line3pos);
+                            line4 = amountinwords.Substring(line3pos + 1, amountinwords.Length - line3pos - 1);
                         }
                         //
                         //Print Date, Tokenno,Exitgatepassno
@@ -524,16 +527,16 @@ namespace bravoDor.WebUI.Cheque
                             if (amountinwords.Substring(99, 1) != " ")
                             {
                                 line3pos = spaceposition(amountinwords, 99);
-                                line3 = amountinwords.Substring(line2pos + 1, line3pos);
+                                line3 = amountinwords.Substring(line2pos + 1, line3pos - line2pos - 1);
 
                             }
                             else
                             {
-                                line3 = amountinwords.Substring(line2pos + 1, amountinwords.Length - line2pos);
+                                line3 = amountinwords.Substring(line2pos + 1, 98 - line2pos);
                                 line3pos = 99;
 
                             }
-                            line4 = amountinwords.Substring(line3pos + 1, amountinwords.Length - line3pos);
+                            line4 = amountinwords.Substring(line3pos + 1, amountinwords.Length - line3pos - 1);
                         }
                         if (whichtable == 1)
                         {
@@ -657,6 +660,10 @@ namespace bravoDor.WebUI.Cheque
                 if ((dr1 != null))
                 {
                     dr1.Dispose();
+                }
+                if (writer != null)
+                {
+                    closeWriter();
                 }
             }
         }
