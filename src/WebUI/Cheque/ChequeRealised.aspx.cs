@@ -24,10 +24,10 @@ namespace bravoDor.WebUI.Cheque
         ChequeBZ cheque = new ChequeBZ();
         Security sec = new Security();
         /// <summary>
-        /// Static, so this table is shared by every request and user of the page, not kept per
-        /// session; the last lookup anywhere is what GetSumChequeAmount reads.
+        /// Held per request on this page instance; the lookup made in this request is what
+        /// GetSumChequeAmount reads.
         /// </summary>
-        static DataTable dt;
+        DataTable dt;
 
         protected void Page_Load(object sender, EventArgs e)
         {
