@@ -24,10 +24,9 @@ namespace bravoDor.WebUI.Cheque
         ChequeBZ cheque = new ChequeBZ();
         Security sec = new Security();
         /// <summary>
-        /// Static, so one table is shared across all requests and users; GetSumChequeAmount totals
-        /// whatever lookup ran last.
+        /// Per-request table; GetSumChequeAmount totals the rows of the current lookup.
         /// </summary>
-        static DataTable dt;
+        DataTable dt;
 
         protected void Page_Load(object sender, EventArgs e)
         {
