@@ -78,7 +78,7 @@ namespace bravoDor.WebUI.Cheque
 				{
 					// The cheque lookup is limited to the session's treasury code, so a cheque
 					// number from another treasury is reported as not found.
-					SqlDataReader dr=cheque.ChqueNoExists(txtChequeNo.Text,Session["TOCode"].ToString());
+					using(SqlDataReader dr=cheque.ChqueNoExists(txtChequeNo.Text,Session["TOCode"].ToString()))
 					if(dr.Read())
 					{
 						token=Convert.ToInt64 (dr["tokenno"].ToString());
