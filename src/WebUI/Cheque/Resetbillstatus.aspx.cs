@@ -69,11 +69,13 @@ namespace bravoDor.WebUI.Cheque
 
         private void BindBillTypes()
         {
-            System.Data.SqlClient.SqlDataReader objBillType = counter.GetBillType();
-            cboBillType.DataSource = objBillType;
-            cboBillType.DataValueField = "BillType";
-            cboBillType.DataTextField = "BillDesc";
-            cboBillType.DataBind();
+            using (System.Data.SqlClient.SqlDataReader objBillType = counter.GetBillType())
+            {
+                cboBillType.DataSource = objBillType;
+                cboBillType.DataValueField = "BillType";
+                cboBillType.DataTextField = "BillDesc";
+                cboBillType.DataBind();
+            }
             SelectItem();
         }
 
@@ -89,11 +91,13 @@ namespace bravoDor.WebUI.Cheque
 
         private void BindDDOCodes()
         {
-            System.Data.SqlClient.SqlDataReader objProcessedBy = counter.GetAllDOCodes(Session["TOCode"].ToString());
-            cboDrawingOfficer.DataSource = objProcessedBy;
-            cboDrawingOfficer.DataValueField = "DOCode";
-            cboDrawingOfficer.DataTextField = "DODesc";
-            cboDrawingOfficer.DataBind();
+            using (System.Data.SqlClient.SqlDataReader objProcessedBy = counter.GetAllDOCodes(Session["TOCode"].ToString()))
+            {
+                cboDrawingOfficer.DataSource = objProcessedBy;
+                cboDrawingOfficer.DataValueField = "DOCode";
+                cboDrawingOfficer.DataTextField = "DODesc";
+                cboDrawingOfficer.DataBind();
+            }
         }
 
         public void SaveRecord()
@@ -130,7 +134,15 @@ namespace bravoDor.WebUI.Cheque
 
         protected void btnSearch_Click(object sender, System.EventArgs e)
         {
-            GetTokenDetails();            
+            try
+            {
+                GetTokenDetails();
+            }
+            catch (Exception ex)
+            {
+                ErrorLabel1.Visible = true;
+                ErrorLabel1.ErrorText = ex.Message;
+            }
         }
 
         protected void btnCancel_Click(object sender, System.EventArgs e)
@@ -156,7 +168,15 @@ namespace bravoDor.WebUI.Cheque
 
         protected void txtTokenNo_TextChanged(object sender, EventArgs e)
         {
-            GetTokenDetails();            
+            try
+            {
+                GetTokenDetails();
+            }
+            catch (Exception ex)
+            {
+                ErrorLabel1.Visible = true;
+                ErrorLabel1.ErrorText = ex.Message;
+            }
         }
 
         private void GetTokenDetails()
@@ -171,7 +191,7 @@ namespace bravoDor.WebUI.Cheque
                 ClrForm();
                 btnSave.Enabled = true;
                 long fulltoken = GetFullTokenNo();
-                System.Data.SqlClient.SqlDataReader objItemMaster = bz.CounterGet(fulltoken);
+                using (System.Data.SqlClient.SqlDataReader objItemMaster = bz.CounterGet(fulltoken))
                 if (objItemMaster.Read())
                 {
                     if(Convert.ToInt16(objItemMaster["billstatus"].ToString()) == 11)
@@ -243,7 +263,7 @@ namespace bravoDor.WebUI.Cheque
             string tok = null;
             string finYear = null;
             tok = txtTokenNo.Text;
-            System.Data.SqlClient.SqlDataReader objFin = common.GetFullTokenNo(Session["TOCode"].ToString());
+            using (System.Data.SqlClient.SqlDataReader objFin = common.GetFullTokenNo(Session["TOCode"].ToString()))
             if (objFin.Read())
             {
                 finYear = objFin.IsDBNull(0) ? "" : objFin.GetString(0);
@@ -610,7 +630,7 @@ namespace bravoDor.WebUI.Cheque
 
         private void GetFinyear()
         {
-            System.Data.SqlClient.SqlDataReader objContMasL = bz.ControlMasGet(Session["TOCode"].ToString());
+            using (System.Data.SqlClient.SqlDataReader objContMasL = bz.ControlMasGet(Session["TOCode"].ToString()))
             if (objContMasL.Read())
             {
                 string FinYear = (objContMasL["tokenyear"].ToString().Length > 0) ? objContMasL["tokenyear"].ToString() : "";
@@ -632,12 +652,13 @@ namespace bravoDor.WebUI.Cheque
         private void BindFinancialYear()
         {
             System.Web.UI.WebControls.ListItem li = new System.Web.UI.WebControls.ListItem("--Tokenyear--", "");
-            System.Data.SqlClient.SqlDataReader objTokenYear;
-            objTokenYear = common.GetAllYear();
-            CboTokenYear.DataSource = objTokenYear;
-            CboTokenYear.DataValueField = "Fin_year";
-            CboTokenYear.DataTextField = "Fin_year";
-            CboTokenYear.DataBind();
+            using (System.Data.SqlClient.SqlDataReader objTokenYear = common.GetAllYear())
+            {
+                CboTokenYear.DataSource = objTokenYear;
+                CboTokenYear.DataValueField = "Fin_year";
+                CboTokenYear.DataTextField = "Fin_year";
+                CboTokenYear.DataBind();
+            }
             CboTokenYear.Items.Insert(0, li);
         }
         #endregion
