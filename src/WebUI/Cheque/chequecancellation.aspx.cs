@@ -120,8 +120,9 @@ public partial class chequecancellation : System.Web.UI.Page
         
                finally
                {
-                   // Only DR and DRDO are disposed here; DR1 is left to the ChequeBZ code that
-                   // created it.
+                   // DR, DRDO and DR1 are all disposed here.
+                   if (DR1 != null)
+                       DR1.Dispose();
                    if (DR != null)
                        DR.Dispose();
                    if (DRDO != null)
