@@ -252,7 +252,7 @@ namespace bravoDor.WebUI.Cheque
                                 }
                             }
                         }
-                        else if (cheque.ChequeIndUpd(BillTokenNo, intSINo, strDPCode, Indamt, DrawingOfficer, ddoInd, Indcode))
+                        else if (cheque.ChequeIndUpd(BillTokenNo, intSINo, strDPCode, Indamt, DrawingOfficer, ddoInd, RadioButtonList1.SelectedItem.Value == "IG" ? DrpIndgrp.SelectedItem.Value : Indcode))
                         {
                             Label1.Text = Convert.ToString(Convert.ToInt64(Label1.Text) + Indamt);
                             if (RadioButtonList1.SelectedItem.Value == "D")
@@ -475,7 +475,7 @@ namespace bravoDor.WebUI.Cheque
                     else
                     {
                         lblMessage.Text = "Error in Updating Bill";
-                        cbz.UpdateBillStatus(Convert.ToInt64(txtTokenNo.Text), 12);
+                        cbz.UpdateBillStatus(Convert.ToInt64(txtTokenNo.Text), 11);
                     }
 
                     this.txtTokenNo.Enabled = true;
@@ -874,6 +874,7 @@ namespace bravoDor.WebUI.Cheque
             DrpIndgrp.DataValueField = "IndCode";
             DrpIndgrp.DataTextField = "IndName";
             DrpIndgrp.DataBind();
+            GrpIndData.Dispose();
 
         }
         protected void CboTokenYear_SelectedIndexChanged(object sender, EventArgs e)
@@ -907,6 +908,7 @@ namespace bravoDor.WebUI.Cheque
 
 
             }
+            ctrldr.Dispose();
 
         }
         private void BindFinancialYear()
@@ -917,6 +919,7 @@ namespace bravoDor.WebUI.Cheque
             CboTokenYear.DataValueField = "Fin_year";
             CboTokenYear.DataTextField = "Fin_year";
             CboTokenYear.DataBind();
+            OParaDr.Dispose();
             CboTokenYear.Items.Insert(0, OParaItem);
         }
 	}
