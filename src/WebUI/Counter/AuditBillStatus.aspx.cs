@@ -304,11 +304,10 @@ namespace bravoDor.WebUI.Counter
 			string  tokenno = "";
 			try
 			{
-				// The full number is written back into both boxes, so submitting again pads and
-				// prefixes it a second time.
+				// The full number is shown in the token box; the query box keeps the number as
+				// typed, so submitting again builds the same full number.
 				tokenno = GetFullTokenNo().ToString();
 				txtTokenNo.Text= tokenno;
-				txtQueryTokenNo.Text = tokenno;
 				pnlBYToken.Visible = true;						
 				pnlBYDate.Visible = false;
 				if(txtQueryTokenNo.Text.Trim().Length > 0 )
