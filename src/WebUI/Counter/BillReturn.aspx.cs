@@ -294,22 +294,29 @@ namespace bravoDor.WebUI.Counter
 		{
 			string strTOCode = Session["TOCode"].ToString();
 			SqlDataReader dr = bz.ControlMasGet(strTOCode);
-			if (dr.Read())
+			try
 			{
-				// If the stored year has no matching item, the empty placeholder item is not
-				// selected, and the message is shown instead.
-				string strFinYear = dr["tokenyear"].ToString().Length > 0 ? dr["tokenyear"].ToString() : "";
-				ListItem liFinYear = CboTokenYear.Items.FindByValue(strFinYear.ToString());			
-				int intIndex = CboTokenYear.Items.IndexOf(liFinYear);
-				if (intIndex >= 0)
+				if (dr.Read())
 				{
-					CboTokenYear.SelectedIndex = intIndex;
-					return;
+					// If the stored year has no matching item, the empty placeholder item is not
+					// selected, and the message is shown instead.
+					string strFinYear = dr["tokenyear"].ToString().Length > 0 ? dr["tokenyear"].ToString() : "";
+					ListItem liFinYear = CboTokenYear.Items.FindByValue(strFinYear.ToString());			
+					int intIndex = CboTokenYear.Items.IndexOf(liFinYear);
+					if (intIndex >= 0)
+					{
+						CboTokenYear.SelectedIndex = intIndex;
+						return;
+					}
+					else
+					{
+						lblMessage.Text = "Financial Year not Found";
+					}
 				}
-				else
-				{
-					lblMessage.Text = "Financial Year not Found";
-				}
+			}
+			finally
+			{
+				if (dr != null) dr.Dispose();
 			}
 		}
 
@@ -319,10 +326,17 @@ namespace bravoDor.WebUI.Counter
 			// an empty value and goes at the top.
 			ListItem li = new ListItem("--Tokenyear--","");
 			SqlDataReader drfinYear = common.GetAllYear();
-			CboTokenYear.DataSource = drfinYear;
-			CboTokenYear.DataValueField ="Fin_year"; 
-			CboTokenYear.DataTextField ="Fin_year"; 
-			CboTokenYear.DataBind();
+			try
+			{
+				CboTokenYear.DataSource = drfinYear;
+				CboTokenYear.DataValueField ="Fin_year"; 
+				CboTokenYear.DataTextField ="Fin_year"; 
+				CboTokenYear.DataBind();
+			}
+			finally
+			{
+				if (drfinYear != null) drfinYear.Dispose();
+			}
 			CboTokenYear.Items.Insert(0,li);
 		}
 		private SecurityFunctionsLib sec = new SecurityFunctionsLib();
