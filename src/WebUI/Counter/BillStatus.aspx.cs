@@ -107,11 +107,13 @@ namespace bravoDor.WebUI.Counter
                     SqlDataReader _objDataReader1 = null;                 
                     // The cheque number comes from a second query on the same token; this reader
                     // is not disposed in the finally block, which covers only the first reader.
+                    txtchequeno.Text = "";
                     _objDataReader1 = counter.ChequenoGet(strTokenNo);
                     if (_objDataReader1.Read())
                     {                      
                         txtchequeno.Text = _objDataReader1["chequeno"].ToString().Length == 0 ? "": _objDataReader1["chequeno"].ToString();                                              
                     }
+                    _objDataReader1.Dispose();
                 }
             }
             catch (Exception ex)
@@ -290,11 +292,10 @@ namespace bravoDor.WebUI.Counter
         {
             string _strTokenNo = "";
             try{
-                // The rebuilt full token is written back to both boxes, so the query box then
-                // shows the full form and not what was typed.
+                // The full token is shown in the token box; the query box keeps the number as
+                // typed, so submitting again builds the same full number.
                 _strTokenNo = GetFullTokenNo().ToString();                
                 txtTokenNo.Text = _strTokenNo;
-                txtQueryTokenNo.Text = _strTokenNo;
                 pnlBYToken.Visible = true;
                 pnlBYDate.Visible = false;
 
@@ -498,11 +499,13 @@ namespace bravoDor.WebUI.Counter
                 else
                 {
                     this.lblMessage.Text = "Financial Year not Found";
+                    _objDataReader.Dispose();
                     return;
                 }
 
 
             }
+            _objDataReader.Dispose();
 
         }
         private void BindFinancialYear()
@@ -517,6 +520,7 @@ namespace bravoDor.WebUI.Counter
             CboTokenYear.DataValueField = "Fin_year";
             CboTokenYear.DataTextField = "Fin_year";
             CboTokenYear.DataBind();
+            objFinyear.Dispose();
             CboTokenYear.Items.Insert(0, li);
         }
 
