@@ -257,7 +257,7 @@ namespace bravoDor.DataAccess
             }
             catch (Exception exc)
             {
-                Exception err = new Exception(exc.Message, exc);
+                throw new Exception(exc.Message, exc);
             }
             return null;
         }
