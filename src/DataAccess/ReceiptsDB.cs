@@ -1116,8 +1116,8 @@ namespace bravoDor.DataAccess
         }
 
         /// <summary>
-        /// Returns an open reader. This method returns null instead of throwing when the query
-        /// fails, so callers have to check for null.
+        /// Returns an open reader. A failed query is thrown on, with the original exception kept as
+        /// the inner exception.
         /// </summary>
         public SqlDataReader GetFullTokenNo()
         {
@@ -1127,7 +1127,7 @@ namespace bravoDor.DataAccess
             }
             catch (Exception e)
             {
-                new Exception(e.Message, e);
+                throw new Exception(e.Message, e);
             }
             return null;
         }
