@@ -172,14 +172,14 @@ namespace bravoDor.WebUI.audit
                   pnlAuditOverrule.Visible = dataReader.IsDBNull(21) ? false : true;
 
 
-                  // This reader is never disposed, unlike dataReader in the finally block.
                   SqlDataReader dataReader1 = null;
                  
                   dataReader1 = counter.ChequenoGet(strTokenNo);
-                  // Without a cheque row, txtchequeno keeps its previous value, because this
-                  // method never clears it.
+                  // Without a cheque row, txtchequeno is left empty.
+                  txtchequeno.Text = "";
                   if (dataReader1.Read() == true)
                       txtchequeno.Text = dataReader1["chequeno"].ToString().Length == 0 ? "" : dataReader1["chequeno"].ToString();
+                  dataReader1.Dispose();
 
                 }
             
@@ -377,9 +377,8 @@ namespace bravoDor.WebUI.audit
             {
                 strtokenno = GetFullTokenNo().ToString();
                 txtTokenNo.Text = strtokenno;
-                // Writes the padded full token back into the query box, so a second submit uses an
-                // already-prefixed value and makes a longer token.
-                txtQueryTokenNo.Text = strtokenno  ;
+                // The query box keeps the number as typed, so submitting again builds the same
+                // full number.
                 pnlBYToken.Visible = true;
                 pnlBYDate.Visible = false;
                 if (txtQueryTokenNo.Text.Trim().Length > 0)
