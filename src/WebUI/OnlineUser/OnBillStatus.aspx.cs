@@ -86,7 +86,6 @@ namespace bravoDor.WebUI.OnlineUser
             {
                 TokenNo =  GetFullTokenNo().ToString();
                 txtTokenNo.Text = TokenNo;
-                txtQueryTokenNo.Text = TokenNo;
 
                 if (txtQueryTokenNo.Text.Trim().Length > 0)
                 {
