@@ -87,6 +87,8 @@ namespace bravoDor.Tests
             Site.AssertPageRendered(site);
             Assert.Contains("01010912261", site.Html);
             Assert.Contains("RBI clearing closed on 08/12", site.Html);
+            Post(site, "btnSave", false, "txtFromDate", "01/01/2025", "txtToDate", "07/01/2025");
+            Assert.DoesNotContain("01010912261", site.Html);
         }
 
         // Job 4: the month's employees paid twice by name or by account are listed in two files.
@@ -127,6 +129,16 @@ namespace bravoDor.Tests
             Post(site, "Btnreport", false, "txtdocode", "31001", "txtdpcode", "205400095AA0101");
             Assert.Contains("BudgetBal31001.txt Report is Downloaded in TextReports Folder", site.Html);
             Assert.Contains("202601010031006", site.TextOf("txtReportText"));
+        }
+
+        [Fact]
+        public void BudgetBalance_HeadWithoutFma_ShowsTheBalance()
+        {
+            Site site = Site.As("u17");
+            site.Get("/Admin/BudgetBalance.aspx");
+            Post(site, "btnSearch", false, "txtdocode", "31001", "txtdpcode", "205400095AA0102");
+            Assert.Equal("REV/FMA =0", site.TextOf("lblMessage3"));
+            Assert.StartsWith("Available Balance", site.TextOf("lblmessage2"));
         }
 
         [Fact]

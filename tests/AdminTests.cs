@@ -201,6 +201,19 @@ namespace bravoDor.Tests
         }
 
         [Fact]
+        public void Refp_DeletesACodeOfFourCharactersAndNotItsThreeCharacterPrefix()
+        {
+            Site site = Site.As("u6");
+            site.Get("refp.aspx");
+            Site.Post(site, "btnSave", "txtCode", "310", "txtSub", "Hill Allowance", "DDLNature", "P", "txtSNO", "9");
+            Site.Post(site, "btnSave", "txtCode", "3107", "txtSub", "Winter Allowance", "DDLNature", "P", "txtSNO", "9");
+            Site.Post(site, "btnDelete", "txtCode", "3107", "DDLNature", "P");
+            Assert.Equal("3107 has been delete Sucessfully", site.TextOf("LblErr"));
+            Assert.DoesNotContain("Winter Allowance", site.Html);
+            Site.AssertShows(site, "Hill Allowance");
+        }
+
+        [Fact]
         public void Indmas_SavesAnIndCodeOnce()
         {
             Site site = Site.As("u6");
@@ -260,6 +273,17 @@ namespace bravoDor.Tests
             Assert.Equal("205400095AA0209", ValueOf(site, "txtDPCode", decode: false));
             Site.Post(site, "btnSave", bill);
             Assert.Equal("Saved successfully.", site.TextOf("lblMessage"));
+        }
+
+        [Fact]
+        public void MHCodeChange_ChangesTheBillTypeOfATokenTypedInFull()
+        {
+            Site site = Site.As("u27");
+            site.PostBack(new Dictionary<string, string> { { "CboTokenYear", "2026" }, { "DrpStocode", "0101" }, { "txtTokenNo", "202601010030002" } }, "ibtnTokenGo", true);
+            Change(site, "cboBillType", "CboTokenYear", "2026", "DrpStocode", "0101", "cboDrawingOfficer", "30001", "cboPaymentType", "Cash", "cboBillType", "110000",
+                "cbodpcode", "205400095AA", "cboDOType", "Non-Gazetted", "cboAccountPart", "Part-I", "CboEcs", "0", "txtBillAmount", "20000", "drpsubdpcode", "0101");
+            Site.AssertPageRendered(site);
+            Site.AssertShows(site, "205400095AA0114");
         }
 
         [Fact]

@@ -53,6 +53,8 @@ namespace bravoDor.Tests
             Site.AssertShows(site, "value=\"REL/52/1\"");
             Site.AssertShows(site, "selected=\"selected\" value=\"2\"");
             Site.AssertShows(site, "value=\"Update\"");
+            Site.Post(site, "btnSave", f);
+            Assert.Equal("Total Sanction Amount - 600000", site.TextOf("lblMessage1"));
         }
             [Fact]
         public void MotorCarAdvance_IsCheckedAgainstItsVehicleAndSaved()

@@ -189,6 +189,24 @@ namespace bravoDor.Tests
             Assert.Contains("Cheque Already Issued...", site.Html);
         }
 
+        // Job 8: Clear drops the added cheques, so saving the next token does not deliver the first token's cheque.
+        [Fact]
+        public void ChequeIssue_ClearDropsTheAddedChequesOfTheFirstToken()
+        {
+            Site site = Site.As("u1");
+            site.PostEvent("lnkChequeissue", "");
+            Post(site, "txtTokenNo", null, "txtTokenNo", "43060");
+            Post(site, "drpcqNumber", null, "drpcqNumber", "430600");
+            Post(site, "addChequedetails", null, "drpcqNumber", "430600", "txtCqDeliveredTo", "W. Peon");
+            site.PostEvent("cmdCleardetails", "");
+            Post(site, "txtTokenNo", null, "txtTokenNo", "43061");
+            Post(site, null, "btnSave");
+            Assert.Contains("Delivery Date for all cheque is required...", site.Html);
+            site.Get("/Cheque/ChequeIssue.aspx");
+            Post(site, "txtTokenNo", null, "txtTokenNo", "43060");
+            Assert.DoesNotContain("Cheque Already Issued...", site.Html);
+        }
+
         // Job 9: the status of a bill by token shows its cheques.
         [Fact]
         public void BillStatus_ByToken_ShowsTheCheques()
@@ -198,6 +216,12 @@ namespace bravoDor.Tests
             Assert.Equal("45000", ValueOf(site, "txtBillAmount"));
             Assert.Equal("2", ValueOf(site, "txtNoOfCheque"));
             Assert.Equal("430201, 430202", ValueOf(site, "txtchequeno"));
+            Post(site, null, "btnSubmitbyToken", "radbillStatusby", "1", "txtQueryTokenNo", ValueOf(site, "txtQueryTokenNo"));
+            AssertPageRendered(site);
+            Assert.Equal("430201, 430202", ValueOf(site, "txtchequeno"));
+            Post(site, null, "btnSubmitbyToken", "radbillStatusby", "1", "txtQueryTokenNo", "43005");
+            Assert.Equal("40000", ValueOf(site, "txtBillAmount"));
+            Assert.Equal("", ValueOf(site, "txtchequeno"));
         }
 
         // Job 10: a bill whose cheques did not tally (status 11) is reset; another bill is refused.

@@ -202,6 +202,7 @@ namespace bravoDor.Tests
         {
             string text = ReportOf("Cross Check Input");
             Assert.Contains("| Input - I |     48000|     25000|     73000|", text);
+            Assert.Contains("| Input- II |     18600|      4800|     23400|", text);
             Assert.Contains("Cheque-total   :     45000", text);
         }
 

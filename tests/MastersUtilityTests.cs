@@ -72,6 +72,7 @@ namespace bravoDor.Tests
             Post(site, "btnReport");
             Assert.Matches("33001\\s+202633010033001\\s+50000", site.Html);
             Assert.Contains("80,000", site.Html);
+            Assert.Matches("Total Bill Amount\\s+30,000", site.Html);
             string tomorrow = DateTime.Now.AddDays(1).ToString("dd/MM/yyyy");
             Post(site, null, "__EVENTTARGET", "ChkEcsNet", "ChkEcsNet", "on", "txtInputDate", tomorrow);
             Post(site, "btnCreditECS", "ChkEcsNet", "on", "txtInputDate", tomorrow);

@@ -231,6 +231,16 @@ namespace bravoDor.Tests
         }
 
         [Fact]
+        public void LeaveParticulars_SavesAnOrderNumberAbove32767()
+        {
+            Site site = Register("LeaveParticulars.aspx");
+            Change(site, "drpEMPSuffix", "AGS", "txtEMPIDNo", "53001");
+            Submit(site, "btnAddNew", "txtEmpIdNo", "53001", "txtEMPSuffix", "AGS", "txtOrderNo", "40001", "txtOrderDate", "01/02/2027", "drpKindOfLeave", "0",
+                "txtDaysAdmissible", "1", "txtFromDate", "08/02/2027", "txtToDate", "08/02/2027", "txtPost", "Assistant", "txtStation", "Madurai");
+            Shows(site, "40001", "08/02/2027");
+        }
+
+        [Fact]
         public void LTCDetails_NumbersAndListsTheJourneys()
         {
             Site site = Register("LTCDetails.aspx");
@@ -254,6 +264,18 @@ namespace bravoDor.Tests
             Click(site, "lnkDelete");
             Assert.DoesNotContain("10000.00", site.Html);
             Shows(site, "40000.00");
+        }
+
+        [Fact]
+        public void LoansAndAdvances_DeletesALoanWithASanctionNumberAbove32767()
+        {
+            Site site = Register("LoansAndAdvances.aspx");
+            Submit(site, "btnAddNew", "txtEmpIdNo", "53001", "txtEMPSuffix", "AGS", "drpNatureOfLoan", "765001101AA0005", "txtSanctionOrderNo", "40001",
+                "txtorderdate", "05/10/2026", "txtAmountSanctioned", "7700", "txtAmountOfRecovery", "770", "txtNoOfInstallments", "10",
+                "ddlLoanCode", "765001101AA0005", "txtCommencementOfRecovery", "11/2026");
+            Shows(site, "7700.00");
+            Click(site, Regex.Match(WebUtility.HtmlDecode(site.Html), ">40001<.*?__doPostBack\\('([^']*lnkDelete)'", RegexOptions.Singleline).Groups[1].Value);
+            Assert.DoesNotContain("7700.00", site.Html);
         }
 
         [Fact]

@@ -86,6 +86,7 @@ namespace bravoDor.Tests
             Site site = Report("20/10/2026", "DailyTokenDetails.aspx");
             Site.AssertShows(site, "D A I L Y");
             Site.AssertShows(site, "202601010044012");
+            Site.AssertShows(site, "Report Generate For 20/10/2026");
         }
 
         [Fact]

@@ -54,6 +54,15 @@ namespace bravoDor.Tests
         }
 
         [Fact]
+        public void PlanNonPlanAbstract_PutsAPart2PlanAdjustmentInPlan()
+        {
+            string text = Report("plannpl", "36");
+            Assert.Matches("220201101JA\\s+12000\\.00\\s+0\\.00\\s+12000\\.00", text);
+            text = Report("clsacct", "36");
+            Assert.Matches("\\s2000\\.00\\s+0\\.00\\s+2000\\.00", text);
+        }
+
+        [Fact]
         public void AllRepMenu_WritesTheTickedReportsIntoAGReports()
         {
             Site site = Period("12");
@@ -274,6 +283,7 @@ namespace bravoDor.Tests
             Assert.Contains("Executive Engineer, PWD Division", text);
             Assert.Contains("630010", text);
             Assert.Contains("42000", text);
+            Assert.Matches(@"MH\. Total :505400337AA +42000\.00\s+-", text);
         }
 
         [Fact]
@@ -288,6 +298,17 @@ namespace bravoDor.Tests
         }
 
         [Fact]
+        public void BList27b_PrintsUnderEachVoucherOnlyItsOwnDeductions()
+        {
+            Site site = Site.As("u14");
+            site.Get("/Reports/SAReportHome.aspx");
+            site.PostBack(new Dictionary<string, string> { { "txtFromDate", "01/10/2024" }, { "txtToDate", "31/10/2024" }, { "txtSUBAccno", "27B" } }, "btnSubmit", false);
+            site.Get("BListNG.aspx");
+            Site.AssertAt(site, "/SAReports/BList27b.aspx");
+            Assert.Matches(@"PPO63272[^\n]*\n[^\n]*\n +SPF +200\s", site.TextOf("txtReportText"));
+        }
+
+        [Fact]
         public void LOP23_ListsThePensionVouchersByCategoryWithCommutation()
         {
             string text = Report("LOP23Report", "23");
@@ -295,6 +316,33 @@ namespace bravoDor.Tests
             Assert.Contains("COMMUTATION", text);
             Assert.Contains("16900", text);
             Assert.Contains("163000", text);
+        }
+
+        [Fact]
+        public void LOP23_PrintsTheCommutationOfTheLastGroup()
+        {
+            Site site = Site.As("u14");
+            site.Get("/Reports/SAReportHome.aspx");
+            site.PostBack(new Dictionary<string, string> { { "txtFromDate", "01/08/2024" }, { "txtToDate", "31/08/2024" }, { "txtSUBAccno", "23" } }, "btnSubmit", false);
+            site.Get("LOP23Report.aspx");
+            string text = site.TextOf("txtReportText");
+            Assert.Contains("0063041", text);
+            Assert.Matches("Gr\\.Total\\s+57000\\s", text);
+        }
+
+        [Fact]
+        public void ReceiptDeduction_AnEmptyPeriodGivesAnEmptySchedule()
+        {
+            string text = Report("ReceiptDeduction", "27");
+            Assert.Contains("Grand Total", text);
+        }
+
+        [Fact]
+        public void Consolid23_TakesTheFestivalAdvanceOffTheGross()
+        {
+            string text = Report("Consolid23Reports", "23");
+            Assert.Contains("Description", text);
+            Assert.Matches("Total\\s+153800\\s", text);
         }
 
         [Fact]

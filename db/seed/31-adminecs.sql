@@ -99,3 +99,6 @@ INSERT INTO P1 (TokenNo, Nature, PaymentType, DOCode, DPCode, GPay, Deduction, N
   (202601010031052, 'P', 'C', '31009', '205400097AA0101', 6000, 0, 6000, 1, 0, 0, 'u5', '2026-07-10 11:00:00', '2026-07-15'),
   (202601010031053, 'P', 'C', '31009', '220201101AA0203', 14000, 0, 14000, 1, 0, 0, 'u5', '2026-07-10 11:00:00', '2026-07-16');
 INSERT INTO P4 (TokenNo, Nature, DPCode, Amt, OrderNo) VALUES (202601010031051, 'C', '205400095AA772', 700, 1);
+-- An allotment of DO 31001 whose FMA was never entered (NULL), for the budget balance search.
+INSERT INTO DoAllotmentMas (Docode, Dpcode, Fin_year, TOCode, Amt_sanc, Quarter1, Quarter2, Quarter3, Quarter4, Revised, Fma, BillType, Addl_allot) VALUES
+  ('31001', '205400095AA0102', '2026-2027', '0101', 400000, 100000, 100000, 100000, 100000, 0, NULL, '110000', 0);

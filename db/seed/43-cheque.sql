@@ -85,3 +85,13 @@ INSERT INTO ChequeInd (TokenNo, ChequeType, MemberNo, MemberName, Amount, DOCode
   (202643010043104, 'd', 1, 'Treasury Officer, Chennai', 22000, '43004', '4301', NULL, NULL, NULL, 0),
   (202643010043105, 'd', 1, 'Treasury Officer, Chennai', 23000, '43005', '4301', NULL, NULL, NULL, 0),
   (202643020043201, 'i', 1, 'N. Priya', 4321, '43002', '4302', '432010', 'AB', '2026-12-10', 0);
+
+-- Two bills with one printed, undelivered cheque each, for the cheque issue's Clear between tokens (43060, 43061).
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, ecs, BillStatus,
+  PresentedDate, passeddate, InputDate) VALUES
+  (202601010043060, '0101', '205400095AA0101', '10001', '100000', 15000, 1, 'u1', '0', 8, '2026-11-10', '2026-11-15', '2026-11-11'),
+  (202601010043061, '0101', '205400095AA0101', '10001', '100000', 16000, 1, 'u1', '0', 8, '2026-11-10', '2026-11-15', '2026-11-11');
+INSERT INTO ChequeInd (TokenNo, ChequeType, MemberNo, MemberName, Amount, DOCode, IndCode, TOCode, DOChequeID, ChequeNo, ChequeAlpha,
+  ChequeDate, ChequePrinted, ChqDyDate, ChqDeliveredTo, ChqDeliveredBy) VALUES
+  (202601010043060, 'i', 1, 'G. Ravi', 15000, '10001', NULL, '0101', NULL, '430600', 'AB', '2026-11-16', 1, NULL, NULL, NULL),
+  (202601010043061, 'i', 1, 'H. Uma', 16000, '10001', NULL, '0101', NULL, '430610', 'AB', '2026-11-16', 1, NULL, NULL, NULL);

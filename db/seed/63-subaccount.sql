@@ -82,3 +82,23 @@ INSERT INTO CN (TokenNo, SANo, Flag) VALUES (202401010063021, '34', 'S'), (20240
 INSERT INTO P2 (TokenNo, DPCode, Amt, Part, OrderNo) VALUES (202401010063021, '205400095AA0501', 7000, '1', 1), (202401010063021, '205400095AA0601', 2000, '1', 2),
   (202401010063022, '205400095AA0501', 3000, '1', 1);
 INSERT INTO P4 (TokenNo, Nature, DPCode, Amt, OrderNo) VALUES (202401010063022, 'C', '205400095AA772', 500, 1);
+-- Sub-account 36: a part 2 plan head only (no part 1 rows), with an AM (+) bill on the same head.
+INSERT INTO P1 (TokenNo, Nature, PaymentType, DOType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, Part, InputBy, chequeno, AMSign, InputDate, `date`) VALUES
+  (202401010063031, 'P', 'C', 'N', '63002', '220201101JA0114', 10000, 0, 10000, 1, 0, 0, 2, 'u5', '630031', NULL, '2024-05-10 11:00:00', '2024-05-10'),
+  (202401010063032, 'P', 'C', 'N', '63002', '220201101JA0114', 2000, 0, 2000, 1, 0, 0, 2, 'u5', '630032', '+', '2024-05-11 11:00:00', '2024-05-11');
+INSERT INTO CN (TokenNo, SANo, Flag) VALUES (202401010063031, '36', 'S'), (202401010063032, '36', 'S');
+INSERT INTO P2 (TokenNo, DPCode, Amt, Part, OrderNo) VALUES (202401010063031, '220201101JA0114', 10000, '2', 1), (202401010063032, '220201101JA0114', 2000, '2', 1);
+-- Sub-account 23 in August 2024: one pension group (category 01) with a pension voucher and a commutation voucher.
+INSERT INTO P1 (TokenNo, Nature, PaymentType, DOType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, Part, InputBy, gpf_ppo, chequeno, InputDate, `date`) VALUES
+  (202401010063040, 'N', 'C', 'N', '63001', '207101101AA3001', 7000, 0, 7000, 1, 0, 0, 1, 'u5', 'PPO63040', '630040', '2024-08-12 11:00:00', '2024-08-12'),
+  (202401010063041, 'N', 'C', 'N', '63001', '207101102AA3001', 50000, 0, 50000, 1, 0, 0, 1, 'u5', 'PPO63041', '630041', '2024-08-13 11:00:00', '2024-08-13');
+INSERT INTO CN (TokenNo, SANo, Flag) VALUES (202401010063040, '23', 'S'), (202401010063041, '23', 'S');
+INSERT INTO PensionBr (TokenNo, PpoNo, Name, Category) VALUES (202401010063040, 'PPO63040', 'Kamala', '01'), (202401010063041, 'PPO63041', 'Kamala', '01');
+INSERT INTO P2 (TokenNo, DPCode, Amt, Part, OrderNo) VALUES (202401010063040, '207101101AA3001', 7000, '1', 1), (202401010063041, '207101102AA3001', 50000, '1', 1);
+-- Sub-account 27B in October 2024: two pension vouchers of one head, the first with a GPF deduction (RefP3 order 1), the second with an SPF one (order 2).
+INSERT INTO P1 (TokenNo, Nature, PaymentType, DOType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, Part, InputBy, gpf_ppo, chequeno, InputDate, `date`) VALUES
+  (202401010063271, 'N', 'C', 'N', '63001', '207101101AA3001', 9000, 300, 8700, 1, 1, 1, 1, 'u5', 'PPO63271', '632071', '2024-10-14 11:00:00', '2024-10-14'),
+  (202401010063272, 'N', 'C', 'N', '63001', '207101101AA3001', 7000, 200, 6800, 1, 1, 1, 1, 'u5', 'PPO63272', '632072', '2024-10-15 11:00:00', '2024-10-15');
+INSERT INTO CN (TokenNo, SANo, Flag) VALUES (202401010063271, '27B', 'S'), (202401010063272, '27B', 'S');
+INSERT INTO P2 (TokenNo, DPCode, Amt, Part, OrderNo) VALUES (202401010063271, '207101101AA3001', 9000, '1', 1), (202401010063272, '207101101AA3001', 7000, '1', 1);
+INSERT INTO P3 (TokenNo, MHCode, DPCode, Amt, OrderNo) VALUES (202401010063271, '8009', '800901101AA0000', 300, 1), (202401010063272, '8011', '801100105AA0009', 200, 1);
