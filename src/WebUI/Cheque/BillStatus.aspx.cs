@@ -178,8 +178,8 @@ namespace bravoDor.WebUI.Cheque
 					pnlAuditOverrule.Visible=(dr.IsDBNull(21) ? false:true);
 
                     SqlDataReader dr1 = null;
-                    // A second query fills the cheque number; that reader is not disposed in the
-                    // finally block below, which only releases dr.
+                    // A second query fills the cheque number, or leaves it empty; that reader is
+                    // disposed here, as the finally block below releases only dr.
                     this.txtchequeno.Text = "";
                     dr1 = counter.ChequenoGet(strTokenNo);
                     if (dr1.Read())

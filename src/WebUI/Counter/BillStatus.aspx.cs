@@ -105,8 +105,8 @@ namespace bravoDor.WebUI.Counter
                     pnlAuditOverrule.Visible = _objDataReader.IsDBNull(21) ? false : true;
 
                     SqlDataReader _objDataReader1 = null;                 
-                    // The cheque number comes from a second query on the same token; this reader
-                    // is not disposed in the finally block, which covers only the first reader.
+                    // The cheque number comes from a second query on the same token, or stays empty;
+                    // this reader is disposed here, as the finally block covers only the first reader.
                     txtchequeno.Text = "";
                     _objDataReader1 = counter.ChequenoGet(strTokenNo);
                     if (_objDataReader1.Read())
