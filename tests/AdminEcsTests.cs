@@ -26,6 +26,15 @@ namespace bravoDor.Tests
             return site;
         }
 
+        // The administrator's posting abstract for the period.
+        static Site PostingAbstract(string from, string to)
+        {
+            Site site = Site.As("u6");
+            site.Get("/Admin/PostingAbsReport.aspx");
+            Post(site, "btnSubmit", false, "txtFromDate", from, "txtTodate", to);
+            return site;
+        }
+
         // Job 1: a passed ECS bill whose split matches its amount joins the office's current batch.
         [Fact]
         public void EcsBatch_AssignsTheCurrentBatchToAPassedEcsBill()
@@ -217,9 +226,7 @@ namespace bravoDor.Tests
         [Fact]
         public void PostingAbstract_PostsThePeriodsReceiptsAndPaymentsByDay()
         {
-            Site site = Site.As("u6");
-            site.Get("PostingAbsReport.aspx");
-            Post(site, "btnSubmit", false, "txtFromDate", "02/12/2026", "txtTodate", "03/12/2026");
+            Site site = PostingAbstract("02/12/2026", "03/12/2026");
             string text = site.TextOf("txtReportText");
             Assert.Contains("(Payment)Posting Details for the date of 02/12/2026 to 03/12/2026", text);
             Assert.Matches("2054[^\\r\\n]*53000", text);
@@ -231,9 +238,7 @@ namespace bravoDor.Tests
         [Fact]
         public void PostingAbstract_TotalsAreTheSumsOfTheirLines()
         {
-            Site site = Site.As("u6");
-            site.Get("/Admin/PostingAbsReport.aspx");
-            Post(site, "btnSubmit", false, "txtFromDate", "14/09/2026", "txtTodate", "15/09/2026");
+            Site site = PostingAbstract("14/09/2026", "15/09/2026");
             string text = site.TextOf("txtReportText");
             Assert.Matches("\n2054[ 0]* 50000\r?\n", text);
             Assert.Equal(2, Regex.Matches(text, "\n0070[ 0]* 300\r?\n").Count);
@@ -244,9 +249,7 @@ namespace bravoDor.Tests
         [Fact]
         public void PostingAbstract_TwoHeadsOfAMajorHeadOnOneDayAndTheCreditTotal()
         {
-            Site site = Site.As("u6");
-            site.Get("/Admin/PostingAbsReport.aspx");
-            Post(site, "btnSubmit", false, "txtFromDate", "14/07/2026", "txtTodate", "16/07/2026");
+            Site site = PostingAbstract("14/07/2026", "16/07/2026");
             string text = site.TextOf("txtReportText");
             Assert.Matches("\n2054[ 0]* 47000\r?\n[ 0]* 47000 ", text);
             Assert.Matches("Gr\\.Total[ 0]* 60300\r?\n[^\n]*\n[^\n]*\n-+\r?\nCR-Total[ 0]* 700\r?\n", text);
@@ -256,9 +259,7 @@ namespace bravoDor.Tests
         [Fact]
         public void PostingAbstract_ShortDate_AsksToCheckIt()
         {
-            Site site = Site.As("u6");
-            site.Get("/Admin/PostingAbsReport.aspx");
-            Post(site, "btnSubmit", false, "txtFromDate", "2/12/2026", "txtTodate", "03/12/2026");
+            Site site = PostingAbstract("2/12/2026", "03/12/2026");
             Assert.Contains("alert('Please check the Date')", site.Html);
         }
 

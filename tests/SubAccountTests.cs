@@ -8,11 +8,11 @@ namespace bravoDor.Tests
     public class SubAccountTests
     {
         // The Report user picks the period and sub-account on SAReportHome (reached from the home menu) and lands on the SA menu.
-        static Site Period(string sano)
+        static Site Period(string sano, string from = "01/05/2024", string to = "31/05/2024")
         {
             Site site = Site.As("u14");
             site.Get("/Reports/SAReportHome.aspx");
-            site.PostBack(new Dictionary<string, string> { { "txtFromDate", "01/05/2024" }, { "txtToDate", "31/05/2024" }, { "txtSUBAccno", sano } }, "btnSubmit", false);
+            site.PostBack(new Dictionary<string, string> { { "txtFromDate", from }, { "txtToDate", to }, { "txtSUBAccno", sano } }, "btnSubmit", false);
             Site.AssertAt(site, "/SAReports/ReportMenulist.aspx");
             return site;
         }
@@ -300,9 +300,7 @@ namespace bravoDor.Tests
         [Fact]
         public void BList27b_PrintsUnderEachVoucherOnlyItsOwnDeductions()
         {
-            Site site = Site.As("u14");
-            site.Get("/Reports/SAReportHome.aspx");
-            site.PostBack(new Dictionary<string, string> { { "txtFromDate", "01/10/2024" }, { "txtToDate", "31/10/2024" }, { "txtSUBAccno", "27B" } }, "btnSubmit", false);
+            Site site = Period("27B", "01/10/2024", "31/10/2024");
             site.Get("BListNG.aspx");
             Site.AssertAt(site, "/SAReports/BList27b.aspx");
             Assert.Matches(@"PPO63272[^\n]*\n[^\n]*\n +SPF +200\s", site.TextOf("txtReportText"));
@@ -321,9 +319,7 @@ namespace bravoDor.Tests
         [Fact]
         public void LOP23_PrintsTheCommutationOfTheLastGroup()
         {
-            Site site = Site.As("u14");
-            site.Get("/Reports/SAReportHome.aspx");
-            site.PostBack(new Dictionary<string, string> { { "txtFromDate", "01/08/2024" }, { "txtToDate", "31/08/2024" }, { "txtSUBAccno", "23" } }, "btnSubmit", false);
+            Site site = Period("23", "01/08/2024", "31/08/2024");
             site.Get("LOP23Report.aspx");
             string text = site.TextOf("txtReportText");
             Assert.Contains("0063041", text);
