@@ -152,6 +152,7 @@ namespace bravoDor.WebUI.Counter
             cboBillType.DataValueField = "BillType";
             cboBillType.DataTextField = "BillDesc";
             cboBillType.DataBind();
+            dr.Close();
             
             SelectItem();						
         }
@@ -176,6 +177,7 @@ namespace bravoDor.WebUI.Counter
             cboDrawingOfficer.DataValueField = "DOCode";
             cboDrawingOfficer.DataTextField = "DODesc";
             cboDrawingOfficer.DataBind();
+            dr.Close();
         }
 		
         #region Button Methods
@@ -213,7 +215,10 @@ namespace bravoDor.WebUI.Counter
                         Convert.ToInt32(txtCounterID.Text),
                         CboEcs.SelectedItem.Value);
 
-                    lblMessage.Text = "If you changed DOCODE/DPCODE/BILLAMOUNT Process Bill from Auditor-1";
+                    if(flg == true)
+                        lblMessage.Text = "If you changed DOCODE/DPCODE/BILLAMOUNT Process Bill from Auditor-1";
+                    else
+                        lblMessage.Text = "Updating failed...";
                 }
 
                 Session["billamt"] =  txtBillAmount.Text;
@@ -376,7 +381,7 @@ namespace bravoDor.WebUI.Counter
 
             long tokenno = GetFullTokenNo();
 
-            SqlDataReader dr = bz.CounterGet(tokenno);
+            using(SqlDataReader dr = bz.CounterGet(tokenno))
             if(dr.Read())
             {
                 if(Convert.ToInt16(dr["billstatus"].ToString()) < 7)
@@ -444,7 +449,7 @@ namespace bravoDor.WebUI.Counter
             tokendigit	= txtTokenNo.Text;
 
 			
-            SqlDataReader dr = common.GetFullTokenNo(Session["TOCode"].ToString());
+            using(SqlDataReader dr = common.GetFullTokenNo(Session["TOCode"].ToString()))
             if(dr.Read())
             {
                 tokenyear = (dr.IsDBNull(0))? "" : dr.GetString(0);
@@ -868,7 +873,7 @@ namespace bravoDor.WebUI.Counter
         private void GetFinyear()
         {
 
-            SqlDataReader dr = bz.ControlMasGet(Session["TOCode"].ToString());
+            using(SqlDataReader dr = bz.ControlMasGet(Session["TOCode"].ToString()))
 
             if(dr.Read())
             {
@@ -897,6 +902,7 @@ namespace bravoDor.WebUI.Counter
             CboTokenYear.DataValueField = "Fin_year";
             CboTokenYear.DataTextField = "Fin_year";
             CboTokenYear.DataBind();
+            dr.Close();
             CboTokenYear.Items.Insert(0, li1);
         }
     }
