@@ -117,6 +117,7 @@ namespace bravoDor.WebUI.Counter
 
                     if (vallst.Length < 1)
                     {
+                         dtsyschecklist = check.GetSystemCheckList("99", "S");
                          ValidateForm();
                     }
                 }
@@ -846,7 +847,7 @@ namespace bravoDor.WebUI.Counter
         protected void cbodpcode_SelectedIndexChanged(object sender, System.EventArgs e)
         {
             PopulateSubDPCode();
-            txtDPCode.Text = cbodpcode.SelectedItem.Text.Trim() + drpsubdpcode.SelectedItem.Text.Trim();
+            txtDPCode.Text = cbodpcode.SelectedItem.Text.Trim() + (drpsubdpcode.SelectedItem != null ? drpsubdpcode.SelectedItem.Text.Trim() : "");
             CheckDPCode();
             SyncDPCodeAndDPCombo();
         }
