@@ -153,9 +153,10 @@ namespace bravoDor.WebUI.Counter
         #region Bind Methods
         private void BindBillTypes()
         {
+            System.Data.SqlClient.SqlDataReader dr = null;
             try
             {
-                System.Data.SqlClient.SqlDataReader dr = counter.GetBillType();
+                dr = counter.GetBillType();
                 cboBillType.DataSource = dr;
                 cboBillType.DataValueField = "BillType";
                 cboBillType.DataTextField = "BillDesc";
@@ -166,13 +167,21 @@ namespace bravoDor.WebUI.Counter
             {
                 throw new ApplicationException(exp.Message);
             }
+            finally
+            {
+                if (dr != null)
+                {
+                    dr.Dispose();
+                }
+            }
         }
 
         private void BindDDOCodes()
         {
+            System.Data.SqlClient.SqlDataReader dr = null;
             try
             {
-                System.Data.SqlClient.SqlDataReader dr = counter.GetAllDOCodes(Session["TOCode"].ToString());
+                dr = counter.GetAllDOCodes(Session["TOCode"].ToString());
                 cboDrawingOfficer.DataSource = dr;
                 cboDrawingOfficer.DataValueField = "DOCode";
                 cboDrawingOfficer.DataTextField = "DODesc";
@@ -181,6 +190,13 @@ namespace bravoDor.WebUI.Counter
             catch (Exception exp)
             {
                 throw new ApplicationException(exp.Message);
+            }
+            finally
+            {
+                if (dr != null)
+                {
+                    dr.Dispose();
+                }
             }
         }
         #endregion
