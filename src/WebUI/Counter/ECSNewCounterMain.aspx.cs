@@ -372,7 +372,7 @@ namespace bravoDor.WebUI.Counter
                 {
                     if (Convert.ToChar(S.Substring(0, 1)) == Convert.ToChar(26))
                     {
-                        return;
+                        break;
                     }
 
                     switch (S.Substring(0, 2).ToUpper())
@@ -1200,6 +1200,10 @@ namespace bravoDor.WebUI.Counter
                 else
                 {
                     lblMessage.Text = "Bill saving failed.  [" + errmsg + "]";
+                    if (success && CboEcs.SelectedItem.Value != "0")
+                    {
+                        counter.RollBackBulkInsertion(txtLinkCode.Text.Trim());
+                    }
                 }
 
                 if (success == false)
