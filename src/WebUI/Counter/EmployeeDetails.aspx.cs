@@ -71,8 +71,15 @@ namespace bravoDor.WebUI.Counter
                 lblDPCodeValue.Text=HttpUtility.HtmlEncode(strDPCode);
                 SqlDataReader dReader;
                 dReader=counter.BudgetBillDetailsGet(strDOCode.ToUpper(),strDPCode.ToUpper(),Session["TOCode"].ToString());
-                grdBudgetToken.DataSource=dReader;
-                grdBudgetToken.DataBind();
+                try
+                {
+                    grdBudgetToken.DataSource=dReader;
+                    grdBudgetToken.DataBind();
+                }
+                finally
+                {
+                    dReader.Close();
+                }
                 DisplayBudgetDetails(strDOCode,strDPCode);
                 pnlBud.Visible = true;
 
@@ -80,6 +87,7 @@ namespace bravoDor.WebUI.Counter
         }
         private void DisplayBudgetDetails(string DOCode, string DPCode)
         {
+            SqlDataReader dReader = null;
             try
             {
                 int nBillMonth = System.DateTime.Now.Month;
@@ -104,7 +112,7 @@ namespace bravoDor.WebUI.Counter
                 }
 
                 double nUtilized = 0;
-                SqlDataReader dReader = counter.GetBudgetDetails(DOCode, DPCode, DateTime.Now, Session["TOCode"].ToString());
+                dReader = counter.GetBudgetDetails(DOCode, DPCode, DateTime.Now, Session["TOCode"].ToString());
                 if (dReader.Read())
                 {
                     if (nQuater == 1)
@@ -154,7 +162,7 @@ namespace bravoDor.WebUI.Counter
                         Convert.ToDouble(dReader.GetValue(4)).ToString() + " + " +
                         Convert.ToDouble(dReader.GetValue(5)).ToString() + " = " +
                         Convert.ToDouble(dReader.GetValue(1)).ToString();
-                    lblMessage3.Text = "FMA =" + Convert.ToDouble(dReader.GetValue(7)).ToString();
+                    lblMessage3.Text = "FMA =" + Convert.ToDouble(dReader.IsDBNull(7) ? 0 : dReader.GetValue(7)).ToString();
 
                     if (Convert.ToDouble(dReader.IsDBNull(7) ? 0 : dReader.GetValue(7)) <= 0)
                     {
@@ -176,6 +184,13 @@ namespace bravoDor.WebUI.Counter
             {
                 ErrorLabel1.Visible = true;
                 ErrorLabel1.ErrorText = Ex.Message;
+            }
+            finally
+            {
+                if (dReader != null)
+                {
+                    dReader.Close();
+                }
             }
         }
         //This function is to get the Quarter no
