@@ -869,6 +869,7 @@ namespace bravoDor.WebUI.Counter
            if (econ > 0)
            {
                lblmsg.Text = "Bill is already Processed. Tokenno is  " + econ.ToString();
+               return;
 
            }
 
@@ -914,7 +915,7 @@ namespace bravoDor.WebUI.Counter
 
                    rowCount++;
                    srn = rowCount.ToString();
-                   empname = content.Substring(3,40).Trim();
+                   empname = Server.HtmlEncode(content.Substring(3,40).Trim());
                    employeecode = content.Substring(43,12).Trim();
                    bnet = content.Substring(55,13).Trim();
                    tdsd = content.Substring(68,6).Trim();
@@ -1085,7 +1086,7 @@ namespace bravoDor.WebUI.Counter
                    // Read the lines in the Text File
                    content = sr.ReadLine();
 
-                   writeXmlBody(srn, employeecode, bacctype, empname, bnet, tdsd, pantax, benet, bacctno, cbranch, bpaymode, bdocode, nounpf, nature, bledgno);
+                   writeXmlBody(srn, employeecode, bacctype, HttpUtility.HtmlDecode(empname), bnet, tdsd, pantax, benet, bacctno, cbranch, bpaymode, bdocode, nounpf, nature, bledgno);
 
                } // end of while
 
@@ -1125,7 +1126,8 @@ namespace bravoDor.WebUI.Counter
                    success = false;
                }
                
-                if (Convert.ToInt64(txtBillAmount.Text) != (tecsnet + tnsdtotal + tptax))
+                long billAmount;
+                if (!long.TryParse(txtBillAmount.Text, out billAmount) || billAmount != (tecsnet + tnsdtotal + tptax))
                 {
                    sb.Append("<tr><td></td><td>ECS net and Bill Amount not tallied" + "</td></tr>");
                    success = false;
@@ -1198,13 +1200,23 @@ namespace bravoDor.WebUI.Counter
                 xmlWriter.Close();
                 strWriter.Close();                
                 // write the contents of strWriter to a file
-                System.IO.StreamWriter sw = new System.IO.StreamWriter(@"c:\temp1\wr18.xml");
                 msb.Remove(0, 6);
-                sw.WriteLine(sdochead + msb.ToString());
                 string st = sdochead + msb.ToString();
+                try
+                {
+                    using (System.IO.StreamWriter sw = new System.IO.StreamWriter(@"c:\temp1\wr18.xml"))
+                    {
+                        sw.WriteLine(st);
+                    }
+                }
+                catch (IOException)
+                {
+                }
+                catch (UnauthorizedAccessException)
+                {
+                }
 		
                 int bchvno = -1;
-                sw.Close();
                 Convert.ToInt32(MonthCombo1.SelectItemValue);
 
                 bchvno = counter.ECSDataIns(st);
