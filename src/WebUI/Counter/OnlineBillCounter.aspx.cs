@@ -47,9 +47,9 @@ namespace bravoDor.WebUI.Counter
         protected System.Web.UI.WebControls.Label lblMessage1;
         protected System.Web.UI.WebControls.Button btnSave;
         protected System.Data.DataTable dtsyschecklist;
-        private static string BillType;
-        private static string DOCode;
-        private static string ecs;
+        private string BillType;
+        private string DOCode;
+        private string ecs;
         private bravoDor.BusinessRules.CommonBZ common = new bravoDor.BusinessRules.CommonBZ();
         protected bravoDor.WebUI.UserControls.CheckList CheckList1;
         private bravoDor.BusinessRules.CheckListBZ check = new bravoDor.BusinessRules.CheckListBZ();
@@ -59,6 +59,9 @@ namespace bravoDor.WebUI.Counter
 
         protected void Page_Load(object sender, System.EventArgs e)
         {
+            BillType = (string)ViewState["BillType"];
+            DOCode = (string)ViewState["DOCode"];
+            ecs = (string)ViewState["ecs"];
             if (!this.Page.IsPostBack)
             {
                 BindFinancialYear();
@@ -91,6 +94,7 @@ namespace bravoDor.WebUI.Counter
             CboTokenYear.DataValueField = "Fin_year";
             CboTokenYear.DataTextField = "Fin_year";
             CboTokenYear.DataBind();
+            rdr.Close();
             CboTokenYear.Items.Insert(0, yearItem);
         }
 
@@ -106,13 +110,14 @@ namespace bravoDor.WebUI.Counter
                 string stockistCode = sdr.GetValue(1).ToString();
                 CboTokenYear.Items.FindByValue(yearVal.ToString()).Selected = true;
             }
+            sdr.Close();
 
         }
         public void GetOnlineTokenNo(DropDownList ddlList, string StartingText)
         {
+            SqlDataReader sdr = null;
             try
             {
-                SqlDataReader sdr = null;
                 ListItem listItem = new ListItem("--Select--", "");
 
                 sdr = counter.GetOnlineTokenNo();
@@ -133,9 +138,9 @@ namespace bravoDor.WebUI.Counter
             }
             finally
             {
-                if (ddlTokenNo != null)
+                if (sdr != null)
                 {
-                    ddlTokenNo.Dispose();
+                    sdr.Dispose();
                 }
             }
 
@@ -227,7 +232,7 @@ namespace bravoDor.WebUI.Counter
                 lblMessage.Text = ex.Message;
                 ErrorLabel1.Visible = true;
                 ErrorLabel1.ErrorText = ex.Message;
-                return true;
+                return false;
             }
 
         }
@@ -275,6 +280,13 @@ namespace bravoDor.WebUI.Counter
             {
                 ErrorLabel1.Visible = true;
                 ErrorLabel1.ErrorText = Ex.Message;
+            }
+            finally
+            {
+                if (sdr != null)
+                {
+                    sdr.Dispose();
+                }
             }
         }
 
@@ -391,6 +403,9 @@ namespace bravoDor.WebUI.Counter
                     string DODesc = dt.Rows[0]["DODesc"].ToString();
                     string DPDesc = dt.Rows[0]["DPDesc"].ToString();
                     ecs = dt.Rows[0]["ecs"].ToString();
+                    ViewState["BillType"] = BillType;
+                    ViewState["DOCode"] = DOCode;
+                    ViewState["ecs"] = ecs;
                     txtDOCode.Text = DOCode + "-" + DODesc;
 
 
