@@ -101,9 +101,9 @@ namespace bravoDor.WebUI.Input
 					sno=sno+1;
 				// Amount is printed with thousands separators in 10 columns; zero prints as blank
 				// under the "#,###" format.
-				_strBReport.Append(string.Format("\n{0,-4}{1,-16}{2,-8}{3,-16}{4,10:#,###}{5,2}{6,-10}",sno,dr["tokenno"].ToString(),dr["DOCode"].ToString(),dr["DPCode"].ToString(),Convert.ToInt64(dr["Amount"]),"",dr["Remarks"].ToString().Length==0?"":dr["Remarks"].ToString()));
-					// An empty amount counts as 0 in the total, but the Convert.ToInt64 on the
-					// line above still runs for that same row.
+				_strBReport.Append(string.Format("\n{0,-4}{1,-16}{2,-8}{3,-16}{4,10:#,###}{5,2}{6,-10}",sno,dr["tokenno"].ToString(),dr["DOCode"].ToString(),dr["DPCode"].ToString(),(dr["Amount"].ToString().Length==0 ? 0 : Convert.ToInt64(dr["Amount"].ToString())),"",dr["Remarks"].ToString().Length==0?"":dr["Remarks"].ToString()));
+					// An empty amount counts as 0 in the total, as it does on the
+					// line above for that same row.
 					Advamt=Advamt+(dr["Amount"].ToString().Length==0 ? 0 : Convert.ToInt64(dr["Amount"].ToString()));
 				}
 				_strBReport.Append("\n");
