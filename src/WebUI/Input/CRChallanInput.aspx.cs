@@ -223,12 +223,12 @@ namespace bravoDor.WebUI.Input
             try
             {
                 long _Chln;
-                _Chln = Convert.ToInt64(txtChallanNo.Text);
+                _Chln = ChallanNo;
                 //New instance created. Previous datatable values were retained
                 CRDetails1.ClearSessionVars();
                 CRDetails1.PopulateCRChallan(_Chln);
 
-                dr = common.ChallanGet(Convert.ToInt64(txtChallanNo.Text));
+                dr = common.ChallanGet(ChallanNo);
                 if (dr.Read())
                 {
                     string pt;
@@ -613,13 +613,23 @@ namespace bravoDor.WebUI.Input
         private void GetTokenYearStocode()
         {
             SqlDataReader dr = null;
-            dr = common.GetChallanFirstPart(Session["TOCode"].ToString());
-            if (dr.Read())
+            try
             {
-                string year = dr.GetValue(0).ToString();
-                string stocode = dr.GetValue(1).ToString();
-                CboChallanYear.Items.FindByValue(year.ToString()).Selected = true;
-                DrpStocode.Items.FindByValue(stocode.ToString()).Selected = true;
+                dr = common.GetChallanFirstPart(Session["TOCode"].ToString());
+                if (dr.Read())
+                {
+                    string year = dr.GetValue(0).ToString();
+                    string stocode = dr.GetValue(1).ToString();
+                    CboChallanYear.Items.FindByValue(year.ToString()).Selected = true;
+                    DrpStocode.Items.FindByValue(stocode.ToString()).Selected = true;
+                }
+            }
+            finally
+            {
+                if (dr != null)
+                {
+                    dr.Dispose();
+                }
             }
         }
 
@@ -627,11 +637,21 @@ namespace bravoDor.WebUI.Input
         {
             ListItem li = new ListItem("--Tokenyear--", "");
             SqlDataReader dr = common.GetAllYear();
-            CboChallanYear.DataSource = dr;
+            try
+            {
+                CboChallanYear.DataSource = dr;
 
-            CboChallanYear.DataValueField = "Fin_year";
-            CboChallanYear.DataTextField = "Fin_year";
-            CboChallanYear.DataBind();
+                CboChallanYear.DataValueField = "Fin_year";
+                CboChallanYear.DataTextField = "Fin_year";
+                CboChallanYear.DataBind();
+            }
+            finally
+            {
+                if (dr != null)
+                {
+                    dr.Dispose();
+                }
+            }
 
             CboChallanYear.Items.Insert(0, li);
         }
