@@ -329,6 +329,7 @@ namespace bravoDor.WebUI.Input
                 }
                 
             }
+            dr.Close();
         }
         /// <summary>
         /// The blank placeholder is inserted after binding so it stays at index 0.
@@ -342,6 +343,7 @@ namespace bravoDor.WebUI.Input
             CboTokenYear.DataValueField = "Fin_year";
             CboTokenYear.DataTextField = "Fin_year";
             CboTokenYear.DataBind();
+            objSql.Close();
 
             CboTokenYear.Items.Insert(0, firstItem);
         }
