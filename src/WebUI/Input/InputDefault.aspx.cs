@@ -302,22 +302,36 @@ namespace bravoDor.WebUI.Input
         {
             SqlDataReader rdr = null;
             rdr = common.GetChallanFirstPart(Session["TOCode"].ToString());
-            if (rdr.Read())
+            try
             {
-                string _year =rdr.GetValue(0).ToString();
-                string _stocode = rdr.GetValue(1).ToString();
-                CboTokenYear.Items.FindByValue(_year.ToString()).Selected = true;
-                DrpStocode.Items.FindByValue(_stocode.ToString()).Selected = true;
+                if (rdr.Read())
+                {
+                    string _year =rdr.GetValue(0).ToString();
+                    string _stocode = rdr.GetValue(1).ToString();
+                    CboTokenYear.Items.FindByValue(_year.ToString()).Selected = true;
+                    DrpStocode.Items.FindByValue(_stocode.ToString()).Selected = true;
+                }
+            }
+            finally
+            {
+                if (rdr != null) rdr.Dispose();
             }
         }
         private void BindFinancialYear()
         {
             ListItem _item = new ListItem("--Tokenyear--", "");
             SqlDataReader dtr = common.GetAllYear();
-            CboTokenYear.DataSource = dtr;
-            CboTokenYear.DataValueField = "Fin_year";
-            CboTokenYear.DataTextField = "Fin_year";
-            CboTokenYear.DataBind();
+            try
+            {
+                CboTokenYear.DataSource = dtr;
+                CboTokenYear.DataValueField = "Fin_year";
+                CboTokenYear.DataTextField = "Fin_year";
+                CboTokenYear.DataBind();
+            }
+            finally
+            {
+                if (dtr != null) dtr.Dispose();
+            }
             CboTokenYear.Items.Insert(0, _item);
         }
     }
