@@ -313,6 +313,8 @@ namespace bravoDor.WebUI.Input
         {
             SqlDataReader drstocode = null;
             drstocode = common.GetChallanFirstPart(Session["TOCode"].ToString());
+            try
+            {
             if (drstocode.Read())
             {
               string _sToCode =  drstocode.GetValue(1).ToString();
@@ -326,6 +328,11 @@ namespace bravoDor.WebUI.Input
                     DrpStocode.Enabled = false;
                 }
                 Session["stocode"] = DrpStocode.SelectedItem.Value;
+            }
+            }
+            finally
+            {
+                drstocode.Close();
             }
         }
 
