@@ -195,7 +195,8 @@ namespace bravoDor.WebUI.Input
 
             string str = null;
             str = btnSave.Text.ToUpper();
-            if (System.Convert.ToInt64(OtherBillBreakup1.PensionBreakupTotal) != System.Convert.ToInt64(txtBillAmount.Text))
+            long billAmount;
+            if (!long.TryParse(txtBillAmount.Text, out billAmount) || System.Convert.ToInt64(OtherBillBreakup1.PensionBreakupTotal) != billAmount)
             {
                 lblMessage.Text = "Bill Amount Should tally with the breakups given";
                 return;
@@ -226,9 +227,15 @@ namespace bravoDor.WebUI.Input
                 string dpCode = txtDPCode.Text;
 
 
-                System.Xml.XmlTextWriter xmlwrite = new System.Xml.XmlTextWriter(@"c:\temp1\t1.xml", System.Text.Encoding.UTF8);
-                xmlwrite.WriteString(strXml);
-                xmlwrite.Close();
+                try
+                {
+                    System.Xml.XmlTextWriter xmlwrite = new System.Xml.XmlTextWriter(@"c:\temp1\t1.xml", System.Text.Encoding.UTF8);
+                    xmlwrite.WriteString(strXml);
+                    xmlwrite.Close();
+                }
+                catch (Exception)
+                {
+                }
 
                 Boolean rtn = false;
                 rtn = penInput.PensionBillInputIns(strXml, "", "");
@@ -258,9 +265,15 @@ namespace bravoDor.WebUI.Input
                 long tokenNo = System.Convert.ToInt64(txtTokenNo.Text);
                 string dpCode = txtDPCode.Text;
 
-                System.Xml.XmlTextWriter xmlwrite = new System.Xml.XmlTextWriter(@"c:\temp1\t1.xml", System.Text.Encoding.UTF8);
-                xmlwrite.WriteString(strXml);
-                xmlwrite.Close();
+                try
+                {
+                    System.Xml.XmlTextWriter xmlwrite = new System.Xml.XmlTextWriter(@"c:\temp1\t1.xml", System.Text.Encoding.UTF8);
+                    xmlwrite.WriteString(strXml);
+                    xmlwrite.Close();
+                }
+                catch (Exception)
+                {
+                }
 
                 Boolean rtn = false;
                 rtn = penInput.PensionBillInputUpt(strXml, "", "");
