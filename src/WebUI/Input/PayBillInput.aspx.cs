@@ -154,13 +154,15 @@ namespace bravoDor.WebUI.Input
         {
             if (Input1.SANumber.Trim() != "")
             {
-                // The reader from the lookup is never disposed in this method; the SA number is
+                // The reader from the lookup is disposed before the save; the SA number is
                 // only checked for existence before the save continues.
-                SqlDataReader dr = common.GetMHCODE(Input1.SANumber);
-                if (!dr.Read())
+                using (SqlDataReader dr = common.GetMHCODE(Input1.SANumber))
                 {
-                    lblMessage.Text = "Invalid SA Number";
-                    return;
+                    if (!dr.Read())
+                    {
+                        lblMessage.Text = "Invalid SA Number";
+                        return;
+                    }
                 }
                 saveprocess();
             }
@@ -187,13 +189,12 @@ namespace bravoDor.WebUI.Input
           
             bool chk = true;
             // Characters 12-14 of the DP code (zero-based 11..13) pick the heads in roh; a code
-            // shorter than 14 characters makes Substring throw, and btnSave_Click has no catch
-            // around it.
-            if (roh.Contains(dpCode.Text.Substring(11, 3)))
+            // shorter than 14 characters has no head there and skips the budget check.
+            if (dpCode.Text.Length >= 14 && roh.Contains(dpCode.Text.Substring(11, 3)))
             {
                 // The budget check runs only for those heads; every other head keeps chk true and
                 // goes straight to the tally check.
-                chk = counter.CheckBudgetAmount1(docode.Text.Substring(0, 5), dpCode.Text.Substring(0, 15), DateTime.Now, Convert.ToDouble(PayBreakup1.PayBreakupTotal), Input1.tokenNo, Session["TOCode"].ToString());
+                chk = counter.CheckBudgetAmount1(docode.Text.Substring(0, 5), dpCode.Text.Substring(0, Math.Min(15, dpCode.Text.Length)), DateTime.Now, Convert.ToDouble(PayBreakup1.PayBreakupTotal), Input1.tokenNo, Session["TOCode"].ToString());
 
             }
 
