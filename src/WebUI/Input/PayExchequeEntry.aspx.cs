@@ -92,6 +92,7 @@ namespace bravoDor.WebUI.Input
                     CboTokenYear.SelectedIndex = 0;
                 }
             }
+            dtr.Close();
         }
 
         #region Web Form Designer generated code
@@ -122,6 +123,7 @@ namespace bravoDor.WebUI.Input
             CboTokenYear.DataValueField = "Fin_year";
             CboTokenYear.DataTextField = "Fin_year";
             CboTokenYear.DataBind();
+            dtr.Close();
             CboTokenYear.Items.Insert(0, _item);
         }
         protected void btnSave_Click(object sender, EventArgs e)
@@ -145,12 +147,14 @@ namespace bravoDor.WebUI.Input
                         dtr = counter.GetDPCodeforInputChequeEntry(txtDPCode.Text.Trim(), cboNature.SelectedValue);
                         if (dtr.Read() == false)
                         {
+                            dtr.Close();
                             ErrorLabel1.Visible = true;
                             ErrorLabel1.ErrorText = "Invalid DP Code - " + txtDPCode.Text.Trim();
                             return;
                         }
                         else
                         {
+                            dtr.Close();
                             ErrorLabel1.Visible = false;
                             _objchqinput = new InputChequeEntryBZ();
                             m_tokenno = _objchqinput.getNewTokenNumber(Session["TOCode"].ToString());
@@ -235,6 +239,7 @@ namespace bravoDor.WebUI.Input
             cboDrawingOfficer.DataValueField = "DOCode";
             cboDrawingOfficer.DataTextField = "DODesc";
             cboDrawingOfficer.DataBind();
+            dtr.Close();
         }
 
         // Keeps the DO code textbox and the drawing officer combo in sync
@@ -375,6 +380,7 @@ namespace bravoDor.WebUI.Input
             {
                 txtAmount.Text = (dtr.IsDBNull(0)) ? "" : dtr.GetValue(0).ToString();
             }
+            dtr.Close();
         }
 
         protected void ibtnTokenGo_Click(object sender, System.Web.UI.ImageClickEventArgs e)
@@ -411,8 +417,15 @@ namespace bravoDor.WebUI.Input
                 btnUpdate.Enabled = true;
                 btnDelete.Visible = true;
             }
-            catch (Exception )
+            catch (Exception ex)
             {
+                txtChequeNo.Text = "";
+                txtAmount.Text = "0";
+                btnSave.Visible = true;
+                btnUpdate.Visible = false;
+                btnDelete.Visible = false;
+                ErrorLabel1.Visible = true;
+                ErrorLabel1.ErrorText = ex.Message;
             }
         }
         private long GetFullTokenNo()
@@ -495,17 +508,18 @@ namespace bravoDor.WebUI.Input
                 string AA_Type = "P1";
                 String loggedId = Session["userid"].ToString(); 
 
+                counter.DeleteRecordinPTable(Convert.ToInt64(txtTokenNo.Text));
                 counter.InsertRecordinAATable(AA_Action, AA_Type, txtTokenNo.Text,
                                                    lbldate.Text, txtAmount.Text, txtAmount.Text,
                                     FormateGivenDate(Session["gReceiptDate"].ToString()), loggedId);
-                counter.DeleteRecordinPTable(Convert.ToInt64(txtTokenNo.Text));
                 ErrorAlert("TokenNumber Delete Successfully");
                 btnSave.Enabled = false;
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                ErrorLabel1.Visible = true;
+                ErrorLabel1.ErrorText = ex.Message;
             }
         }
         
