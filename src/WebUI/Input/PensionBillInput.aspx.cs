@@ -106,6 +106,7 @@ namespace bravoDor.WebUI.Input
                             BindPaymentTypes(paymentType);
                             this.txtPPO.Text = dr.IsDBNull(2) ? "" : dr.GetValue(2).ToString();
                         }
+                        dr.Close();
                     }
                 }
                 // Seeds the combined deduction amount from the loaded grids so later postbacks
@@ -190,11 +191,12 @@ namespace bravoDor.WebUI.Input
         /// </summary>
         private void GetTokenDetails(long tokenNo)
         {
+            SqlDataReader dr = null;
             try
             {
                 string toCode = Session["TOCode"].ToString();
 
-                SqlDataReader dr = common.GetBillDetailsByTokenNo(tokenNo);
+                dr = common.GetBillDetailsByTokenNo(tokenNo);
                 if (dr.Read())
                 {
                     ViewState["mTokenNo"] = dr.IsDBNull(0) ? 0 : dr.GetInt64(0);
@@ -226,6 +228,11 @@ namespace bravoDor.WebUI.Input
                 ErrorLabel1.Visible = true;
                 ErrorLabel1.ErrorText = ex.Message;
             }
+            finally
+            {
+                if (dr != null)
+                    dr.Close();
+            }
         }
 
         /// <summary>
@@ -246,14 +253,14 @@ namespace bravoDor.WebUI.Input
             // the two must stay in step.
             btnText = btnSave.Text.ToUpper();
             Session["deductionamt"] = (Convert.ToInt64(PensionDeductions1.PensionDeductionTotal) + Convert.ToInt64(PayCR_OR1.PayBreakupTotal));
-            PensionDeductions1.PensionDeductionTotal = 0;
-            PayCR_OR1.TotalCRORAmount = "0";
             // Convert.ToInt64 throws on a blank or non-numeric bill amount; that exception is not
             // caught here.
             if (  (Convert.ToInt64(this.PensionBreakup1.PensionBreakupTotal) - Convert.ToInt64(Session["deductionamt"].ToString()))
                   != Convert.ToInt64(this.txtBillAmount.Text))
             {
                 this.lblMessage.Text = "BillAmount is not equal Breakups entered";
+                PensionDeductions1.PensionDeductionTotal = 0;
+                PayCR_OR1.TotalCRORAmount = "0";
                 return;
             }
             else
@@ -270,6 +277,8 @@ namespace bravoDor.WebUI.Input
                 {
                 }               
             }
+            PensionDeductions1.PensionDeductionTotal = 0;
+            PayCR_OR1.TotalCRORAmount = "0";
         }
 
         /// <summary>
@@ -298,11 +307,19 @@ namespace bravoDor.WebUI.Input
                 p4 = "<p4root tokenno=\"" + tokenNo + "\" nature=\"" + EscapeAttribute(PAY_NATURE) + "\">";
                 p4 = p4 + getP4Xml() + "</p4root>";
 
-                // The combined XML is also written to a fixed local path; the directory must exist
-                // or the save fails in the catch below.
-                XmlTextWriter writer = new XmlTextWriter("c:\\temp1\\t1.xml", Encoding.UTF8);
-                writer.WriteString(ban + p3+p4);
-                writer.Close();
+                // The combined XML is also written to a fixed local path; if it cannot be written
+                // there, the save still goes ahead.
+                try
+                {
+                    using (XmlTextWriter writer = new XmlTextWriter("c:\\temp1\\t1.xml", Encoding.UTF8))
+                    {
+                        writer.WriteString(ban + p3+p4);
+                        writer.Close();
+                    }
+                }
+                catch (System.IO.IOException)
+                {
+                }
 
                 bool status = penInput.PensionBillInputIns(ban, p3,p4);
                 Session["deductionamt"] = (Convert.ToInt64(PensionDeductions1.PensionDeductionTotal) + Convert.ToInt64(PayCR_OR1.PayBreakupTotal));
@@ -342,9 +359,17 @@ namespace bravoDor.WebUI.Input
                 p4 = p4 + getP4Xml() + "</p4root>";
 
 
-                XmlTextWriter writer = new XmlTextWriter("c:\\temp1\\t1.xml", Encoding.UTF8);
-                writer.WriteString(ban + p3+p4);
-                writer.Close();
+                try
+                {
+                    using (XmlTextWriter writer = new XmlTextWriter("c:\\temp1\\t1.xml", Encoding.UTF8))
+                    {
+                        writer.WriteString(ban + p3+p4);
+                        writer.Close();
+                    }
+                }
+                catch (System.IO.IOException)
+                {
+                }
 
                 bool status = penInput.PensionBillInputUpt(ban, p3,p4);
                 Session["deductionamt"] = (Convert.ToInt64(PensionDeductions1.PensionDeductionTotal) + Convert.ToInt64(PayCR_OR1.PayBreakupTotal));
