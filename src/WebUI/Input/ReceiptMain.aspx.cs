@@ -336,6 +336,8 @@ namespace bravoDor.WebUI.Input
         private void GetControlMasStocode()
         {
             SqlDataReader dr = null;
+            try
+            {
             dr = common.GetChallanFirstPart(Session["TOCode"].ToString());
             if (dr.Read())
             {
@@ -352,6 +354,12 @@ namespace bravoDor.WebUI.Input
                     DrpStocode.Enabled = false;
                 }
                 Session["stocode"] = DrpStocode.SelectedItem.Value;
+            }
+            }
+            finally
+            {
+                if (dr != null)
+                    dr.Close();
             }
             
         }
