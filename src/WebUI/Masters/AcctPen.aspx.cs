@@ -142,6 +142,7 @@ namespace bravoDor.WebUI.Masters
             txtDESC.Text = null;
             txtFild.Text = null;
             txtSubject.Text = null;
+            txtCCODE.Enabled = true;
         }
 
         protected void btnSave_Click(object sender, System.EventArgs e)
@@ -256,6 +257,8 @@ namespace bravoDor.WebUI.Masters
                 string strCCode = ((Label)e.Item.Cells[0].FindControl("dgrdlblCCode")).Text;
                 string strDPCode = ((Label)e.Item.Cells[0].FindControl("dgrdlblDPCode")).Text;
                 bz.AcctpenDelete(strCCode,strDPCode);
+                if (dgItems.Items.Count == 1 && dgItems.CurrentPageIndex > 0)
+                    dgItems.CurrentPageIndex = dgItems.CurrentPageIndex - 1;
                 ShowAlert("Deleted Successfully");
                 Bind2Grid();
                 btnsave.Text = "Save";
