@@ -85,11 +85,14 @@ namespace WebUI.Masters
                 // message.
                 dr = counter.GetAllDOCodes(Session["TOCode"].ToString());
 
-                // The reader is bound directly and is not closed here.
-                cboDrawingOfficer.DataSource = dr;
-                cboDrawingOfficer.DataValueField = "DOCode";
-                cboDrawingOfficer.DataTextField = "DODesc";
-                cboDrawingOfficer.DataBind();
+                // The reader is bound directly and closed once binding ends.
+                using (dr)
+                {
+                    cboDrawingOfficer.DataSource = dr;
+                    cboDrawingOfficer.DataValueField = "DOCode";
+                    cboDrawingOfficer.DataTextField = "DODesc";
+                    cboDrawingOfficer.DataBind();
+                }
             }
             catch (Exception ex)
             {
@@ -139,7 +142,7 @@ namespace WebUI.Masters
                 }
                 else
                 {
-                    lblMessage.Text = txtDOCode.Text + " is not valid.";
+                    lblMessage.Text = HttpUtility.HtmlEncode(txtDOCode.Text) + " is not valid.";
                     // An unknown code clears the selection and keeps the typed text, shown as not
                     // valid.
                     cboDrawingOfficer.SelectedIndex = -1;
