@@ -14,8 +14,8 @@ namespace bravoDor.WebUI.Masters
     public partial class BankChallanDetails : System.Web.UI.Page
     {
         CommonBZ common = new CommonBZ();
-        static DataSet ds;
-        static string strID;
+        DataSet ds;
+        string strID;
 
         protected void Page_Load(object sender, EventArgs e)
         {
