@@ -169,6 +169,8 @@ namespace bravoDor.WebUI.Masters
 		{
 			txtBillStatus.Text = null;
 			txtBillStatusDesc.Text = null;
+			txtBillStatus.Enabled = true;
+			btnSave.Text = "Save";
 		}
 
 		protected void dgItems_SelectedIndexChanged(object sender, EventArgs e)
