@@ -95,6 +95,7 @@ namespace bravoDor.WebUI.Masters
                     // methods catch their own errors, so this point is reached even on failure.
                     this.ClearForm();
                     this.Bind2DataGrid();
+                    this.btnSave.Text = "Save";
                 }
                 catch (Exception exception)
                 {
@@ -117,7 +118,15 @@ namespace bravoDor.WebUI.Masters
             }
             else
             {
-                this.BindSearchByBASCode();
+                try
+                {
+                    this.BindSearchByBASCode();
+                }
+                catch (FormatException)
+                {
+                    this.ErrorLabel1.Visible = true;
+                    this.ErrorLabel1.ErrorText = "Enter valid Input";
+                }
             }
         }
 
@@ -184,6 +193,10 @@ namespace bravoDor.WebUI.Masters
                 string errMessage = ((Label) e.Item.Cells[0].FindControl("dglblBascode")).Text;
                 if (this.bz.BillAuditSectionDEL(errMessage, Session["TOCode"].ToString()))
                 {
+                    if ((this.dgItems.Items.Count == 1) && (this.dgItems.CurrentPageIndex > 0))
+                    {
+                        this.dgItems.CurrentPageIndex--;
+                    }
                     this.ShowAlert("Deleted Successfully...");
                 }
                 else
