@@ -38,6 +38,8 @@ namespace bravoDor.WebUI.Masters
         protected void Page_Load(object sender, System.EventArgs e)
         {
             ErrorLabel1.Visible = false;
+            if (!IsPostBack)
+                Bind2DataGrid();
         }
 
         protected override void OnInit(EventArgs e)
@@ -56,6 +58,7 @@ namespace bravoDor.WebUI.Masters
         private void InitializeComponent()
         {
             this.dgItems.EditCommand += new System.Web.UI.WebControls.DataGridCommandEventHandler(this.dgItems_EditCommand);
+            this.dgItems.PageIndexChanged += new System.Web.UI.WebControls.DataGridPageChangedEventHandler(this.dgItems_PageIndexChanged);
             this.Button1.Click += new System.EventHandler(this.btnSearch_Click);
 
         }
