@@ -158,7 +158,10 @@ namespace bravoDor.WebUI.Masters
             // Without the length check, Substring(0, 4) would throw on fewer than 4 characters.
             // Only the first 4 characters filter; for example "2054A" searches on "2054".
             if (txtMHCODE.Text.Length >=4)
-            Bind2DataGrid(txtMHCODE.Text.Substring(0,4));
+            {
+                dgItems.CurrentPageIndex = 0;
+                Bind2DataGrid(txtMHCODE.Text.Substring(0,4));
+            }
             else
                 lblMessage.Text="Please enter 4 digit MHCODE";
         }
@@ -230,6 +233,8 @@ namespace bravoDor.WebUI.Masters
                     string budSubHead = ((Label)e.Item.Cells[0].FindControl("dMHCode")).Text;
                     bz.DeleteBudSub(budSubHead);
                     ShowAlert("Deleted Successfully...");
+                    if (dgItems.CurrentPageIndex > 0 && dgItems.Items.Count == 1)
+                        dgItems.CurrentPageIndex--;
                     Bind2DataGrid("");
                     ClearForm();
                     btnSave.Text = "Save";
