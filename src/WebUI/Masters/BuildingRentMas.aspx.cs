@@ -133,6 +133,7 @@ namespace bravoDor.WebUI.Masters
             cboDrawingOfficer.DataValueField = "DOCode";
             cboDrawingOfficer.DataTextField = "DODesc";
             cboDrawingOfficer.DataBind();
+            dr.Close();
         }
         public void SaveRecord()
         {
