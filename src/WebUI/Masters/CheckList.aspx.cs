@@ -91,6 +91,7 @@ namespace bravoDor.WebUI.Masters
             cboBillType.DataValueField = "BillType";
             cboBillType.DataTextField = "BillDesc";
             cboBillType.DataBind();
+            dr.Close();
         }
         public void SaveRecord()
         {
@@ -135,6 +136,8 @@ namespace bravoDor.WebUI.Masters
                 else if (btnSave.Text.ToUpper() == "UPDATE")
                 {
                     UpdateRecord();
+                    btnSave.Text = "Save";
+                    cboBillType.Enabled = true;
                 }
                 ClearForm();
                 Bind2DataGrid();
