@@ -267,6 +267,7 @@ namespace bravoDor.WebUI.Masters
             // The search filters on the DP code only; the description is checked but not used to
             // filter.
             dgrdCommonDPCode.SelectedIndex = 0;
+            dgrdCommonDPCode.CurrentPageIndex = 0;
             SqlDataReader sdr = bz.GetCommonDPCodeDetail(txtDPCode.Text);
             DataTable dt = new DataTable();
             // Load reads the reader to its end, so the grid binds to an in-memory table.
