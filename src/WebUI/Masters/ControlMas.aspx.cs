@@ -91,9 +91,9 @@ namespace bravoDor.WebUI.Masters
 
         private void PopulateControlMas()
         {
+            SqlDataReader sdr = null;
             try
             {
-                SqlDataReader sdr;
                
                 // Columns are read by position, so the result set must keep this column order.
                 sdr = bz.ControlMasGet(Session["TOCode"].ToString());
@@ -136,9 +136,9 @@ namespace bravoDor.WebUI.Masters
                     txtAuditLevel.Text = (sdr.IsDBNull(14) ? "0" : sdr.GetValue(14).ToString());
                     txtHBAIns.Text = (sdr.IsDBNull(15) ? "0" : sdr.GetValue(15).ToString());
                     txtKhadiIns.Text = (sdr.IsDBNull(16) ? "0" : sdr.GetValue(16).ToString());
-                    // GetString throws on null, and FindByValue returns null when the stored value
-                    // matches no radio item; either way the catch below reports it.
-                    radhills.Items.FindByValue(sdr.GetString(17)).Selected = true;
+                    // A null value, or one that matches no radio item, leaves the list unselected.
+                    ListItem hills = (sdr.IsDBNull(17) ? null : radhills.Items.FindByValue(sdr.GetString(17)));
+                    if (hills != null) { hills.Selected = true; }
                     txtofficeid.Text = sdr.GetValue(18).ToString();
                     // This column is read by name, unlike the others.
                     txtNonSalEcsDate.Text = sdr["NonSalEcssetdate"].ToString();
@@ -155,6 +155,10 @@ namespace bravoDor.WebUI.Masters
             {
                 ErrorLabel1.Visible = true;
                 ErrorLabel1.ErrorText = ex.Message;
+            }
+            finally
+            {
+                if (sdr != null) { sdr.Close(); }
             }
         }
 
@@ -266,7 +270,7 @@ private void dgItems_EditCommand(object source, DataGridCommandEventArgs e)
     txtFin_year.Text = ((e.Item.Cells[2].Text == "&nbsp;") ? "" : e.Item.Cells[2].Text);
     txtOfficer1.Text = ((e.Item.Cells[3].Text == "&nbsp;") ? "" : e.Item.Cells[3].Text);
     txtOfficer2.Text = ((e.Item.Cells[4].Text == "&nbsp;") ? "" : e.Item.Cells[4].Text);
-    cboOfficeType.SelectedItem.Value = ((e.Item.Cells[5].Text == "&nbsp;") ? "" : e.Item.Cells[5].Text);
+    cboOfficeType.SelectedIndex = cboOfficeType.Items.IndexOf(cboOfficeType.Items.FindByValue((e.Item.Cells[5].Text == "&nbsp;") ? "" : e.Item.Cells[5].Text));
     txtSPF_Amt.Text = ((e.Item.Cells[6].Text == "&nbsp;") ? "" : e.Item.Cells[6].Text);
     txtSPF_Refund.Text = ((e.Item.Cells[7].Text == "&nbsp;") ? "" : e.Item.Cells[7].Text);
     txtCycle_Advance.Text = ((e.Item.Cells[8].Text == "&nbsp;") ? "" : e.Item.Cells[8].Text);
@@ -275,7 +279,7 @@ private void dgItems_EditCommand(object source, DataGridCommandEventArgs e)
     txtRetirementAge.Text = ((e.Item.Cells[11].Text == "&nbsp;") ? "" : e.Item.Cells[11].Text);
     txtTokenYear.Text = ((e.Item.Cells[12].Text == "&nbsp;") ? "" : e.Item.Cells[12].Text);
     txtSTOCode.Text = ((e.Item.Cells[13].Text == "&nbsp;") ? "" : e.Item.Cells[13].Text);
-    cboBankType.SelectedItem.Text = ((e.Item.Cells[14].Text == "&nbsp;") ? "" : e.Item.Cells[14].Text);
+    cboBankType.SelectedIndex = (e.Item.Cells[14].Text.StartsWith("B") ? 0 : 1);
    
    
     btnSave.Text = "Update";
