@@ -111,13 +111,20 @@ namespace bravoDor.WebUI.Masters
 
 		private void BindBillTypes()
 		{
-			// The reader is bound directly and never disposed here; DataBind reads it through to
+			// The reader is bound directly and disposed once DataBind has read it through to
 			// the end.
 			SqlDataReader dr=counter.GetBillType();
+			try
+			{
 			cboBillType.DataSource = dr;
 			cboBillType.DataValueField="BillType";
 			cboBillType.DataTextField="BillDesc";
 			cboBillType.DataBind();
+			}
+			finally
+			{
+				dr.Dispose();
+			}
 			SelectItem();			
 		}
 
@@ -135,10 +142,17 @@ namespace bravoDor.WebUI.Masters
 		private void BindDDOCodes()
 		{
 			SqlDataReader dr=counter.GetAllDOCodes(Session["TOCode"].ToString());
+			try
+			{
 			cboDrawingOfficer.DataSource = dr;
 			cboDrawingOfficer.DataValueField="DOCode";
 			cboDrawingOfficer.DataTextField="DODesc";
 			cboDrawingOfficer.DataBind();							
+			}
+			finally
+			{
+				dr.Dispose();
+			}
 		}
 
 		public void SaveRecord()
@@ -294,9 +308,12 @@ namespace bravoDor.WebUI.Masters
 			lblMessage.Text ="";
 			ClrForm();
 
+			SqlDataReader dr = null;
+			try
+			{
 			long FullTokenNo = GetFullTokenNo();
 
-			SqlDataReader dr = bz.CounterGet(FullTokenNo);
+			dr = bz.CounterGet(FullTokenNo);
 
 			if(dr.Read() )
 			{					
@@ -330,6 +347,16 @@ namespace bravoDor.WebUI.Masters
 			{
 				lblMessage.Text = "Token Number not found";
 			}
+			}
+			catch (Exception exception)
+			{
+				ErrorLabel1.Visible = true;
+				ErrorLabel1.ErrorText = exception.Message;
+			}
+			finally
+			{
+				if (dr != null) dr.Dispose();
+			}
 		}
 
 		private void ClrForm()
@@ -349,9 +376,16 @@ namespace bravoDor.WebUI.Masters
 
 			SqlDataReader drRet = common.GetFullTokenNo(Session["TOCode"].ToString());
 
-			if (drRet.Read())
+			try
 			{
-				TORight = drRet.IsDBNull(0) ? "" : drRet.GetString(0);
+				if (drRet.Read())
+				{
+					TORight = drRet.IsDBNull(0) ? "" : drRet.GetString(0);
+				}
+			}
+			finally
+			{
+				drRet.Dispose();
 			}
 
 			// The typed part is left-padded to seven digits, then prefixed with the selected year
