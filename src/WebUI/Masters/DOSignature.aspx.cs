@@ -47,15 +47,18 @@ namespace bravoDor.WebUI.Masters
 
         private void BindDDOCodes()
         {
-            SqlDataReader dr = sign.GetAllDOCodes(Session["TOCode"].ToString());
+            using (SqlDataReader dr = sign.GetAllDOCodes(Session["TOCode"].ToString()))
+            {
             cboDrawingOfficer.DataSource = dr;
             cboDrawingOfficer.DataValueField = "DOCode";
             cboDrawingOfficer.DataTextField = "DODesc";
             cboDrawingOfficer.DataBind();
+            }
         }
         private void SignatureGet()
         {
-            SqlDataReader dr = sign.DOSignatureGet(txtDOCode.Text.ToString(), Session["TOCode"].ToString());
+            using (SqlDataReader dr = sign.DOSignatureGet(txtDOCode.Text.ToString(), Session["TOCode"].ToString()))
+            {
             if (dr.Read())
             {
                 btnSave.Text = "Update";
@@ -63,6 +66,7 @@ namespace bravoDor.WebUI.Masters
             else
             {
                 btnSave.Text = "Save";
+            }
             }
         }
 
