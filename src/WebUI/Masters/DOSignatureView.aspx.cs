@@ -54,11 +54,13 @@ namespace bravoDor.WebUI.Masters
         private void ReadData(string DOCode) 
         {
             DOSignatureBZ sign = new DOSignatureBZ();
-            SqlDataReader dr = sign.DOSignatureGet(DOCode , Session["TOCode"].ToString());
-            if (dr.Read())
+            using (SqlDataReader dr = sign.DOSignatureGet(DOCode , Session["TOCode"].ToString()))
             {
-                Response.ContentType = dr["imageType"].ToString();
-                Response.BinaryWrite((byte[])dr["DOSignature"]);
+                if (dr.Read())
+                {
+                    Response.ContentType = dr["imageType"].ToString();
+                    Response.BinaryWrite((byte[])dr["DOSignature"]);
+                }
             }
         }
     }
