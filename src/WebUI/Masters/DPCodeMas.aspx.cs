@@ -87,11 +87,17 @@ namespace bravoDor.WebUI.Masters
         private void BindDDOCodes()
         {
             SqlDataReader dr = counter.GetAllDOCodes(Session["TOCode"].ToString());				
-
+            try
+            {
             cboDrawingOfficer.DataSource = dr;
             cboDrawingOfficer.DataValueField = "DOCode";
             cboDrawingOfficer.DataTextField = "DODesc";
             cboDrawingOfficer.DataBind();
+            }
+            finally
+            {
+                if (dr != null) dr.Close();
+            }
 
         }
         /// <summary>
@@ -135,10 +141,17 @@ namespace bravoDor.WebUI.Masters
         private void BindBillType()
         {
             SqlDataReader dr = bz.GetBillNature();
+            try
+            {
             cboBillNature.DataSource = dr;
             cboBillNature.DataValueField = "BillType";
             cboBillNature.DataTextField = "NatureDesc";
             cboBillNature.DataBind();
+            }
+            finally
+            {
+                if (dr != null) dr.Close();
+            }
         }
         // Saves record into underlined database           
         public void SaveRecord()
@@ -295,6 +308,10 @@ namespace bravoDor.WebUI.Masters
                 if (txtdocode.Text.Trim() != "" && txtdpcode.Text.Trim() != "")
                 {
                     foundDOClosingBl.RowFilter = "(docode= '" + txtdocode.Text + "') AND (dpcode = '" + txtdpcode.Text + "')";
+                }
+                else if (txtdocode.Text.Trim() == "")
+                {
+                    foundDOClosingBl.RowFilter = "dpcode='" + txtdpcode.Text + "'";
                 }
                     else
                 {
