@@ -130,6 +130,7 @@ namespace bravoDor.WebUI.Masters
 			cboBillType.DataValueField="BillType";
 			cboBillType.DataTextField="NatureDesc";
 			cboBillType.DataBind();
+			dr.Close();
 		}
 
 		private void BindDDOCodes()
@@ -139,6 +140,7 @@ namespace bravoDor.WebUI.Masters
 			cboDrawingOfficer.DataValueField="DOCode";
 			cboDrawingOfficer.DataTextField="DODesc";
 			cboDrawingOfficer.DataBind();
+			dr.Close();
 			cboDrawingOfficer.Items.Insert(0,"Select");
 
 		}
@@ -152,6 +154,7 @@ namespace bravoDor.WebUI.Masters
 				txtFin_year.Text= dr.IsDBNull(0)?"":dr.GetString(0);
 				txtFin_year.Enabled=false;
 			}
+			dr.Close();
 		}
 
 
@@ -252,6 +255,7 @@ namespace bravoDor.WebUI.Masters
 				{
 					this.btnSave.Text = "Save";
 				}
+				dr.Close();
 				if (this.btnSave.Text.ToUpper()=="SAVE")
 				{
                         bool intCount = CheckDPCode();
