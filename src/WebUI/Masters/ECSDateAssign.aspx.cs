@@ -33,7 +33,7 @@ namespace bravoDor.WebUI.Masters
         {
             try
             {
-                SqlDataReader dr = bz.ControlMasGet(Session["TOCode"].ToString());
+                using (SqlDataReader dr = bz.ControlMasGet(Session["TOCode"].ToString()))
                 if (dr.Read())
                 {
                     txtSalEcsDate.Text = dr["SalEcsSetDate"].ToString();
@@ -106,6 +106,7 @@ namespace bravoDor.WebUI.Masters
                     catch (Exception ex)
                     {
                         lblMessage.Text = ex.Message;
+                        return;
                     }
                 }
                 else
