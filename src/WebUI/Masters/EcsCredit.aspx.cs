@@ -173,16 +173,16 @@ namespace WebUI.Masters
                              // Tokens are read before the update so that the record count reflects
                              // the batch as it stood when crediting began.
                              DtEcs = bz.GetTokenNoforECS(txtBatchNumber.Text, Session["TOCode"].ToString()); //get all tokens for a particular batch number 
+                             // Convert.ToInt64 throws on a decimal or empty net amount; it runs
+                             // here so the catch below shows the message before any table is updated.
+                             long ecsNet = Convert.ToInt64(txtECSNet.Text);
                              bool updatetord = bz.UpdateDateECSCreditDetails(txtBatchNumber.Text, txtInputDate.Text, Session["TOCode"].ToString());
 
                              if (updatetord == true)
                              {
                                  lblMessage.Text = "";
                                  lblMessage.Text = "Input tables updated";
-                                 // Convert.ToInt64 throws on a decimal or empty net amount; the
-                                 // catch below shows the message, after the input tables are
-                                 // already updated.
-                                 bz.EcsBatchinChequeDo(txtBatchNumber.Text, Convert.ToInt64(txtECSNet.Text));
+                                 bz.EcsBatchinChequeDo(txtBatchNumber.Text, ecsNet);
                                  int count = DtEcs.Rows.Count;
                                  // Pass date, record count and net amount are stored encrypted;
                                  // the batch number, user and treasury are stored as plain values.
