@@ -114,6 +114,8 @@ namespace bravoDor.WebUI.Masters
 				else if(btnSave.Text.ToUpper()== "UPDATE")
 				{
 					UpdateRecord();
+					txtCourseType.Enabled = true;
+					btnSave.Text = "Save";
 				}
 				// The form is cleared and the grid reloaded even when saving or updating reports
 				// failure.
