@@ -151,6 +151,7 @@ namespace bravoDor.WebUI.Masters
 			this.cboDrawingOfficer.DataValueField="DOCode";
 			this.cboDrawingOfficer.DataTextField="DODesc";
 			this.cboDrawingOfficer.DataBind();
+			sqldr.Close();
 		}
         		
 		private void GetOfficeCodes()
@@ -621,6 +622,7 @@ namespace bravoDor.WebUI.Masters
 			this.CboDept.DataValueField="officecode";
 			this.CboDept.DataTextField="officename";
 			this.CboDept.DataBind();
+			sqldr.Close();
 		}
 
 		protected void btnSearch_Click(object sender, System.EventArgs e)
