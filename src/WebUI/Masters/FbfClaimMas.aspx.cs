@@ -111,9 +111,10 @@ namespace bravoDor.WebUI.Masters
 				{
 					UpdateRecord();
 				}
-				// The form is cleared even when the save fails, and it stays in the current Save
-				// or Update mode.
+				// The form is cleared even when the save fails, and it returns to Save mode.
 				ClearForm();
+				txtTypeofClaim.Enabled=true;
+				btnSave.Text="Save";
 				Bind2DataGrid();
 			}
 			catch(Exception ex)
