@@ -223,6 +223,8 @@ namespace bravoDor.WebUI.Masters
                         // Deletes without clearing the form, so an edit in progress stays in
                         // Update mode.
                         bz.DeleteGPFLoanNature(strNatureCode);
+                        if (dgrdGPFLoanNature.Items.Count == 1 && dgrdGPFLoanNature.CurrentPageIndex > 0)
+                            dgrdGPFLoanNature.CurrentPageIndex--;
                         ShowAlert("Deleted Successfully...");
                         BindDataGrid();
                     }
