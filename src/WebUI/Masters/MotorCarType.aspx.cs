@@ -112,6 +112,8 @@ namespace bravoDor.WebUI.Masters
                 // Skipped if the conversion throws, so the typed values stay on the form for
                 // correction.
                 ClearForm();
+                txtVechicleType.Enabled = true;
+                btnSave.Text = "Save";
                 Bind2DataGrid();
             }
             catch (Exception ex)
