@@ -133,6 +133,8 @@ namespace bravoDor.WebUI.Masters
                             // needs DataKeyField set in the markup.
                             bz.DeleteReceiptMajorHead(dgrdReceiptMajorHead.DataKeys[e.Item.ItemIndex].ToString());
                             ShowAlert("Deleted Successfully...");
+                            if (dgrdReceiptMajorHead.Items.Count == 1 && dgrdReceiptMajorHead.CurrentPageIndex > 0)
+                                dgrdReceiptMajorHead.CurrentPageIndex--;
                             BindDataGrid();
                         }
                         break;
