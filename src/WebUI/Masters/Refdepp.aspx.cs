@@ -112,10 +112,10 @@ namespace bravoDor.WebUI.Masters
         }
         private void BindBudDet()
         {
+            SqlDataReader Responsedrpt = null;
 
             try
             {
-                SqlDataReader Responsedrpt = null;
                 ListItem lstDetailedHeadSelect = new ListItem("--Select--", "");
                 Responsedrpt = bz.GetCodep2();
                 drpDPCode1.DataSource = Responsedrpt;
@@ -130,9 +130,9 @@ namespace bravoDor.WebUI.Masters
             }
             finally
             {
-                if (drpDPCode1 != null)
+                if (Responsedrpt != null)
                 {
-                    drpDPCode1.Dispose();
+                    Responsedrpt.Dispose();
                 }
             }
         }
@@ -160,6 +160,7 @@ namespace bravoDor.WebUI.Masters
 			catch (Exception ex)
 			{
 				ErrorLabel1.ErrorText = ex.Message;
+				throw;
 			}
 				}
 			
@@ -186,6 +187,7 @@ namespace bravoDor.WebUI.Masters
 				catch (Exception ex)
 				{
 					ErrorLabel1.ErrorText = ex.Message;
+					throw;
 				}
 					}
 				
