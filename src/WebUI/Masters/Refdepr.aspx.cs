@@ -47,9 +47,9 @@ namespace bravoDor.WebUI.Masters
 
         private void BindBudDet()
         {
+            SqlDataReader reader = null;
             try
             {
-                SqlDataReader reader = null;
                 ListItem item = new ListItem("--Select--", "");
                 reader = this.bz.GetCodep2();
                 this.drpDPCode1.DataSource = reader;
@@ -63,10 +63,10 @@ namespace bravoDor.WebUI.Masters
             }
             finally
             {
-                if (this.drpDPCode1 != null)
+                if (reader != null)
                 {
-                    // This disposes the dropdown control, not the reader.
-                    this.drpDPCode1.Dispose();
+                    // This disposes the reader, not the dropdown control.
+                    reader.Dispose();
                 }
             }
         }
@@ -251,9 +251,9 @@ namespace bravoDor.WebUI.Masters
                 view.RowFilter = "DPCODE like '%" + EscapeLikeValue(this.txtDPCODE.Text) + "%'AND  DESC like '%" + EscapeLikeValue(this.txtDESC.Text) + "%'";
                 this.dgItems.DataSource = view;
                 this.dgItems.DataBind();
-                // After a search the button switches to update mode, even though no row has been
-                // loaded into the form.
-                this.btnSave.Text = "Update";
+                // After a search the button returns to save mode, since no row has been loaded
+                // into the form.
+                this.btnSave.Text = "Save";
             }
         }
 
