@@ -164,6 +164,7 @@ namespace bravoDor.WebUI.Masters
 				{
 					UpdateRecord();
 					this.btnSave.Text="Save";
+					txtCODE.Enabled=true;
 				}
 				
 				
