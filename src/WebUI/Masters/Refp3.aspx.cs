@@ -88,9 +88,9 @@ namespace bravoDor.WebUI.Masters
 
         private void BindRefp2()
         {
+            SqlDataReader reader = null;
             try
             {
-                SqlDataReader reader = null;
                 ListItem item = new ListItem("--Select--", "");
                 reader = this.bz.GetCodep3();
                 this.drpDPCode1.DataSource = reader;
@@ -104,10 +104,10 @@ namespace bravoDor.WebUI.Masters
             }
             finally
             {
-                if (this.drpDPCode1 != null)
+                if (reader != null)
                 {
-                    // This disposes the dropdown control, not the reader.
-                    this.drpDPCode1.Dispose();
+                    // Only the reader is disposed here.
+                    reader.Dispose();
                 }
             }
         }
@@ -195,6 +195,8 @@ namespace bravoDor.WebUI.Masters
         protected void btnCancel_Click1(object sender, EventArgs e)
         {
             this.ClearForm();
+            this.txtCODE.Enabled = true;
+            this.btnsave.Text = "Save";
         }
 
         /// <summary>
@@ -223,13 +225,15 @@ namespace bravoDor.WebUI.Masters
                     {
                         this.UpdateData();
                         this.btnsave.Text = "SAVE";
+                        this.txtCODE.Enabled = true;
                     }
                     this.ClearForm();
                     this.Bind2Grid();
                 }
                 catch (Exception exception)
                 {
-                    // The error label is not made visible here.
+                    // The error label is made visible with the message.
+                    this.ErrorLabel1.Visible = true;
                     this.ErrorLabel1.ErrorText = exception.Message;
                 }
             }
@@ -255,7 +259,7 @@ namespace bravoDor.WebUI.Masters
                 view.RowFilter = "DPCODE like '%" + EscapeLikeValue(this.txtDPCODE.Text) + "%'OR  DESC like '%" + EscapeLikeValue(this.txtDESC.Text) + "%'";
                 this.dgItems.DataSource = view;
                 this.dgItems.DataBind();
-                this.btnsave.Text = "Update";
+                this.btnsave.Text = "Save";
             }
         }
 
@@ -317,6 +321,7 @@ namespace bravoDor.WebUI.Masters
             catch (Exception exception)
             {
                 this.ErrorLabel1.ErrorText = exception.Message;
+                throw;
             }
         }
 
@@ -337,6 +342,7 @@ namespace bravoDor.WebUI.Masters
             catch (Exception exception)
             {
                 this.ErrorLabel1.ErrorText = exception.Message;
+                throw;
             }
         }
 
