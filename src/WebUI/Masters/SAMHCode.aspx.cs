@@ -131,6 +131,7 @@ namespace bravoDor.WebUI.Masters
                 {
                     UpdateRecord();
                     this.btnSave.Text = "Save";
+                    txtSUBACCOUNT.Enabled = true;
                 }
 
 
@@ -230,6 +231,7 @@ namespace bravoDor.WebUI.Masters
                 ClearForm();
 
                 this.btnSave.Text = "Save";
+                txtSUBACCOUNT.Enabled = true;
 
             }
 
