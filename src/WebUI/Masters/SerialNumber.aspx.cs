@@ -93,11 +93,13 @@ namespace bravoDor.WebUI.Masters
         {
             try
             {
-                SqlDataReader dr = counter.GetAllDOCodes(Session["TOCode"].ToString());
+                using (SqlDataReader dr = counter.GetAllDOCodes(Session["TOCode"].ToString()))
+                {
                 this.cboDrawingOfficer.DataSource = dr;
                 this.cboDrawingOfficer.DataValueField = "DOCode";
                 this.cboDrawingOfficer.DataTextField = "DODesc";
                 this.cboDrawingOfficer.DataBind();
+                }
                 this.txtDoCode.Text = this.cboDrawingOfficer.SelectedItem.Value;
             }
             catch (Exception e)
