@@ -109,6 +109,7 @@ namespace bravoDor.WebUI.Masters
                 {
                     UpdateRecord();
                     this.btnSave.Text = "Save";
+                    this.txtSANO.Enabled = true;
                 }
                 ClearForm();
                 Bind2DataGrid();
@@ -196,6 +197,7 @@ namespace bravoDor.WebUI.Masters
                 Bind2DataGrid();
                 ClearForm();
                 btnSave.Text = "Save";
+                this.txtSANO.Enabled = true;
             }
                         
         }
