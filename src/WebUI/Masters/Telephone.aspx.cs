@@ -129,10 +129,17 @@ namespace bravoDor.WebUI.Masters
 		private void BindDDOCodes()
 		{
             System.Data.SqlClient.SqlDataReader dr = counter.GetAllDOCodes(Session["TOCode"].ToString());
-			cboDrawingOfficer.DataSource = dr;
-			cboDrawingOfficer.DataValueField = "DOCode";
-			cboDrawingOfficer.DataTextField = "DODesc";
-			cboDrawingOfficer.DataBind();
+			try
+			{
+				cboDrawingOfficer.DataSource = dr;
+				cboDrawingOfficer.DataValueField = "DOCode";
+				cboDrawingOfficer.DataTextField = "DODesc";
+				cboDrawingOfficer.DataBind();
+			}
+			finally
+			{
+				dr.Close();
+			}
 			cboDrawingOfficer.Items.Insert(0,"Select");
 		}
 		private void BindGroup()
@@ -193,7 +200,10 @@ namespace bravoDor.WebUI.Masters
 				{
 					UpdateRecord();
 				}
+				string msg=lblMessage.Text, msg1=lblMessage1.Text;
 				ClearForm();
+				lblMessage.Text=msg;
+				lblMessage1.Text=msg1;
 				btnSave.Text="Save";
 				Session["TelephoneNo"]=txtTelephoneNo.Text;
 				if(Session["Usertype"].ToString()=="25")
@@ -403,7 +413,10 @@ namespace bravoDor.WebUI.Masters
 				Bind2DataGrid();
 			}
 			GetTelSrNo();
+			string msg=lblMessage.Text, msg1=lblMessage1.Text;
 			ClearForm();
+			lblMessage.Text=msg;
+			lblMessage1.Text=msg1;
 		}
 
 		protected void txtDOCode_TextChanged(object sender, System.EventArgs e)
@@ -467,7 +480,7 @@ if(Session["Usertype"].ToString()=="25")
 				}
 				else
 				{
-					lblMessage.Text=txtDOCode.Text+" is not valid.";
+					lblMessage.Text=HttpUtility.HtmlEncode(txtDOCode.Text)+" is not valid.";
 					cboDrawingOfficer.SelectedIndex=-1;
 					txtDOCode.Text="";
 				}
