@@ -317,7 +317,7 @@ namespace bravoDor.WebUI.Masters
                 return;
             }
             // At least one criterion is required. An empty unit code is sent as 0, and non-numeric
-            // text makes Convert.ToInt32 throw, with no handler in this method.
+            // text is rejected with a message.
             if (txtDescription.Text == "" && txtUnitcode.Text == "")
             {
                 lblMessage.Text = "Search By Unit code and Description...";
@@ -336,7 +336,14 @@ namespace bravoDor.WebUI.Masters
                     // Writing "0" back into the box means the next search or delete also uses 0.
                     txtUnitcode.Text = "0";
                 }
-                dgItems.DataSource = bz.BindSearchByUNITCode(Convert.ToInt32(txtUnitcode.Text), txtDescription.Text, Session["TOCode"].ToString());
+                int unitCode;
+                if (!int.TryParse(txtUnitcode.Text, out unitCode))
+                {
+                    ErrorLabel1.Visible = true;
+                    ErrorLabel1.ErrorText = "Enter valid Input";
+                    return;
+                }
+                dgItems.DataSource = bz.BindSearchByUNITCode(unitCode, txtDescription.Text, Session["TOCode"].ToString());
                 dgItems.DataBind();
                
                 
