@@ -132,11 +132,13 @@ namespace bravoDor.WebUI.Masters
         private void BindDDOCodes()
         {
 
-            SqlDataReader dr = counter.GetAllDOCodes(Session["TOCode"].ToString());
-            cboDrawingOfficer.DataSource = dr;
-            cboDrawingOfficer.DataValueField = "DOCode";
-            cboDrawingOfficer.DataTextField = "DODesc";
-            cboDrawingOfficer.DataBind();
+            using (SqlDataReader dr = counter.GetAllDOCodes(Session["TOCode"].ToString()))
+            {
+                cboDrawingOfficer.DataSource = dr;
+                cboDrawingOfficer.DataValueField = "DOCode";
+                cboDrawingOfficer.DataTextField = "DODesc";
+                cboDrawingOfficer.DataBind();
+            }
         }
 
         #region Web Form Designer generated code
@@ -554,11 +556,13 @@ namespace bravoDor.WebUI.Masters
 
         private void BindDepartment()
         {
-            SqlDataReader dr = bz.GetAllDept();
-            CboDept.DataSource = dr;
-            CboDept.DataValueField = "officecode";
-            CboDept.DataTextField = "officename";
-            CboDept.DataBind();
+            using (SqlDataReader dr = bz.GetAllDept())
+            {
+                CboDept.DataSource = dr;
+                CboDept.DataValueField = "officecode";
+                CboDept.DataTextField = "officename";
+                CboDept.DataBind();
+            }
         }
 
         protected void cboDrawingOfficer_SelectedIndexChanged(object sender, EventArgs e)
