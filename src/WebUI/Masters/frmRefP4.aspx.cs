@@ -156,6 +156,8 @@ namespace bravoDor.WebUI.Masters
         }
         private void Bind2Grid()
         {
+            ViewState.Remove("SearchDP");
+            ViewState.Remove("SearchDesc");
             dgItems.DataSource = bz.refp4Get();
             dgItems.DataBind();
         }
@@ -167,6 +169,7 @@ namespace bravoDor.WebUI.Masters
             txtSubject.Text = null;
             txtDesc.Text = null;
             txtOrder.Text = null;
+            txtCODE.Enabled = true;
         }
 
 
@@ -198,18 +201,25 @@ namespace bravoDor.WebUI.Masters
 
 
             // The stored 15-digit code is split back into its drop-down parts: 11 characters, then
-            // 3, then the final check digit. A code shorter than 15 characters makes Substring
-            // throw.
+            // 3, then the final check digit. A code shorter than 15 characters is not split.
+            if (txtDPCODE.Text.Length >= 15)
+            {
             drpDPCode.SelectedIndex = drpDPCode.Items.IndexOf(drpDPCode.Items.FindByText(txtDPCODE.Text.Substring(0, 11)));
             // FindByText returns null when no item matches, IndexOf then gives -1, and setting
             // SelectedIndex to -1 clears the selection instead of failing.
             drpDPCode1.SelectedIndex = drpDPCode1.Items.IndexOf(drpDPCode1.Items.FindByText(txtDPCODE.Text.Substring(11, 3)));
             drpnum.SelectedIndex = drpnum.Items.IndexOf(drpnum.Items.FindByText(txtDPCODE.Text.Substring(14, 1)));
+            }
         }
 
         protected void dgItems_PageIndexChanged1(object source, System.Web.UI.WebControls.DataGridPageChangedEventArgs e)
         {
             dgItems.CurrentPageIndex = e.NewPageIndex;
+            if (ViewState["SearchDP"] != null)
+            {
+                BindSearch((string)ViewState["SearchDP"], (string)ViewState["SearchDesc"]);
+                return;
+            }
             Bind2Grid();
         }
 
@@ -247,20 +257,27 @@ namespace bravoDor.WebUI.Masters
                 return;
             }
             dgItems.CurrentPageIndex = 0;
-            SqlDataReader data = bz.GetRefp4(txtDPCODE.Text, txtDesc.Text);
+            ViewState["SearchDP"] = txtDPCODE.Text;
+            ViewState["SearchDesc"] = txtDesc.Text;
+            BindSearch(txtDPCODE.Text, txtDesc.Text);
+                // After a search the form is in update mode even though no row was picked for
+                // editing.
+                btnsave.Text = "Update";
+        }
+
+        private void BindSearch(string dpCode, string desc)
+        {
+            SqlDataReader data = bz.GetRefp4(dpCode, desc);
             DataTable newShiftsDataTable = new DataTable();
             newShiftsDataTable.Load(data);
 
             DataView dv = new DataView(newShiftsDataTable);
             // The two conditions are joined with OR, so a row matches when either text is found.
             // With one box empty, its pattern becomes '%%', which matches every non-null row.
-            dv.RowFilter = "DPCODE like '%" + EscapeLikeValue(txtDPCODE.Text) + "%'" + "OR " + " DESC like '%" + EscapeLikeValue(txtDesc.Text) + "%'";
+            dv.RowFilter = "DPCODE like '%" + EscapeLikeValue(dpCode) + "%'" + "OR " + " DESC like '%" + EscapeLikeValue(desc) + "%'";
 
                 dgItems.DataSource = dv;
                 dgItems.DataBind();
-                // After a search the form is in update mode even though no row was picked for
-                // editing.
-                btnsave.Text = "Update";
         }
 
         /// <summary>
