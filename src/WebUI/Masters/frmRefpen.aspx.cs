@@ -249,7 +249,7 @@ namespace bravoDor.WebUI.Masters
 
             dgItems.DataSource = dv;
             dgItems.DataBind();
-            btnsave.Text = "Update";
+            btnsave.Text = "Save";
         }
 
        
