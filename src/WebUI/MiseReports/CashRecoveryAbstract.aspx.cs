@@ -34,7 +34,7 @@ namespace bravoDor.WebUI.MiseReports
           
             // The report server base address is also passed as "url" along with the filters.
             iframe1.Attributes["src"] = SqlHelper.GetReportServer + "/Pages/ReportViewer.aspx?" +
-                       "%2ftreasuryApp%2fCashRecoveryAbstract&rs:Command=HTML" + "&TOCode=" + TOCode + "&Month=" + Month + "&Year=" + Year + "&url=" + SqlHelper.GetReportServer;
+                       "%2ftreasuryApp%2fCashRecoveryAbstract&rs:Command=Render" + "&TOCode=" + TOCode + "&Month=" + Month + "&Year=" + Year + "&url=" + SqlHelper.GetReportServer;
         }
     }
 }
