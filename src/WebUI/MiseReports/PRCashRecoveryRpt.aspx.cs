@@ -31,17 +31,17 @@ namespace bravoDor.WebUI.MiseReports
             {
                 DateTime date1 = Convert.ToDateTime(this.txtToDate.Text.Trim(), dateformat);
 
-                // The dates go into the URL through DateTime's default text form under the current
-                // culture, not in the dd/MM/yyyy input pattern.
+                // The dates go into the URL in the invariant MM/dd/yyyy form, not in the
+                // dd/MM/yyyy input pattern.
                 iframe1.Attributes["src"] =
-                    bravoDor.DataAccess.SqlHelper.GetReportServer + "/Pages/ReportViewer.aspx?%2ftreasuryApp%2fPRCashRecoveryRpt&rs:Command=HTML&DPCode=" + SUBJECT + "&FromDate=" + date + "&ToDate=" + date1 + "&TOCode=" + TOCode + "&url=" + bravoDor.DataAccess.SqlHelper.GetReportServer;
+                    bravoDor.DataAccess.SqlHelper.GetReportServer + "/Pages/ReportViewer.aspx?%2ftreasuryApp%2fPRCashRecoveryRpt&rs:Command=HTML&DPCode=" + SUBJECT + "&FromDate=" + date.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "&ToDate=" + date1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "&TOCode=" + TOCode + "&url=" + bravoDor.DataAccess.SqlHelper.GetReportServer;
             }
             else
             {
                 // With no to date, the from date is used at both ends, so the report covers a
                 // single day.
                 iframe1.Attributes["src"] =
-                    bravoDor.DataAccess.SqlHelper.GetReportServer + "/Pages/ReportViewer.aspx?%2ftreasuryApp%2fPRCashRecoveryRpt&rs:Command=HTML&DPCode=" + SUBJECT + "&FromDate=" + date + "&ToDate=" + date + "&TOCode=" + TOCode;
+                    bravoDor.DataAccess.SqlHelper.GetReportServer + "/Pages/ReportViewer.aspx?%2ftreasuryApp%2fPRCashRecoveryRpt&rs:Command=HTML&DPCode=" + SUBJECT + "&FromDate=" + date.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "&ToDate=" + date.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "&TOCode=" + TOCode;
             }
 
         }
@@ -62,14 +62,14 @@ namespace bravoDor.WebUI.MiseReports
                 DateTime date1 = Convert.ToDateTime(this.txtToDate.Text.Trim(), dateformat);
 
                 iframe1.Attributes["src"] =
-                    bravoDor.DataAccess.SqlHelper.GetReportServer + "/Pages/ReportViewer.aspx?%2ftreasuryApp%2fPRCashRecoveryRpt&rs:Command=Render&DPCode=" + SUBJECT + "&FromDate=" + date + "&ToDate=" + date1 + "&TOCode=" + TOCode;
+                    bravoDor.DataAccess.SqlHelper.GetReportServer + "/Pages/ReportViewer.aspx?%2ftreasuryApp%2fPRCashRecoveryRpt&rs:Command=Render&DPCode=" + SUBJECT + "&FromDate=" + date.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "&ToDate=" + date1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "&TOCode=" + TOCode;
             }
             else
             {
                 // A blank to date again means a one-day range starting and ending on the from
                 // date.
                 iframe1.Attributes["src"] =
-                    bravoDor.DataAccess.SqlHelper.GetReportServer + "/Pages/ReportViewer.aspx?%2ftreasuryApp%2fPRCashRecoveryRpt&rs:Command=Render&DPCode=" + SUBJECT + "&FromDate=" + date + "&ToDate=" + date + "&TOCode=" + TOCode;
+                    bravoDor.DataAccess.SqlHelper.GetReportServer + "/Pages/ReportViewer.aspx?%2ftreasuryApp%2fPRCashRecoveryRpt&rs:Command=Render&DPCode=" + SUBJECT + "&FromDate=" + date.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "&ToDate=" + date.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "&TOCode=" + TOCode;
             }
         }
 }
