@@ -99,6 +99,7 @@ namespace bravoDor.WebUI.OnlineMain
 				cboBillType.DataValueField = "BillType";
 				cboBillType.DataTextField = "BillDesc";
 				cboBillType.DataBind();
+				MyReader.Close();
 				SelectItem();
 			}
 			catch(Exception ex)
@@ -118,6 +119,7 @@ namespace bravoDor.WebUI.OnlineMain
                 cboDrawingOfficer.DataValueField = "DOCode";
                 cboDrawingOfficer.DataTextField = "DODesc";
                 cboDrawingOfficer.DataBind();
+                MyReader.Close();
             }
             catch (Exception ex)
             {
@@ -150,6 +152,7 @@ namespace bravoDor.WebUI.OnlineMain
             this.drpsubdpcode.SelectedIndexChanged += new System.EventHandler(this.drpsubdpcode_SelectedIndexChanged);
             this.txtBillAmount.TextChanged += new System.EventHandler(this.txtBillAmount_TextChanged);
 			this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
+			this.btnLinkCodeGet.Click += new System.EventHandler(this.btnLinkCodeGet_Click);
 			this.Load += new System.EventHandler(this.Page_Load);
 
 		}
@@ -424,7 +427,10 @@ private void FormSystemQuery(string orders)
             if (ValidateForm())
             {
                 SaveBill();
-                Response.Redirect("../OnlineUser/OnlineUserDefault.aspx".ToString());
+                if (mTokenNo > 0)
+                {
+                    Response.Redirect("../OnlineUser/OnlineUserDefault.aspx".ToString());
+                }
             }
         }
 
@@ -657,7 +663,7 @@ private void FormSystemQuery(string orders)
                     txtDPCode.Text = myReader.GetString(2);
                     Session["gDPCode"] = txtDPCode.Text;
                     txtBillAmount.Text = myReader.GetInt32(3).ToString();
-                    CboEcs.SelectedItem.Text = CboEcs.Items.FindByValue(myReader["ecs"].ToString()).ToString();
+                    CboEcs.SelectedIndex = CboEcs.Items.IndexOf(CboEcs.Items.FindByValue(myReader["ecs"].ToString()));
                     myReader.Close();
                 }
                 else
@@ -683,11 +689,18 @@ private void FormSystemQuery(string orders)
 
         private void cbodpcode_SelectedIndexChanged(object sender, EventArgs e)
         {
-            PopulateSubDPCode();
-            txtDPCode.Text = cbodpcode.SelectedItem.Text.Trim() + drpsubdpcode.SelectedItem.Text.Trim();
-            CheckDPCode();
-            SyncDPCodeAndDPCombo();
-               
+            try
+            {
+                PopulateSubDPCode();
+                txtDPCode.Text = cbodpcode.SelectedItem.Text.Trim() + drpsubdpcode.SelectedItem.Text.Trim();
+                CheckDPCode();
+                SyncDPCodeAndDPCombo();
+            }
+            catch (Exception ex)
+            {
+                ErrorLabel1.Visible = true;
+                ErrorLabel1.ErrorText = ex.Message;
+            }
         }
 
         private void drpsubdpcode_SelectedIndexChanged(object sender, EventArgs e)
