@@ -58,6 +58,12 @@ namespace bravoDor.WebUI.OnlineUser
             
             
             ErrorLabel1.Visible = false;
+            if (Session["userid"] == null)
+            {
+                ErrorLabel1.Visible = true;
+                ErrorLabel1.ErrorText = "Session expired, please log in again";
+                return;
+            }
             txtUserName.Text = Session["userid"].ToString();
         }
 		#endregion
