@@ -118,7 +118,7 @@ namespace bravoDor.WebUI.OnlineUser
 
                     ecsstatus = (myReader.IsDBNull(20) ? "" : myReader.GetValue(20).ToString());
                     
-                    if ((Convert.ToInt32(ecsstatus.Trim()) >= 2) && (Convert.ToInt32(ecsstatus.Trim()) <= 7))
+                    if (ecsstatus.Trim().Length > 0 && (Convert.ToInt32(ecsstatus.Trim()) >= 2) && (Convert.ToInt32(ecsstatus.Trim()) <= 7))
                     {
                         txtBillStatus.Text = "Under Audit";
                     }
@@ -128,7 +128,7 @@ namespace bravoDor.WebUI.OnlineUser
                     }
 
                     txtBillType.Text = (myReader.IsDBNull(8) ? "" : myReader.GetString(8));
-                    CboEcs.SelectedItem.Text = CboEcs.Items.FindByValue(myReader["ecs"].ToString()).ToString();
+                    CboEcs.SelectedIndex = CboEcs.Items.IndexOf(CboEcs.Items.FindByValue(myReader["ecs"].ToString()));
 
                     pnlTokenDetails.Visible = true;
                 }
