@@ -75,15 +75,25 @@ namespace bravoDor.WebUI.PreAudit
             // Today's date is used as the upper limit for both dates, so a date equal to today is
             // accepted and only later dates are refused.
             DateTime nowDat = Convert.ToDateTime(System.DateTime.Today, dtfi);
-            // The text box is read as dd/MM/yyyy through dtfi. Text in another layout either
-            // throws, outside any try, or is read with a different meaning.
-            DateTime TapDat = Convert.ToDateTime(txtTapalDate.Text.Trim(), dtfi);
+            // The text box is read as dd/MM/yyyy through dtfi. Text in another layout is either
+            // refused with a message or is read with a different meaning.
+            DateTime TapDat;
+            if (!DateTime.TryParse(txtTapalDate.Text.Trim(), dtfi, System.Globalization.DateTimeStyles.None, out TapDat))
+            {
+                ErrorAlert("Enter valid Tapal Date");
+                return;
+            }
             if (TapDat > nowDat)
             {
                 ErrorAlert("Tapal Date Cannot Be Greater Than ToDay date");
                 return;
             }
-            DateTime TapDat1 = Convert.ToDateTime(txtAuthDate.Text.Trim(), dtfi);
+            DateTime TapDat1;
+            if (!DateTime.TryParse(txtAuthDate.Text.Trim(), dtfi, System.Globalization.DateTimeStyles.None, out TapDat1))
+            {
+                ErrorAlert("Enter valid Authorization Date");
+                return;
+            }
             if (TapDat1 > nowDat)
             {
                 ErrorAlert("Authorization Date Cannot Be Greater Than ToDay date");
