@@ -245,10 +245,10 @@ namespace bravoDor.WebUI.PreAudit
 
                 _objDeductions = new clsDeductionsBZ();
                 dgrdDeductions.DataSource = (_objDeductions.SelectDeductions(
-                                                                                     txtEmpIdNo.Text,
-                                                                                     txtEMPSuffix.Text,
-                                                                                     FormatGivenDate(txtDeducDate.Text),
-                                                                                     txtMcNo.Text
+                                                                                     m_idno,
+                                                                                     m_idsuffix,
+                                                                                     m_deductiondate,
+                                                                                     m_mcno
                                                                                     ));
                 dgrdDeductions.DataBind();
                 dgrdDeductions.ShowFooter = (dgrdDeductions.Items.Count > 0 ? false : true);
@@ -396,18 +396,22 @@ namespace bravoDor.WebUI.PreAudit
                         txtSerialNo.Text = ((Label)e.Item.FindControl("lbldSerialNo")).Text;
                         txtReason.Text = ((Label)e.Item.FindControl("lbldReason")).Text;
                         txtAmount.Text = ((Label)e.Item.FindControl("lbldAmount")).Text;
-                        ddlDeducCode.SelectedItem.Text = ((Label)e.Item.FindControl("lbldDeducCode")).Text;
+                        string m_deduccode = ((Label)e.Item.FindControl("lbldDeducCode")).Text;
+                        ListItem m_deduccodeItem = ddlDeducCode.Items.FindByText(m_deduccode);
+                        foreach (ListItem item in ddlDeducCode.Items)
+                            if (m_deduccodeItem == null && item.Text.StartsWith(m_deduccode)) m_deduccodeItem = item;
+                        ddlDeducCode.SelectedIndex = ddlDeducCode.Items.IndexOf(m_deduccodeItem);
                         txtNoOfDays.Text = ((Label)e.Item.FindControl("lbldNoOfDays")).Text;
                         txtGuideLetterReference.Text = ((Label)e.Item.FindControl("lbldGuideLetterReference")).Text;
                         string m_paymode = ((Label)e.Item.FindControl("lbldPayMode")).Text;
                         if (m_paymode == "P")
                         {
 
-                            radPayMode.Items[1].Selected = true;
+                            radPayMode.SelectedIndex = 1;
                         }
                         else if (m_paymode == "M")
                         {
-                            radPayMode.Items[0].Selected = true;
+                            radPayMode.SelectedIndex = 0;
                         }
                         BindDataGrid(txtEmpIdNo.Text, txtEMPSuffix.Text, FormatGivenDate(txtDeducDate.Text), txtMcNo.Text);
                         break;
@@ -551,7 +555,7 @@ namespace bravoDor.WebUI.PreAudit
             try
             {
                 Month(FormatGivenDate(txtDeducDate.Text));
-                BindDataGrid(txtEmpIdNo.Text, txtEMPSuffix.Text, txtDeducDate.Text, txtMcNo.Text);
+                BindDataGrid(txtEmpIdNo.Text, txtEMPSuffix.Text, FormatGivenDate(txtDeducDate.Text), txtMcNo.Text);
             }
             catch (Exception ex)
             {
