@@ -385,7 +385,7 @@ namespace bravoDor.WebUI.PreAudit
                     FormatGivenDate(txtDate.Text),
                     txtMcNo.Text);
 
-                BindDataGrid(txtEmpIdNo.Text, txtEMPSuffix.Text, txtDate.Text, txtMcNo.Text);
+                BindDataGrid(txtEmpIdNo.Text, txtEMPSuffix.Text, FormatGivenDate(txtDate.Text), txtMcNo.Text);
                 
                 
 
