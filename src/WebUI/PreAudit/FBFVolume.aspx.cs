@@ -72,13 +72,14 @@ namespace bravoDor.WebUI.PreAudit
                 string[] gpfNoSuffix = Session["GpfSuffix"].ToString().Split(' ');
                 txtGPFSuffix.Text = gpfNoSuffix[0].ToString();
     
-                SqlDataReader dr = _objcommon.GetPersonalDetail(txtGPFNo.Text, txtGPFSuffix.Text);
-
-                if (dr.Read())
+                using (SqlDataReader dr = _objcommon.GetPersonalDetail(txtGPFNo.Text, txtGPFSuffix.Text))
                 {
-                    txtEmpName.Text = dr["EmpName"].ToString();
-                    txtDesig.Text = dr["EmpDesignation"].ToString();
-                    txtDept.Text = dr["Dept"].ToString();
+                    if (dr.Read())
+                    {
+                        txtEmpName.Text = dr["EmpName"].ToString();
+                        txtDesig.Text = dr["EmpDesignation"].ToString();
+                        txtDept.Text = dr["Dept"].ToString();
+                    }
                 }
 
 
