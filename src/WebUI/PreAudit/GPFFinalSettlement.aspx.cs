@@ -378,15 +378,20 @@ namespace bravoDor.WebUI.PreAudit
             DateTimeFormatInfo info = new DateTimeFormatInfo(); info.ShortDatePattern = "dd/MM/yyyy";
             DateTime dtFrom = Convert.ToDateTime(DateTime.Today, info);
             // The letter date is parsed as day/month/year and must not be later than today. A
-            // blank or unparsable value throws out of this handler, because it is not inside the
-            // try below.
-            DateTime dtTo = Convert.ToDateTime(txtTapalDate.Text.Trim(), info); if (dtTo > dtFrom)
+            // blank or unparsable value is reported in an alert and nothing is saved.
+            DateTime dtTo;
+            if (!DateTime.TryParse(txtTapalDate.Text.Trim(), info, DateTimeStyles.None, out dtTo))
+            { ErrorAlert("Enter valid Tapal Date"); return; }
+            if (dtTo > dtFrom)
             { ErrorAlert("Tapal Date Cannot Be Greater Than ToDay date"); return; }
 
             // Check Authorisation date
             DateTimeFormatInfo info1 = new DateTimeFormatInfo(); info.ShortDatePattern = "dd/MM/yyyy";
             DateTime dtFrom1 = Convert.ToDateTime(DateTime.Today, info);
-            DateTime dtTo1 = Convert.ToDateTime(txtAuthDate.Text.Trim(), info); if (dtTo1 > dtFrom1)
+            DateTime dtTo1;
+            if (!DateTime.TryParse(txtAuthDate.Text.Trim(), info, DateTimeStyles.None, out dtTo1))
+            { ErrorAlert("Enter valid Authorization Date"); return; }
+            if (dtTo1 > dtFrom1)
             { ErrorAlert("Authorization Date Cannot Be Greater Than ToDay date"); return; }
 
             lblMessage.Text = null;
