@@ -99,7 +99,8 @@ namespace bravoDor.WebUI.PreAudit
         {
             //GPF Details
             _objFill = new PreCommonBZ();
-            SqlDataReader dr = _objFill.GetGPFDetails(Session["tokenno"].ToString());
+            using (SqlDataReader dr = _objFill.GetGPFDetails(Session["tokenno"].ToString()))
+            {
             if (dr.Read())
             {
                 txtEmpIdNo.Text = dr["GPFNo"].ToString();
@@ -111,6 +112,7 @@ namespace bravoDor.WebUI.PreAudit
                 txtBlockyear.Text = dr["LtcBlockYear"].ToString();
 
 
+            }
             }
             BindDataGrid(txtEmpIdNo.Text, txtEMPSuffix.Text);
         }
