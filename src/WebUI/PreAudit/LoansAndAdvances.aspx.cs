@@ -141,7 +141,7 @@ namespace bravoDor.WebUI.PreAudit
         private void AutoFill_IdSuffix()
         {
             // GPF Details
-            SqlDataReader dr = _objFill.GetGPFDetails(Session["tokenno"].ToString());
+            using (SqlDataReader dr = _objFill.GetGPFDetails(Session["tokenno"].ToString()))
             if (dr.Read())
             {
                 txtEmpIdNo.Text = dr["GPFNo"].ToString();
@@ -253,12 +253,16 @@ namespace bravoDor.WebUI.PreAudit
                         btnAddNew.Text = "Update";
                         txtEmpIdNo.Enabled = false;
                         txtEMPSuffix.Enabled = false;
-                        drpNatureOfLoan.SelectedItem.Text = ((Label)e.Item.FindControl("lbldNatureOfLoan")).Text;
+                        string m_natureofloan = ((Label)e.Item.FindControl("lbldNatureOfLoan")).Text;
+                        ListItem m_natureofloanItem = drpNatureOfLoan.Items.FindByText(m_natureofloan);
+                        foreach (ListItem item in drpNatureOfLoan.Items)
+                            if (m_natureofloanItem == null && item.Text.StartsWith(m_natureofloan)) m_natureofloanItem = item;
+                        drpNatureOfLoan.SelectedIndex = drpNatureOfLoan.Items.IndexOf(m_natureofloanItem);
                         txtSanctionOrderNo.Text = ((Label)e.Item.FindControl("lbldSanctionOrderNo")).Text;
                         txtAmountSanctioned.Text = ((Label)e.Item.FindControl("lbldAmountSanctioned")).Text;
                         txtAmountOfRecovery.Text = ((Label)e.Item.FindControl("lbldAmountOfRecovery")).Text;
                         txtNoOfInstallments.Text = ((Label)e.Item.FindControl("lbldNoOfInstallments")).Text;
-                        ddlLoanCode.SelectedItem.Text = ((Label)e.Item.FindControl("lbldLoanCode")).Text;
+                        ddlLoanCode.SelectedIndex = ddlLoanCode.Items.IndexOf(ddlLoanCode.Items.FindByText(((Label)e.Item.FindControl("lbldLoanCode")).Text));
                         txtCommencementOfRecovery.Text = ((Label)e.Item.FindControl("lbldCommencementOfRecovery")).Text;
               
             
