@@ -61,9 +61,9 @@ namespace bravoDor.WebUI.PreAudit
 				BindDOCODE();
 				BindDesig();
 
-				txttokenno.Text=Session["tokenno"].ToString();
-				txtgross.Text=Session["GrossAmt"].ToString();
-				txtnet.Text=Session["BillAmt"].ToString();
+				txttokenno.Text=Convert.ToString(Session["tokenno"]);
+				txtgross.Text=Convert.ToString(Session["GrossAmt"]);
+				txtnet.Text=Convert.ToString(Session["BillAmt"]);
 			}
 		}
 		#endregion
@@ -100,6 +100,7 @@ namespace bravoDor.WebUI.PreAudit
             cbodept.DataValueField = "DepartmentCode";
             cbodept.DataTextField = "DepartmentName";
             cbodept.DataBind();
+            dr.Close();
         }
 
         private void BindDOCODE()
@@ -110,6 +111,7 @@ namespace bravoDor.WebUI.PreAudit
             cbodocode.DataValueField = "DOCODE";
             cbodocode.DataTextField = "DODESC";
             cbodocode.DataBind();
+            dr.Close();
         }
 
         private void BindDesig()
@@ -120,6 +122,7 @@ namespace bravoDor.WebUI.PreAudit
             cbodesig.DataValueField = "Desig_Code";
             cbodesig.DataTextField = "Desig";
             cbodesig.DataBind();
+            dr.Close();
         }
 
 
@@ -201,7 +204,7 @@ namespace bravoDor.WebUI.PreAudit
                     //When the user Press the Delete linkbutton
                     case "Delete":
                         ngbz = new NGPayBillBZ();
-                        ngbz.DeleteNGPayBill(drpBasNo.SelectedItem.Text, drpUnitNo.SelectedItem.Text, cbodept.SelectedItem.Value.ToString(), cbodocode.SelectedItem.Value.ToString(), cbodesig.SelectedItem.Value.ToString(), MonthCombo1.SelectItemText, YearCombo1.SelectItemText, Convert.ToInt64(txttokenno.Text));
+                        ngbz.DeleteNGPayBill(drpBasNo.SelectedItem.Text, drpUnitNo.SelectedItem.Text, cbodept.SelectedItem.Value.ToString(), cbodocode.SelectedItem.Value.ToString(), cbodesig.SelectedItem.Value.ToString(), MonthCombo1.SelectItemText, YearCombo1.SelectItemText, Convert.ToInt64(((Label)e.Item.FindControl("lbldgtokenno")).Text));
                         BindDataGrid(drpBasNo.SelectedItem.Text, drpUnitNo.SelectedItem.Text, cbodept.SelectedItem.Value.ToString(), cbodocode.SelectedItem.Value.ToString(), cbodesig.SelectedItem.Value.ToString(), MonthCombo1.SelectItemText, YearCombo1.SelectItemText);
                         break;
                 }
