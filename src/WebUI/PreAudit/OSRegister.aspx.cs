@@ -129,7 +129,7 @@ namespace bravoDor.WebUI.PreAudit
                 txtEMPSuffix.Text = m_GPFSuffix[0].ToString();
                 txtEmpName.Text = _objAdvance.SelectEmpName(txtEmpGPFNo.Text, txtEMPSuffix.Text);
 
-                System.Data.SqlClient.SqlDataReader _dReader = _objAdvance.GetOSRegister(txtTokenNo.Text);
+                using (System.Data.SqlClient.SqlDataReader _dReader = _objAdvance.GetOSRegister(txtTokenNo.Text))
                 if (_dReader.Read())
                 {
                     string m_date = _dReader["BillPresentedDate"].ToString();
@@ -217,7 +217,7 @@ namespace bravoDor.WebUI.PreAudit
             _objAuto = new clsAutoGenerationBZ();
 
             String _TO=_objAdvance.SelectPAoSto(Session["TOCode"].ToString());
-            System.Data.SqlClient.SqlDataReader _dReader = _objAuto.GenerateSerialNo(txtEmpGPFNo.Text, txtEMPSuffix.Text);
+            using (System.Data.SqlClient.SqlDataReader _dReader = _objAuto.GenerateSerialNo(txtEmpGPFNo.Text, txtEMPSuffix.Text))
             while (_dReader.Read())
             {
                 i = Convert.ToInt32(_dReader["CountOfRecord"]);
