@@ -82,13 +82,15 @@ namespace bravoDor.WebUI.PreAudit
             {
                 txtTokenNo.Text = Session["tokenno"].ToString();
               
-                System.Data.SqlClient.SqlDataReader _dReader = _objAdvance.GetOSRegister(txtTokenNo.Text);
-                if (_dReader.Read())
+                using (System.Data.SqlClient.SqlDataReader _dReader = _objAdvance.GetOSRegister(txtTokenNo.Text))
                 {
-                    string m_date = _dReader["BillPresentedDate"].ToString();
-                    txtDate.Text = m_date.Substring(0, 10);
-                    txtAmount.Text = _dReader["BillAmount"].ToString();
-                
+                    if (_dReader.Read())
+                    {
+                        string m_date = _dReader["BillPresentedDate"].ToString();
+                        txtDate.Text = m_date.Substring(0, 10);
+                        txtAmount.Text = _dReader["BillAmount"].ToString();
+                    
+                    }
                 }
             }
             catch (Exception exp)
@@ -140,7 +142,7 @@ namespace bravoDor.WebUI.PreAudit
                         break;
                     case "Delete":
                         _objPleaders = new PleadersBZ();
-                        _objPleaders.DeletePleaders(txtCaseNo.Text, txtTokenNo.Text,txtSubject.Text);
+                        _objPleaders.DeletePleaders(txtCaseNo.Text, ((Label)e.Item.FindControl("lbldTokenNo")).Text, txtSubject.Text);
                         MessageAlert("Record Deleted");
                         BindDataGrid(txtCaseNo.Text, txtSubject.Text);
                         break;
