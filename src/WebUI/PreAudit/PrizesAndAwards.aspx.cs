@@ -214,19 +214,22 @@ namespace bravoDor.WebUI.PreAudit
         {
             txtTokenNo.Text = Session["tokenno"].ToString();
             
-            SqlDataReader dr = _objAdvance.GetOSRegister(Session["tokenno"].ToString());
-            if (dr.Read())
+            using (SqlDataReader dr = _objAdvance.GetOSRegister(Session["tokenno"].ToString()))
             {
-                string sd = dr["BillPresentedDate"].ToString();
-                txtDate.Text = sd.Substring(0, 10);
+                if (dr.Read())
+                {
+                    string sd = dr["BillPresentedDate"].ToString();
+                    txtDate.Text = sd.Substring(0, 10);
+                }
             }
         }
         private string FormatGivenDate(string _strDate)
         {
 
-            if (_strDate.Trim().Length > 0)
+            string[] _parts = _strDate.Trim().Split('/', '-', '.');
+            if (_parts.Length == 3)
             {
-                return _strDate.Substring(3, 2) + "/" + _strDate.Substring(0, 2) + "/" + _strDate.Substring(6, 4);
+                return _parts[1] + "/" + _parts[0] + "/" + _parts[2];
 
             }
             else
