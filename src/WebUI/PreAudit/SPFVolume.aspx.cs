@@ -93,13 +93,14 @@ namespace bravoDor.WebUI.PreAudit
                 String[] _arrGpfSuffix = Session["GpfSuffix"].ToString().Split(' ');
                 this.txtGPFSuffix.Text = _arrGpfSuffix[0].ToString();
 
-                SqlDataReader dr = _objcommon.GetPersonalDetail(this.txtGPFNo.Text, this.txtGPFSuffix.Text);
-
-                if (dr.Read())
+                using (SqlDataReader dr = _objcommon.GetPersonalDetail(this.txtGPFNo.Text, this.txtGPFSuffix.Text))
                 {
-                    this.txtEmpName.Text = dr["EmpName"].ToString();
-                    this.txtDesig.Text = dr["EmpDesignation"].ToString();
-                    this.txtDept.Text = dr["Dept"].ToString();
+                    if (dr.Read())
+                    {
+                        this.txtEmpName.Text = dr["EmpName"].ToString();
+                        this.txtDesig.Text = dr["EmpDesignation"].ToString();
+                        this.txtDept.Text = dr["Dept"].ToString();
+                    }
                 }
 
                 DataTable dt = _objcommon.GetSPFDetail(this.txtGPFNo.Text, this.txtGPFSuffix.Text);
