@@ -90,7 +90,7 @@ namespace bravoDor.WebUI.PreAudit
         private void AutoFill_tokenno()
         {
             txtTokenNo.Text = Session["tokenno"].ToString();
-            SqlDataReader dr = _objAdvance.GetOSRegister(Session["tokenno"].ToString());
+            using (SqlDataReader dr = _objAdvance.GetOSRegister(Session["tokenno"].ToString()))
             if (dr.Read())
             {
                 string sd = dr["BillPresentedDate"].ToString();
