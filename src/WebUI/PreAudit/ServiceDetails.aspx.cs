@@ -171,6 +171,8 @@ namespace bravoDor.WebUI.PreAudit
                             txtBasicPay.Text = ((Label)e.Item.FindControl("lbldBasicPay")).Text;
                             string m_strFromSession = ((Label)e.Item.FindControl("lbldFromSession")).Text;
                             string m_strTOSession = ((Label)e.Item.FindControl("lbldToSession")).Text;
+                            ddlFromSession.SelectedIndex = ddlFromSession.Items.IndexOf(ddlFromSession.Items.FindByText(m_strFromSession));
+                            ddlToSession.SelectedIndex = ddlToSession.Items.IndexOf(ddlToSession.Items.FindByText(m_strTOSession));
                             BindDataGrid(txtEmpIdNo.Text, txtEMPSuffix.Text);
                             break;
                         }
