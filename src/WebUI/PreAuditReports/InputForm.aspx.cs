@@ -67,7 +67,7 @@ namespace bravoDor.WebUI.PreAuditReports
 
             }
             Session["EmpIdNo"] = txtEmpIdNo.Text;
-            Session["EmpIdSuffix"] = drpEMPSuffix.SelectedItem.Text;
+            Session["EmpIdSuffix"] = drpEMPSuffix.SelectedValue;
             Session["date"] = txtdate.Text;
             Response.Redirect("../PreAuditReports/MainReports.aspx");
         }
