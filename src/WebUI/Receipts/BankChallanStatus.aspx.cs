@@ -84,6 +84,11 @@ namespace bravoDor.WebUI.Receipts
                     this.dgrdBankChallanStatus.DataSource = _dtRecords;
                     this.dgrdBankChallanStatus.DataBind();
                 }
+                else
+                {
+                    this.dgrdBankChallanStatus.DataSource = _dtRecords;
+                    this.dgrdBankChallanStatus.DataBind();
+                }
             }
             catch (Exception ex)
             {
