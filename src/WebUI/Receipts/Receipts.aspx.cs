@@ -213,12 +213,12 @@ namespace bravoDor.WebUI.Receipts
 		{
 			Int32 voucherNo=Convert.ToInt32(txtVoucherNo.Text);
 			string dpCode=((TextBox)e.Item.Cells[1].Controls[1]).Text; 
-			// Read before the try block. An amount that is empty or not numeric throws here
-			// without setting lblMessage.
-			Int64 amount=Convert.ToInt64(((TextBox)e.Item.Cells[2].Controls[1]).Text); 
 			
 			try
 			{	
+				// Read inside the try block. An amount that is empty or not numeric is reported
+				// through lblMessage.
+				Int64 amount=Convert.ToInt64(((TextBox)e.Item.Cells[2].Controls[1]).Text); 
 				// The same Update command serves both inserts and updates. The IsAdding flag
 				// decides which business call is made.
 				if ((bool) ViewState["IsAdding"]) 
@@ -238,6 +238,7 @@ namespace bravoDor.WebUI.Receipts
 				// Cleared only after the business call succeeds. On an exception the row stays in
 				// edit mode and the add state is kept.
 				ViewState["IsAdding"] =false; 
+				ViewState["IsEditing"] =false;
 				dgrdReceipt.EditItemIndex = -1;						
 				BindDataGrid();						
 			}
@@ -253,6 +254,8 @@ namespace bravoDor.WebUI.Receipts
 		private void dgrdReceipt_CancelCommand(object source, 
 			System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
+			ViewState["IsAdding"] = false;
+			ViewState["IsEditing"] = false;
 			dgrdReceipt.EditItemIndex = -1; 	
 			BindDataGrid();		
 		}
@@ -283,7 +286,7 @@ namespace bravoDor.WebUI.Receipts
 			if(!sec.PreventSqlInjection(txtVoucherDate.Text+txtVoucherNo.Text))
 				return;
 
-			if(!isEditing) // Checking user is not in edit mode while pressing the insert new record button
+			if(!(ViewState["IsEditing"] is bool && (bool) ViewState["IsEditing"])) // Checking user is not in edit mode while pressing the insert new record button
 			{
 				ViewState["IsAdding"] = true; 
 				ViewState["IsDeleting"] = true;  
