@@ -36,7 +36,7 @@ namespace bravoDor.WebUI.Reports
             ErrorLabel1.Visible = false;
             // Reads the control record for the office held in the session. That session entry must
             // be set before this page loads.
-            SqlDataReader drlmas = masBZ.ControlMasGet(Session["TOCode"].ToString());
+            using (SqlDataReader drlmas = masBZ.ControlMasGet(Session["TOCode"].ToString()))
             if (drlmas.HasRows)
             {
                 while (drlmas.Read())
@@ -186,6 +186,7 @@ namespace bravoDor.WebUI.Reports
                 throw new ArgumentException("Invalid office code");
             return fullPath;
         }
+        int alertCount;
         private void Messagealert(string errMessage)
         {
             // Single quotes become double quotes first, and then the whole text is
@@ -197,10 +198,9 @@ namespace bravoDor.WebUI.Reports
             errstring.Append(HttpUtility.JavaScriptStringEncode(errMessage));
             errstring.Append("');");
             errstring.Append("\n </script>");
-            // Every alert uses the same type and key, "change". ASP.NET keeps only the first
-            // startup script registered under a key in a request, so when several alerts run in
-            // one postback, the first message is the one shown.
-            ClientScript.RegisterStartupScript(this.GetType(), "change", errstring.ToString());
+            // Each alert gets its own key within the request, so when several alerts run in one
+            // postback, every message is shown in the order registered.
+            ClientScript.RegisterStartupScript(this.GetType(), "change" + alertCount++, errstring.ToString());
         }
 
         StringBuilder msb;
@@ -398,6 +398,8 @@ namespace bravoDor.WebUI.Reports
         {
             try
             {
+                if (cn == 0)
+                    openWriters();
                 xmlWriter.WriteEndElement();
                 xmlWriter.Close();
                 strWriter.Close();
@@ -431,6 +433,8 @@ namespace bravoDor.WebUI.Reports
         {
             try
             {
+                if (cn == 0)
+                    openWriters();
                 xmlWriter.WriteEndElement();
                 xmlWriter.Close();
                 strWriter.Close();
