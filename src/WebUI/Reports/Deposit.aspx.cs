@@ -225,9 +225,8 @@ namespace bravoDor.WebUI.Reports
                 strdpcode1 = dr["DPcode"].ToString();
                 olddpcode1 = strdpcode1.Substring(0, 4);
 
-                // A change of DP code marks an MH head check, except on the last row, which gets
-                // its own handling below.
-                if (strdpcode != strdpcode1 && reccount != tolreccount)
+                // A change of DP code marks an MH head check.
+                if (strdpcode != strdpcode1)
                 {
                     mhhead = true;
                 }
@@ -291,6 +290,7 @@ namespace bravoDor.WebUI.Reports
                 if (skiplinechk == true)
                 {
                     writer.WriteLine(space);
+                    writer.Write(totalline);
                     skiplinechk = false;
                 }
                 if (swtotalbreak == true)
@@ -320,7 +320,7 @@ namespace bravoDor.WebUI.Reports
                 // code changed on that row.
                 if (reccount == tolreccount)
                 {
-                    if (strdpcode != strdpcode1)
+                    if (strdpcode != strdpcode1 && olddpcode == olddpcode1)
                     {
                         strline2 = blank.PadLeft(40, space) + dr["DPCode"].ToString().PadRight(15, space) + "  " + dr["Subject"].ToString().PadRight(20, space);
                     }
