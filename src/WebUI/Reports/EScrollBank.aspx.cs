@@ -114,7 +114,7 @@ namespace bravoDor.WebUI.Reports
                 // not used for data.
                 dtdata.Load(drdata);
                 GenerateEScrollReport(txtfromdate.Text, txttodate.Text, DDLBank.SelectedItem.Value, Session["TOCode"].ToString());
-                localpath = Server.MapPath("../TextReports/") + fname + txtfromdate.Text.Replace("/", "-") + " to " + txttodate.Text.Replace("/", "-") + ".txt";
+                localpath = Server.MapPath("../TextReports/") + fname + DDLBank.SelectedItem.Value + " " + Session["TOCode"].ToString() + " " + txtfromdate.Text.Replace("/", "-") + " to " + txttodate.Text.Replace("/", "-") + ".txt";
                 // The dates become part of the file name, so the resolved path must stay inside
                 // TextReports.
                 if (!IsInFolder(Server.MapPath("../TextReports/"), localpath))
@@ -182,6 +182,7 @@ namespace bravoDor.WebUI.Reports
                                 strrpttext.Append(String.Format("\r\n\t{0,-20}{1,-10}", "Bank Name ", dr["BankName"]));
                                 strrpttext.Append(m_rptcolhead);
                                 gross = 0;
+                                rechead = dr["BankName"].ToString();
                             }
                         }
                         cnt++;
@@ -192,6 +193,7 @@ namespace bravoDor.WebUI.Reports
                         // page head to print.
                         if (isNewpage == true || lineCount == 60)
                         {
+                            if (lineCount == 60) lineCount = 0;
                             NewPageHead();
                             strrpttext.Append(String.Format("\r\n\t\t\t\t\t\t\t\t\t\t{0,-10}{1,-10}", "Date:", DateTime.Now.ToString("dd/MM/yyyy")));
                             strrpttext.Append(String.Format("\r\n\t{0,-20}{1,-10}{2,-20},{3,-10}", "Report Generate From ", fromdate, "   To  ", todate));
@@ -201,6 +203,11 @@ namespace bravoDor.WebUI.Reports
                             lineCount++;
                             rechead = dr["BankName"].ToString();
                             isNewpage = false;
+                            if (dtdata.Rows.Count == cnt)
+                            {
+                                strrpttext.Append("\r\n\t" + "-".PadLeft(lineLength, '-'));
+                                strrpttext.Append(String.Format("\r\n\t{0,-10}{1,10}{2,15}", "", "TOTAL", gross, ""));
+                            }
                         }
                         else
                         {
@@ -259,11 +266,11 @@ namespace bravoDor.WebUI.Reports
         {
             string localpath = "";
             // Must build the same name as btngo_Click, so the download only finds a file made for
-            // the same two date texts.
-            localpath = Server.MapPath("../TextReports/") + fname + txtfromdate.Text.Replace("/", "-") + " to " + txttodate.Text.Replace("/", "-") + ".txt";
+            // the same bank, office and two date texts.
+            localpath = Server.MapPath("../TextReports/") + fname + DDLBank.SelectedItem.Value + " " + Convert.ToString(Session["TOCode"]) + " " + txtfromdate.Text.Replace("/", "-") + " to " + txttodate.Text.Replace("/", "-") + ".txt";
             if (File.Exists(localpath) && IsInFolder(Server.MapPath("../TextReports/"), localpath))
             {
-                Response.Redirect("../TextReports/" + fname + txtfromdate.Text.Replace("/", "-") + " to " + txttodate.Text.Replace("/", "-") + ".txt");
+                Response.Redirect("../TextReports/" + fname + DDLBank.SelectedItem.Value + " " + Convert.ToString(Session["TOCode"]) + " " + txtfromdate.Text.Replace("/", "-") + " to " + txttodate.Text.Replace("/", "-") + ".txt");
             }
             else
                 ErrorAlert("Please Generate the Report");
