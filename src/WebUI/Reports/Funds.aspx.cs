@@ -57,9 +57,12 @@ namespace bravoDor.WebUI.Reports
         protected void btnGenerate_Click(object sender, EventArgs e)
         {
             // openWriter catches its own errors, so if the file cannot be created, writer stays
-            // null and the steps below fail inside the try; closeWriter in the finally block then
-            // throws because writer is null.
+            // null and nothing is generated.
             openWriter();
+            if (writer == null)
+            {
+                return;
+            }
 
             try
             {
@@ -735,6 +738,8 @@ namespace bravoDor.WebUI.Reports
         void writemiscfunddetail(string lcode)
         {
             SqlDataReader rs = rptfunds.sp_miscfunds_rpt(lcode);
+            try
+            {
             // Called before the loop as well, so the closing rule lands on a fresh page when the
             // voucher rows have filled the current one.
             pageejectcheck();
@@ -743,6 +748,11 @@ namespace bravoDor.WebUI.Reports
                 pageejectcheck();
                 writer.WriteLine("".PadLeft(49, spacechar) + ((rs.IsDBNull(0)) ? "-" : rs.GetString(0)) + ":" + ((rs.IsDBNull(1)) ? "-" : rs.GetValue(1)).ToString().PadLeft(10, spacechar));
                 linecount = linecount + 1;
+            }
+            }
+            finally
+            {
+                if (rs != null) { ((IDisposable)rs).Dispose(); }
             }
 
 
@@ -860,9 +870,9 @@ namespace bravoDor.WebUI.Reports
 
                         first = false;
                     }
-                    // A change of major head closes the previous MH group. The mhcd check skips
-                    // this on the first row, when no group is open yet.
-                    if (rs.GetString(1) != mhcd && (mhcd != ""))
+                    // A change of major head or sub-account closes the previous MH group. The mhcd
+                    // check skips this on the first row, when no group is open yet.
+                    if ((rs.GetString(1) != mhcd || rs.GetString(0) != SANO) && (mhcd != ""))
                     {
                         writefooter2(mhcd, SANO);
                         mgpay = 0;
