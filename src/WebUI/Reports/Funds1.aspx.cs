@@ -143,7 +143,7 @@ namespace bravoDor.WebUI.Reports
                         PrintSubTotal(osano, omhcode);
                         PrintTotal(osano);
                         writer.WriteLine("Sub Account No.:" + spaceChar+ csano);
-                        writer.WriteLine(omhcode.PadLeft(50, ' ')+spaceChar+dr2["saname"]);
+                        writer.WriteLine(cmhcode.PadLeft(50, ' ')+spaceChar+dr2["saname"]);
                         lineCount = lineCount + 2;
                         pageejectcheck();
                         // Resetting the head to its sentinel stops the head-change test below from
@@ -155,7 +155,7 @@ namespace bravoDor.WebUI.Reports
                     if ((omhcode.CompareTo("               ") != 0) && (cmhcode != omhcode))
                     {
                         PrintSubTotal(osano,omhcode);
-                        writer.WriteLine(omhcode.PadLeft(50, ' ')+spaceChar+dr2["saname"]);
+                        writer.WriteLine(cmhcode.PadLeft(50, ' ')+spaceChar+dr2["saname"]);
                         lineCount = lineCount+1;
                     }
                     dt = rptFund1.GetFundsLcode(csano, cmhcode, clcode);
