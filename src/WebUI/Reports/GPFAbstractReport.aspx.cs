@@ -7,6 +7,7 @@ using System.Web.UI.HtmlControls;
 using bravoDor.BusinessRules.ReportClass;
 using System.Text;
 using System.IO;
+using System.Globalization;
 
 
 namespace bravoDor.WebUI.Reports
@@ -93,13 +94,23 @@ namespace bravoDor.WebUI.Reports
 		{
 			String fndgen = txtfrm.Text;
 			String[] fndgens = fndgen.Split('/');
-			// Dates are split by hand as day/month/year; this relies on the regular-expression
-			// validators having already checked the format.
-			DateTime fndgend = new DateTime(Convert.ToInt16(fndgens[2]), Convert.ToInt16(fndgens[1]), Convert.ToInt16(fndgens[0]));
+			// Dates are read as day/month/year; a value that does not form a real date fails
+			// this validator.
+			DateTime fndgend;
+			if (!DateTime.TryParseExact(fndgen, "dd/MM/yyyy", null, DateTimeStyles.None, out fndgend))
+			{
+				args.IsValid = false;
+				return;
+			}
 
 			String maxamt = txtTO.Text;
 			String[] maxamts = maxamt.Split('/');
-			DateTime maxamtd = new DateTime(Convert.ToInt16(maxamts[2]), Convert.ToInt16(maxamts[1]), Convert.ToInt16(maxamts[0]));
+			DateTime maxamtd;
+			if (!DateTime.TryParseExact(maxamt, "dd/MM/yyyy", null, DateTimeStyles.None, out maxamtd))
+			{
+				args.IsValid = false;
+				return;
+			}
             DateTime dtntserver = System.DateTime.Now;
             // Compared against the full current time, so a to-date of today (midnight) passes.
             if (maxamtd > dtntserver)
