@@ -86,6 +86,13 @@ namespace bravoDor.WebUI.Reports
 		/// <param name="args"></param>
 		protected void customvalidator1_ServerValidate(object source, System.Web.UI.WebControls.ServerValidateEventArgs args)
 		{
+			DateTime fromChk, toChk;
+			if (!DateTime.TryParseExact(txtfrm.Text, "dd/MM/yyyy", null, System.Globalization.DateTimeStyles.None, out fromChk) || !DateTime.TryParseExact(txtTO.Text, "dd/MM/yyyy", null, System.Globalization.DateTimeStyles.None, out toChk))
+			{
+				customvalidator1.ErrorMessage = "Enter a valid date";
+				args.IsValid = false;
+				return;
+			}
 			String fndgen = txtfrm.Text;
 			String[] fndgens = fndgen.Split('/');
 			// Manual day/month/year split depends on the format validators passing first; the
