@@ -550,7 +550,7 @@ namespace bravoDor.WebUI.Reports
                                     {
                                         writer.WriteLine(DR["mDeduction"].ToString().PadLeft(10, spaceChar) + spaceChar);
                                         lineCount += 1;
-                                        writer.Write("Dept. Trans".PadRight(332, spaceChar) + spaceChar);
+                                        writer.Write("Dept. Trans".PadRight(33, spaceChar) + spaceChar);
                                         writer.Write(spaceChar.ToString().PadLeft(65, spaceChar));
                                         writer.Write(DR["mNpay"].ToString().PadLeft(10, spaceChar) + spaceChar);
                                     }
@@ -690,8 +690,9 @@ namespace bravoDor.WebUI.Reports
             {
                 // The finally block runs even after an error in the bill section, so the refund,
                 // cash recovery, certificate and abstract parts are still written and the file is
-                // always closed. If the writer was never opened, writer is null and these calls
-                // throw.
+                // always closed. If the writer was never opened, nothing is written here.
+                if (writer != null)
+                {
                 PrintColHead();
 
                 #region Refunds
@@ -713,6 +714,7 @@ namespace bravoDor.WebUI.Reports
 
                 writer.Close();
                 ErrorAlert("Input1 is Generated Successfully...");
+                }
             }
 
             #endregion INPUT - I
@@ -911,9 +913,9 @@ namespace bravoDor.WebUI.Reports
 
                     slno += 1;
                     majh = DR["mhcode"].ToString();
-                    // Only heads above 2000 are printed and summed. Because of this, the
-                    // receipt-description branch below never runs.
-                    if (Convert.ToInt64(majh) > 2000)
+                    // Every head is printed and summed. Heads below 2000 take the receipt
+                    // description in the branch below.
+                    if (Convert.ToInt64(majh) >= 0)
                     {
                         writer.Write(slno.ToString().PadLeft(4, spaceChar) + spaceChar);
                         writer.Write(DR["sano"].ToString().PadLeft(4, spaceChar) + spaceChar);
@@ -1085,6 +1087,7 @@ namespace bravoDor.WebUI.Reports
                         writer.Write(slno.ToString().PadRight(4, spaceChar));
                         writer.Write(tBalfnum.PadRight(6, spaceChar) + spaceChar);
                         writer.Write(DR1[2].ToString().PadRight(2, spaceChar) + spaceChar);
+                        tpcode = DR1[2].ToString().Length >= 14 ? DR1[2].ToString().Substring(11, 3) : "";
                         tDesc1 = rptInput1.fnGetCnDesc(tpcode);
                         if (tDesc1 == "")
                         {
