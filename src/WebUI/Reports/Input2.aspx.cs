@@ -45,11 +45,11 @@ namespace bravoDor.WebUI.Reports
                     // Transaction Date Settings - Display on Page
                     this.txtDatTr.Text = Session["TransacitonDate"] != null ? Session["TransacitonDate"].ToString() : string.Format("{0:dd/MM/yyyy}", Convert.ToDateTime(System.DateTime.Now));                    
 
-                    //Get Control Master
-                    GetControlMas();
-                    //Get Reference Opening Balance
-                    GetRefOpBal();
                 }
+                //Get Control Master
+                GetControlMas();
+                //Get Reference Opening Balance
+                GetRefOpBal();
             }
             catch (Exception err)
             {
@@ -797,14 +797,14 @@ namespace bravoDor.WebUI.Reports
             {
                 ErrorLabel1.Visible = true;
                 ErrorLabel1.ErrorText = err.Message;
+                throw;
             }
         }
 
         private void PrintRefundCRmhcodTot()
         {
-            // This prints the running refund total across all heads, negated, not the per-head
-            // mhtot.
-            writer.Write((-1 * mrefundamt).ToString().PadLeft(10, spaceChar) + spaceChar);
+            // This prints the per-head refund total, which mhtot holds as a negative amount.
+            writer.Write(mhtot.ToString().PadLeft(10, spaceChar) + spaceChar);
             writer.Write("(" + mhcou.ToString().PadLeft(3, spaceChar).Trim() + ")");
             writer.WriteLine("");
             pmhcou2 = pmhcou2 + mhcou;
@@ -975,11 +975,13 @@ namespace bravoDor.WebUI.Reports
                     // reach the gp* accumulators first.
                     PrintPageTot();
 
+                    // PrintGpTot clears the grand totals, so the day's figures are kept here first.
+                    Int64 dayCash = gpcash2, dayTrans = gptrans2, dayGross = gpgross2, dayMhTot = gpmhtot2 - pmhtot2 - mrefundamt;
                     PrintGpTot();
                     if (subType == "N")
                     {
                         writer.WriteLine("".PadLeft(lineLength, '-'));
-                        writer.WriteLine("Rupees.: " + gpmhtot2.ToString().PadLeft(13, spaceChar));
+                        writer.WriteLine("Rupees.: " + dayMhTot.ToString().PadLeft(13, spaceChar));
                     }
                     if (subType == "B")
                     {
@@ -991,16 +993,16 @@ namespace bravoDor.WebUI.Reports
                         tnetamt = pnetamt - Convert.ToInt64(crbRow["mpcrb3"].ToString()) - Convert.ToInt64(crbRow["mpgrossu"].ToString()) + Convert.ToInt64(crbRow["mporamt"].ToString());
                         // For subtype "B", the RBD and grand total block is printed only when the
                         // deposit cash exceeds the cash accumulated for the day.
-                        if (gpcash2 < xdepo)
+                        if (dayCash < xdepo)
                         {
-                            lngTemp = xdepo - gpcash2;
+                            lngTemp = xdepo - dayCash;
                             writer.WriteLine("".PadLeft(lineLength, '-'));
                             writer.Write(" ".PadLeft(21, spaceChar) + "8675 * * *   R  B  D   * * * (Receipts)" + lngTemp.ToString().PadLeft(23, spaceChar));
-                            lngTemp = (xtnetamt + templngEm) - gptrans2;
+                            lngTemp = (xtnetamt + templngEm) - dayTrans;
                             writer.Write(lngTemp.ToString().PadLeft(14, spaceChar));
-                            lngTemp = pnetamt - gpgross2;
+                            lngTemp = pnetamt - dayGross;
                             writer.Write(lngTemp.ToString().PadLeft(14, spaceChar));
-                            lngTemp = tnetamt - gpmhtot2;
+                            lngTemp = tnetamt - dayMhTot;
                             writer.WriteLine(lngTemp.ToString().PadLeft(14, spaceChar));
                             writer.WriteLine("".PadLeft(lineLength, '-'));
                             writer.WriteLine("".PadLeft(lineLength, '-'));
@@ -1033,6 +1035,7 @@ namespace bravoDor.WebUI.Reports
             {
                 ErrorLabel1.Visible = true;
                 ErrorLabel1.ErrorText = err.Message;
+                throw;
             }
         }
 
@@ -1127,6 +1130,7 @@ namespace bravoDor.WebUI.Reports
                 writer.Close();
                 ErrorLabel1.Visible = true;
                 ErrorLabel1.ErrorText = err.Message;
+                throw;
             }
         }
 
@@ -1353,11 +1357,10 @@ namespace bravoDor.WebUI.Reports
         private string tTokenNo = "               ";
         private bool fi = true;
         /// <summary>
-        /// These are static, so every page instance and session in the application domain shares
-        /// them. The most recent GetControlMas call sets them.
+        /// These belong to this page instance. GetControlMas sets them on every request.
         /// </summary>
-        private static string paoSto = "";
-        private static string officeName = "";
+        private string paoSto = "";
+        private string officeName = "";
         private long pcash2, ptrans2, pgross2, pmhtot2, pmhcou2, gpcash2, gptrans2, gpgross2, gpmhtot2, gpmhcou2, mhcash, mhtrans, RBD, mhgross, mhtot, mhcou, sacash, satrans, sagross, satot, sacou, majhtot, majhcou;
 
 
