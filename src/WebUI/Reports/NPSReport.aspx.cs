@@ -89,10 +89,21 @@ namespace bravoDor.WebUI.Reports
 		{
 			String dt=txtfrm.Text;
 			string[] arDt=dt.Split('/');
-			DateTime FDt=new DateTime(Convert.ToInt16(arDt[2]),Convert.ToInt16(arDt[1]),Convert.ToInt16(arDt[0]));
-			string dt1=txtTO.Text;
-			string[] arDt1=dt1.Split('/');
-			DateTime TDt=new DateTime(Convert.ToInt16(arDt1[2]),Convert.ToInt16(arDt1[1]),Convert.ToInt16(arDt1[0]));
+			DateTime FDt;
+			DateTime TDt;
+			try
+			{
+				FDt=new DateTime(Convert.ToInt16(arDt[2]),Convert.ToInt16(arDt[1]),Convert.ToInt16(arDt[0]));
+				string dt1=txtTO.Text;
+				string[] arDt1=dt1.Split('/');
+				TDt=new DateTime(Convert.ToInt16(arDt1[2]),Convert.ToInt16(arDt1[1]),Convert.ToInt16(arDt1[0]));
+			}
+			catch (Exception)
+			{
+				customvalidator1.ErrorMessage="Enter a valid date in dd/MM/yyyy format";
+				args.IsValid=false;
+				return;
+			}
 			DateTime SysDt=System.DateTime.Now;
 
 			if (TDt>SysDt)
