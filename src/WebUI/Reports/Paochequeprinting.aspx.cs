@@ -104,7 +104,7 @@ namespace bravoDor.WebUI.Reports
         /// </summary>
         private void GetPAOSTO()
         {
-            SqlDataReader dr = this.earth.GetPAOSTO(Session["TOCode"].ToString());
+            using (SqlDataReader dr = this.earth.GetPAOSTO(Session["TOCode"].ToString()))
             if (dr.Read())
             {
                 string goffice;
@@ -206,6 +206,7 @@ namespace bravoDor.WebUI.Reports
                     flgfilecreation = true;
                     // Read() above consumed the first row just to test for data, so the reader is
                     // fetched again to give the print routine every row from the start.
+                    dr1.Dispose();
                     dr1 = cheque.LineChequePrinting(tocode);
                     // The layout is chosen by the office type stored in Session by GetPAOSTO on
                     // every page load.
@@ -239,12 +240,14 @@ namespace bravoDor.WebUI.Reports
 
                 }
 
+                dr1.Dispose();
                 dr1 = cheque.LineChequeDOPrinting(Session["TOCode"].ToString());
                 if (dr1.Read() == true)
                 {
                     flgfilecreation = true;
                     // Same re-query as for individual cheques: the probing Read() consumed the
                     // first row.
+                    dr1.Dispose();
                     dr1 = cheque.LineChequeDOPrinting(Session["TOCode"].ToString());
                     if (Session["goffice"].ToString().ToUpper() == "PAO")
                     {
@@ -372,14 +375,14 @@ namespace bravoDor.WebUI.Reports
                         if (amountinwords.Substring(99, 1) != " ")
                         {
                             line3pos = spaceposition(amountinwords, 99);
-                            line3 = amountinwords.Substring(line2pos + 1, line3pos);
+                            line3 = amountinwords.Substring(line2pos + 1, line3pos - line2pos - 1);
                         }
                         else
                         {
-                            line3 = amountinwords.Substring(line2pos + 1, amountinwords.Length - line2pos);
+                            line3 = amountinwords.Substring(line2pos + 1, 99 - line2pos - 1);
                             line3pos = 99;
                         }
-                        line4 = amountinwords.Substring(line3pos + 1, amountinwords.Length - line3pos);
+                        line4 = amountinwords.Substring(line3pos + 1, amountinwords.Length - line3pos - 1);
                     }
                     // PadLeft with 37 plus the length adds exactly 37 spaces before the line,
                     // whatever its length.
@@ -509,14 +512,14 @@ namespace bravoDor.WebUI.Reports
                         if (amountinwords.Substring(99, 1) != " ")
                         {
                             line3pos = spaceposition(amountinwords, 99);
-                            line3 = amountinwords.Substring(line2pos + 1, line3pos);
+                            line3 = amountinwords.Substring(line2pos + 1, line3pos - line2pos - 1);
                         }
                         else
                         {
-                            line3 = amountinwords.Substring(line2pos + 1, amountinwords.Length - line2pos);
+                            line3 = amountinwords.Substring(line2pos + 1, 99 - line2pos - 1);
                             line3pos = 99;
                         }
-                        line4 = amountinwords.Substring(line3pos + 1, amountinwords.Length - line3pos);
+                        line4 = amountinwords.Substring(line3pos + 1, amountinwords.Length - line3pos - 1);
                     }
                     if (whichtable == 1)
                     {
@@ -621,6 +624,8 @@ namespace bravoDor.WebUI.Reports
             {
                 if (dr1 != null)
                     dr1.Dispose();
+                if (writer != null)
+                    writer.Close();
             }
         }
         #region Line Printing Implementation
@@ -763,6 +768,7 @@ namespace bravoDor.WebUI.Reports
             {
                 ErrorLabel1.Visible = true;
                 ErrorLabel1.ErrorText = ex.Message;
+                throw;
             }
         }
 
@@ -875,6 +881,7 @@ namespace bravoDor.WebUI.Reports
             {
                 ErrorLabel1.Visible = true;
                 ErrorLabel1.ErrorText = ex.Message;
+                throw;
             }
             finally
             {
@@ -932,14 +939,14 @@ namespace bravoDor.WebUI.Reports
                 if (amountinwords.Substring(99, 1) != " ")
                 {
                     line3pos = spaceposition(amountinwords, 99);
-                    line6 = amountinwords.Substring(line2pos + 1, line3pos);
+                    line6 = amountinwords.Substring(line2pos + 1, line3pos - line2pos - 1);
                 }
                 else
                 {
-                    line6 = amountinwords.Substring(line2pos + 1, amountinwords.Length - line2pos);
+                    line6 = amountinwords.Substring(line2pos + 1, 99 - line2pos - 1);
                     line3pos = 99;
                 }
-                line8 = amountinwords.Substring(line3pos + 1, amountinwords.Length - line3pos);
+                line8 = amountinwords.Substring(line3pos + 1, amountinwords.Length - line3pos - 1);
             }
         }
 
