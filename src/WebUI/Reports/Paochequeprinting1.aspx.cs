@@ -99,6 +99,7 @@ namespace bravoDor.WebUI.Reports
     string goffice = dr.IsDBNull( 0 ) ? "" : dr.GetString( 0 );
     Session["goffice"] = goffice;
    }
+   dr.Close();
   }
 
   protected void btnGenerate_Click( object sender, EventArgs e )
@@ -169,7 +170,9 @@ namespace bravoDor.WebUI.Reports
    string retvalue = "";
    SqlDataReader dr;
    dr = cheque.GetChequeRevalidation( TokenNo, ChequeNo, DOCode,TOCode );
-   if( dr.Read() )
+   bool found = dr.Read();
+   dr.Close();
+   if( found )
    {
     cheque.ChequeRevalidationUpd( TokenNo, ChequeNo, DOCode,TOCode );
     retvalue = "(R)";
@@ -903,14 +906,14 @@ namespace bravoDor.WebUI.Reports
     if( amountinwords.Substring( 99, 1 ) != " " )
     {
      line3pos = spaceposition( amountinwords, 99 );
-     line6 = amountinwords.Substring( line2pos + 1, line3pos );
+     line6 = amountinwords.Substring( line2pos + 1, line3pos - line2pos - 1 );
     }
     else
     {
-     line6 = amountinwords.Substring( line2pos + 1, amountinwords.Length - line2pos );
+     line6 = amountinwords.Substring( line2pos + 1, 99 - line2pos - 1 );
      line3pos = 99;
     }
-    line8 = amountinwords.Substring( line3pos + 1, amountinwords.Length - line3pos );
+    line8 = amountinwords.Substring( line3pos + 1, amountinwords.Length - line3pos - 1 );
    }
   }
 
