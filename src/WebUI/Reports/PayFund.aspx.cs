@@ -100,7 +100,7 @@ namespace bravoDor.WebUI.Reports
 		{
 			String strFile;
 			strFile ="";
-			strFile =Server.MapPath("../TextReports/") + "PayFund" + txtDatTr.Text.Replace("/","-") + ".txt";
+			strFile =Server.MapPath("../TextReports/") + Path.GetFileName("PayFund" + txtDatTr.Text.Replace("/","-") + ".txt");
 			if (File.Exists(strFile) == true)
 			{	
 				File.Delete(strFile);
