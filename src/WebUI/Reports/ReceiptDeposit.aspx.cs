@@ -101,7 +101,8 @@ namespace bravoDor.WebUI.Reports
 			}
 			finally
 			{
-				closeWriter();
+				if(writer!=null)
+					closeWriter();
 			}
 		}
 		#endregion
