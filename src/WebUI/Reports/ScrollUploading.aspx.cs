@@ -7,6 +7,7 @@ using System.Data;
 using System.IO;
 using System.Data.OleDb;
 using System.Text;
+using System.Xml;
 using bravoDor.BusinessRules;
 using bravoDor.DataAccess;
 using bravoDor.WebUI.UserControls;
@@ -24,7 +25,7 @@ namespace bravoDor.WebUI.Reports
         private static DataTable dtR2;
         private static DataTable dtRn;
         private static DataTable dtTemp;
-        private static int returnvalue;
+        private int returnvalue;
         private string TOCode;
         private System.Text.StringBuilder msb;
         protected System.Web.UI.HtmlControls.HtmlForm form1;
@@ -112,18 +113,25 @@ namespace bravoDor.WebUI.Reports
 
         protected void btnSave_Click(object sender, EventArgs e)
         {
-            if (File.Exists(Request.PhysicalApplicationPath + "XMLFile.xml"))
+            string xmlPath = Request.PhysicalApplicationPath + "XMLFile_" + Guid.NewGuid().ToString("N") + ".xml";
+            if (File.Exists(xmlPath))
             {
-                File.Delete(Request.PhysicalApplicationPath + "XMLFile.xml");
+                File.Delete(xmlPath);
             }
             if (File1.HasFile)
             {
                 string varExtension = Path.GetExtension(File1.FileName).ToLower();                
                 if (varExtension == ".xml")
                 {
-                    File1.SaveAs(Request.PhysicalApplicationPath + "XMLFile.xml");
+                    File1.SaveAs(xmlPath);
                     DataSet ds = new DataSet();
-                    ds.ReadXml(Request.PhysicalApplicationPath + "XMLFile.xml");                    
+                    XmlReaderSettings xmlSettings = new XmlReaderSettings();
+                    xmlSettings.DtdProcessing = DtdProcessing.Ignore;
+                    xmlSettings.XmlResolver = null;
+                    using (XmlReader xmlReader = XmlReader.Create(xmlPath, xmlSettings))
+                    {
+                        ds.ReadXml(xmlReader, XmlReadMode.InferSchema);
+                    }
                     string val = File1.FileName;               
                     try
                     {
@@ -139,7 +147,7 @@ namespace bravoDor.WebUI.Reports
                         else
                         {
                             msb = new System.Text.StringBuilder();
-                            using (StreamReader objstreamreader = new StreamReader(Request.PhysicalApplicationPath + "XMLFile.xml"))
+                            using (StreamReader objstreamreader = new StreamReader(xmlPath))
                             {
                                 string varRead;
                                 while ((varRead = objstreamreader.ReadLine()) != null)
@@ -155,7 +163,7 @@ namespace bravoDor.WebUI.Reports
                             {
                                 returnvalue = common.CreateTableFromXML(msb.ToString(), Session["TOCode"].ToString(), DropDownList1.SelectedValue);    
                             }
-                            File.Delete(Request.PhysicalApplicationPath + "XMLFile.xml");                               
+                            File.Delete(xmlPath);
                             if (returnvalue > 0)
                             {
                                 ErrorAlert("File Converted Successfully..");
@@ -171,6 +179,13 @@ namespace bravoDor.WebUI.Reports
                     {
                         ErrorLabel1.ErrorText = ex.Message;                        
                         common.DELETEScrollFile(val.ToString());
+                    }
+                    finally
+                    {
+                        if (File.Exists(xmlPath))
+                        {
+                            File.Delete(xmlPath);
+                        }
                     }
                 }
                 else
