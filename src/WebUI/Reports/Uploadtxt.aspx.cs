@@ -171,15 +171,15 @@ namespace bravoDor.WebUI.Reports
 
                     {
 
-                        string[] t = hpf.FileName.Split('.');
+                        string[] t = { Path.GetFileNameWithoutExtension(hpf.FileName), Path.GetExtension(hpf.FileName) };
                         fileto = t[0] + Session["TOCode"].ToString() +
-                                    DDLMonth.SelectedItem.Text + DDLYear.SelectedItem.Text + "." + t[1];
+                                    DDLMonth.SelectedItem.Text + DDLYear.SelectedItem.Text + t[1];
 
                         fileName = null;
                         foldname = Session["userid"].ToString();
                         lastPos = hpf.FileName.LastIndexOf('\\');
                         fileName = hpf.FileName.Substring(lastPos = lastPos + 1);
-                        filename1 = fileName.Substring(0, lastPos);
+                        filename1 = Path.GetFileNameWithoutExtension(fileName);
 
                         string dd = Path.GetExtension(fileup.FileName.ToString());
                         if (dd.ToLower() != ".txt" && dd.ToLower() != ".csv")
@@ -212,7 +212,6 @@ namespace bravoDor.WebUI.Reports
                             {
                                 Goorederupload();
                                 SqlCommand command1 = new SqlCommand("SavefileinControl", connection);
-                                connection.Open();
                                 command1.CommandType = CommandType.StoredProcedure;
 
                                 command1.Parameters.Add("@TOCode", SqlDbType.NVarChar, 4);
@@ -222,7 +221,15 @@ namespace bravoDor.WebUI.Reports
                                 command1.Parameters["@TOCode"].Value = Session["TOCode"].ToString();
                                 command1.Parameters["@dtbatch"].Value = fileto;
 
-                                command1.ExecuteNonQuery();
+                                connection.Open();
+                                try
+                                {
+                                    command1.ExecuteNonQuery();
+                                }
+                                finally
+                                {
+                                    connection.Close();
+                                }
                                 GVinfoload();
                             }
                             else
