@@ -117,12 +117,18 @@ namespace bravoDor.WebUI.Reports
             try
             {
                 txtdate = txtdatTr.Text.Replace("/", "-");
+                if (txtdate.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0 || txtdate.Contains(".."))
+                {
+                    ErrorAlert("Please enter a valid date");
+                    return;
+                }
 
-                physicalPath = Server.MapPath("../TextReports/") + "validate_" + txtdate + ".txt";
+                physicalPath = Server.MapPath("../TextReports/") + "validate_" + stocode + "_" + txtdate + ".txt";
                 if (File.Exists(physicalPath))
                     File.Delete(physicalPath);
 
                 writer = new StreamWriter(physicalPath, false);
+                GetControlMas();
 
 
                 DataTable dt = rptInput1.Getvalidateerr1(FormateGivenDate(txtdatTr.Text), FormateGivenDate(txttodate.Text),
@@ -417,9 +423,9 @@ namespace bravoDor.WebUI.Reports
         protected void cmdImport_Click(object sender, System.EventArgs e)
         {
             string physicalPath = "";
-            physicalPath = Server.MapPath("../TextReports/") + "validate_" + txtdatTr.Text.Replace("/", "-") + ".txt";
+            physicalPath = Server.MapPath("../TextReports/") + "validate_" + stocode + "_" + txtdatTr.Text.Replace("/", "-") + ".txt";
             if (File.Exists(physicalPath))
-                Response.Redirect("../TextReports/" + "validate_" + txtdatTr.Text.Replace("/", "-") + ".txt");
+                Response.Redirect("../TextReports/" + "validate_" + stocode + "_" + txtdatTr.Text.Replace("/", "-") + ".txt");
             else
                 ErrorAlert("Please Generate the Report");
         }
