@@ -105,11 +105,13 @@ namespace bravoDor.WebUI.Reports
         {
             // If no row comes back, Session["goffice"] keeps its earlier value or stays null. In
             // the null case the ToUpper calls in writePageHead throw.
-            SqlDataReader dr = earth.GetPAOSTO(Session["TOCode"].ToString());
-            if (dr.Read())
+            using (SqlDataReader dr = earth.GetPAOSTO(Session["TOCode"].ToString()))
             {
-                string TO_Type = dr.IsDBNull(0) ? "" : dr.GetString(0);
-                Session["goffice"] = TO_Type;
+                if (dr.Read())
+                {
+                    string TO_Type = dr.IsDBNull(0) ? "" : dr.GetString(0);
+                    Session["goffice"] = TO_Type;
+                }
             }
         }
         #endregion
@@ -209,7 +211,8 @@ namespace bravoDor.WebUI.Reports
                 {
                     flgfilecreation = true;
                     // The fresh reader starts before the first row, so ChequePrinting4PAO/4STO see
-                    // every cheque. The reader replaced here is never disposed.
+                    // every cheque. The reader replaced here is disposed first.
+                    dr1.Dispose();
                     dr1 = cheque.LineChequePrinting(hdcode);
                     // The comparison is case-insensitive here, while printcheque compares "PAO"
                     // exactly.
@@ -247,12 +250,14 @@ namespace bravoDor.WebUI.Reports
 
                 // Same read-then-refetch pattern as above: the first reader only decides whether
                 // chkflg2 is set.
+                dr1.Dispose();
                 dr1 = cheque.LineChequeDOPrinting(Session["TOCode"].ToString());
 
                 if (dr1.Read())
                 {
                     flgfilecreation = true;
 
+                    dr1.Dispose();
                     dr1 = cheque.LineChequeDOPrinting(Session["TOCode"].ToString());
                     if(Session["goffice"].ToString().ToUpper() == "PAO")
                     {
@@ -789,12 +794,19 @@ namespace bravoDor.WebUI.Reports
                 String amtInWords;
                 token1 += Session["gOfficeloc"].ToString();
 
-                // dr3 is never disposed here.
+                // dr3 is disposed once the treasury name is read.
                 SqlDataReader dr3 = null;
                 dr3 = cheque.GetTreasuryName(Session["TOCode"].ToString());
-                if (dr3.Read())
+                try
                 {
-                    TreUnit = dr3.GetString(0).ToString();
+                    if (dr3.Read())
+                    {
+                        TreUnit = dr3.GetString(0).ToString();
+                    }
+                }
+                finally
+                {
+                    dr3.Dispose();
                 }
 
 
@@ -949,15 +961,15 @@ namespace bravoDor.WebUI.Reports
                 if (amountinwords.Substring(99, 1) != " ")
                 {
                     line3pos = spaceposition(amountinwords, 99);
-                    line6 = amountinwords.Substring(line2pos + 1, line3pos);
+                    line6 = amountinwords.Substring(line2pos + 1, line3pos - line2pos - 1);
                 }
                 else
                 {
-                    line6 = amountinwords.Substring(line2pos + 1, amountinwords.Length - line2pos);
+                    line6 = amountinwords.Substring(line2pos + 1, 99 - line2pos - 1);
                     line3pos = 99;
                 }
                 // line8 is filled but not printed by either layout.
-                line8 = amountinwords.Substring(line3pos + 1, amountinwords.Length - line3pos);
+                line8 = amountinwords.Substring(line3pos + 1, amountinwords.Length - line3pos - 1);
             }
 
         }
