@@ -334,7 +334,8 @@ namespace bravoDor.WebUI.Reports
 			}
 			finally
 			{
-				closeWriter();
+				if (writer != null)
+					closeWriter();
 			}
 			
 		}
