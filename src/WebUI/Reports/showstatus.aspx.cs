@@ -52,6 +52,7 @@ namespace bravoDor.WebUI.Reports
 
         protected void Button1_Click(object sender, System.EventArgs e)
         {
+            dgItems1.CurrentPageIndex = 0;
             BindDatagrid();
         }
     #endregion
