@@ -180,6 +180,7 @@ namespace bravoDor.WebUI.Reports
                         str1 = "****";
                         body = body + str1;
                         dtot = 0;
+                        dcomp = datestr;
                     }
                     else
                     {    str1 = " ";
