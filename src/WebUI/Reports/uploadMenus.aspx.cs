@@ -25,11 +25,13 @@ namespace bravoDor.WebUI.Reports
         private StringWriter strWriter;
         private XmlTextWriter xmlWriter;
         private int cn;
+        private int alertCount;
 
         protected void Page_Load(object sender, EventArgs e)
         {
             ErrorLabel1.Visible = false;
-            masBZ.ControlMasGet(Session["TOCode"].ToString());
+            if (Session["TOCode"] != null)
+                masBZ.ControlMasGet(Session["TOCode"].ToString());
             
         }
 
@@ -135,10 +137,10 @@ namespace bravoDor.WebUI.Reports
             sb.Append(errMessage);
             sb.Append("');");
             sb.Append("\n </script>");
-            // Every alert is registered with the same type and the key "change". ClientScript
-            // keeps only the first script for a given type and key, so later calls in the same
-            // request add nothing. Only the first message of a postback reaches the user.
-            ClientScript.RegisterStartupScript(this.GetType(), "change", sb.ToString());
+            // Every alert is registered with its own key, so each message of a postback
+            // reaches the user in the order it was raised.
+            alertCount = alertCount + 1;
+            ClientScript.RegisterStartupScript(this.GetType(), "change" + alertCount.ToString(), sb.ToString());
         }
         /// <summary>
         /// Converts every export file in c:\atbpsdata\ in a fixed order: payments P1 to P4 and CN,
