@@ -32,9 +32,9 @@ namespace bravoDor.WebUI.ScrollUpload
         static DataTable dtRn;
         static DataTable dtTemp;
         /// <summary>
-        /// Static like the tables above, so concurrent uploads write to the same field.
+        /// Held per page instance, so each request keeps its own result.
         /// </summary>
-        static int returnvalue;
+        int returnvalue;
         string TOCode;
         StringBuilder msb;
 
@@ -121,29 +121,30 @@ namespace bravoDor.WebUI.ScrollUpload
             return dtRn;
         }
         /// <summary>
-        /// Saves the upload to one fixed file under the application root, records it, then converts
+        /// Saves the upload to its own file under the application root, records it, then converts
         /// it per the selected bank; the record is removed again when conversion fails.
         /// </summary>
         protected void btnSave_Click(object sender, EventArgs e)
         {   
-            // Clears any file left by an earlier upload, since every upload uses the same path.
-            if (File.Exists(Request.PhysicalApplicationPath + "XMLFile.xml"))
+            string xmlPath = Request.PhysicalApplicationPath + "XMLFile_" + Guid.NewGuid().ToString("N") + ".xml";
+            // Clears any file already at this upload's path.
+            if (File.Exists(xmlPath))
             {
-                File.Delete(Request.PhysicalApplicationPath + "XMLFile.xml");
+                File.Delete(xmlPath);
             }
             if (File1.HasFile)
             {
                 string fileExtension = System.IO.Path.GetExtension(File1.FileName).ToLower();
                 if (fileExtension == ".xml")
                 {
-                    File1.SaveAs(Request.PhysicalApplicationPath + "XMLFile.xml");
+                    File1.SaveAs(xmlPath);
                     DataSet dsXml = new DataSet();
                     XmlReaderSettings xmlSettings = new XmlReaderSettings();
                     // DTDs are skipped and no resolver is set, so the uploaded XML cannot pull in
                     // external entities or files.
                     xmlSettings.DtdProcessing = DtdProcessing.Ignore;
                     xmlSettings.XmlResolver = null;
-                    using (XmlReader xmlReader = XmlReader.Create(Request.PhysicalApplicationPath + "XMLFile.xml", xmlSettings))
+                    using (XmlReader xmlReader = XmlReader.Create(xmlPath, xmlSettings))
                     {
                         dsXml.ReadXml(xmlReader);
                     }
@@ -157,10 +158,11 @@ namespace bravoDor.WebUI.ScrollUpload
                         string lastslno = dsXml.Tables["data"].Rows[(dsXml.Tables["data"].Rows.Count) - 1]["cslno"].ToString();
                         string scdt = dsXml.Tables["data"].Rows[0]["scdt"].ToString();
                         // A result of -1 means this file is already recorded; the saved file is
-                        // then left on disk until the next upload deletes it.
+                        // then removed.
                         int result = common.SaveUploadedXMLData(uploadfile, total, firstslno, lastslno, scdt);
                         if (result == -1)
                         {
+                            File.Delete(xmlPath);
                             ErrorAlert("File Already Uploaded..");
                             return;
                         }
@@ -169,7 +171,7 @@ namespace bravoDor.WebUI.ScrollUpload
                             msb = new StringBuilder();
                             // Lines are joined with no separator, so line breaks are dropped from
                             // the text passed on.
-                            using (StreamReader sr = new StreamReader(Request.PhysicalApplicationPath + "XMLFile.xml"))
+                            using (StreamReader sr = new StreamReader(xmlPath))
                             {
                                 string line;
                                 while ((line = sr.ReadLine()) != null)
@@ -188,7 +190,7 @@ namespace bravoDor.WebUI.ScrollUpload
                             }  
                             // Deleted before the result is checked, so the file is removed whether
                             // conversion worked or not.
-                            File.Delete(Request.PhysicalApplicationPath + "XMLFile.xml");
+                            File.Delete(xmlPath);
                             if (returnvalue > 0)
                             { 
                             ErrorAlert("File Converted Successfully..");
@@ -208,6 +210,7 @@ namespace bravoDor.WebUI.ScrollUpload
                         ErrorLabel1.ErrorText = ex.Message;
                         // Any failure after the upload record may exist removes it again, so the
                         // same file can be retried.
+                        if (File.Exists(xmlPath)) File.Delete(xmlPath);
                         common.DELETEScrollFile(uploadfile.ToString());
                         return;
                     }
