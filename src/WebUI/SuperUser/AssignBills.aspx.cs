@@ -161,6 +161,15 @@ namespace bravoDor.WebUI.SuperUser
                     else
                         sqlReader.GetString(12);
                 }
+                else
+                {
+                    txtDoCode.Text = "";
+                    txtDPCode.Text = "";
+                    txtBillAmount.Text = "";
+                    txtBillPresDt.Text = "";
+                    txtBillStatus.Text = "";
+                    txtBillType.Text = "";
+                }
             }
             catch (Exception e)
             {
