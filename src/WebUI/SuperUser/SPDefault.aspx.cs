@@ -51,11 +51,13 @@ namespace bravoDor.WebUI.SuperUser
         /// </summary>
         private void BindDDOCodes()
         {
-            SqlDataReader dr = counter.GetAllDOCodes(Session["TOCode"].ToString());
-            cboDrawingOfficer.DataSource = dr;
-            cboDrawingOfficer.DataValueField = "DOCode";
-            cboDrawingOfficer.DataTextField = "DODesc";
-            cboDrawingOfficer.DataBind();
+            using (SqlDataReader dr = counter.GetAllDOCodes(Session["TOCode"].ToString()))
+            {
+                cboDrawingOfficer.DataSource = dr;
+                cboDrawingOfficer.DataValueField = "DOCode";
+                cboDrawingOfficer.DataTextField = "DODesc";
+                cboDrawingOfficer.DataBind();
+            }
 
         }
         /// <summary>
