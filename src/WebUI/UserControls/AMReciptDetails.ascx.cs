@@ -179,7 +179,15 @@ namespace bravoDor.WebUI.UserControls
 
             DataRow[] foundRows = ds.Tables[0].Select("slno='" + slNo + "'");
             ds.Tables[0].AcceptChanges();
-            foundRows[0]["code"] = Session["gDPCode_RR"].ToString() + txtDPCode.Text;
+            try
+            {
+                foundRows[0]["code"] = Session["gDPCode_RR"].ToString() + txtDPCode.Text;
+            }
+            catch (ConstraintException ex)
+            {
+                lblHint.Text = "Duplicate code :" + HttpUtility.HtmlEncode(txtDPCode.Text) + "Err:" + HttpUtility.HtmlEncode(ex.Message);
+                return;
+            }
             deltaAmt = (Convert.ToDecimal(foundRows[0]["amount"]) - Convert.ToDecimal(txtAmount.Text));
             foundRows[0]["amount"] = txtAmount.Text;
             foundRows[0]["remarks"] = txtRemarks.Text;
@@ -386,10 +394,18 @@ namespace bravoDor.WebUI.UserControls
             this.MakeNewTable();
             this.InitSessionVars();
             SqlDataReader sqlReader = null;
-            sqlReader = common.R2Get(ChallanNo);
-            while (sqlReader.Read())
+            try
             {
-                AddRow2DataSet(sqlReader.GetString(0), (decimal)Convert.ToInt64(sqlReader.GetValue(1)), sqlReader.GetValue(2).ToString());
+                sqlReader = common.R2Get(ChallanNo);
+                while (sqlReader.Read())
+                {
+                    AddRow2DataSet(sqlReader.GetString(0), (decimal)Convert.ToInt64(sqlReader.GetValue(1)), sqlReader.GetValue(2).ToString());
+                }
+            }
+            finally
+            {
+                if (sqlReader != null)
+                    sqlReader.Close();
             }
         }
         private bool isCharInA2J(char digit)
