@@ -350,9 +350,17 @@ namespace bravoDor.WebUI.UserControls
             this.InitSessionVars();
             SqlDataReader sqlReader = null;
             sqlReader = common.R3Get(tokenNo);
-            while (sqlReader.Read())
+            try
             {
-                AddRow2DataSet(sqlReader.GetString(0), (decimal)Convert.ToInt64(sqlReader.GetValue(1)));
+                while (sqlReader.Read())
+                {
+                    AddRow2DataSet(sqlReader.GetString(0), (decimal)Convert.ToInt64(sqlReader.GetValue(1)));
+                }
+            }
+            finally
+            {
+                if (sqlReader != null)
+                    sqlReader.Close();
             }
         }
         private bool isCharInA2J(char digit)
