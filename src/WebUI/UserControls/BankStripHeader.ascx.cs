@@ -73,8 +73,6 @@ namespace bravoDor.WebUI.UserControls
                 objBZ.doSessionEndLog(Convert.ToInt64(Session["gID"]));
             }
             Session.RemoveAll();
-            // RemoveAll clears application state shared by every user, not only this one.
-            Application.RemoveAll();
             // Abandon comes after RemoveAll so nothing remains readable for the rest of this
             // request.
             Session.Abandon();
