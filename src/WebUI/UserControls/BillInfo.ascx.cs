@@ -175,6 +175,8 @@ namespace bravoDor.WebUI.UserControls
                 lblyear.Visible = true;
                 lblmth.Visible = true;
                 lblyr.Visible = true;
+                Session.Remove("Pfsubs");
+                Session.Remove("P3Amt");
                 Cps_Ecsdata(Convert.ToInt64(TokenNo), Pftype);
                 Cps_P3(Convert.ToInt64(TokenNo), Dpcode_P3);
                 long ecs_Amt=0;
@@ -364,6 +366,7 @@ namespace bravoDor.WebUI.UserControls
         {
             ListItem li;
             bool bAdjbudget = false;
+            SqlDataReader drSub1 = null;
             Session["Adjbudget"] = "";
             try
             {
@@ -384,7 +387,8 @@ namespace bravoDor.WebUI.UserControls
                 // Checking Adjustable budget Account or not, for getting subcategory
                 if (bAdjbudget)
                 {
-                    cboBillSubCategory1.DataSource = commonBz.GetBillSub1ByCode(txtDPCode.Text.Substring(11, 3), txtBillType.Text.Substring(0, 2));
+                    drSub1 = commonBz.GetBillSub1ByCode(txtDPCode.Text.Substring(11, 3), txtBillType.Text.Substring(0, 2));
+                    cboBillSubCategory1.DataSource = drSub1;
                 }
                 else
                 {
@@ -393,6 +397,8 @@ namespace bravoDor.WebUI.UserControls
                 cboBillSubCategory1.DataTextField = "BillDesc";
                 cboBillSubCategory1.DataValueField = "BillType";
                 cboBillSubCategory1.DataBind();
+                if (drSub1 != null)
+                    drSub1.Dispose();
                 if (cboBillSubCategory1.SelectedIndex > 1)
                 {
                     string strbillsub1 = (this.ViewState["billsub1"] != null) ? this.ViewState["billsub1"].ToString() : null;
@@ -695,13 +701,21 @@ namespace bravoDor.WebUI.UserControls
         public void BillmonthandYear()
         {
            SqlDataReader dr =null;
-            dr = commonBz.GetBillmonthandYear(Session["tokenno"].ToString());
-            if(dr.Read())
+            try
             {
-                Session["Mth"] = dr["Billmonth"].ToString();
-                lblmonth.Text = dr["Billmonth"].ToString();
-                Session["Yr"] = dr["BillYear"].ToString();
-                lblyear.Text = dr["BillYear"].ToString();
+                dr = commonBz.GetBillmonthandYear(Session["tokenno"].ToString());
+                if(dr.Read())
+                {
+                    Session["Mth"] = dr["Billmonth"].ToString();
+                    lblmonth.Text = dr["Billmonth"].ToString();
+                    Session["Yr"] = dr["BillYear"].ToString();
+                    lblyear.Text = dr["BillYear"].ToString();
+                }
+            }
+            finally
+            {
+                if (dr != null)
+                    dr.Dispose();
             }
         }
        
@@ -936,7 +950,7 @@ namespace bravoDor.WebUI.UserControls
             try
             {
                 dr = commonBz.Cps_Ecsdata(tokenno, Pftype);
-                if (dr.Read())
+                if (dr.Read() && !dr.IsDBNull(0))
                 {
                     long Pfsubs = Convert.ToInt64((dr.IsDBNull(0)) ? "" : dr.GetValue(0).ToString());
                     Session["Pfsubs"] = Pfsubs;
@@ -963,7 +977,7 @@ namespace bravoDor.WebUI.UserControls
             try
             {
                 dr = commonBz.Cps_P3(tokenno, DPCode_P3);
-                if (dr.Read())
+                if (dr.Read() && !dr.IsDBNull(0))
                 {
                     long P3Amout = Convert.ToInt64((dr.IsDBNull(0)) ? "" : dr.GetValue(0).ToString());
                     Session["P3Amt"] = P3Amout;
