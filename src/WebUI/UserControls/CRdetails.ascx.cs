@@ -515,29 +515,34 @@ namespace bravoDor.WebUI.UserControls
 
         public void PopulateAMCRChallan(long ChallanNo)
         {
-            // If a session table already exists, MakeNewTable keeps it, so rows loaded here are
-            // added after the existing ones.
+            // Any existing session table is cleared first, so only the rows loaded here remain.
+            ClearSessionVars();
             MakeNewTable();
             InitSessionVars();
-            SqlDataReader sr = common.R4AMGet(ChallanNo);
-            while (sr.Read())
+            using (SqlDataReader sr = common.R4AMGet(ChallanNo))
             {
-                // The amount goes through Int64, so any fraction in the stored value is rounded
-                // away.
-                AddRow2DataSet(sr.GetString(0), (decimal)Convert.ToInt64(sr.GetValue(1)),
-                               (((sr.IsDBNull(2)) ? "" : sr.GetValue(2)).ToString()));
+                while (sr.Read())
+                {
+                    // The amount goes through Int64, so any fraction in the stored value is rounded
+                    // away.
+                    AddRow2DataSet(sr.GetString(0), (decimal)Convert.ToInt64(sr.GetValue(1)),
+                                   (((sr.IsDBNull(2)) ? "" : sr.GetValue(2)).ToString()));
+                }
             }
         }
 
         public void PopulateCRChallan(long ChallanNo)
         {
+            ClearSessionVars();
             MakeNewTable();
             InitSessionVars();
-            SqlDataReader sr = common.R4Get(ChallanNo);
-            while (sr.Read())
+            using (SqlDataReader sr = common.R4Get(ChallanNo))
             {
-                AddRow2DataSet(sr.GetString(0), (decimal)Convert.ToInt64(sr.GetValue(1)),
-                               (((sr.IsDBNull(2)) ? "" : sr.GetValue(2)).ToString()));
+                while (sr.Read())
+                {
+                    AddRow2DataSet(sr.GetString(0), (decimal)Convert.ToInt64(sr.GetValue(1)),
+                                   (((sr.IsDBNull(2)) ? "" : sr.GetValue(2)).ToString()));
+                }
             }
         }
 
