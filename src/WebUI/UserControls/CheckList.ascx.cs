@@ -278,7 +278,7 @@ namespace bravoDor.WebUI.UserControls
 								chkSelectionPrinciple = (CheckBox) dgItem.FindControl("chkSelection1");
 								if (chkSelectionPrinciple.Checked)
 								{
-									chkSelection = (CheckBox) dgItem.FindControl("chkSelection1");
+									chkSelection = (CheckBox) dgItem.FindControl("chkSelection2");
 									chkSelection.Checked = true;
 								}
 								else
@@ -846,7 +846,7 @@ namespace bravoDor.WebUI.UserControls
 			{
 				DropDownList cbo = (DropDownList) this.Page.FindControl("cboBillType");
 				if (cbo != null)
-					billTypeCode="99";
+					billTypeCode = cbo.SelectedItem.Value;
 				cbo = null;
 				cbo = (DropDownList) this.Page.FindControl("cboDrawingOfficer");
 				if (cbo != null)
@@ -1060,6 +1060,7 @@ namespace bravoDor.WebUI.UserControls
 					iorders=dtBill.GetInt32(1);
 					check.BillObjectionIns(lTokenno,nBilltype,stemp,sUserid,userTypeId,iorders,auditlevel);
 				}
+				dtBill.Close();
 			}
 			
 			return sb1.ToString();
@@ -1146,6 +1147,7 @@ namespace bravoDor.WebUI.UserControls
 				sbReport.Append("<tr><td align='right' class='reportheadline3'> Bill Amount</td><td class='normal'>  " + mBillAmount + "</td></tr>");
 				sbReport.Append("</table></td></tr>");
 			}
+			dtAddress.Close();
 
 
 			return sbReport.ToString();
@@ -1193,6 +1195,7 @@ namespace bravoDor.WebUI.UserControls
 					sbReport.Append("<tr><td align='right' class='reportheadline3'> Amount  :</td><td class='normal'>  " + mBillAmount + "</td><td align='right' class='reportheadline3'> Bill Amount :</td><td class='normal'>  " + mBillAmount + "</td></tr>");
 					sbReport.Append("<tr><td align='right' class='reportheadline3'> &nbsp;</td><td class='normal'>  " + (string)Session["gOfficer1"] + "</td><td align='right' class='reportheadline3'>&nbsp;</td><td class='normal'>  " + (string)Session["gOfficer1"] + "</td></tr>");
 				}
+				dtAddress.Close();
 			
 			
 			}
