@@ -174,9 +174,6 @@ namespace bravoDor.WebUI.UserControls
                 Response.Redirect("../Admin/login.aspx?msg=Unable to map user type id " + loggedUserType.ToString());
             }
 
-            // Runs on every first load of this menu and clears application state for all users.
-            Application.RemoveAll();
-
         }
 
         protected void lnkPassword_Click(object sender, System.EventArgs e)
