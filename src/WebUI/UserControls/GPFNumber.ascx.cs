@@ -184,8 +184,8 @@ namespace bravoDor.WebUI.UserControls
 					DOB.Text = Convert.ToDateTime(dt.Rows[0]["dob"]).ToString("dd/MM/yyyy");
 					DropDownList BillNature = (DropDownList)this.Page.FindControl("cboPFloanNature");
 					string temp = dt.Rows[0]["billNature"].ToString();
-					ListItem item1 =  BillNature.Items.FindByValue(gts);
-					BillNature.SelectedIndex = BillNature.Items.IndexOf(item);
+					ListItem item1 =  BillNature.Items.FindByValue(temp);
+					BillNature.SelectedIndex = BillNature.Items.IndexOf(item1);
 				
 				}
 				else
