@@ -233,6 +233,8 @@ namespace bravoDor.WebUI.UserControls
 						default:	break;
 					}
 				}
+				objtoken.Close();
+				objtoken1.Close();
 			}
 			catch(Exception ex)
 			{
@@ -324,6 +326,7 @@ namespace bravoDor.WebUI.UserControls
 			{
 				txtSANo.Text =(objSA.IsDBNull(0)? "":objSA.GetValue(0).ToString());
 			}	
+			objSA.Close();
 		}
 
 		
@@ -498,6 +501,7 @@ namespace bravoDor.WebUI.UserControls
 				{
 					SANO.Text ="Invalid SA Number";
 				}
+				r.Close();
 			}
 		}
 
