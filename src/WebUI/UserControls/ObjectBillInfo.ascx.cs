@@ -291,10 +291,11 @@ namespace bravoDor.WebUI.UserControls
                     if (cboBillSubCategory2.Items.Count > 1)
                     {
                         // Clears the current selection first, because a DropDownList throws when
-                        // more than one item is marked Selected at render. FindByValue returning
-                        // null throws here.
+                        // more than one item is marked Selected at render. When FindByValue finds
+                        // no item, none is marked.
                         cboBillSubCategory2.SelectedItem.Selected = false;
-                        cboBillSubCategory2.Items.FindByValue(ViewState["billsub2"].ToString()).Selected = true;
+                        ListItem li = cboBillSubCategory2.Items.FindByValue(ViewState["billsub2"].ToString());
+                        if (li != null) li.Selected = true;
                     }
                 }
 
@@ -311,6 +312,7 @@ namespace bravoDor.WebUI.UserControls
             ListItem li;
             Boolean CF_BillType = false;
             Session["Adjbudget"] = "";
+            SqlDataReader drSub1 = null;
 
             //Checks to see if the bill type is 70K. If it is, then fetch only the BillSubCatg1 which is mapped with the DP of the bill.
             try
@@ -331,7 +333,8 @@ namespace bravoDor.WebUI.UserControls
                     CF_BillType = false;
                 if (CF_BillType)
                 {
-                    cboBillSubCategory1.DataSource = commonBz.GetBillSub1ByCode(txtDPCode.Text.Substring(11, 3), txtBillType.Text.Substring(0, 2));
+                    drSub1 = commonBz.GetBillSub1ByCode(txtDPCode.Text.Substring(11, 3), txtBillType.Text.Substring(0, 2));
+                    cboBillSubCategory1.DataSource = drSub1;
                 }
                 else
                 {
@@ -373,6 +376,10 @@ namespace bravoDor.WebUI.UserControls
             catch (Exception err)
             {
                 throw new ApplicationException(err.Message + " - from BillSub1");
+            }
+            finally
+            {
+                if (drSub1 != null) drSub1.Dispose();
             }
 
         }
@@ -450,7 +457,8 @@ namespace bravoDor.WebUI.UserControls
 
         protected void txtTokenNo_TextChanged(object sender, EventArgs e)
         {
-            if (GetBillDetailsByTokenNo(Convert.ToInt64(txtTokenNo.Text)))
+            long tokenNo;
+            if (long.TryParse(txtTokenNo.Text, out tokenNo) && GetBillDetailsByTokenNo(tokenNo))
             { PopulateBillInfo(); lblMessage.Text = ""; }
             else
             {
@@ -473,9 +481,12 @@ namespace bravoDor.WebUI.UserControls
             if ((tokenno != "") && (tokenno != null))
             {
                 txtTokenNo.Text = tokenno;
-                // The result is ignored, so a token that is not found still goes on to
-                // PopulateBillInfo, which then reads empty ViewState.
-                GetBillDetailsByTokenNo(Convert.ToInt64(tokenno));
+                // A token that is not found clears the shown details and stops here.
+                if (!GetBillDetailsByTokenNo(Convert.ToInt64(tokenno)))
+                {
+                    this.ClearBillInfo();
+                    return;
+                }
                 this.PopulateBillInfo();
                 this.BindBillSub1();
                 BillSub1SelectedValue = this.billSub1;
