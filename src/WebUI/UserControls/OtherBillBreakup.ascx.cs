@@ -210,9 +210,8 @@ namespace bravoDor.WebUI.UserControls
 
             object[] rowData = foundRow[0].ItemArray;
 
-            // Shows the full stored code, which includes the 4-digit MH prefix, in the box where
-            // new codes are entered without that prefix.
-            txtDPCode.Text = rowData[1].ToString();
+            // Shows the stored code without its 4-digit MH prefix, as new codes are entered.
+            txtDPCode.Text = rowData[1].ToString().Substring(4);
             txtAmount.Text = rowData[2].ToString();
             txtRemarks.Text = rowData[3].ToString();
         }
@@ -407,13 +406,28 @@ namespace bravoDor.WebUI.UserControls
             // added to any rows already there, and codes that repeat are refused as duplicates.
             MakeNewTable();
             InitSessionVars();
+            DataTable existingTable = ((DataSet)Session["PensionBreakup"]).Tables[0];
+            decimal existingTotal = 0;
+            foreach (DataRow dr in existingTable.Rows)
+            {
+                existingTotal += Convert.ToDecimal(dr["amount"]);
+            }
+            ViewState["slno"] = existingTable.Rows.Count;
+            ViewState["amount"] = existingTotal;
 
             SqlDataReader oSqlDr = null;
-            oSqlDr = penInput.PensionP2Get(tokenNo);
-            while (oSqlDr.Read())
+            try
             {
-                //for pension bill normal/development does not apply.
-                this.AddRow2DataSet("", oSqlDr.GetString(0), (Decimal)Convert.ToInt64(oSqlDr.GetValue(1)), oSqlDr.GetValue(2).ToString());
+                oSqlDr = penInput.PensionP2Get(tokenNo);
+                while (oSqlDr.Read())
+                {
+                    //for pension bill normal/development does not apply.
+                    this.AddRow2DataSet("", oSqlDr.GetString(0), (Decimal)Convert.ToInt64(oSqlDr.GetValue(1)), oSqlDr.GetValue(2).ToString());
+                }
+            }
+            finally
+            {
+                if (oSqlDr != null) oSqlDr.Close();
             }
 
         }
