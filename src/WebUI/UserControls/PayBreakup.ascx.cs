@@ -392,10 +392,10 @@ namespace bravoDor.WebUI.UserControls
             // Holds old minus new, e.g. old 500 and new 350 gives 150, which is then subtracted
             // from the total.
             _oldamt = Convert.ToDecimal(_rows[0]["amount"]) - Convert.ToDecimal(this.txtAmount.Text);
+            _rows[0]["code"] = (Session["gDPCode"].ToString()).Substring(0, 11) + this.txtCode.Text;
             _rows[0]["desc"] = this.cboDesc.SelectedItem.Text;
             _rows[0]["amount"] = this.txtAmount.Text;
             _rows[0]["part"] = this.cboAccountPart.SelectedIndex + 1;
-            _rows[0]["code"] = (Session["gDPCode"].ToString()).Substring(0, 11) + this.txtCode.Text;
 
             ds.Tables[0].AcceptChanges();
             this.btnAdd.Text = "Add";
@@ -594,18 +594,31 @@ namespace bravoDor.WebUI.UserControls
         }
 
         /// <summary>
-        /// Reloads saved rows for a token; totals are reset but an existing session table is kept,
+        /// Reloads saved rows for a token; totals continue from an existing session table, which is kept,
         /// so codes already present raise duplicate-code hints.
         /// </summary>
         public void PopulatPayBreakups(long tokenNo)
         {
             this.MakeNewTable();
             this.InitSessionVars();
+            DataTable _tb = ((DataSet)Session["entries"]).Tables[0];
+            decimal _sum = 0;
+            foreach (DataRow _r in _tb.Rows)
+                _sum += Convert.ToDecimal(_r["amount"]);
+            ViewState["slno"] = _tb.Rows.Count;
+            ViewState["amount"] = _sum;
             SqlDataReader dr = common.P2Get(tokenNo);
-            while (dr.Read())
+            try
             {
-                // Amounts go through Int64, so any fractional part is rounded before being stored.
-                this.AddRow2DataSet((string)dr.GetString(0), (decimal)Convert.ToInt64(dr.GetValue(1)), Convert.ToInt32(dr.GetValue(2)));
+                while (dr.Read())
+                {
+                    // Amounts go through Int64, so any fractional part is rounded before being stored.
+                    this.AddRow2DataSet((string)dr.GetString(0), (decimal)Convert.ToInt64(dr.GetValue(1)), Convert.ToInt32(dr.GetValue(2)));
+                }
+            }
+            finally
+            {
+                dr.Close();
             }
             this.Bind2Grid();
         }
@@ -621,9 +634,16 @@ namespace bravoDor.WebUI.UserControls
             this.MakeNewTable();
             this.InitSessionVars();
             SqlDataReader dr = common.P2AMGet(tokenNo);
-            while (dr.Read())
+            try
             {
-                this.AddRow2DataSet((string)dr.GetString(0), (decimal)Convert.ToInt64(dr.GetValue(1)), Convert.ToInt32(dr.GetValue(2)));
+                while (dr.Read())
+                {
+                    this.AddRow2DataSet((string)dr.GetString(0), (decimal)Convert.ToInt64(dr.GetValue(1)), Convert.ToInt32(dr.GetValue(2)));
+                }
+            }
+            finally
+            {
+                dr.Close();
             }
             this.Bind2Grid();
         }
