@@ -223,8 +223,8 @@ namespace bravoDor.WebUI.UserControls
 			// of 1000 becomes 900 below.
 			amt = Convert.ToDecimal(res[0]["amount"]) - Convert.ToDecimal(txtAmount.Text);
 
-            res[0]["amount"] = txtAmount.Text;
             res[0]["code"] = txtDPCode.Text;
+            res[0]["amount"] = txtAmount.Text;
 			
 			ds.Tables[0].AcceptChanges();
 			btnAdd.Text = "Add";
@@ -502,11 +502,18 @@ namespace bravoDor.WebUI.UserControls
 			SqlDataReader dr;
 			dr = common.P4Get(tokenNo);
 
-			while(dr.Read())
+			try
 			{
-				// Saved amounts pass through Int64, so any fraction is dropped. Rows go through
-				// AddRow2DataSet so the ViewState counters are rebuilt as they load.
-				AddRow2DataSet(dr.GetString(0),(decimal) Convert.ToInt64(dr.GetValue(1)));
+				while(dr.Read())
+				{
+					// Saved amounts pass through Int64, so any fraction is dropped. Rows go through
+					// AddRow2DataSet so the ViewState counters are rebuilt as they load.
+					AddRow2DataSet(dr.GetString(0),(decimal) Convert.ToInt64(dr.GetValue(1)));
+				}
+			}
+			finally
+			{
+				dr.Close();
 			}
 
 
@@ -523,9 +530,16 @@ namespace bravoDor.WebUI.UserControls
 			SqlDataReader dr;
 			dr = common.P4AMGet(tokenNo);
 
-			while(dr.Read())
+			try
 			{
-				AddRow2DataSet(dr.GetString(0),(decimal) Convert.ToInt64(dr.GetValue(1)));
+				while(dr.Read())
+				{
+					AddRow2DataSet(dr.GetString(0),(decimal) Convert.ToInt64(dr.GetValue(1)));
+				}
+			}
+			finally
+			{
+				dr.Close();
 			}
 
 
