@@ -468,11 +468,18 @@ namespace bravoDor.WebUI.UserControls
 			SqlDataReader dr;
 			dr = common.P3Get(tokenNo);
 
-			while(dr.Read())
+			try
 			{
-				// Amounts pass through Int64, so any fraction is dropped. Each row rebuilds the
-				// ViewState counters.
-				AddRow2DataSet(dr.GetString(0),(decimal) Convert.ToInt64(dr.GetValue(1)));
+				while(dr.Read())
+				{
+					// Amounts pass through Int64, so any fraction is dropped. Each row rebuilds the
+					// ViewState counters.
+					AddRow2DataSet(dr.GetString(0),(decimal) Convert.ToInt64(dr.GetValue(1)));
+				}
+			}
+			finally
+			{
+				dr.Close();
 			}
 
 
@@ -499,9 +506,16 @@ namespace bravoDor.WebUI.UserControls
 			SqlDataReader dr;
 			dr = common.P3AMGet(tokenNo);
 
-			while(dr.Read())
+			try
 			{
-				AddRow2DataSet(dr.GetString(0),(decimal) Convert.ToInt64(dr.GetValue(1)));
+				while(dr.Read())
+				{
+					AddRow2DataSet(dr.GetString(0),(decimal) Convert.ToInt64(dr.GetValue(1)));
+				}
+			}
+			finally
+			{
+				dr.Close();
 			}
 
 
