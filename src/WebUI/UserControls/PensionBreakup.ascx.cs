@@ -214,9 +214,9 @@ namespace bravoDor.WebUI.UserControls
 
 			_entries.Tables[0].AcceptChanges(); 
 			Amountdiff = Convert.ToDecimal(_selectedRows[0]["amount"]) - Convert.ToDecimal(txtAmount.Text);
+			_selectedRows[0]["Code"] = Session["gDPCode_CR"].ToString().Substring(0,4) + txtDPCode.Text; 
 			_selectedRows[0]["amount"] = txtAmount.Text;
 			_selectedRows[0]["remarks"] = txtRemarks.Text;
-			_selectedRows[0]["Code"] = Session["gDPCode_CR"].ToString().Substring(0,4) + txtDPCode.Text; 
 			_entries.Tables[0].AcceptChanges(); 
 			
 			// reset Add/ btn
@@ -249,7 +249,7 @@ namespace bravoDor.WebUI.UserControls
 			
 			object[] values = _selectedRows[0].ItemArray;
 
-			txtDPCode.Text = values[1].ToString();
+			txtDPCode.Text = values[1].ToString().Substring(4);
 			txtAmount.Text		= values[2].ToString();
 			txtRemarks.Text	= values[3].ToString();
 		}
@@ -434,12 +434,15 @@ namespace bravoDor.WebUI.UserControls
 		public void PopulatePensionBreakup(long tokenNo)
 		{
 			//load from DB to Session->Bind2grid
+			Session.Remove("PensionBreakup");
 			MakeNewTable();
 			InitSessionVars();
 
-			SqlDataReader _dr = penInput.PensionP2Get(tokenNo); 
-			while (_dr.Read())
-				AddRow2DataSet("",_dr.GetString(0), System.Convert.ToInt64(_dr.GetValue(1)), _dr.GetValue(2).ToString());
+			using (SqlDataReader _dr = penInput.PensionP2Get(tokenNo))
+			{
+				while (_dr.Read())
+					AddRow2DataSet("",_dr.GetString(0), System.Convert.ToInt64(_dr.GetValue(1)), _dr.GetValue(2).ToString());
+			}
 			Bind2Grid();
 		}
 
