@@ -88,7 +88,12 @@ namespace bravoDor.WebUI.UserControls
             cboDesc.DataTextField = "Subject";
             cboDesc.DataBind();
 
-            DisplayCode();
+            try
+            {
+                DisplayCode();
+            }
+            catch (Exception eX)
+            { lblHint.Text = eX.Message; }
             MakeNewTable();
         }
         private void BindRSANo()
@@ -315,6 +320,7 @@ namespace bravoDor.WebUI.UserControls
 
             _entries.Tables[0].AcceptChanges();
             Amountdiff = Convert.ToDecimal(_selectedRows[0]["amount"]) - Convert.ToDecimal(txtAmount.Text);
+            _selectedRows[0]["Code"] = lblDeductionDPCode.Text;
             _selectedRows[0]["desc"] = cboDesc.SelectedItem.Text;
 
             ListItem NewRSA = cboRSANo.Items.FindByValue(cboDesc.SelectedItem.Value);
@@ -324,7 +330,6 @@ namespace bravoDor.WebUI.UserControls
             _selectedRows[0]["amount"] = txtAmount.Text;
             _selectedRows[0]["sano"] = txtSANo.Text;
             _selectedRows[0]["servicecode"] = txtServiceCode.Text;
-            _selectedRows[0]["Code"] = lblDeductionDPCode.Text;
             _entries.Tables[0].AcceptChanges();
 
             // reset Add/ btn
@@ -503,9 +508,11 @@ namespace bravoDor.WebUI.UserControls
             MakeNewTable();
             InitSessionVars();
 
-            SqlDataReader _dr = penInput.PensionP3Get(tokenNo); 
-            while (_dr.Read())
-                AddRow2DataSet(_dr.GetString(0), System.Convert.ToInt64(_dr.GetValue(1)), _dr.GetString(2), _dr.GetString(3), _dr.GetString(4));
+            using (SqlDataReader _dr = penInput.PensionP3Get(tokenNo))
+            {
+                while (_dr.Read())
+                    AddRow2DataSet(_dr.GetString(0), System.Convert.ToInt64(_dr.GetValue(1)), _dr.GetString(2), _dr.GetString(3), _dr.GetString(4));
+            }
             Bind2Grid();
         }             
 
