@@ -374,7 +374,7 @@ namespace bravoDor.WebUI.UserControls
             //*********************  for calculate the sum of amount after deleting       
             for (rowCount = 0; rowCount < ds.Tables[0].Rows.Count; rowCount++)
             {
-                test = test + Convert.ToInt64(ds.Tables[0].Rows[rowCount]["Amount"].ToString());
+                test = test + Convert.ToInt64(Convert.ToDecimal(ds.Tables[0].Rows[rowCount]["Amount"].ToString()));
             }
             dgRefP2.DataSource = ds.Tables[0].DefaultView;
             dgRefP2.DataBind();
@@ -507,10 +507,17 @@ namespace bravoDor.WebUI.UserControls
             SqlDataReader toread = common.R2AMGet(ChallanNo);
             DataTable dt = new DataTable();
 
-            while (toread.Read())
+            try
             {
-                this.AddRow2DataSet(toread.GetString(0),
-                    (Decimal)Convert.ToInt64(toread.GetValue(1)), toread.GetValue(2).ToString());
+                while (toread.Read())
+                {
+                    this.AddRow2DataSet(toread.GetString(0),
+                        (Decimal)Convert.ToInt64(toread.GetValue(1)), toread.GetValue(2).ToString());
+                }
+            }
+            finally
+            {
+                toread.Close();
             }
         }
 
@@ -520,10 +527,17 @@ namespace bravoDor.WebUI.UserControls
             MakeNewTable();
             InitSessionVars();
             SqlDataReader toread = common.R2Get(ChallanNo);
-            while (toread.Read())
+            try
             {
-                this.AddRow2DataSet(toread.GetString(0),
-                    (Decimal)Convert.ToInt64(toread.GetValue(1)), toread.GetValue(2).ToString());
+                while (toread.Read())
+                {
+                    this.AddRow2DataSet(toread.GetString(0),
+                        (Decimal)Convert.ToInt64(toread.GetValue(1)), toread.GetValue(2).ToString());
+                }
+            }
+            finally
+            {
+                toread.Close();
             }
         }
 
