@@ -252,7 +252,10 @@ namespace bravoDor.WebUI.UserControls
 			DataRow[] Rows;
 			Rows = dset.Tables[0].Select("slno='"+editingItem +"'");
 			object[] col = Rows[0].ItemArray;
-			ddlDPCode.SelectedItem.Text = col[1].ToString();
+			ddlDPCode.ClearSelection();
+			ListItem codeItem = ddlDPCode.Items.FindByText(col[1].ToString());
+			if(codeItem != null)
+				codeItem.Selected = true;
 			txtAmount.Text = col[2].ToString() ;
 #endregion body
 		}
@@ -335,22 +338,37 @@ namespace bravoDor.WebUI.UserControls
 			MakeNewTable(); //create a new table
 			InitSessionVars();
 			System.Data.SqlClient.SqlDataReader sqlDR  = common.R3AMGet(tokenNo);
+			try
+			{
 			// Reads only the first record, where PopulatStampDeductions reads them all.
 			if(sqlDR.Read()) 
 			{ 
 				AddRow2DataSet(sqlDR.GetString(0) , Convert.ToInt64(sqlDR.GetValue(1)) ); 
+			}
+			}
+			finally
+			{
+				sqlDR.Close();
 			}
 #endregion body
 		}
 		public void PopulatStampDeductions(long tokenNo)
 		{
 			#region  body
+			Session.Remove("PenDeduction");
 			MakeNewTable(); //create a new table
 			InitSessionVars();
 			System.Data.SqlClient.SqlDataReader sqlDR  = common.R3Get(tokenNo);
+			try
+			{
 			while(sqlDR.Read()) 
 			{ 
 				AddRow2DataSet(sqlDR.GetString(0) , Convert.ToInt64(sqlDR.GetValue(1)) ); 
+			}
+			}
+			finally
+			{
+				sqlDR.Close();
 			}
 #endregion body
 		}
@@ -419,13 +437,14 @@ namespace bravoDor.WebUI.UserControls
 		#region user friendly
 		private bool ValidateDPCode()
 		{
-			// Substring throws ArgumentOutOfRangeException if the selected text is shorter than 15
-			// characters, for example "--Select--".
+			// Selected text shorter than 15 characters, for example "--Select--", is rejected
+			// before Substring.
+			if(ddlDPCode.SelectedItem.Text.Length < 15)
+				return false;
 			string dpCode = ddlDPCode.SelectedItem.Text.Substring(0,15);
 			string nature=null;
 			if(PayNature=="R")nature="R";else nature="P";
-			doCheckDigit(dpCode,nature);
-			return true;
+			return doCheckDigit(dpCode,nature);
 		}
 		
 
