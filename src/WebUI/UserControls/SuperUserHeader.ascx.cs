@@ -28,9 +28,9 @@ namespace bravoDor.WebUI.UserControls
 			{
 				SetAppDefaults();
 				userTypeId=Convert.ToInt32(Session["userTypeid"]);
-				// Unboxing needs the session value to be a boxed enum or int. A null value throws
-				// NullReferenceException.
-				AppGlobal.USER_TYPE userType = (AppGlobal.USER_TYPE)Session["userTypeid"];
+				// Convert accepts the session value as a boxed enum or int. A null value gives
+				// zero.
+				AppGlobal.USER_TYPE userType = (AppGlobal.USER_TYPE)Convert.ToInt32(Session["userTypeid"]);
 			}	
 		}
 		#region Web Form Designer generated code
@@ -56,8 +56,8 @@ namespace bravoDor.WebUI.UserControls
 		#region event handler for loagout
 		protected void lbtnLogout_Click(object sender, System.EventArgs e)
 		{
-			EndUserSession();
 			System.Web.Security.FormsAuthentication.SignOut();
+			EndUserSession();
 		}
 		#endregion event handler for loagout
 
@@ -91,10 +91,10 @@ namespace bravoDor.WebUI.UserControls
 			this.lblCurrentDate.Text = "Date : " + System.DateTime.Now.ToString("dd-MMM-yyyy") + ". Time : "+ System.DateTime.Now.ToShortTimeString() ;				
 			// Copied from configuration into session on every first load of this header.
 			Session["tokenpart"] = System.Configuration.ConfigurationManager.AppSettings["tokenfirstpart"] ;
-			AppGlobal.USER_TYPE userType = (AppGlobal.USER_TYPE)Session["userTypeid"];
+			AppGlobal.USER_TYPE userType = (AppGlobal.USER_TYPE)Convert.ToInt32(Session["userTypeid"]);
 			
-			this.lblUserID.Text = Session["userid"].ToString();
-			this.lblFormMode.Text = Session["appmode"].ToString();
+			this.lblUserID.Text = Convert.ToString(Session["userid"]);
+			this.lblFormMode.Text = Convert.ToString(Session["appmode"]);
 		}
 		#endregion Misc Methods		
 	} 
