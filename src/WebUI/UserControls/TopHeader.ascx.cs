@@ -630,8 +630,7 @@ namespace bravoDor.WebUI.UserControls
 
         private void EndUserSession()
         {
-            // The user's Application entry is removed first, then Application.RemoveAll clears
-            // every entry for all users, and only then is the session dropped.
+            // The user's Application entry is removed first, and only then is the session dropped.
             Session["InputEditMode"] = "0";
             if (Session["userid"] != null)
             {
@@ -645,7 +644,6 @@ namespace bravoDor.WebUI.UserControls
                 objLogin.doSessionEndLog(Convert.ToInt64(Session["gID"]));
             }
             Session.RemoveAll();
-            System.Web.HttpContext.Current.Application.RemoveAll();
             Session.Abandon();
             string url = "../Admin/login.aspx".ToString();
             Response.Redirect(url);
@@ -802,11 +800,12 @@ namespace bravoDor.WebUI.UserControls
 
         protected void lnkbtnVolume_Click(object sender, System.EventArgs e)
         {
-            // Reads "billtype" before the null check, so a missing value already throws here. The
-            // code also needs at least two characters for Substring.
-            string strtype = Session["billtype"].ToString();
+            // A missing "billtype" opens MainForm.aspx. Shorter values are padded to two
+            // characters for Substring.
+            string strtype = "../PreAudit/MainForm.aspx";
             if (Session["billtype"] != null)
             {
+                strtype = Session["billtype"].ToString().PadRight(2);
                 // The first two characters of billtype pick the volume page. Example: "05..."
                 // opens GPFVolume.aspx, and any unlisted prefix opens MainForm.aspx.
                 if (strtype.Substring(0, 2).Equals("10"))
