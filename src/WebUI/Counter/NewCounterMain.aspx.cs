@@ -800,7 +800,7 @@ namespace bravoDor.WebUI.Counter
 		{
 
 			PopulateSubDPCode();
-			txtDPCode.Text=  cbodpcode.SelectedItem.Text.Trim()+ drpsubdpcode.SelectedItem.Text.Trim() ;
+			txtDPCode.Text=  cbodpcode.SelectedItem.Text.Trim()+ (drpsubdpcode.SelectedItem != null ? drpsubdpcode.SelectedItem.Text.Trim() : "") ;
   			CheckDPCode();
 			SyncDPCodeAndDPCombo();
 		}
