@@ -850,7 +850,7 @@ namespace bravoDor.WebUI.Counter
         protected void cbodpcode_SelectedIndexChanged(object sender, EventArgs e)
         {
             PopulateSubDPCode();
-            txtDPCode.Text = cbodpcode.SelectedItem.Text.Trim() + drpsubdpcode.SelectedItem.Text.Trim();
+            txtDPCode.Text = cbodpcode.SelectedItem.Text.Trim() + (drpsubdpcode.SelectedItem != null ? drpsubdpcode.SelectedItem.Text.Trim() : "");
             CheckDPCode();
             SyncDPCodeAndDPCombo();
 
