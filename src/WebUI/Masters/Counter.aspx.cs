@@ -608,7 +608,7 @@ namespace bravoDor.WebUI.Masters
 			PopulateSubDPCode();
 			// The sub code list is rebound first, so the combined code uses the sub code that
 			// belongs to the new main code.
-			txtDPCode.Text = cbodpcode.SelectedItem.Text.Trim() + drpsubdpcode.SelectedItem.Text.Trim();
+			txtDPCode.Text = cbodpcode.SelectedItem.Text.Trim() + (drpsubdpcode.SelectedItem != null ? drpsubdpcode.SelectedItem.Text.Trim() : "");
 			CheckDPCode();
 			SyncDPCodeAndDPCombo();				
 		}
