@@ -181,6 +181,7 @@ namespace bravoDor.WebUI.Counter
                 cboBillType.DataValueField = "BillType";
                 cboBillType.DataTextField = "BillDesc";
                 cboBillType.DataBind();
+                rdr.Close();
                 SelectItem();
             }
             catch (Exception ex)
@@ -200,6 +201,7 @@ namespace bravoDor.WebUI.Counter
                 cboDrawingOfficer.DataValueField = "DOCode";
                 cboDrawingOfficer.DataTextField = "DODesc";
                 cboDrawingOfficer.DataBind();
+                rdr.Close();
 
             }
             catch (Exception ex)
