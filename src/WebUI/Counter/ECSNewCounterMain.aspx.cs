@@ -235,6 +235,7 @@ namespace bravoDor.WebUI.Counter
                 this.cboBillType.DataValueField = "BillType";
                 this.cboBillType.DataTextField = "BillDesc";
                 this.cboBillType.DataBind();
+                reader.Close();
                 SelectItem();
 
             }
@@ -253,6 +254,7 @@ namespace bravoDor.WebUI.Counter
                 this.cboDrawingOfficer.DataValueField = "DOCode";
                 this.cboDrawingOfficer.DataTextField = "DODesc";
                 this.cboDrawingOfficer.DataBind();
+                reader.Close();
             }
             catch (Exception ex)
             {
