@@ -136,6 +136,7 @@ namespace bravoDor.WebUI.Counter
 				cboBillType.DataValueField = "BillType";
 				cboBillType.DataTextField = "BillDesc";
 				cboBillType.DataBind();
+				stcPaymode.Close();
                 this.SelectItem();
 
 			}
@@ -154,6 +155,7 @@ namespace bravoDor.WebUI.Counter
 				cboDrawingOfficer.DataValueField = "DOCode"; 
 				cboDrawingOfficer.DataTextField = "DODesc";
 				cboDrawingOfficer.DataBind();
+				stcDOCode.Close();
 				
 			}
 			catch(Exception ex)
