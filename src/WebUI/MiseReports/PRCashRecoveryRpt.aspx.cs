@@ -34,14 +34,14 @@ namespace bravoDor.WebUI.MiseReports
                 // The dates go into the URL in the invariant MM/dd/yyyy form, not in the
                 // dd/MM/yyyy input pattern.
                 iframe1.Attributes["src"] =
-                    bravoDor.DataAccess.SqlHelper.GetReportServer + "/Pages/ReportViewer.aspx?%2ftreasuryApp%2fPRCashRecoveryRpt&rs:Command=HTML&DPCode=" + SUBJECT + "&FromDate=" + date.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "&ToDate=" + date1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "&TOCode=" + TOCode + "&url=" + bravoDor.DataAccess.SqlHelper.GetReportServer;
+                    bravoDor.DataAccess.SqlHelper.GetReportServer + "/Pages/ReportViewer.aspx?%2ftreasuryApp%2fPRCashRecoveryRpt&rs:Command=Render&DPCode=" + SUBJECT + "&FromDate=" + date.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "&ToDate=" + date1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "&TOCode=" + TOCode + "&url=" + bravoDor.DataAccess.SqlHelper.GetReportServer;
             }
             else
             {
                 // With no to date, the from date is used at both ends, so the report covers a
                 // single day.
                 iframe1.Attributes["src"] =
-                    bravoDor.DataAccess.SqlHelper.GetReportServer + "/Pages/ReportViewer.aspx?%2ftreasuryApp%2fPRCashRecoveryRpt&rs:Command=HTML&DPCode=" + SUBJECT + "&FromDate=" + date.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "&ToDate=" + date.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "&TOCode=" + TOCode;
+                    bravoDor.DataAccess.SqlHelper.GetReportServer + "/Pages/ReportViewer.aspx?%2ftreasuryApp%2fPRCashRecoveryRpt&rs:Command=Render&DPCode=" + SUBJECT + "&FromDate=" + date.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "&ToDate=" + date.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "&TOCode=" + TOCode;
             }
 
         }
