@@ -37,7 +37,7 @@ namespace bravoDor.WebUI.MiseReports
 
             // The consolidated head is taken from DrpHead's selected value.
             iframe1.Attributes["src"] = SqlHelper.GetReportServer + "/Pages/ReportViewer.aspx?" +
-                       "%2ftreasuryApp%2fAbstractDepositsRpt&rs:Command=HTML&SUBJECT=" + SUBJECT + "&ConsolidateHead=" + DrpHead.SelectedValue + "&TOCode=" + TOCode + "&Month=" + Month + "&Year=" + Year + "&url=" + SqlHelper.GetReportServer;
+                       "%2ftreasuryApp%2fAbstractDepositsRpt&rs:Command=Render&SUBJECT=" + SUBJECT + "&ConsolidateHead=" + DrpHead.SelectedValue + "&TOCode=" + TOCode + "&Month=" + Month + "&Year=" + Year + "&url=" + SqlHelper.GetReportServer;
 
 
         }
