@@ -40,7 +40,7 @@ namespace bravoDor.WebUI.MiseReports
             // The parameters are the same as in the deposits abstract, but ConsolidateHead comes
             // after Year.
             iframe1.Attributes["src"] = SqlHelper.GetReportServer + "/Pages/ReportViewer.aspx?" +
-                       "%2ftreasuryApp%2fLoanAdvanceAbstract&rs:Command=HTML&SUBJECT=" + SUBJECT + "&TOCode=" + TOCode + "&Month=" + Month + "&Year=" + Year + "&ConsolidateHead=" + DrpHead.SelectedValue+"&url=" + SqlHelper.GetReportServer;
+                       "%2ftreasuryApp%2fLoanAdvanceAbstract&rs:Command=Render&SUBJECT=" + SUBJECT + "&TOCode=" + TOCode + "&Month=" + Month + "&Year=" + Year + "&ConsolidateHead=" + DrpHead.SelectedValue+"&url=" + SqlHelper.GetReportServer;
 
         }
     }
