@@ -28,7 +28,7 @@ namespace bravoDor.WebUI.MiseReports
             string yearcombo = this.YearCombo1.SelectedItem.Text;
             // DPCode, SUBJECT and ConsolidateHead are sent empty, so this report is filtered only
             // by office, month and year.
-            iframe1.Attributes["src"] = bravoDor.DataAccess.SqlHelper.GetReportServer + "/Pages/ReportViewer.aspx?%2ftreasuryApp%2fPostingRegisterAbstractTotal&rs:Command=HTML&TOCode=" + TOCode + "&Month=" + Month2 + "&Year=" + yearcombo + "&DPCode=&SUBJECT=&ConsolidateHead=&url=" + bravoDor.DataAccess.SqlHelper.GetReportServer;
+            iframe1.Attributes["src"] = bravoDor.DataAccess.SqlHelper.GetReportServer + "/Pages/ReportViewer.aspx?%2ftreasuryApp%2fPostingRegisterAbstractTotal&rs:Command=Render&TOCode=" + TOCode + "&Month=" + Month2 + "&Year=" + yearcombo + "&DPCode=&SUBJECT=&ConsolidateHead=&url=" + bravoDor.DataAccess.SqlHelper.GetReportServer;
         }
 }
 }
