@@ -28,7 +28,7 @@ namespace bravoDor.WebUI.MiseReports
             string yearcombo = this.YearCombo1.SelectedItem.Text;
             // SUBJECT is always empty here; only the selected head narrows the report beyond
             // office, month and year.
-            iframe1.Attributes["src"] = bravoDor.DataAccess.SqlHelper.GetReportServer + "/Pages/ReportViewer.aspx?%2ftreasuryApp%2fPensionAbstract&rs:Command=HTML&SUBJECT=" + SUBJECT + "&ConsolidateHead=" + DrpHead.SelectedValue + "&TOCode=" + TOCode + "&Month=" + Month2 + "&Year=" + yearcombo + "&url=" + bravoDor.DataAccess.SqlHelper.GetReportServer;
+            iframe1.Attributes["src"] = bravoDor.DataAccess.SqlHelper.GetReportServer + "/Pages/ReportViewer.aspx?%2ftreasuryApp%2fPensionAbstract&rs:Command=Render&SUBJECT=" + SUBJECT + "&ConsolidateHead=" + DrpHead.SelectedValue + "&TOCode=" + TOCode + "&Month=" + Month2 + "&Year=" + yearcombo + "&url=" + bravoDor.DataAccess.SqlHelper.GetReportServer;
         }
 }
 }
