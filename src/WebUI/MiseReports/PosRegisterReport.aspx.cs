@@ -28,7 +28,7 @@ protected void btnView_Click(object sender, EventArgs e)
             string Month2 = Month1.ToString();
             string yearcombo = this.YearCombo1.SelectedItem.Text;
             // DPCode is always empty here.
-            iframe1.Attributes["src"] = bravoDor.DataAccess.SqlHelper.GetReportServer + "/Pages/ReportViewer.aspx?%2ftreasuryApp%2fPostingRegisterAbstract&rs:Command=HTML&TOCode=" + TOCode + "&DPCode=" + SUBJECT + "&Month=" + Month2 + "&Year=" + yearcombo + "&url=" + bravoDor.DataAccess.SqlHelper.GetReportServer;
+            iframe1.Attributes["src"] = bravoDor.DataAccess.SqlHelper.GetReportServer + "/Pages/ReportViewer.aspx?%2ftreasuryApp%2fPostingRegisterAbstract&rs:Command=Render&TOCode=" + TOCode + "&DPCode=" + SUBJECT + "&Month=" + Month2 + "&Year=" + yearcombo + "&url=" + bravoDor.DataAccess.SqlHelper.GetReportServer;
 
         }
 
