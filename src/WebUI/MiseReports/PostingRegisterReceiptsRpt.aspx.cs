@@ -26,7 +26,7 @@ namespace bravoDor.WebUI.MiseReports
             string Month2 = Month1.ToString();
             string yearcombo = this.YearCombo1.SelectedItem.Text;
             // DPCode is always empty, so receipts are filtered only by office, month and year.
-            iframe1.Attributes["src"] = bravoDor.DataAccess.SqlHelper.GetReportServer + "/Pages/ReportViewer.aspx?%2ftreasuryApp%2fPostingRegisterReceiptAbstract&rs:Command=HTML&TOCode=" + TOCode + "&DPCode=" + SUBJECT + "&Month=" + Month2 + "&Year=" + yearcombo + "&url=" + bravoDor.DataAccess.SqlHelper.GetReportServer;
+            iframe1.Attributes["src"] = bravoDor.DataAccess.SqlHelper.GetReportServer + "/Pages/ReportViewer.aspx?%2ftreasuryApp%2fPostingRegisterReceiptAbstract&rs:Command=Render&TOCode=" + TOCode + "&DPCode=" + SUBJECT + "&Month=" + Month2 + "&Year=" + yearcombo + "&url=" + bravoDor.DataAccess.SqlHelper.GetReportServer;
         }
 }
 
