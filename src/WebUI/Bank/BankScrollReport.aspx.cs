@@ -151,9 +151,8 @@ namespace bravoDor.WebUI.Bank
                     {
                         paymode = "Cheque(Realized)";
                     }
-                    // Convert.ToInt64 here throws on a DBNull amount, even though the total line
-                    // below treats an empty amount as 0.
-                    _strBReport.Append(string.Format("\n{0,-20}{1,-8}{2,-16}{3,-21}{4,10:#,###}{5,2}{6,-10}{7,-9}", drow["ChallanNo"].ToString(), drow["DOCode"].ToString(), drow["DPCode"].ToString(), drow["Remitter"].ToString(), Convert.ToInt64(drow["Amount"]), "", drow["Remarks"].ToString(), paymode));
+                    // An empty amount prints as 0 here, as the total line below counts it.
+                    _strBReport.Append(string.Format("\n{0,-20}{1,-8}{2,-16}{3,-21}{4,10:#,###}{5,2}{6,-10}{7,-9}", drow["ChallanNo"].ToString(), drow["DOCode"].ToString(), drow["DPCode"].ToString(), drow["Remitter"].ToString(), (drow["Amount"].ToString() == "") ? 0 : Convert.ToInt64(drow["Amount"].ToString()), "", drow["Remarks"].ToString(), paymode));
                     Total += (drow["Amount"].ToString() == "") ? 0 : Convert.ToInt64(drow["Amount"].ToString());
                 }
                 _strBReport.Append("\n");
