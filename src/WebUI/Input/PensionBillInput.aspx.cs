@@ -253,10 +253,10 @@ namespace bravoDor.WebUI.Input
             // the two must stay in step.
             btnText = btnSave.Text.ToUpper();
             Session["deductionamt"] = (Convert.ToInt64(PensionDeductions1.PensionDeductionTotal) + Convert.ToInt64(PayCR_OR1.PayBreakupTotal));
-            // Convert.ToInt64 throws on a blank or non-numeric bill amount; that exception is not
-            // caught here.
-            if (  (Convert.ToInt64(this.PensionBreakup1.PensionBreakupTotal) - Convert.ToInt64(Session["deductionamt"].ToString()))
-                  != Convert.ToInt64(this.txtBillAmount.Text))
+            // A blank or non-numeric bill amount does not tally either.
+            long billAmount;
+            if (  !long.TryParse(this.txtBillAmount.Text, out billAmount) || (Convert.ToInt64(this.PensionBreakup1.PensionBreakupTotal) - Convert.ToInt64(Session["deductionamt"].ToString()))
+                  != billAmount)
             {
                 this.lblMessage.Text = "BillAmount is not equal Breakups entered";
                 PensionDeductions1.PensionDeductionTotal = 0;
