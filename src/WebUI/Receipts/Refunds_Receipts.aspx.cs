@@ -572,9 +572,15 @@ namespace bravoDor.WebUI.Receipts
                 r3Xml = "<r3root challanNo=\"" + ChallanNo + "\" mhcode=\"" + EscapeXmlAttribute(MTCode) + "\">";
                 r3Xml = r3Xml + getr3Xml() + "</r3root>";
 
-                XmlTextWriter xtw1 = new XmlTextWriter(@"c:\temp1\t1.xml", System.Text.Encoding.UTF8);
-                xtw1.WriteString(AllDtlsXml + r3Xml);
-                xtw1.Close();
+                try
+                {
+                    XmlTextWriter xtw1 = new XmlTextWriter(@"c:\temp1\t1.xml", System.Text.Encoding.UTF8);
+                    xtw1.WriteString(AllDtlsXml + r3Xml);
+                    xtw1.Close();
+                }
+                catch (Exception)
+                {
+                }
 
                 bool Ret;
                 Ret = receipts.RefundsReceiptsIns(AllDtlsXml, r3Xml);
@@ -727,9 +733,15 @@ namespace bravoDor.WebUI.Receipts
                 r3Xml = r3Xml + getr3Xml() + "</r3root>";
                 
 
-                XmlTextWriter xtw1 = new XmlTextWriter(@"c:\temp1\t1.xml", System.Text.Encoding.UTF8);
-                xtw1.WriteString(AllDtlsXml + r3Xml);
-                xtw1.Close();
+                try
+                {
+                    XmlTextWriter xtw1 = new XmlTextWriter(@"c:\temp1\t1.xml", System.Text.Encoding.UTF8);
+                    xtw1.WriteString(AllDtlsXml + r3Xml);
+                    xtw1.Close();
+                }
+                catch (Exception)
+                {
+                }
 
                 bool Ret;
 
