@@ -64,7 +64,7 @@ namespace bravoDor.WebUI
         private void ReadData(string DOCode)
         {
             DOSignatureBZ objDOSignBZ = new DOSignatureBZ();
-            SqlDataReader oReader = objDOSignBZ.DOSignatureGet(DOCode,Session["TOCode"].ToString());
+            using (SqlDataReader oReader = objDOSignBZ.DOSignatureGet(DOCode,Session["TOCode"].ToString()))
             if (oReader.Read())
             {
                 // The stored image type becomes the response content type, so the browser receives
