@@ -281,6 +281,7 @@ namespace bravoDor.WebUI.Masters
             else
                 lblMessage.Text = "Deletion failed...";
 
+            dgItems.CurrentPageIndex = 0;
             Bind2DataGrid();
             ClearForm();
             btnSave.Text = "Save";
