@@ -335,6 +335,7 @@ namespace bravoDor.WebUI.Masters
                     {
                         lblMessage.Text = "Deletion failed...";
                     }
+                    dgItems.CurrentPageIndex = 0;
                     Bind2DataGrid();
                     // The grid is reloaded before the form is cleared; the code box stays disabled
                     // if it was locked by edit.
@@ -374,6 +375,7 @@ namespace bravoDor.WebUI.Masters
                 {
                     lblMessage.Text = "Deletion failed...";
                 }
+                dgItems.CurrentPageIndex = 0;
                 Bind2DataGrid();
                 ClearForm();
                 btnSave.Text = "Save";
