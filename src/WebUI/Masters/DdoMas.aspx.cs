@@ -415,6 +415,7 @@ namespace bravoDor.WebUI.Masters
             {
                 lblMessage.Text = "Deletion failed. Because this DOCode is used in P1 Table";
             }
+            dgItems.CurrentPageIndex = 0;
             Bind2DataGrid();
         }
 
@@ -544,6 +545,7 @@ namespace bravoDor.WebUI.Masters
                     {
                         lblMessage.Text = "Deletion failed. Because this DOCode is used in P1 Table";
                     }
+                    dgItems.CurrentPageIndex = 0;
                     Bind2DataGrid();
 
                 }
