@@ -227,6 +227,7 @@ namespace bravoDor.WebUI.Masters
                 lblMessage1.Text = "Deleted successfully.";
             else
                 lblMessage.Text = "Deletion failed...";
+            dgItems.CurrentPageIndex = 0;
             Bind2DataGrid();
             ClearForm();
         }
@@ -259,6 +260,7 @@ namespace bravoDor.WebUI.Masters
                     ShowAlert("Deleted Successfully...");
                 else
                     lblMessage.Text = "Deletion failed...";
+                dgItems.CurrentPageIndex = 0;
                 Bind2DataGrid();
                 ClearForm();
                 // A delete ends any edit in progress by resetting the caption, though the code box
