@@ -31,7 +31,7 @@ namespace bravoDor.WebUI.Reports
         {
             ErrorLabel1.Visible = false;
             if (Session["TOCode"] != null)
-                masBZ.ControlMasGet(Session["TOCode"].ToString());
+                masBZ.ControlMasGet(Session["TOCode"].ToString()).Close();
             
         }
 
