@@ -355,18 +355,14 @@ namespace bravoDor.WebUI.Reports
        if( amountinwords.Substring( 99, 1 ) != " " )
        {
         line3pos = spaceposition( amountinwords, 99 );
-        // The second argument here is a length, not an end index, so for text over 100 characters
-        // this can run past the end of the string and throw.
-        line3 = amountinwords.Substring( line2pos + 1, line3pos );
+        line3 = amountinwords.Substring( line2pos + 1, line3pos - line2pos - 1 );
        }
        else
        {
-        // The length is one more than the characters left after line2pos + 1, so Substring throws
-        // ArgumentOutOfRangeException whenever this branch runs.
-        line3 = amountinwords.Substring( line2pos + 1, amountinwords.Length - line2pos );
+        line3 = amountinwords.Substring( line2pos + 1, 99 - line2pos - 1 );
         line3pos = 99;
        }
-       line4 = amountinwords.Substring( line3pos + 1, amountinwords.Length - line3pos );
+       line4 = amountinwords.Substring( line3pos + 1, amountinwords.Length - line3pos - 1 );
       }
 
       // PadLeft with 37 + Length always adds exactly 37 leading spaces, whatever the text length.
@@ -495,14 +491,14 @@ namespace bravoDor.WebUI.Reports
        if( amountinwords.Substring( 99, 1 ) != " " )
        {
         line3pos = spaceposition( amountinwords, 99 );
-        line3 = amountinwords.Substring( line2pos + 1, line3pos );
+        line3 = amountinwords.Substring( line2pos + 1, line3pos - line2pos - 1 );
        }
        else
        {
-        line3 = amountinwords.Substring( line2pos + 1, amountinwords.Length - line2pos );
+        line3 = amountinwords.Substring( line2pos + 1, 99 - line2pos - 1 );
         line3pos = 99;
        }
-       line4 = amountinwords.Substring( line3pos + 1, amountinwords.Length - line3pos );
+       line4 = amountinwords.Substring( line3pos + 1, amountinwords.Length - line3pos - 1 );
       }
       if( whichtable == 1 )
       {
