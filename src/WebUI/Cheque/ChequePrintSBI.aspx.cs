@@ -346,14 +346,14 @@ namespace bravoDor.WebUI.Cheque
                                 if (amountinwords.Substring(99, 1) != " ")
                                 {
                                     line3pos = spaceposition(amountinwords, 99);
-                                    line3 = amountinwords.Substring(line2pos + 1, line3pos);
+                                    line3 = amountinwords.Substring(line2pos + 1, line3pos - line2pos - 1);
                                 }
                                 else
                                 {
-                                    line3 = amountinwords.Substring(line2pos + 1, (amountinwords.Length) - line2pos);
+                                    line3 = amountinwords.Substring(line2pos + 1, 99 - line2pos - 1);
                                     line3pos = 99;
                                 }
-                                line4 = amountinwords.Substring(line3pos + 1, (amountinwords.Length) - line3pos);
+                                line4 = amountinwords.Substring(line3pos + 1, (amountinwords.Length) - line3pos - 1);
                             }
 
                         // The first line is indented by 37 spaces. PadLeft with the text length
@@ -494,14 +494,14 @@ namespace bravoDor.WebUI.Cheque
                                 if (amountinwords.Substring(99, 1) != " ")
                                 {
                                     line3pos = spaceposition(amountinwords, 99);
-                                    line3 = amountinwords.Substring(line2pos + 1, line3pos);
+                                    line3 = amountinwords.Substring(line2pos + 1, line3pos - line2pos - 1);
                                 }
                                 else
                                 {
-                                    line3 = amountinwords.Substring(line2pos + 1, (amountinwords.Length) - line2pos);
+                                    line3 = amountinwords.Substring(line2pos + 1, 99 - line2pos - 1);
                                     line3pos = 99;
                                 }
-                                line4 = amountinwords.Substring(line3pos + 1, (amountinwords.Length) - line3pos);
+                                line4 = amountinwords.Substring(line3pos + 1, (amountinwords.Length) - line3pos - 1);
                             }
                        
                         if (whichtable == 1)
