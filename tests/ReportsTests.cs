@@ -209,7 +209,7 @@ namespace bravoDor.Tests
             Site.Post(site, null, "__EVENTTARGET", "DrpMonth", "DrpDPCode", "205400095AA0101", "YearCombo1", "2026", "DrpMonth", "4");
             Site.AssertShows(site, "value=\"15000.00\"");
             Site.Post(site, "btnView", "DrpDPCode", "205400095AA0101", "YearCombo1", "2026", "DrpMonth", "4", "drpddo", "10001", "TextBox1", "15000.00");
-            Site.AssertShows(site, "AbstractPaymentsReceipts&amp;rs:Command=HTML&amp;DOCode=10001&amp;DPCode=205400095AA0101&amp;Month=5&amp;Year=2026&amp;OpenBalance=15000.00");
+            Site.AssertShows(site, "AbstractPaymentsReceipts&amp;rs:Command=Render&amp;DOCode=10001&amp;DPCode=205400095AA0101&amp;Month=5&amp;Year=2026&amp;OpenBalance=15000.00");
         }
 
         [Fact]

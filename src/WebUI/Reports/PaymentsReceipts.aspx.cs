@@ -125,11 +125,11 @@ namespace bravoDor.WebUI.Reports
             //In case of TOMode = ALL , calling Viewer AbstractPaymentsReceipts4ALLDO is called
             if (drpddo.SelectedItem.Value == "ALL")
             {
-                iframe1.Attributes["src"] = SqlHelper.GetReportServer + "/Pages/ReportViewer.aspx?%2ftreasuryApp%2fAbstractPaymentsReceipts4ALLDO&rs:Command=HTML&DPCode=" + strDPCode + "&Month=" + month + "&Year=" + year + "&OpenBalance=" + TextBox1.Text + "&url=" + SqlHelper.GetReportServer + "&TOCode=" + Session["TOCode"].ToString();
+                iframe1.Attributes["src"] = SqlHelper.GetReportServer + "/Pages/ReportViewer.aspx?%2ftreasuryApp%2fAbstractPaymentsReceipts4ALLDO&rs:Command=Render&DPCode=" + strDPCode + "&Month=" + month + "&Year=" + year + "&OpenBalance=" + TextBox1.Text + "&url=" + SqlHelper.GetReportServer + "&TOCode=" + Session["TOCode"].ToString();
             }
             else
             {
-                iframe1.Attributes["src"] = SqlHelper.GetReportServer + "/Pages/ReportViewer.aspx?%2ftreasuryApp%2fAbstractPaymentsReceipts&rs:Command=HTML&DOCode=" + drpddo.SelectedValue.ToString() + "&DPCode=" + strDPCode + "&Month=" + month + "&Year=" + year + "&OpenBalance=" + TextBox1.Text + "&url=" + SqlHelper.GetReportServer + "&TOCode=" + Session["TOCode"].ToString();
+                iframe1.Attributes["src"] = SqlHelper.GetReportServer + "/Pages/ReportViewer.aspx?%2ftreasuryApp%2fAbstractPaymentsReceipts&rs:Command=Render&DOCode=" + drpddo.SelectedValue.ToString() + "&DPCode=" + strDPCode + "&Month=" + month + "&Year=" + year + "&OpenBalance=" + TextBox1.Text + "&url=" + SqlHelper.GetReportServer + "&TOCode=" + Session["TOCode"].ToString();
             }
         }
 
