@@ -98,6 +98,8 @@ namespace bravoDor.WebUI.Masters
                 else if (this.btnSave.Text.ToUpper() == "UPDATE")
                 {
                     UpdateRecord();
+                    this.txtLoanType.Enabled = true;
+                    this.btnSave.Text = "Save";
                 }
                 ClearForm();
                 Bind2DataGrid();
