@@ -142,9 +142,11 @@ namespace bravoDor.WebUI.Masters
                     SaveRecord();
                 else if (btnSave.Text.ToUpper() == "UPDATE")
                     UpdateRecord();
-                // The form is cleared and the grid rebound whether the save succeeded or not, but
-                // the code box stays disabled and the caption stays "Update" until Cancel.
+                // The form is cleared and the grid rebound whether the save succeeded or not, and
+                // the form returns to Save mode.
                 ClearForm();
+                txtfestivalcode.Enabled = true;
+                btnSave.Text = "Save";
                 Bind2DataGrid();
             }
             catch (Exception ex)
@@ -263,9 +265,9 @@ namespace bravoDor.WebUI.Masters
                 dgItems.CurrentPageIndex = 0;
                 Bind2DataGrid();
                 ClearForm();
-                // A delete ends any edit in progress by resetting the caption, though the code box
-                // keeps its enabled state.
+                // A delete ends any edit in progress by resetting the caption and the code box.
                 btnSave.Text = "Save";
+                txtfestivalcode.Enabled = true;
 
             }
         }
