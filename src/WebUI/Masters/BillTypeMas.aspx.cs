@@ -118,6 +118,8 @@ namespace bravoDor.WebUI.Masters
 						if(btnSave.Text.ToUpper() == "UPDATE")
 					{
 						UpdateRecord();
+						txtBillType.Enabled = true;
+						btnSave.Text = "Save";
 					}
 
 					// Cleared and reloaded whether or not the business layer reported success.
