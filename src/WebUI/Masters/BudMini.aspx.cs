@@ -109,6 +109,8 @@ namespace bravoDor.WebUI.Masters
                 else if (btnSave.Text.ToUpper() == "UPDATE")
                     UpdateRecord();
                 ClearForm();
+                txtMH_SM_MI.Enabled = true;
+                btnSave.Text = "Save";
                 Bind2DataGrid();
             }
             catch (Exception Ex)
