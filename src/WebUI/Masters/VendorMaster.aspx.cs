@@ -98,6 +98,8 @@ namespace bravoDor.WebUI.Masters
             if (btnSave.Text.ToUpper()  == "SAVE" ) SaveRecord();
             else if (btnSave.Text.ToUpper()  == "UPDATE" ) UpdateRecord();
             ClearForm();
+            txtcode.Enabled = true;
+            btnSave.Text ="Save";
             Bind2DataGrid();
         }
         catch(Exception exp)
