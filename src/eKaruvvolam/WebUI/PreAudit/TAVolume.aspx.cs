@@ -254,9 +254,10 @@ namespace eKaruvvolam.WebUI.PreAudit
         }
         private string FormatGivenDate(string _strDate)
         {
-            if (_strDate.Trim().Length > 0)
+            string[] _parts = _strDate.Trim().Split('/', '-', '.');
+            if (_parts.Length == 3)
             {
-                return _strDate.Substring(3, 2) + "/" + _strDate.Substring(0, 2) + "/" + _strDate.Substring(6, 4);
+                return _parts[1] + "/" + _parts[0] + "/" + _parts[2];
             }
             else
             {
