@@ -145,6 +145,7 @@ namespace eKaruvvolam.WebUI.PreAudit
                 this.txtAmount.Text = dr["Amount"].ToString();
  
             }
+            dr.Close();
         }
 
         private void MessageAlert(string msg)
