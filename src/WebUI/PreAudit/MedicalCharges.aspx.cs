@@ -93,6 +93,7 @@ namespace bravoDor.WebUI.PreAudit
                     txtDate.Text = objSR["BillPresentedDate"].ToString().Substring(0, 10);
                     txtAmount.Text = objSR["AmtSanctioned"].ToString();
                 }
+                objSR.Close();
 
             }
             catch (Exception ex)
