@@ -178,7 +178,7 @@ namespace bravoDor.WebUI.PreAudit
                         break;
                     case "Delete":
                         _objMedicalCharges = new clsMedicalChargesBZ();
-                        _objMedicalCharges.DeleteMedicalCharges(txtGPFNo.Text, txtGPFSuffix.Text, txtTokenNo.Text);
+                        _objMedicalCharges.DeleteMedicalCharges(txtGPFNo.Text, txtGPFSuffix.Text, e.Item.Cells[1].Text);
                         MessageAlert("Record Deleted");
                         BindDataGrid(txtGPFNo.Text, txtGPFSuffix.Text);
                         MessageAlert("Record Deleted");
