@@ -87,9 +87,6 @@ namespace bravoDor.WebUI.UserControls {
             }
 
             Session.RemoveAll();
-            // Application.RemoveAll clears application state shared by every user, not only this
-            // one.
-            Application.RemoveAll();
             Session.Abandon();
             string url = "../Admin/login.aspx".ToString();
             // Response.Redirect ends the response here, so any code after EndUserSession in the
