@@ -140,9 +140,6 @@ namespace bravoDor.WebUI.UserControls
                 objBzLogin.doSessionEndLog(Convert.ToInt64(Session["gID"]));
             }
             Session.RemoveAll();
-            // Application.RemoveAll clears application state shared by every user, not just this
-            // one.
-            Application.RemoveAll();
             Session.Abandon();
             string strURL = ("../Admin/login.aspx").ToString();
             Response.Redirect(strURL);
