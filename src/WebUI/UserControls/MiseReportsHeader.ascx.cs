@@ -70,8 +70,7 @@ namespace bravoDor.WebUI.UserControls
 		}
 	
 		/// <summary>
-		/// Logs the end of the session, removes the user's entry, then clears all Application
-		/// state, which affects every user. Session.Abandon must come before the redirect, because
+		/// Logs the end of the session and removes the user's entry. Session.Abandon must come before the redirect, because
 		/// Response.Redirect ends the request.
 		/// </summary>
 		private void EndUserSession()
@@ -88,7 +87,6 @@ namespace bravoDor.WebUI.UserControls
 				objlogin.doSessionEndLog(Convert.ToInt64(Session["gID"]));
 			}			
 			Session.RemoveAll();
-			Application.RemoveAll();
 			Session.Abandon();
 			Response.Redirect("../Admin/login.aspx");
 		}
