@@ -106,8 +106,6 @@ using System.Data.SqlClient ;
 					}
 				#endregion Remove the Application Variable for a User
 				Session.RemoveAll();
-				// Clears application state for every user, not just this one.
-				Application.RemoveAll();
 			#endregion SessionManagement
 			//This will Remove all the Session data associated with this User
 				Session.Abandon(); 
