@@ -113,9 +113,6 @@ namespace bravoDor.WebUI.UserControls
 
 
             Session.RemoveAll();
-            // Application.RemoveAll clears application state shared by every user, not just this
-            // one.
-            Application.RemoveAll();
             Session.Abandon();
             //Login as user should go to Userlogin.aspx page
             string UrlTgt = "../Admin/Userlogin.aspx".ToString();
