@@ -68,9 +68,8 @@ namespace bravoDor.WebUI.UserControls {
         }
 
         protected void lbtnLogout_Click(object sender, System.EventArgs e) {
-            this.EndUserSession();
-            // Reached only if the redirect inside EndUserSession does not end the request.
             System.Web.Security.FormsAuthentication.SignOut();
+            this.EndUserSession();
         }
 
         /// <summary>
