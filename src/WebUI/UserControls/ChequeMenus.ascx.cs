@@ -115,13 +115,13 @@ namespace bravoDor.WebUI.UserControls
         }
 
         /// <summary>
-        /// EndUserSession redirects, and Response.Redirect ends the request by default, so the
-        /// SignOut call after it may never run.
+        /// EndUserSession redirects, and Response.Redirect ends the request by default, so
+        /// SignOut comes before it.
         /// </summary>
         protected void lbtnLogout_Click(object sender, System.EventArgs e)
         {
-            EndUserSession();
             System.Web.Security.FormsAuthentication.SignOut();
+            EndUserSession();
         }
         /// <summary>
         /// Order matters: the user's Application entry is removed using Session["userid"], so it
