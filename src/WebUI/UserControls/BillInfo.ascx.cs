@@ -509,7 +509,11 @@ namespace bravoDor.WebUI.UserControls
             if(strtokenno != "" && strtokenno!=null)
             {
                 this.txtTokenNo.Text =strtokenno;
-                GetBillDetailsByTokenNo(Convert.ToInt64(strtokenno));
+                if(!GetBillDetailsByTokenNo(Convert.ToInt64(strtokenno)))
+                {
+                    ClearBillInfo();
+                    return;
+                }
                 PopulateBillInfo();                
                 BindBillSub1();
                 this.BillSub1SelectedValue = this.billSub1;
