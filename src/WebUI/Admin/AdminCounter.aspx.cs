@@ -110,6 +110,7 @@ namespace bravoDor.WebUI.Admin
 			cboBillType.DataValueField="BillType";
 			cboBillType.DataTextField="BillDesc";
 			cboBillType.DataBind();
+			dr.Close();
 			SelectItem();
 		}
 
@@ -132,6 +133,7 @@ namespace bravoDor.WebUI.Admin
 			cboDrawingOfficer.DataValueField="DOCode";
 			cboDrawingOfficer.DataTextField="DODesc";
 			cboDrawingOfficer.DataBind();
+			dr.Close();
 		}
 
 		public void SaveRecord()
@@ -476,7 +478,7 @@ namespace bravoDor.WebUI.Admin
 		protected void cbodpcode_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			PopulateSubDPCode();
-			txtDPCode.Text=cbodpcode.SelectedItem.Text.Trim() + drpsubdpcode.SelectedItem.Text.Trim();
+			txtDPCode.Text=cbodpcode.SelectedItem.Text.Trim() + (drpsubdpcode.SelectedItem != null ? drpsubdpcode.SelectedItem.Text.Trim() : "");
 			CheckDPCode();
 			SyncDPCodeAndDPCombo();
 		}
@@ -630,6 +632,7 @@ namespace bravoDor.WebUI.Admin
 			CboTokenYear.DataValueField="Fin_year";
 			CboTokenYear.DataTextField="Fin_year";
 			CboTokenYear.DataBind();
+			dr.Close();
 			CboTokenYear.Items.Insert(0,SelectOne);
 		}
 
