@@ -64,6 +64,7 @@ namespace bravoDor.WebUI.audit
             cboBillType.DataValueField = "BillType";
             cboBillType.DataTextField = "BillDesc";
             cboBillType.DataBind();
+            dr.Close();
             
 
             //Select default sanctioning controller into ddl if request comes from DPCode changers
@@ -91,6 +92,7 @@ namespace bravoDor.WebUI.audit
             cboDrawingOfficer.DataValueField = "DOCode";
             cboDrawingOfficer.DataTextField = "DODesc";
             cboDrawingOfficer.DataBind();
+            dr.Close();
         }
 
         #region "CRUD Methods"
@@ -513,7 +515,7 @@ namespace bravoDor.WebUI.audit
         protected void cbodpcode_SelectedIndexChanged(object sender, EventArgs e)
         {
             PopulateSubDPCode();
-            txtDPCode.Text = cbodpcode.SelectedItem.Text.Trim() + drpsubdpcode.SelectedItem.Text.Trim();
+            txtDPCode.Text = cbodpcode.SelectedItem.Text.Trim() + (drpsubdpcode.SelectedItem != null ? drpsubdpcode.SelectedItem.Text.Trim() : "");
             CheckDPCode();
             SyncDPCodeAndDPCombo();
         }
@@ -711,6 +713,7 @@ namespace bravoDor.WebUI.audit
             CboTokenYear.DataValueField = "Fin_year";
             CboTokenYear.DataTextField = "Fin_year";
             CboTokenYear.DataBind();
+            dr.Close();
             CboTokenYear.Items.Insert(0, lstitem);
         }
         #endregion
