@@ -333,6 +333,7 @@ namespace bravoDor.WebUI.Admin
             cboDrawingOfficer.DataValueField = "DOCode";
             cboDrawingOfficer.DataTextField = "DODesc";
             cboDrawingOfficer.DataBind();
+            drDOCodes.Close();
 
         }
 
