@@ -102,6 +102,7 @@ namespace bravoDor.WebUI.audit
             this.cboDrawingOfficer.DataValueField = "DOCode";
             this.cboDrawingOfficer.DataTextField = "DODesc";
             this.cboDrawingOfficer.DataBind();
+            orDDO.Close();
         }
         private Boolean CanResetBillStatus(Int32 UserType, Int32 BillStatus)
         {
