@@ -409,6 +409,7 @@ namespace WebUI.Input
             cboDrawingOfficer.DataValueField = "DOCode";
             cboDrawingOfficer.DataTextField = "DODesc";
             cboDrawingOfficer.DataBind();
+            objDR.Close();
         }
 
 
