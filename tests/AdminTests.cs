@@ -407,5 +407,17 @@ namespace bravoDor.Tests
             site.Login("u30016", "Admin@3016", Site.Secondary);
             Site.AssertAt(site, "/Admin/AdminHome.aspx");
         }
+
+        // Assign bills: a token with no bill, looked up after a bill was shown, shows none of that bill's values.
+        [Fact]
+        public void AssignBills_UnknownTokenShowsNoEarlierBill()
+        {
+            Site site = Site.As("u11");
+            site.Get("AssignBills.aspx");
+            site.PostBack(new Dictionary<string, string> { { "txtQTokenNo", "30001" } }, "ibtnTokenGo", true);
+            Assert.Equal("30001", ValueOf(site, "txtDoCode", decode: false));
+            site.PostBack(new Dictionary<string, string> { { "txtQTokenNo", "39999" } }, "ibtnTokenGo", true);
+            Assert.Equal("", ValueOf(site, "txtDoCode", decode: false));
+        }
     }
 }

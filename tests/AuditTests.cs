@@ -401,5 +401,14 @@ namespace bravoDor.Tests
             site.Login("u50002", "Pass@456", Site.Secondary);
             Site.AssertAt(site, "/Audit/AuditDefault.aspx");
         }
+
+        // The GPF number's lookup fills the subscriber and picks the loan nature of the GPF number.
+        [Fact]
+        public void GpfAdvance_TakesTheLoanNatureOfTheGpfNumber()
+        {
+            Site site = Open("50084", "050100");
+            Change(site, "txtGPFNo", "txtGPFNo", "50084", "cboGpfSuffix", "AGS");
+            Site.AssertShows(site, "value=\"T. Mohan\"", "selected=\"selected\" value=\"t\"");
+        }
     }
 }

@@ -318,5 +318,42 @@ namespace bravoDor.Tests
             Post(site, null, "ibtnTokenGo", "txtTokenNo", "40010");
             Assert.Contains("alert('Please Check the Token Number')", site.Html);
         }
+
+        // Edit token: an update the database does not apply (the bill passed meanwhile) is reported as failed, not as done.
+        [Fact]
+        public void EditToken_UpdateOfAPassedBillReportsFailure()
+        {
+            Site site = Site.As("u1");
+            site.PostEvent("EditTokenEntry", "");
+            Post(site, "txtTokenNo", null, "txtTokenNo", "40010");
+            Post(site, null, "btnSave", "txtTokenNo", "202601010040011", "txtBillAmount", "12750", "txtDOCode", "40001", "txtDPCode", "205400095AA0209", "txtCounterID", "10");
+            Assert.Equal("Updating failed...", site.TextOf("lblMessage"));
+        }
+
+        // Job 1: an ECS salary file ending with the DOS end-of-file mark is read whole; its totals fill the form.
+        [Fact]
+        public void AcceptEcsBill_FileEndingWithTheEndOfFileMarkIsRead()
+        {
+            Site site = Site.As("u1");
+            Post(site, "CboEcs", null, "CboEcs", "2");
+            site.PostFile(new Dictionary<string, string> { { "CboEcs", "2" } }, "btnUploadFile", "File1", "40001001.SES", EcsFile(200) + "\x1A");
+            Assert.Equal("91600", site.TextOf("lblecsamt"));
+            Assert.Equal("92000", ValueOf(site, "txtBillAmount"));
+        }
+
+        // Online counter: two clerks at once each get the check list of the bill they opened, not of the other's.
+        [Fact]
+        public void OnlineCounter_TwoClerksEachCheckTheirOwnBill()
+        {
+            Site site = Site.As("u26");
+            Post(site, null, "ibtnTokenGo", "txtTokenNo", "40030");
+            Assert.Equal("8200", ValueOf(site, "txtAmount"));
+            Site other = Site.As("c40026");
+            Post(other, null, "ibtnTokenGo", "txtTokenNo", "40031");
+            Assert.Equal("52000", ValueOf(other, "txtAmount"));
+            Post(site, null, "btnSave");
+            Assert.Contains("Vouchers and sanction order enclosed", site.Html);
+            Assert.DoesNotContain("Acquittance roll enclosed", site.Html);
+        }
     }
 }

@@ -234,5 +234,14 @@ namespace bravoDor.Tests
             site.PostBack(Fields("txtoldPassword", Site.Password, "txtPassword", "Newpass@62", "txtConfirmpassword", "Newpass@62"), "btnSubmit", false);
             Assert.Equal("Password is Changed Successfully...", site.TextOf("lblMessage"));
         }
+
+        [Fact]
+        public void Job21_Deposit_SubtotalsEachDPCodeAndTotalsEachMajorHead()
+        {
+            string text = Generate(Menu("lnkPayDeposit"), "btnGo", "Pay Deposit Report is generated Successfully...", "cmdImport", "txtDatTr", "19/08/2026");
+            Assert.Matches("\\n {100,}3000 +2\\s", text);
+            Assert.Matches("MH\\. Total \\*\\*\\* +3000 +2\\s", text);
+            Assert.Matches("MH\\. Total \\*\\*\\* +700 +1\\s", text);
+        }
     }
 }

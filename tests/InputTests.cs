@@ -226,5 +226,56 @@ namespace bravoDor.Tests
             string scroll = site.TextOf("txtPrintContent");
             Assert.Matches("202601010041011\\s+10001\\s+207101101AA0006\\s+6,000", scroll);
         }
+
+        // Jobs 12 and 13: a break-up row taken back with Edit is changed with Update (its code comes back as keyed, without the
+        // MH prefix the row is stored with), and the bill is saved with the changed amount. The browser logs out before and
+        // after, as the desk keeps an earlier bill's break-up rows in the session.
+        [Fact]
+        public void BreakupRow_EditedAndUpdatedBeforeTheBillIsSaved()
+        {
+            Site.As("u5").PostEvent("lbtnLogout", "");
+            Site site = OpenToken("41083");
+            Click(site, "PensionBreakup1$btnAdd", "PensionBreakup1$txtDPCode", "01101AA0104", "PensionBreakup1$txtAmount", "10000", "PensionBreakup1$txtRemarks", "Basic");
+            site.PostEvent(Regex.Match(System.Net.WebUtility.HtmlDecode(site.Html), "__doPostBack\\('(PensionBreakup1\\$dgRefP2\\$[^']*)',''\\)\">Edit<").Groups[1].Value, "");
+            Click(site, "PensionBreakup1$btnAdd", "PensionBreakup1$txtDPCode", ValueOf(site, "PensionBreakup1_txtDPCode", decode: false), "PensionBreakup1$txtAmount", "13000", "PensionBreakup1$txtRemarks", "Basic");
+            Post(site, "PensionDeductions1$cboDesc", "PensionDeductions1$cboDesc", "765001101AA0005");
+            Click(site, "PensionDeductions1$btnAdd", "PensionDeductions1$txtSANo", "03", "PensionDeductions1$txtAmount", "1000");
+            Click(site, "btnSave", "txtPPO", "PPO41083");
+            Assert.Equal("Update Successfully", Alert(site));
+            site = OpenToken("41083");
+            Assert.Contains("207101101AA0104", site.Html);
+            Assert.Contains("13000", site.Html);
+
+            site = OpenToken("41084");
+            Click(site, "OtherBillBreakup1$btnAdd", "OtherBillBreakup1$txtDPCode", "01101AA0104", "OtherBillBreakup1$txtAmount", "5000");
+            site.PostEvent(Regex.Match(System.Net.WebUtility.HtmlDecode(site.Html), "__doPostBack\\('(OtherBillBreakup1\\$dgRefP2\\$[^']*)',''\\)\">Edit<").Groups[1].Value, "");
+            Click(site, "OtherBillBreakup1$btnAdd", "OtherBillBreakup1$txtDPCode", ValueOf(site, "OtherBillBreakup1_txtDPCode", decode: false), "OtherBillBreakup1$txtAmount", "8000");
+            Click(site, "btnSave", "txtPPO", "PPO41084");
+            Site.AssertAt(site, "/Input/InputDefault.aspx");
+            Assert.Equal("Saved successfully", site.TextOf("lblMessage"));
+            site.PostEvent("lbtnLogout", "");
+        }
+
+        // The counter's check list (it sits on the counter's form): an item left unticked returns the bill, and the objection
+        // slip gives that item's reason, looked up under the bill type chosen on the form.
+        [Fact]
+        public void CounterCheckList_ObjectionSlipGivesTheReasonOfTheUntickedItem()
+        {
+            Site site = Site.As("u1");
+            Post(site, "cboBillType", "cboBillType", "110000");
+            Post(site, "txtDOCode", "txtDOCode", "40001");
+            Post(site, "cbodpcode", "cbodpcode", "205400095AA");
+            Post(site, "drpsubdpcode", "drpsubdpcode", "0209");
+            Click(site, "btnSave", "txtBillAmount", "4500", "CboEcs", "0");
+            List<string> ticked = new List<string>();
+            foreach (Match row in Regex.Matches(site.Html, "<tr.*?</tr>", RegexOptions.Singleline))
+                if (!row.Value.Contains("Vouchers and sanction order enclosed"))
+                    foreach (Match box in Regex.Matches(row.Value, "name=\"([^\"]*chkSelection)\""))
+                        ticked.AddRange(new[] { box.Groups[1].Value, "on" });
+            Click(site, "btnContinue", ticked.ToArray());
+            Click(site, "btnConfirm", ticked.ToArray());
+            Assert.Contains("Vouchers / sanction order not enclosed", site.Html);
+            Assert.DoesNotContain("Bill not signed by the drawing officer", site.Html);
+        }
     }
 }

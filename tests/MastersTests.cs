@@ -434,5 +434,31 @@ namespace bravoDor.Tests
             Post(site, "btnSave", "txtYear", "");
             Assert.Equal("Enter Financial Year", site.TextOf("lblError"));
         }
+
+        // Job 12 (administrator): a search by the DP code alone, with no DO code, lists the DOs mapped to that head.
+        [Fact]
+        public void DPCodeMas_SearchesByTheDPCodeAlone()
+        {
+            Site site = Open("u32006", "DPCodeMas.aspx");
+            Assert.Contains(">32011<", site.Html);
+            Post(site, "btnSearch", "txtdocode", "", "txtdpcode", "220201101AA0105");
+            Assert.NotEqual("Details not found", site.TextOf("lblMessage"));
+            Assert.Contains(">32012<", site.Html);
+            Assert.DoesNotContain(">32011<", site.Html);
+        }
+
+        // Job 6: deleting the only section on the last grid page shows the page before it.
+        [Fact]
+        public void BillAuditSectionMas_DeletesTheOnlyRowOfTheLastPage()
+        {
+            Site site = Open("u32006", "BillAuditSectionMas.aspx");
+            Assert.DoesNotContain("Section 3201 K", site.Html);
+            site.PostEvent(Regex.Match(WebUtility.HtmlDecode(site.Html), "__doPostBack\\('([^']*)',''\\)\">(>|2)</a>").Groups[1].Value, "");
+            Assert.Contains("Section 3201 K", site.Html);
+            Click(site, "Section 3201 K", "lnkDelete");
+            AssertAlert(site, "Deleted Successfully...");
+            Assert.Contains("Section 3201 J", site.Html);
+            Assert.DoesNotContain("Section 3201 K", site.Html);
+        }
     }
 }

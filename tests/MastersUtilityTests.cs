@@ -316,6 +316,9 @@ namespace bravoDor.Tests
                 Assert.Contains("Rate 33 A", page.Html);
                 Post(page, "btnSave", r[1], "S", r[2], "Rate 33 C", r[3], "lakh");
                 Assert.Equal("Input string was not in a correct format.", page.TextOf("errmsg"));
+                Post(page, "btnSave", r[1], "S", r[2], "Rate 33 C", r[3], "36000");
+                Assert.Equal("Saved successfully.", page.TextOf("lblMessage"));
+                Assert.Contains("Rate 33 C", page.Html);
             }
             Site site = Open("u6", "GPFLoanNature.aspx");
             Post(site, "btnSave", "txtNatureCode", "Q", "txtNatureDesc", "House repair 33", "txtAdmPervent", "75");
@@ -457,6 +460,85 @@ namespace bravoDor.Tests
             Assert.NotEqual("", encrypted);
             Assert.NotEqual(plain, encrypted);
             Assert.Equal(bravoDor.SystemFrameworks.Security.EncryptionHelper.Encrypt(plain), encrypted);
+        }
+
+        // Edited, updated, and then a new item of the bill type is saved: it is added, the updated one stays.
+        [Fact]
+        public void CheckList_SavesANewItemAfterAnUpdate()
+        {
+            Site site = Open("u6", "CheckList.aspx");
+            Post(site, "btnSave", "cboBillType", "130000", "txtDescr", "Grant sanction attached", "txtdisplay", "Y", "txtOrders", "1", "txtStage", "1");
+            Post(site, "btnSearch", "cboBillType", "130000");
+            Click(site, "Grant sanction attached", "$ctl00");
+            Post(site, "btnSave", "txtDescr", "Grant sanction in original", "txtdisplay", "Y", "txtOrders", "1", "txtStage", "1");
+            Assert.Equal("Updated successfully.", site.TextOf("lblMessage"));
+            Post(site, "btnSave", "cboBillType", "130000", "txtDescr", "Utilisation certificate attached", "txtdisplay", "Y", "txtOrders", "2", "txtStage", "1");
+            Assert.Equal("Saved successfully.", site.TextOf("lblMessage"));
+            Post(site, "btnSearch", "cboBillType", "130000");
+            Assert.Contains("Grant sanction in original", site.Html);
+            Assert.Contains("Utilisation certificate attached", site.Html);
+        }
+
+        // A salary ECS date that is not a date is refused and the stored date stays.
+        [Fact]
+        public void ECSDateAssign_KeepsTheDateWhenTheNewOneIsNotADate()
+        {
+            Site site = Open("u33106", "ECSDateAssign.aspx");
+            string date = ValueOf(site, "txtSalEcsDate");
+            Post(site, "btnSave", "txtSalEcsDate", "31/02/2026", "txtbatch", ValueOf(site, "txtbatch"));
+            Assert.NotEqual("Updated successfully.", site.TextOf("lblMessage1"));
+            site = Open("u33106", "ECSDateAssign.aspx");
+            Assert.Equal(date, ValueOf(site, "txtSalEcsDate"));
+        }
+
+        [Fact]
+        public void Refdepr_SavesANewLineAfterAnUpdateAndASearch()
+        {
+            Site site = Open("u6", "Refdepr.aspx");
+            Post(site, "btnSave", "txtDPCODE", "843500101AA0331", "txtSUBJECT", "Civil33", "txtDESC", "Civil deposits 33");
+            Assert.Equal("Saved Succeessfully", site.TextOf("lblMessage"));
+            Post(site, "btnSave", "txtDPCODE", "843500101AA0332", "txtSUBJECT", "Rev33", "txtDESC", "Revenue deposits 33");
+            Click(site, "Civil33", "$ctl00");
+            Post(site, "btnSave", "txtDPCODE", "843500101AA0331", "txtSUBJECT", "Civil33X", "txtDESC", "Civil deposits 33");
+            Assert.Equal("Update Successfully", site.TextOf("lblMessage"));
+            Post(site, "btnSearch", "txtDPCODE", "", "txtDESC", "deposits 33");
+            Post(site, "btnSave", "txtDPCODE", "843500101AA0333", "txtSUBJECT", "Court33", "txtDESC", "Court deposits 33");
+            Assert.Equal("Saved Succeessfully", site.TextOf("lblMessage"));
+            Assert.Contains("Civil33X", site.Html);
+            Assert.Contains("Court33", site.Html);
+        }
+
+        [Fact]
+        public void ReceiptMajorHead_DeletesTheOnlyRowOfTheLastPage()
+        {
+            Site site = Open("u6", "ReceiptMajorHead.aspx");
+            HashSet<string> rows = new HashSet<string>();
+            foreach (Match m in Regex.Matches(WebUtility.HtmlDecode(site.Html), "__doPostBack\\('([^']*lnkDelete)'"))
+                rows.Add(m.Groups[1].Value);
+            int last = 11 - rows.Count;
+            for (int i = 1; i <= last; i++)
+                Post(site, "btnSave", "txtReceiptBillType", "Z", "txtReceiptMajorHead", "04" + i.ToString("00"), "txtDescription1", "Misc33-" + i + "-");
+            site.PostEvent(Regex.Match(WebUtility.HtmlDecode(site.Html), "__doPostBack\\('([^']*)',''\\)\">></a>").Groups[1].Value, "");
+            Assert.Contains("Misc33-" + last + "-", site.Html);
+            Click(site, "Misc33-" + last + "-", "lnkDelete");
+            Assert.Contains("alert('Deleted Successfully...')", site.Html);
+            Assert.True(string.IsNullOrEmpty(site.TextOf("errmsg")), site.TextOf("errmsg"));
+            Assert.Contains("Misc33-1-", site.Html);
+            Assert.DoesNotContain("Misc33-" + last + "-", site.Html);
+        }
+
+        [Fact]
+        public void FrmRefP4_EditsALineWithAShortDPCode()
+        {
+            Site site = Open("u6", "frmRefP4.aspx");
+            Post(site, "btnsave", "txtCODE", "3341", "txtDPCODE", "8435", "txtSubject", "Misc33", "txtDesc", "Short code 33", "txtOrder", "1");
+            Assert.Equal("Saved Succeessfully", site.TextOf("lblMessage1"));
+            Click(site, "Short code 33", "$ctl00");
+            Site.AssertPageRendered(site);
+            Assert.Equal("8435", ValueOf(site, "txtDPCODE"));
+            Post(site, "btnsave", "txtCODE", "3341", "txtDPCODE", "8435", "txtSubject", "Misc33B", "txtDesc", "Short code 33", "txtOrder", "1");
+            Assert.Equal("Update Successfully", site.TextOf("lblMessage1"));
+            Assert.Contains("Misc33B", site.Html);
         }
     }
 }

@@ -161,5 +161,15 @@ namespace bravoDor.Tests
             site.PostBack(Fields("txtFromDate", "2026-03-05"), "BtnDate", false);
             Assert.Equal("From Date must be dd/MM/yyyy", site.TextOf("revTranDate"));
         }
+
+        // The PR cash recovery report gets the dates as MM/dd/yyyy alone, with a range and with the from date only.
+        [Fact]
+        public void PrCashRecoverySendsTheDatesWithoutTime()
+        {
+            AssertReport(Report("u21", "PRCashRecoveryRpt.aspx", Fields("txtFromDate", "01/03/2026", "txtToDate", "31/03/2026"), "btnView"),
+                "PRCashRecoveryRpt", "FromDate</td><td>03/01/2026</td>", "ToDate</td><td>03/31/2026</td>", "TOCode</td><td>0101");
+            AssertReport(Report("u21", "PRCashRecoveryRpt.aspx", Fields("txtFromDate", "05/03/2026"), "btnView"),
+                "PRCashRecoveryRpt", "FromDate</td><td>03/05/2026</td>", "ToDate</td><td>03/05/2026</td>");
+        }
     }
 }

@@ -135,6 +135,9 @@ namespace bravoDor.Tests
             Assert.Equal("42000.00", ValueOf(site, "txtgross", inContainer: true));
             Submit(site, "btnAddNew", "txtgross", "43000");
             Shows(site, "43000.00", "50000.00");
+            Click(site, Regex.Match(WebUtility.HtmlDecode(site.Html), ">202601010053007<.*?__doPostBack\\('([^']*lnkDelete)'", RegexOptions.Singleline).Groups[1].Value);
+            Assert.DoesNotContain("50000.00", site.Html);
+            Shows(site, "43000.00");
         }
 
         [Fact]
@@ -182,12 +185,23 @@ namespace bravoDor.Tests
             site.PostBack(Fields(month.Concat(new[] { "ddlPayBreakUp", "012", "txtAmount", "12000", "txtReason", "Nov" }).ToArray()), "btnAdd", false);
             Shows(site, "Record Saved", "Dearness A", "30000.00");
             Assert.Equal("42000.00", site.TextOf("txtTotal"));
+            Click(site, Regex.Match(WebUtility.HtmlDecode(site.Html), "__doPostBack\\('([^']*lnkEdit)'(?:(?!lnkEdit).)*?>Dearness A<", RegexOptions.Singleline).Groups[1].Value);
+            Submit(site, "btnAdd");
+            Shows(site, "Record Updated");
+            Assert.DoesNotMatch("lbldPayBreakUp[^>]*>--Select", site.Html);
+            Assert.Equal("42000.00", site.TextOf("txtTotal"));
             Change(site, "drpvolume", "../PreAudit/Deductions.aspx");
             Site.AssertAt(site, "/PreAudit/Deductions.aspx");
             site.PostBack(Fields("txtEmpIdNo", "53001", "txtEMPSuffix", "AGS", "txtDeducDate", "01/11/2026", "txtMcNo", "5301", "ddlDeducCode", "800901101AA0000",
                 "txtTokenNo", "202601010053001", "txtTokenDate", "02/12/2026", "txtSerialNo", "1", "radPayMode", "M", "txtAmount", "2500", "txtReason", "GPF"), "btnAdd", false);
             Shows(site, "Record Saved", "GPF");
             Assert.Equal("39500.00", site.TextOf("txtNetTotal"));
+            Assert.Matches("lbldNoOfDays[^>]*>30<", site.Html);
+            string[] next = { "txtEmpIdNo", "53001", "txtEMPSuffix", "AGS", "txtDeducDate", "01/11/2026", "txtMcNo", "5301", "txtTokenNo", "202601010053001", "txtTokenDate", "02/12/2026" };
+            site.PostBack(Fields(next), "btnApply", false);
+            site.PostBack(Fields(next.Concat(new[] { "txtNextDate", "01/12/2026" }).ToArray()), "btnApply", false);
+            Assert.Matches("lbldNoOfDays[^>]*>31<", site.Html);
+            Assert.DoesNotMatch("lbldNoOfDays[^>]*>30<", site.Html);
         }
 
         // The pre-audit reports' input form (header link) for the employee, then the salary slip from its menu.
@@ -327,6 +341,9 @@ namespace bravoDor.Tests
             Submit(site, "btnAddNew", "txtCaseNo", "OS 53/2026", "txtSubject", "Land acquisition", "txtAmount", "5000");
             Submit(site, "btnAddNew", "txtTokenNo", "202601010053005", "txtDate", "20/11/2026", "txtAmount", "2500");
             Shows(site, "Record saved", "202601010053001", "202601010053005", "5000.00", "20/11/2026");
+            Click(site, Regex.Match(WebUtility.HtmlDecode(site.Html), ">202601010053001<.*?__doPostBack\\('([^']*lnkDelete)'", RegexOptions.Singleline).Groups[1].Value);
+            Assert.DoesNotContain("5000.00", site.Html);
+            Shows(site, "202601010053005", "2500.00");
         }
 
         [Fact]
@@ -336,6 +353,8 @@ namespace bravoDor.Tests
             Submit(site, "btnAddNew", "txtName", "K. Arun", "txtdesig", "Teacher", "txtDepart", "School", "txtAward", "Best Tchr", "txtAmount", "10000");
             Submit(site, "btnAddNew", "txtTokenNo", "202601010053005", "txtName", "R. Devi", "txtAward", "Merit");
             Shows(site, "Record saved", "K. Arun", "R. Devi", "Best Tchr", "02/12/2026");
+            Submit(site, "btnAddNew", "txtTokenNo", "202601010053004", "txtName", "S. Ravi", "txtDate", "5/12/2026");
+            Shows(site, "S. Ravi", "05/12/2026");
         }
 
         [Fact]
@@ -382,6 +401,17 @@ namespace bravoDor.Tests
             Site site = Settlement("LinkBtnDCRA", "T5309", "txtPPONo", "PPO 5309", "txtTapalDate", System.DateTime.Today.AddDays(3).ToString("dd/MM/yyyy"));
             Shows(site, "Tapal Date Cannot Be Greater Than ToDay date");
             Assert.DoesNotContain(">PPO 5309<", site.Html);
+        }
+
+        [Fact]
+        public void NGPayBill_OpensForATokenWithoutAPayBillSavedFirst()
+        {
+            Site site = Pick(Site.As("u5302"), "53001");
+            site.PostEvent("lnkbtnVolume", "");
+            Change(site, "drpvolume", "../PreAudit/NGPaybill.aspx");
+            Site.AssertAt(site, "/PreAudit/NGPaybill.aspx");
+            Site.AssertPageRendered(site);
+            Assert.Equal("202601010053001", ValueOf(site, "txttokenno", inContainer: true));
         }
     }
 }

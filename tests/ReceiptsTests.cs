@@ -179,6 +179,11 @@ namespace bravoDor.Tests
             Site.AssertPageRendered(site);
             Assert.Matches("20260101000042003</td>.*?<td>400</td><td>01/12/2026</td><td>Received</td>", Regex.Replace(site.Html, "\\s+", " "));
             Assert.Contains("20260101000042001", site.Html);
+
+            // A day without challans lists none, not the day shown before.
+            Click(site, f, "btnSubmit", "txtTransDate", "01/11/2020");
+            Site.AssertPageRendered(site);
+            Assert.DoesNotContain("20260101000042001", site.Html);
         }
 
         static Dictionary<string, string> BankFields(params string[] pairs)
@@ -265,6 +270,64 @@ namespace bravoDor.Tests
             }
             Post(site, f, "lbtnList");
             Assert.Matches("<td>Total</td><td>&nbsp;</td><td>500</td>", Regex.Replace(site.Html, "\\s+", ""));
+        }
+
+        // Job 25: after an added row is cancelled, an existing row still opens for edit, its Update changes it in
+        // place, and after that Update the row can be deleted.
+        [Fact]
+        public void VoucherReceipts_AfterACancelledAddARowIsUpdatedInPlaceAndThenDeleted()
+        {
+            Site site = Site.As("u19");
+            site.Get("/Receipts/Receipts.aspx");
+            Dictionary<string, string> f = new Dictionary<string, string>();
+            Click(site, f, "btnSave", "txtVoucherNo", "42103", "txtVoucherDate", "12/02/2026", "cboDoCode", "10002", "cboReceiptType", "02");
+            Assert.Equal("Saved successfully.", site.TextOf("lblMessage"));
+            Click(site, f, "btnAdd");
+            Dictionary<string, string> g = new Dictionary<string, string>(f);
+            g[site.NameOf("txtDpCode")] = "007000800AA0000";
+            g[site.NameOf("txtAmount")] = "300";
+            Post(site, g, GridLink(site, "Update"));
+            Assert.Equal("DP Code:007000800AA0000 added successfully.", site.TextOf("lblMessage"));
+
+            Click(site, f, "btnAdd");
+            Post(site, f, GridLink(site, "Cancel"));
+            Post(site, f, GridLink(site, "Edit"));
+            g = new Dictionary<string, string>(f);
+            g[site.NameOf("txtDpCode")] = "007000800AA0000";
+            g[site.NameOf("txtAmount")] = "350";
+            Post(site, g, GridLink(site, "Update"));
+            Assert.Equal("DP Code:007000800AA0000 updated successfully.", site.TextOf("lblMessage"));
+            Assert.Matches("<td>Total</td><td>&nbsp;</td><td>350</td>", Regex.Replace(site.Html, "\\s+", ""));
+
+            Post(site, f, GridLink(site, "Delete"));
+            Assert.Equal("DP Code:007000800AA0000 deleted successfully", site.TextOf("lblMessage"));
+            Assert.DoesNotContain("007000800AA0000</span>", site.Html);
+        }
+
+        // Job 18: a saved CR challan is loaded again when its short number is typed into the challan box.
+        [Fact]
+        public void CRChallan_LoadedAgainByTheShortNumberTypedIn()
+        {
+            Site site = Desk("CR Challan");
+            Dictionary<string, string> f = CRHeader(site);
+            AddCR(site, f, "00095AA7720", "600");
+            f.Remove("CRDetails1$txtDPCode");
+            Click(site, f, "btnSave", "txtBillAmount", "600");
+            string challan = NewChallan(site);
+
+            site = Desk("CR Challan");
+            Post(site, new Dictionary<string, string>(), "txtChallanNo", "CboChallanYear", "2026", "DrpStocode", "0101",
+                "txtChallanNo", challan.Substring(8).TrimStart('0'));
+            Assert.Equal("600", ValueOf(site, "txtBillAmount", decode: false));
+            Assert.Contains("205400095AA7720", site.Html);
+        }
+
+        // The __doPostBack target of the grid's first link with the given text.
+        static string GridLink(Site site, string text)
+        {
+            Match link = Regex.Match(site.Html, "__doPostBack\\(&#39;([^&]*)&#39;,&#39;&#39;\\)\">" + text + "<");
+            Assert.True(link.Success, "no " + text + " link: " + Site.Excerpt(site.Html));
+            return link.Groups[1].Value;
         }
     }
 }

@@ -229,5 +229,35 @@ namespace bravoDor.Tests
             Site.Post(site, "btnAvailability", "txtFromDate", "21/04/2026", "txtToDate", "");
             Site.AssertShows(site, "/ReportServer/Pages/ReportViewer.aspx?%2ftreasuryApp%2fScrollUpload&amp;rs:Command=Render&amp;SCDate1=");
         }
+
+        [Fact]
+        public void EScrollBank_TotalsEachBankOnceAndClosesEveryReportWithATotal()
+        {
+            Site site = Site.As("u14");
+            site.Get("EScrollBank.aspx");
+            Site.Post(site, "btngo", "txtfromdate", "01/04/2026", "txttodate", "30/04/2026", "DDLBank", "ALL");
+            Site.AssertShows(site, "alert('EScroll Report is Generated')");
+            Site.Post(site, "cmdImport", "txtfromdate", "01/04/2026", "txttodate", "30/04/2026", "DDLBank", "ALL");
+            Assert.Matches("TOTAL +46400\\b", site.Html);
+            Assert.Matches("TOTAL +53300\\b", site.Html);
+            Assert.Equal(2, site.Html.Split(new string[] { "TOTAL" }, StringSplitOptions.None).Length - 1);
+            site.Get("/Reports/EScrollBank.aspx");
+            Site.Post(site, "btngo", "txtfromdate", "10/04/2026", "txttodate", "10/04/2026", "DDLBank", "002");
+            Site.Post(site, "cmdImport", "txtfromdate", "10/04/2026", "txttodate", "10/04/2026", "DDLBank", "002");
+            Assert.Matches("TOTAL +19000\\b", site.Html);
+        }
+
+        [Fact]
+        public void GPFAndNPSReports_RefuseADayTheMonthDoesNotHave()
+        {
+            Site site = Site.As("u14");
+            foreach (string page in new string[] { "GPFReport.aspx", "GPFAbstractReport.aspx", "NPSReport.aspx" })
+            {
+                site.Get("/Reports/" + page);
+                Site.Post(site, "btnReport", "txtfrm", "31/02/2026", "txtTO", "30/04/2026");
+                Site.AssertPageRendered(site);
+                Assert.Equal("", site.TextOf("lblerror"));
+            }
+        }
     }
 }

@@ -35,3 +35,12 @@ VALUES ('3201', 'PAO - Masters Test', '2024-2025', 'Pay and Accounts Officer', '
   'Pay and Accounts Officer', 'Asst. PAO', 'N', 'Y', 2026, 20, 10, 500, 5000, 60, 'B', 180, 10, 0);
 INSERT INTO masUsers (UserId, UserName, OriginalPassword, SecondaryPassword, UserTypeID, StatusID, TOCode) VALUES
   ('u32006', 'Admin 3201', 'F1-5B-3B-D4-AA-F2-5B-69-45-8C-DB-90-B7-2B-7C-A6', 'sec123', 6, 'A', '3201');
+
+-- Office 3201's heads of account mapped to two DOs (searched by the DP code alone) and eleven audit sections, one more
+-- than a grid page (the last page's only row is deleted).
+INSERT INTO DPCodeMas (docode, dpcode, BillType, TOCode) VALUES
+  ('32011', '205400095AA0101', 'P', '3201'), ('32012', '220201101AA0105', 'C', '3201');
+INSERT INTO BillAuditSection (BASCode, BASDESC, TOCode) VALUES
+  (1, 'Section 3201 A', '3201'), (2, 'Section 3201 B', '3201'), (3, 'Section 3201 C', '3201'), (4, 'Section 3201 D', '3201'),
+  (5, 'Section 3201 E', '3201'), (6, 'Section 3201 F', '3201'), (7, 'Section 3201 G', '3201'), (8, 'Section 3201 H', '3201'),
+  (9, 'Section 3201 I', '3201'), (10, 'Section 3201 J', '3201'), (11, 'Section 3201 K', '3201');

@@ -70,3 +70,10 @@ INSERT INTO DoAllotmentMas (Docode, Dpcode, Fin_year, TOCode, Amt_sanc, Quarter1
   ('40027', '205400095AA0209', '2026-2027', '0101', 400000, 100000, 100000, 100000, 100000, 0, 0, '110000', 0);
 -- The two statuses an online bill passes before the counter receives it (1): waiting for its check list, then at the online counter.
 INSERT IGNORE INTO BillStatusMas (BillStatus, BillStatusDesc) VALUES (0, 'Waiting at the Online Counter'), (99, 'Waiting for the Check List');
+
+-- Two online counter clerks at once (u26 and c40026), each on a bill of its own type waiting at the online counter.
+INSERT INTO masUsers (UserId, UserName, OriginalPassword, SecondaryPassword, UserTypeID, StatusID, TOCode) VALUES
+  ('c40026', 'Online counter clerk', 'F1-5B-3B-D4-AA-F2-5B-69-45-8C-DB-90-B7-2B-7C-A6', 'sec123', 26, 'A', '0101');
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BillStatus, PresentedDate, BillMode) VALUES
+  (202601010040030, '0101', '205400095AA0209', '40001', '110000', 8200, 10, 'u12', '', '0', 0, '2026-12-10 11:00:00', 'O'),
+  (202601010040031, '0101', '205400095AA0101', '40001', '100000', 52000, 10, 'u12', '', '0', 0, '2026-12-10 11:30:00', 'O');

@@ -33,3 +33,9 @@ INSERT IGNORE INTO SAMHCode (SUBACCOUNT, MHCODE) VALUES ('411', '2054'), ('412',
 INSERT INTO P1 (TokenNo, Nature, PaymentType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, CVno, chequeno, InputDate, `date`) VALUES
   (202601010041010, 'Q', 'C', '10001', '205400095AA0503', 9000, 0, 9000, 0, 0, 0, '4101001', '4101001', NOW(), CURDATE()),
   (202601010041011, 'S', 'C', '10001', '207101101AA0006', 6000, 0, 6000, 0, 0, 0, '4101002', '4101002', NOW(), CURDATE());
+
+-- A pension bill and an other-pension bill whose break-up row is taken back with Edit and changed (ucontrols).
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode) VALUES
+  (202601010041083, '0101', '207101101AA0006', '10001', '120000', 12000, 10, 'u1', '', '0', 0, 1, NOW(), 'C'),
+  (202601010041084, '0101', '207101101AA0006', '10001', '041000', 8000, 10, 'u1', '', '0', 0, 1, NOW(), 'C');

@@ -180,3 +180,9 @@ INSERT INTO P1 (TokenNo, Nature, PaymentType, DOCode, DPCode, GPay, Deduction, N
 INSERT INTO PassOrder (TokenNo, NPA_NPB, NPA_NPB_Date, ByCashAmount, ByTransferAmount, NoofCheques, NPA_NPBDoneBy) VALUES
   (202601010050022, 'A', '2026-12-01 12:00:00', 0, 0, 0, 'u2'),
   (202601010050023, 'A', '2026-12-01 12:00:00', 0, 0, 0, 'u4');
+
+-- A GPF bill and a subscriber whose loan nature is a temporary advance, for the GPF number's lookup (ucontrols).
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate) VALUES
+  (202601010050084, '0101', '205400095AA0209', '10001', '050000', 30000, 10, 'u1', '', '0', 0, 1, '2026-12-01 10:12:00', 'C', '2026-12-01 11:00:00');
+INSERT INTO GpfMas (GpfNo, GpfSuffix, EmpName, DOB, DOR, BillNature) VALUES ('50084', 'AGS', 'T. Mohan', '1972-08-14', '2032-08-31', 't');

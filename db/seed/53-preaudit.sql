@@ -64,3 +64,6 @@ INSERT IGNORE INTO DepartmentMas (DepartmentCode, DepartmentName) VALUES ('5301'
 INSERT IGNORE INTO DesignationCodeMas (DepartmentCode, DesigCode, Designation) VALUES
   ('5301', '5311', 'Tahsildar'), ('5301', '5312', 'Assistant'), ('5302', '5321', 'Teacher');
 INSERT IGNORE INTO ScaleofPayMas (scaletype) VALUES ('5200-20200'), ('9300-34800');
+-- An auditor who saves no pay bill, so the NG pay bill register opens with no gross in session.
+INSERT INTO masUsers (UserId, UserName, OriginalPassword, SecondaryPassword, UserTypeID, StatusID, TOCode) VALUES
+  ('u5302', 'Auditor 5302', 'F1-5B-3B-D4-AA-F2-5B-69-45-8C-DB-90-B7-2B-7C-A6', 'sec123', 2, 'A', '0101');

@@ -49,3 +49,8 @@ INSERT INTO ChequeInd (TokenNo, ChequeType, MemberNo, MemberName, Amount, DOCode
 -- An input user of this module's own, whose password the change-password test changes.
 INSERT INTO masUsers (UserId, UserName, OriginalPassword, SecondaryPassword, UserTypeID, StatusID, TOCode) VALUES
   ('u62005', 'Input Reports', 'F1-5B-3B-D4-AA-F2-5B-69-45-8C-DB-90-B7-2B-7C-A6', 'sec123', 5, 'A', '0101');
+-- 19/08/2026: two deposit bills of one DP code of head 8443, then one of head 8449, for the deposit report's subtotals and head totals.
+INSERT INTO P1 (TokenNo, Nature, PaymentType, DOType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, Part, InputBy, gpf_ppo, CVno, Remarks, SubAccountNo, InputDate) VALUES
+  (202601010062011, 'O', 'C', 'N', '10001', '844300105AA', 1000, 0, 1000, 1, 0, 0, 1, 'u5', '', 'SD62011', 'Refund of security deposit', '', '2026-08-19 10:00:00'),
+  (202601010062012, 'O', 'C', 'N', '10001', '844300105AA', 2000, 0, 2000, 1, 0, 0, 1, 'u5', '', 'SD62012', 'Refund of security deposit', '', '2026-08-19 10:10:00'),
+  (202601010062013, 'O', 'C', 'N', '10001', '844900101AA', 700, 0, 700, 1, 0, 0, 1, 'u5', '', 'SD62013', 'Refund of deposit', '', '2026-08-19 10:20:00');
