@@ -28,8 +28,8 @@ namespace bravoDor.WebUI.MiseReports
             // This report's parameters are named MONTH and YEAR in upper case, unlike the other
             // month reports.
             iframe1.Attributes["src"] = bravoDor.DataAccess.SqlHelper.GetReportServer + "/Pages/ReportViewer.aspx?%2ftreasuryApp%2fRBDPostingRegisterTotal&rs:Command=Render&TOCode=" + TOCode + "&MONTH=" + Month2 + "&YEAR=" + yearcombo + "&url=" + bravoDor.DataAccess.SqlHelper.GetReportServer;
-            // The print link points at the same report and parameters as the frame, differing only
-            // by rs:Command=Render, so a later change to one URL must be repeated in the other.
+            // The print link points at the same report and parameters as the frame, so a later change
+            // to one URL must be repeated in the other.
             lnkPrint.NavigateUrl = bravoDor.DataAccess.SqlHelper.GetReportServer + "/Pages/ReportViewer.aspx?%2ftreasuryApp%2fRBDPostingRegisterTotal&rs:Command=Render&TOCode=" + TOCode + "&MONTH=" + Month2 + "&YEAR=" + yearcombo + "&url=" + bravoDor.DataAccess.SqlHelper.GetReportServer;
         }
 }
