@@ -110,7 +110,7 @@ namespace bravoDor.Tests
             string run = Environment.GetEnvironmentVariable("SITE_RUN");
             if (string.IsNullOrEmpty(run))
             {
-                DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+                DirectoryInfo dir = new DirectoryInfo(Path.GetDirectoryName(typeof(Site).Assembly.Location));
                 while (!Directory.Exists(Path.Combine(dir.FullName, "db/seed")))
                     dir = dir.Parent;
                 run = Path.Combine(dir.FullName, "run");

@@ -10,7 +10,7 @@ namespace bravoDor.Tests
     {
         static string SeedValue(string file, string table, string column)
         {
-            DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            DirectoryInfo dir = new DirectoryInfo(Path.GetDirectoryName(typeof(Site).Assembly.Location));
             while (dir != null && !Directory.Exists(Path.Combine(dir.FullName, "db/seed")))
                 dir = dir.Parent;
             string sql = File.ReadAllText(Path.Combine(dir.FullName, "db/seed/" + file));

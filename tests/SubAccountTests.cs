@@ -70,7 +70,7 @@ namespace bravoDor.Tests
             Assert.Equal("12", site.TextOf("lblsano"));
             site.PostBack(new Dictionary<string, string> { { "ChkAcct", "on" }, { "ChkplanNPlan", "on" } }, "btnSubmit", false);
             Assert.Contains("Reports are Generated and Stored in AGReports folder", site.Html);
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            string dir = Path.GetDirectoryName(typeof(Site).Assembly.Location);
             while (!Directory.Exists(Path.Combine(dir, "db/seed")))
                 dir = Path.GetDirectoryName(dir.TrimEnd('/'));
             Assert.Contains("47200.00", File.ReadAllText(Path.Combine(dir, "src/WebUI/AGReports/acct12.txt")));
