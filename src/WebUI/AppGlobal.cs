@@ -177,6 +177,15 @@ namespace bravoDor.WebUI
         {
             return "?msg=Updated successfully";
         }
+        // The item showing a name read back from a column that may have cut it: the exact match, else the first item
+        // whose text starts with it.
+        public static ListItem FindByStoredText(ListItemCollection items, string text)
+        {
+            ListItem found = items.FindByText(text);
+            foreach (ListItem item in items)
+                if (found == null && item.Text.StartsWith(text)) found = item;
+            return found;
+        }
         #endregion
         #region Common Methods
         public void HideControls4Auditor4(Control ctrl)

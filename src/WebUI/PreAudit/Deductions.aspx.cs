@@ -396,11 +396,7 @@ namespace bravoDor.WebUI.PreAudit
                         txtSerialNo.Text = ((Label)e.Item.FindControl("lbldSerialNo")).Text;
                         txtReason.Text = ((Label)e.Item.FindControl("lbldReason")).Text;
                         txtAmount.Text = ((Label)e.Item.FindControl("lbldAmount")).Text;
-                        string m_deduccode = ((Label)e.Item.FindControl("lbldDeducCode")).Text;
-                        ListItem m_deduccodeItem = ddlDeducCode.Items.FindByText(m_deduccode);
-                        foreach (ListItem item in ddlDeducCode.Items)
-                            if (m_deduccodeItem == null && item.Text.StartsWith(m_deduccode)) m_deduccodeItem = item;
-                        ddlDeducCode.SelectedIndex = ddlDeducCode.Items.IndexOf(m_deduccodeItem);
+                        ddlDeducCode.SelectedIndex = ddlDeducCode.Items.IndexOf(AppGlobal.FindByStoredText(ddlDeducCode.Items, ((Label)e.Item.FindControl("lbldDeducCode")).Text));
                         txtNoOfDays.Text = ((Label)e.Item.FindControl("lbldNoOfDays")).Text;
                         txtGuideLetterReference.Text = ((Label)e.Item.FindControl("lbldGuideLetterReference")).Text;
                         string m_paymode = ((Label)e.Item.FindControl("lbldPayMode")).Text;

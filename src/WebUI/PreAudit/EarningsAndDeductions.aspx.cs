@@ -283,11 +283,7 @@ namespace bravoDor.WebUI.PreAudit
                         btnAdd.Text = "Update";
                         txtEmpIdNo.Enabled = false;
                         FillPayBreakUp();                       
-                        string m_paybreakup = ((Label)e.Item.FindControl("lbldPayBreakUp")).Text;
-                        ListItem m_paybreakupItem = ddlPayBreakUp.Items.FindByText(m_paybreakup);
-                        foreach (ListItem item in ddlPayBreakUp.Items)
-                            if (m_paybreakupItem == null && item.Text.StartsWith(m_paybreakup)) m_paybreakupItem = item;
-                        ddlPayBreakUp.SelectedIndex = ddlPayBreakUp.Items.IndexOf(m_paybreakupItem);
+                        ddlPayBreakUp.SelectedIndex = ddlPayBreakUp.Items.IndexOf(AppGlobal.FindByStoredText(ddlPayBreakUp.Items, ((Label)e.Item.FindControl("lbldPayBreakUp")).Text));
                         txtAmount.Text = ((Label)e.Item.FindControl("lbldAmount")).Text;
                         txtReason.Text = ((Label)e.Item.FindControl("lbldReason")).Text;
                         BindDataGrid(txtEmpIdNo.Text, txtEMPSuffix.Text, FormatGivenDate(txtDate.Text), txtMcNo.Text);

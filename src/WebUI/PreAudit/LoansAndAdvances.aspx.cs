@@ -253,11 +253,7 @@ namespace bravoDor.WebUI.PreAudit
                         btnAddNew.Text = "Update";
                         txtEmpIdNo.Enabled = false;
                         txtEMPSuffix.Enabled = false;
-                        string m_natureofloan = ((Label)e.Item.FindControl("lbldNatureOfLoan")).Text;
-                        ListItem m_natureofloanItem = drpNatureOfLoan.Items.FindByText(m_natureofloan);
-                        foreach (ListItem item in drpNatureOfLoan.Items)
-                            if (m_natureofloanItem == null && item.Text.StartsWith(m_natureofloan)) m_natureofloanItem = item;
-                        drpNatureOfLoan.SelectedIndex = drpNatureOfLoan.Items.IndexOf(m_natureofloanItem);
+                        drpNatureOfLoan.SelectedIndex = drpNatureOfLoan.Items.IndexOf(AppGlobal.FindByStoredText(drpNatureOfLoan.Items, ((Label)e.Item.FindControl("lbldNatureOfLoan")).Text));
                         txtSanctionOrderNo.Text = ((Label)e.Item.FindControl("lbldSanctionOrderNo")).Text;
                         txtAmountSanctioned.Text = ((Label)e.Item.FindControl("lbldAmountSanctioned")).Text;
                         txtAmountOfRecovery.Text = ((Label)e.Item.FindControl("lbldAmountOfRecovery")).Text;
