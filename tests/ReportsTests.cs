@@ -185,6 +185,14 @@ namespace bravoDor.Tests
             Site.AssertShows(site, "Fathima N");
         }
 
+        // The e-scroll report of the period and bank: generated, then opened.
+        static void EScroll(Site site, string from, string to, string bank)
+        {
+            Site.Post(site, "btngo", "txtfromdate", from, "txttodate", to, "DDLBank", bank);
+            Site.AssertShows(site, "alert('EScroll Report is Generated')");
+            Site.Post(site, "cmdImport", "txtfromdate", from, "txttodate", to, "DDLBank", bank);
+        }
+
         [Fact]
         public void EScrollBank_SumsTheBanksCreditsPerDay()
         {
@@ -192,9 +200,7 @@ namespace bravoDor.Tests
             site.Get("EScrollBank.aspx");
             Site.Post(site, "cmdImport", "txtfromdate", "01/01/2020", "txttodate", "02/01/2020", "DDLBank", "ALL");
             Site.AssertShows(site, "alert('Please Generate the Report')");
-            Site.Post(site, "btngo", "txtfromdate", "01/04/2026", "txttodate", "30/04/2026", "DDLBank", "002");
-            Site.AssertShows(site, "alert('EScroll Report is Generated')");
-            Site.Post(site, "cmdImport", "txtfromdate", "01/04/2026", "txttodate", "30/04/2026", "DDLBank", "002");
+            EScroll(site, "01/04/2026", "30/04/2026", "002");
             Site.AssertShows(site, "34300");
             Assert.DoesNotContain("State Bank", site.Html);
         }
@@ -235,15 +241,12 @@ namespace bravoDor.Tests
         {
             Site site = Site.As("u14");
             site.Get("EScrollBank.aspx");
-            Site.Post(site, "btngo", "txtfromdate", "01/04/2026", "txttodate", "30/04/2026", "DDLBank", "ALL");
-            Site.AssertShows(site, "alert('EScroll Report is Generated')");
-            Site.Post(site, "cmdImport", "txtfromdate", "01/04/2026", "txttodate", "30/04/2026", "DDLBank", "ALL");
+            EScroll(site, "01/04/2026", "30/04/2026", "ALL");
             Assert.Matches("TOTAL +46400\\b", site.Html);
             Assert.Matches("TOTAL +53300\\b", site.Html);
             Assert.Equal(2, site.Html.Split(new string[] { "TOTAL" }, StringSplitOptions.None).Length - 1);
             site.Get("/Reports/EScrollBank.aspx");
-            Site.Post(site, "btngo", "txtfromdate", "10/04/2026", "txttodate", "10/04/2026", "DDLBank", "002");
-            Site.Post(site, "cmdImport", "txtfromdate", "10/04/2026", "txttodate", "10/04/2026", "DDLBank", "002");
+            EScroll(site, "10/04/2026", "10/04/2026", "002");
             Assert.Matches("TOTAL +19000\\b", site.Html);
         }
 
