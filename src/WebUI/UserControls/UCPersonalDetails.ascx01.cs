@@ -149,9 +149,9 @@ namespace bravoDor.WebUI.UserControls
                     string m_type = "";
                     txtEMPName.Text = personalreader.IsDBNull(0) ? "" : personalreader.GetString(0).ToString();
 
-                    cbodesig.SelectedItem.Text = personalreader.IsDBNull(1) ? "" : personalreader.GetString(1).ToString();
-                    cboPayScale.SelectedItem.Text = personalreader.IsDBNull(2) ? "" : personalreader.GetString(2).ToString();
-                    ddlDpCode.SelectedItem.Text = personalreader.IsDBNull(8) ? "" : personalreader.GetString(8).ToString();
+                    SelectByText(cbodesig, personalreader.IsDBNull(1) ? "" : personalreader.GetString(1).ToString());
+                    SelectByText(cboPayScale, personalreader.IsDBNull(2) ? "" : personalreader.GetString(2).ToString());
+                    SelectByText(ddlDpCode, personalreader.IsDBNull(8) ? "" : personalreader.GetString(8).ToString());
 
                     txtDOB.Text = personalreader.IsDBNull(3) ? "" : personalreader.GetString(3).ToString();
                     txtDOS.Text = personalreader.IsDBNull(4) ? "" : personalreader.GetString(4).ToString();
@@ -206,6 +206,19 @@ namespace bravoDor.WebUI.UserControls
         }
 
        
+
+        // A stored value that is not in the list is added to it, so that a save keeps it.
+        private void SelectByText(DropDownList list, string text)
+        {
+            list.ClearSelection();
+            ListItem item = list.Items.FindByText(text);
+            if (item == null)
+            {
+                item = new ListItem(text);
+                list.Items.Add(item);
+            }
+            item.Selected = true;
+        }
 
         private void FillEmpIdSuffix()
         {
@@ -268,6 +281,7 @@ namespace bravoDor.WebUI.UserControls
             cbodesig.DataValueField = "Desig_Code";
             cbodesig.DataTextField = "Desig";
             cbodesig.DataBind();
+            dr.Close();
         }
         private void BindDept()
         {
@@ -276,16 +290,17 @@ namespace bravoDor.WebUI.UserControls
             cbodept.DataValueField = "DepartmentCode";
             cbodept.DataTextField = "DepartmentName";
             cbodept.DataBind();
+            dr.Close();
         }
         /// <summary>
         /// To fill initial values into name textboxes in the page before save..
         /// </summary>
         private void DoInitialPage()
         {
+            SqlDataReader rd = null;
             try
             {
                 _objFill = new PreCommonBZ();
-                SqlDataReader rd = null;
                 rd = _objFill.GetGPFNO(Session["tokenno"].ToString());
                 if (rd.Read())
                 {
@@ -294,6 +309,7 @@ namespace bravoDor.WebUI.UserControls
                 }
                 else
                 {
+                    rd.Close();
                     rd = _objFill.GetGPFDetails(Session["tokenno"].ToString());
                     if (rd.Read())
                     {
@@ -311,8 +327,8 @@ namespace bravoDor.WebUI.UserControls
                 }
                 GetPersonalDetails(txtEMPIDNo.Text, drpEMPSuffix.SelectedItem.Text);
                 
-                lbldate.Text = DateTime.Today.ToString().Substring(0,9);
-                if ((lbldate.Text.Substring(0,3) == "1/1") || (lbldate.Text.Substring(0, 3) == "7/1"))
+                lbldate.Text = DateTime.Today.ToShortDateString();
+                if ((DateTime.Today.Day == 1) && ((DateTime.Today.Month == 1) || (DateTime.Today.Month == 7)))
                 {
                     btnAddLeave.Enabled = true;
                 }
@@ -325,6 +341,11 @@ namespace bravoDor.WebUI.UserControls
             catch (Exception ex)
             {
                 Response.Write(ex.Message);
+            }
+            finally
+            {
+                if (rd != null)
+                    rd.Close();
             }
         }
         private void btnOthers_Click(object sender, EventArgs e)
@@ -407,12 +428,12 @@ namespace bravoDor.WebUI.UserControls
         protected void btnCancel_Click(object sender, EventArgs e)
         {
             txtEMPIDNo.Text = "";
+            DoInitialPage();
             ClearDatas();
         }
 
         private void ClearDatas()
         {
-            DoInitialPage();
             txtEMPName.Text = "";
             FillDpcode();
             FillPayScale();
@@ -452,6 +473,8 @@ namespace bravoDor.WebUI.UserControls
         #region selected index change function
         protected void radService_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (txtDOB.Text.Length < 10)
+                return;
             if (radService.Items[0].Selected == true)
             {
                 m_radservice = "A";
