@@ -68,16 +68,17 @@ namespace bravoDor.WebUI
 
         protected void btnUpload_Click(object sender, EventArgs e)
         {
-            StreamReader streamReader = new StreamReader("c:\\TG30177.txt");
+            StreamReader streamReader = new StreamReader(FileUploadXML.FileContent);
 
             StartAllxml();
 
             string line = "";
             Int16 p1Cnt=0,p2Cnt = 0 ,p3Cnt = 0 ,p4Cnt = 0 ,EcsDataCnt = 0, Totcnt = 0;
-            // Every line must have at least two characters, because Substring(0, 2) throws on
-            // shorter lines, including blank ones.
+            // Lines shorter than two characters, including blank ones, are skipped, because
+            // Substring(0, 2) would throw on them.
             while ((line = streamReader.ReadLine()) != null)
             {
+                if (line.Length < 2) continue;
                 // Any prefix other than HD, P1 to P4 is treated as an employee ECS line. Each such
                 // line must be at least 190 characters long, or EcsDataXML throws.
                 switch (line.Substring(0, 2))
