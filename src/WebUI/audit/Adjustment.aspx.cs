@@ -240,8 +240,10 @@ namespace bravoDor.WebUI.audit
                     // All three actions need the credit code to exist for this bill's DO code and
                     // the session treasury code. Any row returned counts as valid, including when
                     // the code is blank.
-                    SqlDataReader dr = bz.SearchDPCode(txtCreditDPCode.Text, BillInfo1.DOCode.ToString(), Session["TOCode"].ToString());
-                    if (dr.Read())
+                    bool dpCodeFound;
+                    using (SqlDataReader dr = bz.SearchDPCode(txtCreditDPCode.Text, BillInfo1.DOCode.ToString(), Session["TOCode"].ToString()))
+                        dpCodeFound = dr.Read();
+                    if (dpCodeFound)
                     {
                         try
                         {
