@@ -88,8 +88,10 @@ namespace bravoDor.WebUI.audit
                 string selectedValue = dr.GetValue(1).ToString();
                 // FindByValue returns null when the value is not in the list bound by BindSTOCode,
                 // and setting Selected then throws. So BindSTOCode must run first.
+                DrpStocode.ClearSelection();
                 DrpStocode.Items.FindByValue(selectedValue.ToString()).Selected = true;
             }
+            dr.Close();
         }
 
         protected void lnkView_Click(object sender, EventArgs e)
@@ -131,12 +133,11 @@ namespace bravoDor.WebUI.audit
                             else
                                 ShowAlert(lblTokenNo.Text + " Updation Failed");
                         }
-                        // BindGrid runs once per row of the loop, checked or not, so the grid is
-                        // rebound while it is being walked. Rows.Count is read again on each pass
-                        // and may change after a rebind.
-                        BindGrid();
                     }
                 }
+                // BindGrid runs once after the loop, so the grid is not rebound while it is
+                // being walked.
+                BindGrid();
             }
 
             catch (Exception ex)
@@ -258,6 +259,7 @@ namespace bravoDor.WebUI.audit
                         GridView2.DataSource = null;
                         GridView2.DataBind();
                     }
+                    dr.Close();
                 }
                 else
                 {
@@ -272,6 +274,7 @@ namespace bravoDor.WebUI.audit
                         GridView2.DataSource = null;
                         GridView2.DataBind();
                     }
+                    dr3.Close();
                 }
 
                 SqlDataReader dr1 = common.GetDeductionFromP3(Convert.ToInt64(Session["tokenno"].ToString()));
@@ -285,6 +288,7 @@ namespace bravoDor.WebUI.audit
                     GridView3.DataSource = null;
                     GridView3.DataBind();
                 }
+                dr1.Close();
 
                 SqlDataReader dr2 = common.GetCashRecoveryFromP4(Convert.ToInt64(Session["tokenno"].ToString()));
                 if (dr2.HasRows)
@@ -297,6 +301,7 @@ namespace bravoDor.WebUI.audit
                     GridView4.DataSource = null;
                     GridView4.DataBind();
                 }
+                dr2.Close();
             }
             catch (Exception ex)
             {
@@ -352,6 +357,7 @@ namespace bravoDor.WebUI.audit
                             dgP2.DataSource = null;
                             dgP2.DataBind();
                         }
+                        dr.Close();
                     }
                     else
                     {
@@ -366,6 +372,7 @@ namespace bravoDor.WebUI.audit
                             dgP2.DataSource = null;
                             dgP2.DataBind();
                         }
+                        dr2.Close();
                     }
 
                     //dp3
@@ -381,6 +388,7 @@ namespace bravoDor.WebUI.audit
                         dgP3.DataSource = null;
                         dgP3.DataBind();
                     }
+                    drDp3.Close();
 
                     //dp4
                     SqlDataReader drDp4 = common.GetP4ForMHChange(Convert.ToInt64(lblTokenNo.Text));
@@ -395,6 +403,7 @@ namespace bravoDor.WebUI.audit
                         dgP4.DataSource = null;
                         dgP4.DataBind();
                     }
+                    drDp4.Close();
                 }
                 lnkPreviousDetails.Visible = true;
             }
