@@ -70,6 +70,7 @@ namespace bravoDor.WebUI.Admin
             CboTokenYear.DataValueField = "Fin_year";
             CboTokenYear.DataTextField = "Fin_year";
             CboTokenYear.DataBind();
+            rdrYear.Close();
             CboTokenYear.Items.Insert(0, reqItem);
         }
 
@@ -298,6 +299,7 @@ namespace bravoDor.WebUI.Admin
                 CboTokenYear.Items.FindByValue(year.ToString()).Selected = true;
                 DrpStocode.Items.FindByValue(stocode.ToString()).Selected = true;
             }
+            rdr.Close();
         }
 
 
@@ -309,6 +311,7 @@ namespace bravoDor.WebUI.Admin
             cboBillType.DataValueField = "BillType";
             cboBillType.DataTextField = "BillDesc";
             cboBillType.DataBind();
+            rdBillTypes.Close();
             SelectItem();
         }
 
