@@ -335,6 +335,7 @@ namespace bravoDor.WebUI.audit
                     lblMessage.Text = "Financial Year not Found";
                 }
             }
+            dr.Dispose();
             
         }
 
@@ -346,6 +347,7 @@ namespace bravoDor.WebUI.audit
             CboTokenYear.DataValueField = "Fin_year";
             CboTokenYear.DataTextField = "Fin_year";
             CboTokenYear.DataBind();
+            dr.Dispose();
             // The placeholder is inserted after DataBind, because binding replaces the list items.
             CboTokenYear.Items.Insert(0, itm);
         }
