@@ -604,6 +604,7 @@ namespace bravoDor.WebUI.audit
             CboTokenYear.DataValueField = "Fin_year";
             CboTokenYear.DataTextField = "Fin_year";
             CboTokenYear.DataBind();
+            dataReader.Dispose();
             // Inserted after DataBind, because binding replaces the items; the placeholder has the
             // empty value "".
             CboTokenYear.Items.Insert(0, lst);
