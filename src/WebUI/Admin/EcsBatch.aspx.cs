@@ -200,6 +200,7 @@ namespace bravoDor.WebUI.Admin
          CboTokenYear.DataValueField = "Fin_year";
          CboTokenYear.DataTextField = "Fin_year";
          CboTokenYear.DataBind();
+         dr.Close();
          CboTokenYear.Items.Insert(0, li);
       }        
 
@@ -210,7 +211,7 @@ namespace bravoDor.WebUI.Admin
       private void GetFinyear() 
       {
          SqlDataReader dr;
-         dr = bz.ControlMasGet(Session["TOCode"].ToString());
+         using (dr = bz.ControlMasGet(Session["TOCode"].ToString()))
          if (dr.Read())
          {
             string token_year;
