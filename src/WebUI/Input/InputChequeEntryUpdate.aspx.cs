@@ -224,6 +224,7 @@ namespace WebUI.Input
                 CboTokenYear.Items.FindByValue(Fin_year.ToString()).Selected = true;
                 DrpStocode.Items.FindByValue(Stocode.ToString()).Selected = true;
             }
+            Sqldr.Close();
         }
         private void BindSTOCode()
         {
@@ -244,6 +245,7 @@ namespace WebUI.Input
             CboTokenYear.DataValueField = "Fin_year";
             CboTokenYear.DataTextField = "Fin_year";
             CboTokenYear.DataBind();
+            Rd.Close();
             // The blank "--Tokenyear--" item is added after binding so it stays at the top.
             CboTokenYear.Items.Insert(0, item);
         }
@@ -267,6 +269,7 @@ namespace WebUI.Input
                     lblMessage.Text = "Financial Year not Found";
                 }
             }
+            Sdrd.Close();
 
 
         }
