@@ -1103,6 +1103,7 @@ namespace bravoDor.WebUI.Receipts
                 CboChallanYear.Items.FindByValue(tokenYear.ToString()).Selected = true;
                 DrpStocode.Items.FindByValue(Stocode.ToString()).Selected = true;
             }
+            rs.Close();
         }
 
         protected void txtSRNumber_TextChanged(object sender, EventArgs e)
@@ -1120,6 +1121,7 @@ namespace bravoDor.WebUI.Receipts
             CboChallanYear.DataValueField = "Fin_year";
             CboChallanYear.DataTextField = "Fin_year";
             CboChallanYear.DataBind();
+            FinYear.Close();
 
             CboChallanYear.Items.Insert(0, li);
         }
