@@ -832,6 +832,7 @@ namespace bravoDor.WebUI.Receipts
             this.CboChallanYear.DataValueField = "Fin_year";
             this.CboChallanYear.DataTextField = "Fin_year";
             this.CboChallanYear.DataBind();
+            finYear.Close();
             this.CboChallanYear.Items.Insert(0, emptyItem);
 
         }
@@ -848,6 +849,7 @@ namespace bravoDor.WebUI.Receipts
                 this.CboChallanYear.Items.FindByValue(getFinyear.ToString()).Selected = true;
                 this.DrpStocode.Items.FindByValue(getstocode.ToString()).Selected = true;
             }
+            rs.Close();
         }
         
         private String FormateGivenDate(String _strDate)
