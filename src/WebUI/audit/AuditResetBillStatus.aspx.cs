@@ -74,11 +74,13 @@ namespace bravoDor.WebUI.audit
         }
         private void BindBillTypes()
         {
-            SqlDataReader oR = counter.GetBillType();
-            this.cboBillType.DataSource = oR;
-            this.cboBillType.DataValueField = "BillType";
-            this.cboBillType.DataTextField = "BillDesc";
-            cboBillType.DataBind();
+            using (SqlDataReader oR = counter.GetBillType())
+            {
+                this.cboBillType.DataSource = oR;
+                this.cboBillType.DataValueField = "BillType";
+                this.cboBillType.DataTextField = "BillDesc";
+                cboBillType.DataBind();
+            }
             // The session bill type is applied right after binding, so PopulateDPCode on first
             // load queries with that type.
             SelectItem();
@@ -97,12 +99,13 @@ namespace bravoDor.WebUI.audit
         }
         private void BindDDOCodes()
         {
-            SqlDataReader orDDO; orDDO = counter.GetAllDOCodes(Session["TOCode"].ToString());
-            this.cboDrawingOfficer.DataSource = orDDO;
-            this.cboDrawingOfficer.DataValueField = "DOCode";
-            this.cboDrawingOfficer.DataTextField = "DODesc";
-            this.cboDrawingOfficer.DataBind();
-            orDDO.Close();
+            using (SqlDataReader orDDO = counter.GetAllDOCodes(Session["TOCode"].ToString()))
+            {
+                this.cboDrawingOfficer.DataSource = orDDO;
+                this.cboDrawingOfficer.DataValueField = "DOCode";
+                this.cboDrawingOfficer.DataTextField = "DODesc";
+                this.cboDrawingOfficer.DataBind();
+            }
         }
         private Boolean CanResetBillStatus(Int32 UserType, Int32 BillStatus)
         {
@@ -206,6 +209,11 @@ namespace bravoDor.WebUI.audit
             }
             else
                 lblMessage.Text = "";
+            if (CboTokenYear.SelectedValue == "")
+            {
+                lblMessage.Text = "Select the Token Year";
+                return;
+            }
             ClrForm();
             // Save is enabled before the lookup, and every refusal branch below disables it again.
             btnSave.Enabled = true;
@@ -213,7 +221,8 @@ namespace bravoDor.WebUI.audit
             // Example: token year "10", prefix "10" and typed "18" give "10" + "10" + "0000018" =
             // 10100000018.
             TotalTokenNumber = GetFullTokenNo(); //10000000018
-            SqlDataReader oR = bz.CounterGet(TotalTokenNumber);
+            using (SqlDataReader oR = bz.CounterGet(TotalTokenNumber))
+            {
             if (oR.Read())
             {
                 // Status 7 and above is treated as already passed and can no longer be changed
@@ -271,6 +280,7 @@ namespace bravoDor.WebUI.audit
                 lblMessage.Text = "Token Number not found";
                 btnSave.Enabled = false;
             }
+            }
 
 
         }
@@ -288,7 +298,7 @@ namespace bravoDor.WebUI.audit
             // Despite its name, DistrictCode holds the typed token part and later the whole token.
             String DistrictCode = null; String TokenYear = null;
             DistrictCode = txtTokenNo.Text; //10000018
-            SqlDataReader oR = common.GetFullTokenNo(Session["TOCode"].ToString());
+            using (SqlDataReader oR = common.GetFullTokenNo(Session["TOCode"].ToString()))
             if (oR.Read())
             {
                 // The prefix comes from the treasury's record. If no row is returned, TokenYear
@@ -297,8 +307,8 @@ namespace bravoDor.WebUI.audit
             }
             // The typed part is padded to seven digits so the full token has a fixed width.
             DistrictCode = DistrictCode.PadLeft(7, '0'); //0000018
-            // The year comes from the list text. If the "--Tokenyear--" placeholder is still
-            // selected, the conversion below fails.
+            // The year comes from the list text; GetTokenDetails has refused the "--Tokenyear--"
+            // placeholder.
             DistrictCode = CboTokenYear.SelectedItem.Text + TokenYear + DistrictCode; ///10 +10+ 0000018          
             return Convert.ToInt64(DistrictCode);
         }
@@ -651,7 +661,7 @@ namespace bravoDor.WebUI.audit
         }
         private void GetFinyear()
         {
-            SqlDataReader oR = bz.ControlMasGet(Session["TOCode"].ToString());
+            using (SqlDataReader oR = bz.ControlMasGet(Session["TOCode"].ToString()))
             if (oR.Read())
             {
 
@@ -677,11 +687,13 @@ namespace bravoDor.WebUI.audit
             // The placeholder is inserted after DataBind, because binding replaces all items. It
             // has an empty value.
             ListItem li = new ListItem("--Tokenyear--", "");
-            SqlDataReader orFin; orFin = common.GetAllYear();
-            this.CboTokenYear.DataSource = orFin;
-            this.CboTokenYear.DataValueField = "Fin_year";
-            this.CboTokenYear.DataTextField = "Fin_year";
-            this.CboTokenYear.DataBind();
+            using (SqlDataReader orFin = common.GetAllYear())
+            {
+                this.CboTokenYear.DataSource = orFin;
+                this.CboTokenYear.DataValueField = "Fin_year";
+                this.CboTokenYear.DataTextField = "Fin_year";
+                this.CboTokenYear.DataBind();
+            }
             CboTokenYear.Items.Insert(0, li);
         }
     }
