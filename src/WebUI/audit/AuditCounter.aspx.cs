@@ -246,6 +246,10 @@ namespace bravoDor.WebUI.audit
             {
                 lblMessage.Text = "Enter only Part of the Token Number";
             }
+            else if (CboTokenYear.SelectedValue == "")
+            {
+                lblMessage.Text = "Select the Token Year";
+            }
             else
             {
                 lblMessage.Text = "";
