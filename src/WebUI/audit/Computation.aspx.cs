@@ -185,10 +185,9 @@ namespace bravoDor.WebUI.audit
 			try
 			{
 				int iCount = 0;
-				// The save is refused only when the PPO already has more than two records,
-				// although the message says two.
+				// The save is refused when the PPO already has two or more records.
 				iCount = pension.GetComputationReccnt(txtPpoNo.Text.Trim());
-				if (iCount > 2)
+				if (iCount >= 2)
 				{
 					this.ErrorAlert("Computation already drawn two times");
 					lblMessage.Text = "Computation already drawn two times";
