@@ -76,7 +76,7 @@ namespace bravoDor.WebUI.audit
                 txtSanctionOrderNo.Enabled = false;
             }
 
-            if (!Page.IsPostBack && appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING)
+            if (!Page.IsPostBack && (appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING))
             {
                 SetSaveButtonCaption();
             }
@@ -188,13 +188,15 @@ namespace bravoDor.WebUI.audit
                     radService.SelectedItem.Selected = false;
                     radService.Items.FindByValue(retiredstatus).Selected = true;
 
-                    SqlDataReader dr1 = pension.GetTapalDetailsFromDCRG(Convert.ToInt64(Session["tokenno"]));
+                    using (SqlDataReader dr1 = pension.GetTapalDetailsFromDCRG(Convert.ToInt64(Session["tokenno"])))
+                    {
                     if (dr1.Read())
                     {
                         txtTapalNo.Text=(dr1.IsDBNull(0) ? "": dr1.GetString(0));
                         txtTapalDate.Text = (dr1.IsDBNull(1) ? "" : dr1.GetString(1));
                         txtGrossAmount.Text = (dr1.IsDBNull(2) ? "" : dr1.GetString(2));
 
+                    }
                     }
                 }
             }
@@ -206,7 +208,7 @@ namespace bravoDor.WebUI.audit
             }
             finally
             {
-                // Only the first reader is disposed here.
+                // The first reader is disposed here; the second is disposed where it is read.
                 if (dr != null)
                     dr.Dispose();
             }
