@@ -97,9 +97,9 @@ namespace bravoDor.WebUI.audit
 
             }
 
-            // In passing mode the fields and grid are filled on every request. In update mode this
-            // happens only on the first load, so the user's edits survive postbacks.
-            if ((!Page.IsPostBack && appMode == AppGlobal.APP_MODE.BILL_UPDATE) || appMode == AppGlobal.APP_MODE.BILL_PASSING)
+            // In update and passing mode the fields and grid are filled on the first load only, so
+            // the user's edits and the button caption survive postbacks.
+            if (!Page.IsPostBack && (appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING))
             {
                 SetSaveButtonCaption();
                 BindDataGrid(txtDepositNo.Text, Convert.ToInt64(Session["tokenno"]));
