@@ -185,9 +185,7 @@ namespace bravoDor.WebUI.audit
 				}
 
 
-				// && binds tighter than ||. As written, the caption is set on a first load in
-				// update mode, and on every request, postbacks included, in passing mode.
-				if (!Page.IsPostBack &&  appMode== AppGlobal.APP_MODE.BILL_UPDATE || appMode== AppGlobal.APP_MODE.BILL_PASSING)
+				if (!Page.IsPostBack && (appMode== AppGlobal.APP_MODE.BILL_UPDATE || appMode== AppGlobal.APP_MODE.BILL_PASSING))
 				{
 
 					SetSaveButtonCaption();
