@@ -1058,7 +1058,7 @@ namespace bravoDor.WebUI.audit
          FormSystemQuery("200");
      try
      {
-         if (this.ViewState["dtTourAdvance"] != null)
+         if (this.ViewState["dtTourSettlement"] != null)
          {
              DataTable dtTourSettlement = (DataTable)this.ViewState["dtTourSettlement"];
              if (dtTourSettlement.Rows.Count > 0)
@@ -1069,7 +1069,7 @@ namespace bravoDor.WebUI.audit
                  {
                      compdt = Convert.ToDateTime(row[9].ToString());
                      submitdt = Convert.ToDateTime(row[10].ToString());
-                     if (DateTime.Compare(compdt.AddMonths(3), submitdt) > 1)
+                     if (DateTime.Compare(compdt.AddMonths(3), submitdt) < 0)
                      {
                          FormSystemQuery("201");
                          return;
