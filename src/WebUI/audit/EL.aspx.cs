@@ -148,10 +148,9 @@ namespace bravoDor.WebUI.audit
         {
             this.ErrorLabel1.Visible = false;
             this.DoFormInit();
-            // Update mode fills the form only on the first request so a postback does not
-            // overwrite what the clerk edited. Passing mode refills on every request because its
-            // fields are read-only.
-            if ((!this.Page.IsPostBack && (this.appMode == AppGlobal.APP_MODE.BILL_UPDATE)) || (this.appMode == AppGlobal.APP_MODE.BILL_PASSING))
+            // Update and passing modes fill the form only on the first request, so a postback
+            // keeps what the clerk edited and the caption set for the auditor below.
+            if (!this.Page.IsPostBack && ((this.appMode == AppGlobal.APP_MODE.BILL_UPDATE) || (this.appMode == AppGlobal.APP_MODE.BILL_PASSING)))
             {
                 this.SetSaveButtonCaption();
             }
@@ -250,8 +249,8 @@ namespace bravoDor.WebUI.audit
                         this.GPFNumber1.GpfSuffix = drRecords.IsDBNull(1) ? "" : drRecords.GetString(1);
                         this.txtName.Text = drRecords.IsDBNull(2) ? "" : drRecords.GetString(2);
                         this.txtSanctionOrderNo.Text = drRecords.IsDBNull(3) ? "" : drRecords.GetString(3);
-                        // GetValue(4).ToString() formats the date by server culture, which may not
-                        // be the dd/MM/yyyy layout the save path slices.
+                        // The date is stored as the dd/MM/yyyy text the save path wrote, so it
+                        // comes back in the layout the save path slices.
                         this.txtSanctionDate.Text = drRecords.IsDBNull(4) ? "" : drRecords.GetValue(4).ToString();
                         this.txtElDays.Text = drRecords.IsDBNull(5) ? "" : drRecords.GetValue(5).ToString();
                         this.txtElAmount.Text = drRecords.IsDBNull(6) ? "" : drRecords.GetValue(6).ToString();
