@@ -53,7 +53,7 @@ namespace bravoDor.WebUI.audit
             {
                 BindEducationCourseTypes();
             }
-            if (!Page.IsPostBack && (appMode == AppGlobal.APP_MODE.BILL_UPDATE) || (appMode == AppGlobal.APP_MODE.BILL_PASSING))
+            if (!Page.IsPostBack && ((appMode == AppGlobal.APP_MODE.BILL_UPDATE) || (appMode == AppGlobal.APP_MODE.BILL_PASSING)))
             {
                 SetSaveButtonCaption();
             }
