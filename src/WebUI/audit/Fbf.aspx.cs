@@ -74,10 +74,9 @@ namespace bravoDor.WebUI.audit
             // been drawn.
             pnlGrid.Visible = false;
 
-            // && binds tighter than ||, so this runs on first load for BILL_UPDATE but on every
-            // request, postbacks included, for BILL_PASSING, refilling the form from the stored
-            // bill each time.
-            if (!Page.IsPostBack && appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING)
+            // This runs on first load only, for both BILL_UPDATE and BILL_PASSING, filling the
+            // form from the stored bill.
+            if (!Page.IsPostBack && (appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING))
             {
                 SetSaveButtonCaption();
             }
@@ -270,7 +269,17 @@ namespace bravoDor.WebUI.audit
             cboTypeofClaim.DataSource = DR;
             cboTypeofClaim.DataValueField = "TypeofClaim";
             cboTypeofClaim.DataTextField = "Cdesc";
-            cboTypeofClaim.DataBind();
+            try
+            {
+                cboTypeofClaim.DataBind();
+            }
+            finally
+            {
+                if (DR != null)
+                {
+                    DR.Dispose();
+                }
+            }
         }
 
         /// <summary>
@@ -431,8 +440,8 @@ namespace bravoDor.WebUI.audit
 
             Fbfds = audit.FBFAlllowance(GPFNumber1.GpfNo, GPFNumber1.GpfSuffix);
 
-            // This only warns and shows the earlier claims when the claim type has already been
-            // drawn for this GPF number. The save below still goes ahead.
+            // This warns, shows the earlier claims and stops the save when the claim type has
+            // already been drawn for this GPF number.
             if (!IsEmpty(Fbfds))
             {
                 for (int i = 0; i < Fbfds.Tables[0].Rows.Count; i++)
@@ -446,6 +455,7 @@ namespace bravoDor.WebUI.audit
                         pnlGrid.Visible = true;
                         GridFbfDetails.DataSource = Fbfds;
                         GridFbfDetails.DataBind();
+                        return;
                    }
                 }
             }
