@@ -61,10 +61,9 @@ namespace bravoDor.WebUI.audit
                 // for the first time page is loaded
                 BindFestival();
             }
-            // Operator precedence groups this as (!IsPostBack && mode is BILL_UPDATE) || mode is
-            // BILL_PASSING, so in passing mode the caption is set and the form is repopulated from
-            // the database on every postback too, not just the first load.
-            if (!Page.IsPostBack && (appMode == AppGlobal.APP_MODE.BILL_UPDATE) || (appMode == AppGlobal.APP_MODE.BILL_PASSING))
+            // In update or passing mode the caption is set and the form is populated from the
+            // database on the first load only; postbacks keep the caption from view state.
+            if (!Page.IsPostBack && ((appMode == AppGlobal.APP_MODE.BILL_UPDATE) || (appMode == AppGlobal.APP_MODE.BILL_PASSING)))
             {
                 SetSaveButtonCaption();
             }
@@ -281,11 +280,13 @@ namespace bravoDor.WebUI.audit
         {
             // This must run before PopulateForm4Festival so the stored festival code can be found
             // among the list items.
-            SqlDataReader drpDwnUserNames = this.audit.GetFestival();
-            this.cboFestival.DataSource = drpDwnUserNames;
-            this.cboFestival.DataValueField = "FestivalCode";
-            this.cboFestival.DataTextField = "FestivalName";
-            this.cboFestival.DataBind();
+            using (SqlDataReader drpDwnUserNames = this.audit.GetFestival())
+            {
+                this.cboFestival.DataSource = drpDwnUserNames;
+                this.cboFestival.DataValueField = "FestivalCode";
+                this.cboFestival.DataTextField = "FestivalName";
+                this.cboFestival.DataBind();
+            }
         }
 
         #region Web Form Designer generated code
