@@ -355,11 +355,11 @@ namespace bravoDor.WebUI.audit
 					txtconamt.Text = oSqlDataReader.IsDBNull(16)? "":oSqlDataReader.GetValue(16).ToString();
 
 
-					// Column 21 is read but not used, so the pending loan amount on the form stays
-					// at its default.
+					// Column 21 holds the stored pending loan amount, which is shown on the form.
 					if(!oSqlDataReader.IsDBNull(21)) 
 					{
-						string pendingloan = oSqlDataReader.GetString(21).ToString();
+						string pendingloan = oSqlDataReader.GetValue(21).ToString();
+						txtpendingloanamt.Text = pendingloan;
 
 					}
 
@@ -469,6 +469,7 @@ namespace bravoDor.WebUI.audit
 			cboPFcategory.DataValueField = "NatureCode";
 			cboPFcategory.DataTextField = "Percentage";
 			cboPFcategory.DataBind();
+			GpfcatReader.Close();
 
 		}
 
@@ -480,6 +481,7 @@ namespace bravoDor.WebUI.audit
 			cboPFloanNature.DataValueField = "NatureCode";
 			cboPFloanNature.DataTextField = "NatureDesc";
 			cboPFloanNature.DataBind();
+			GpfRdr.Close();
 				
 		}
 		private void BindGpfLoanPurpose()
@@ -491,6 +493,7 @@ namespace bravoDor.WebUI.audit
 			cboPFloanPurpose.DataValueField = "PurposeCode";
 			cboPFloanPurpose.DataTextField = "PurposeDesc";
 			cboPFloanPurpose.DataBind();
+			GpfPurposeRdr.Close();
 			// The placeholder is inserted after binding, because DataBind replaces the item list.
 			cboPFloanPurpose.Items.Insert(0,item);
 		}
