@@ -104,10 +104,7 @@ namespace bravoDor.WebUI.audit
 
             }
 
-            // Because && binds tighter than ||, the postback test applies only to BILL_UPDATE; in
-            // BILL_PASSING and BILL_PROCESS the caption is set again on every postback, which also
-            // reloads the form from the database in passing mode.
-            if (!Page.IsPostBack && appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING || appMode == AppGlobal.APP_MODE.BILL_PROCESS)
+            if (!Page.IsPostBack && (appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING || appMode == AppGlobal.APP_MODE.BILL_PROCESS))
             {
                 SetSaveButtonCaption();
 
@@ -463,6 +460,7 @@ namespace bravoDor.WebUI.audit
             // CalAdmissibleAmount parses it by dropping the last character.
             cboPFcategory.DataTextField = "Percentage";
             cboPFcategory.DataBind();
+            dr_GpfCategory.Close();
         }
 
         private void BindGpfLoanNature()
@@ -473,7 +471,7 @@ namespace bravoDor.WebUI.audit
             cboPFloanNature.DataValueField = "NatureCode";
             cboPFloanNature.DataTextField = "NatureDesc";
             cboPFloanNature.DataBind();
-
+            dr_GpfLoanNature.Close();
         }
 
         private void BindGpfLoanPurpose()
@@ -484,6 +482,7 @@ namespace bravoDor.WebUI.audit
             cboPFloanPurpose.DataValueField = "PurposeCode";
             cboPFloanPurpose.DataTextField = "PurposeDesc";
             cboPFloanPurpose.DataBind();
+            dr_GpfPurpose.Close();
             // The placeholder value "0" is inserted after binding so that DataBind does not remove
             // it.
             cboPFloanPurpose.Items.Insert(0, itm);
