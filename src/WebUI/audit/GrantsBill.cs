@@ -53,11 +53,10 @@ namespace bravoDor.WebUI.audit
 			ErrorLabel1.Visible = false;
 			this.DoFormInit();
 			
-			// && binds tighter than ||, so BILL_PASSING runs this branch on every postback too,
-			// not only on the first request.
+			// Update and passing modes set the caption and load the bill on the first request only.
 			if(!Page.IsPostBack && 
-				appMode == AppGlobal.APP_MODE.BILL_UPDATE || 
-				appMode == AppGlobal.APP_MODE.BILL_PASSING)
+				(appMode == AppGlobal.APP_MODE.BILL_UPDATE || 
+				appMode == AppGlobal.APP_MODE.BILL_PASSING))
 			{
 				this.SetSaveButtonCaption();
 			}
@@ -232,17 +231,15 @@ namespace bravoDor.WebUI.audit
 			
 			double billamt= BillInfo1.billAmount;
 			double grossamt = Convert.ToDouble(txtGross.Text);
-			int	 deductionamt;
+			double	 deductionamt;
 			if(txtDeductions.Text==null || txtDeductions.Text.Length<1)
 			{
 				deductionamt=0;
 			}
 			else
 			{
-				// The deduction is parsed as an int while gross is a double. A decimal deduction
-				// such as "12.5" throws a FormatException here, and nothing in this handler
-				// catches it.
-				deductionamt=Convert.ToInt32(txtDeductions.Text);
+				// The deduction is parsed as a double, like gross.
+				deductionamt=Convert.ToDouble(txtDeductions.Text);
 			}
 			lblMessage.Text = "";
 			
