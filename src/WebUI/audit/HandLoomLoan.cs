@@ -76,11 +76,10 @@ namespace bravoDor.WebUI.audit
 				this.BindHandLoomLoanType();
 			}
 
-			// && binds tighter than ||, so BILL_PASSING reloads the form on every postback as
-			// well.
+			// The form is loaded only on the first request in update or pass mode.
 			if(!Page.IsPostBack && 
-				appMode == AppGlobal.APP_MODE.BILL_UPDATE || 
-				appMode == AppGlobal.APP_MODE.BILL_PASSING)
+				(appMode == AppGlobal.APP_MODE.BILL_UPDATE || 
+				appMode == AppGlobal.APP_MODE.BILL_PASSING))
 			{
 				this.SetSaveButtonCaption();
 			}
@@ -192,10 +191,20 @@ namespace bravoDor.WebUI.audit
 		private void BindHandLoomLoanType()
 		{
 			SqlDataReader sqlDR = pluto.GetHandLoomLoanType();
-			this.cboLoanType.DataSource = sqlDR;
-			this.cboLoanType.DataValueField = "LoanType";
-			this.cboLoanType.DataTextField = "LoanDesc";
-			this.cboLoanType.DataBind();
+			try
+			{
+				this.cboLoanType.DataSource = sqlDR;
+				this.cboLoanType.DataValueField = "LoanType";
+				this.cboLoanType.DataTextField = "LoanDesc";
+				this.cboLoanType.DataBind();
+			}
+			finally
+			{
+				if (sqlDR != null)
+				{
+					sqlDR.Close();
+				}
+			}
 
 
 		}//End of BindHandLoomLoanType()
