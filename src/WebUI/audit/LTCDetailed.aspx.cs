@@ -244,13 +244,14 @@ namespace bravoDor.WebUI.audit
         private void BindScale()
         {
 
-            // The reader is bound directly and is not disposed here.
-            SqlDataReader sqlReader = venus.GetScale();
-
-            cboScale.DataSource = sqlReader;
-            cboScale.DataValueField = "code";
-            cboScale.DataTextField = "Scale";
-            cboScale.DataBind();
+            // The reader is bound directly and disposed once binding is done.
+            using (SqlDataReader sqlReader = venus.GetScale())
+            {
+                cboScale.DataSource = sqlReader;
+                cboScale.DataValueField = "code";
+                cboScale.DataTextField = "Scale";
+                cboScale.DataBind();
+            }
         }
 
         private void BindDataGrid(long TokenNo)
@@ -362,10 +363,10 @@ namespace bravoDor.WebUI.audit
             string sEmpFamName = ((TextBox)e.Item.Cells[4].Controls[0]).Text;
             TextBox txtAge = new TextBox();
             txtAge = (TextBox)e.Item.Cells[5].Controls[0];
-            // Convert.ToInt16 throws on empty or non-numeric text and on values outside the short
-            // range. These conversions happen before the try block, so such input is not caught
-            // here.
-            int iAge = Convert.ToInt16(txtAge.Text);
+            // Empty, non-numeric or out-of-range age text is taken as 0, which the age check
+            // below rejects.
+            short shortAge;
+            int iAge = short.TryParse(txtAge.Text, out shortAge) ? shortAge : 0;
 
             string sSex = ((TextBox)e.Item.Cells[6].Controls[0]).Text.ToString();
 
@@ -384,7 +385,13 @@ namespace bravoDor.WebUI.audit
             string dFrom = txt1.Text;
             TextBox txt2 = new TextBox();
             txt2 = (TextBox)e.Item.Cells[11].Controls[0];
-            long lAmt = Convert.ToInt64(txt2.Text);
+            long lAmt;
+            if (!long.TryParse(txt2.Text, out lAmt))
+            {
+                ErrorAlert("Check Amount");
+                lblMessage.Text = "Check Amount";
+                return;
+            }
 
 
             // Only ages from 1 to 100 are saved. Any other age shows "Check Age" and leaves the
@@ -536,10 +543,14 @@ namespace bravoDor.WebUI.audit
             {
                 try
                 {
-                    SqlDataReader sqlReader = venus.GetLtcAdvBr(BillInfo1.TokenNo);
+                    bool hasRecord;
+                    using (SqlDataReader sqlReader = venus.GetLtcAdvBr(BillInfo1.TokenNo))
+                    {
+                        hasRecord = sqlReader.Read();
+                    }
                     // The insert runs only when no record exists yet for this token, so a second
                     // save does nothing and shows no message.
-                    if (!sqlReader.Read())
+                    if (!hasRecord)
                     {
 
                         // Convert.ToInt32 on basic pay and advance throws on empty or non-numeric
