@@ -71,10 +71,9 @@ namespace bravoDor.WebUI.audit
                 // not kept between requests. The grid's edit template presumably reads it.
                 BindRelationShip();
             }
-            // && binds tighter than ||, so this reads (first load and BILL_UPDATE) or
-            // BILL_PASSING. In passing mode the caption is set and the form is repopulated on
-            // every postback, not only on the first load.
-            if (!(Page.IsPostBack) && appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING)
+            // On the first load in update or passing mode the caption is set and the form is
+            // populated; on postback the caption kept in ViewState stays.
+            if (!(Page.IsPostBack) && (appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING))
             {
                 SetSaveButtonCaption();
             }
@@ -471,8 +470,13 @@ namespace bravoDor.WebUI.audit
 
             // Turns a dd/MM/yyyy sanction date into MM/dd/yyyy before parsing, e.g. "25/03/2010"
             // becomes "03/25/2010". This assumes at least ten characters with the day at 0-1, the
-            // month at 3-4 and the year at 6-9. A shorter text throws here, outside the try block
-            // below.
+            // month at 3-4 and the year at 6-9. A shorter text is reported and nothing is saved.
+            if (txtSanctionDate.Text.Length < 10)
+            {
+                ErrorAlert("Sanction Date should be in dd/MM/yyyy format");
+                lblMessage.Text = "Sanction Date should be in dd/MM/yyyy format";
+                return;
+            }
             dt = txtSanctionDate.Text.Substring(3, 2) + "/" + txtSanctionDate.Text.Substring(0, 2) + "/" + txtSanctionDate.Text.Substring(6, 4);
             if (datecompare(System.Convert.ToDateTime(dt)))
             {
@@ -480,6 +484,11 @@ namespace bravoDor.WebUI.audit
 
                 try
                 {
+                    bool bAdvBrExists;
+                    using (IDataReader drAdvBr = venus.GetLtcAdvBr(BillInfo1.TokenNo))
+                    {
+                        bAdvBrExists = drAdvBr.Read();
+                    }
                     // The advance drawn must equal the bill amount exactly. Non-numeric text
                     // throws and is reported through ErrorLabel1.
                     if (System.Convert.ToInt32(txtAdvDrawn.Text) != BillInfo1.billAmount)
@@ -487,7 +496,7 @@ namespace bravoDor.WebUI.audit
                         ErrorAlert("Adv.Drawn  is NOT  the Bill Amount!");
                         lblMessage.Text = "Adv.Drawn  is NOT  the Bill Amount!";
                     }
-                    else if (!venus.GetLtcAdvBr(BillInfo1.TokenNo).Read())
+                    else if (!bAdvBrExists)
                     {
                         if (venus.LtcBillBrIns(System.Convert.ToInt64(BillInfo1.TokenNo), BillInfo1.BillTypeCode, GPFNumber1.GpfNo, GPFNumber1.GpfSuffix, txtSanctionOrder.Text, txtSanctionDate.Text, System.Convert.ToInt32(txtBasic.Text), txtBlockYear.Text, System.Convert.ToInt32(txtAdvDrawn.Text), BillInfo1.BillSub1SelectedValue, BillInfo1.BillSub2SelectedValue, System.Convert.ToInt16(Session["userTypeid"]), Session["userid"].ToString(), iPreviousTknNo))
                         {
@@ -514,8 +523,13 @@ namespace bravoDor.WebUI.audit
         {
             String dt = "";
 
-            // Same dd/MM/yyyy to MM/dd/yyyy swap as in SaveBill, with the same length assumption
-            // and the same lack of exception handling around it.
+            // Same dd/MM/yyyy to MM/dd/yyyy swap as in SaveBill, with the same length check.
+            if (txtSanctionDate.Text.Length < 10)
+            {
+                ErrorAlert("Sanction Date should be in dd/MM/yyyy format");
+                lblMessage.Text = "Sanction Date should be in dd/MM/yyyy format";
+                return;
+            }
             dt = txtSanctionDate.Text.Substring(3, 2) + "/" + txtSanctionDate.Text.Substring(0, 2) + "/" + txtSanctionDate.Text.Substring(6, 4);
             if (datecompare(System.Convert.ToDateTime(dt)))
             {
