@@ -83,10 +83,8 @@ namespace bravoDor.WebUI.audit
             {
                 btnSave.Enabled = false;
             }
-            // && binds tighter than ||, so BILL_PASSING sets the caption on every request,
-            // postbacks included, while BILL_UPDATE sets it only on the first load. That reloads
-            // the form from the database on each postback while passing.
-            if (!Page.IsPostBack && appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING)
+            // BILL_UPDATE and BILL_PASSING set the caption and load the form on the first load only.
+            if (!Page.IsPostBack && (appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING))
                 SetSaveButtonCaption();
             // Auditor4 at the PAO gets the controls hidden and the button relabelled, only on the
             // first load.
