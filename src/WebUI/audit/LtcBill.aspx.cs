@@ -344,7 +344,8 @@ namespace bravoDor.WebUI.audit
         string sName = ((TextBox)e.Item.Cells[4].Controls[0]).Text;
         TextBox txtAge = new TextBox();
         txtAge = (TextBox)(e.Item.Cells[5].Controls[0]);
-        int iAge = System.Convert.ToInt16(txtAge.Text);
+        short shortAge;
+        int iAge = short.TryParse(txtAge.Text, out shortAge) ? shortAge : 0;
 
         string sSex = ((TextBox)e.Item.Cells[6].Controls[0]).Text.ToString();
         DropDownList ddlRelationship = new DropDownList();
