@@ -533,8 +533,14 @@ namespace bravoDor.WebUI.audit
         private void SaveBill()
         {
             // The sanction date is typed as dd/MM/yyyy and rebuilt here as MM/dd/yyyy before
-            // conversion, e.g. "25/12/2010" becomes "12/25/2010". The Substring calls throw if the
-            // text is shorter than ten characters.
+            // conversion, e.g. "25/12/2010" becomes "12/25/2010". A text shorter than ten
+            // characters is reported and nothing is saved.
+            if (txtSanctionDate.Text.Length < 10)
+            {
+                ErrorAlert("Sanction Date should be in dd/MM/yyyy format");
+                lblMessage.Text = "Sanction Date should be in dd/MM/yyyy format";
+                return;
+            }
             if (datecompare(Convert.ToDateTime(txtSanctionDate.Text.Substring(3, 2) + "/"
                                 + txtSanctionDate.Text.Substring(0, 2) + "/"
                                 + txtSanctionDate.Text.Substring(6, 4))))
@@ -584,6 +590,12 @@ namespace bravoDor.WebUI.audit
 
         private void UpdateBill()
         {
+            if (txtSanctionDate.Text.Length < 10)
+            {
+                ErrorAlert("Sanction Date should be in dd/MM/yyyy format");
+                lblMessage.Text = "Sanction Date should be in dd/MM/yyyy format";
+                return;
+            }
             if (datecompare(Convert.ToDateTime(txtSanctionDate.Text.Substring(3, 2) + "/"
                                 + txtSanctionDate.Text.Substring(0, 2) + "/"
                                 + txtSanctionDate.Text.Substring(6, 4))))
