@@ -79,7 +79,7 @@ namespace bravoDor.WebUI.audit
 
                 BindGpfSuffix();
 
-                if ((!Page.IsPostBack) && (appMode == AppGlobal.APP_MODE.BILL_UPDATE) || (appMode == AppGlobal.APP_MODE.BILL_PASSING))
+                if ((!Page.IsPostBack) && ((appMode == AppGlobal.APP_MODE.BILL_UPDATE) || (appMode == AppGlobal.APP_MODE.BILL_PASSING)))
                 {
                     SetSaveButtonCaption();
                 }
@@ -341,9 +341,15 @@ namespace bravoDor.WebUI.audit
             String GpfNo = ((TextBox)e.Item.Cells[2].Controls[1]).Text;
             string GpfSuffix = ((DropDownList)e.Item.Cells[3].Controls[1]).SelectedItem.Value;
             String Name = ((TextBox)e.Item.Cells[4].Controls[1]).Text;
-            Int32 AmtRealable = Convert.ToInt32(((TextBox)e.Item.Cells[5].Controls[1]).Text);
-            Int32 AmtAdmissible = Convert.ToInt32(((TextBox)e.Item.Cells[6].Controls[1]).Text);
-            Int32 AmtSanctioned = Convert.ToInt32(((TextBox)e.Item.Cells[7].Controls[1]).Text);
+            Int32 AmtRealable, AmtAdmissible, AmtSanctioned;
+            if (!Int32.TryParse(((TextBox)e.Item.Cells[5].Controls[1]).Text, out AmtRealable) ||
+                !Int32.TryParse(((TextBox)e.Item.Cells[6].Controls[1]).Text, out AmtAdmissible) ||
+                !Int32.TryParse(((TextBox)e.Item.Cells[7].Controls[1]).Text, out AmtSanctioned))
+            {
+                ErrorAlert("Enter valid numeric amounts.");
+                lblMessage.Text = "Enter valid numeric amounts.";
+                return;
+            }
             
             int TotalAmtSanc = 0;
 
