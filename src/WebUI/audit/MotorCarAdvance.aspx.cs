@@ -86,9 +86,9 @@ namespace bravoDor.WebUI.audit
                 bindDesignation(this.drpDesignation, "--Select--");
                 this.BindMotorCarLoanType();
             }
-            // && binds tighter than ||, so in BILL_PASSING mode the stored bill is reloaded on
-            // every request.
-            if(! this.Page.IsPostBack && this.appMode == bravoDor.WebUI.AppGlobal.APP_MODE.BILL_UPDATE || this.appMode == bravoDor.WebUI.AppGlobal.APP_MODE.BILL_PASSING)
+            // In BILL_UPDATE and BILL_PASSING modes the stored bill is loaded on the first
+            // request only.
+            if(! this.Page.IsPostBack && (this.appMode == bravoDor.WebUI.AppGlobal.APP_MODE.BILL_UPDATE || this.appMode == bravoDor.WebUI.AppGlobal.APP_MODE.BILL_PASSING))
             {
                 this.SetSaveButtonCaption();
             }
@@ -293,7 +293,14 @@ namespace bravoDor.WebUI.audit
             cboLoanType.DataSource=dr;
             cboLoanType.DataValueField = "VechicleType";
             cboLoanType.DataTextField = "VechicleDesc";
-            cboLoanType.DataBind();
+            try
+            {
+                cboLoanType.DataBind();
+            }
+            finally
+            {
+                dr.Dispose();
+            }
          }
 
 
