@@ -213,11 +213,12 @@ namespace bravoDor.WebUI.audit
         private void GetBillDetails()
         {
             SqlDataReader dr = null;
+            SqlDataReader drnsd = null;
             try
             {
                 this.lblMessage.Text = "";
                 long ttokenno = System.Convert.ToInt64(Session["tokenno"]);
-                SqlDataReader drnsd = common.GetNSDBillDetailsByTokenNo(ttokenno);
+                drnsd = common.GetNSDBillDetailsByTokenNo(ttokenno);
                 if (drnsd.Read())
                 {
                     ViewState["mNSD"] = drnsd.IsDBNull(0) ? 0 : System.Convert.ToDouble(drnsd.GetValue(0));
@@ -324,6 +325,8 @@ namespace bravoDor.WebUI.audit
             {
                 if (dr != null)
                     dr.Dispose();
+                if (drnsd != null)
+                    drnsd.Dispose();
             }
            
         }
@@ -617,7 +620,8 @@ namespace bravoDor.WebUI.audit
 
             //--------------------------
 
-            SqlDataReader dr = pso.PassOrderGet(tokenno);
+            using (SqlDataReader dr = pso.PassOrderGet(tokenno))
+            {
             if (dr.Read())
             {
                 string receiveddate = dr.IsDBNull(0) ? "" : dr.GetValue(0).ToString();
@@ -729,6 +733,7 @@ namespace bravoDor.WebUI.audit
                 return sb.ToString();
             }
             return "";
+            }
         }
     }
 }
