@@ -39,7 +39,7 @@ namespace bravoDor.WebUI.audit
                 txtdays.Enabled = true;
                 txtrate.Enabled = true;
             }
-            if ((Page.IsPostBack == false) && (this.appMode == AppGlobal.APP_MODE.BILL_UPDATE) || (this.appMode == AppGlobal.APP_MODE.BILL_PASSING))
+            if ((Page.IsPostBack == false) && ((this.appMode == AppGlobal.APP_MODE.BILL_UPDATE) || (this.appMode == AppGlobal.APP_MODE.BILL_PASSING)))
             {
                 this.SetSaveButtonCaption();
             }
@@ -518,16 +518,20 @@ namespace bravoDor.WebUI.audit
 
             // The month count includes both ends of the period. For example, from combo value 0 to
             // 2 gives 2 - 0 + 1 = 3 months.
-            unpaidmonths = Convert.ToInt32(MonthCombo2.SelectItemValue) - Convert.ToInt32(MonthCombo1.SelectItemValue) + 1;
+            unpaidmonths = (frmyr - toyr) * 12 + Convert.ToInt32(MonthCombo2.SelectItemValue) - Convert.ToInt32(MonthCombo1.SelectItemValue) + 1;
 
             long gross = 0;
             int totrate = 0;
             int grossmonth = 0;
-            totrate = unpaidmonths * Convert.ToInt32(txtrate.Text);
+            int rate = 0;
+            int days = 0;
+            int.TryParse(txtrate.Text, out rate);
+            int.TryParse(txtdays.Text, out days);
+            totrate = unpaidmonths * rate;
             // Extra days are paid pro rata on a 30-day month. Integer division drops the
             // remainder. For example, 10 days at a rate of 9000 gives 10 * 9000 / 30 = 3000. With
             // 3 months the gross is then 27000 + 3000 = 30000.
-            grossmonth = Convert.ToInt32(txtdays.Text) * Convert.ToInt32(txtrate.Text) / 30;
+            grossmonth = days * rate / 30;
             // The products are computed in int before being widened to long, so a very large rate
             // times months or days can overflow before the assignment.
             gross = totrate + grossmonth;
