@@ -57,9 +57,8 @@ namespace WebUI.audit
             {
                 this.DoFormInit();
                 this.ErrorLabel1.Visible=false;
-                // && binds tighter than ||, so in BILL_PASSING mode this runs on postbacks too,
-                // not only on the first request.
-                if (! this.Page.IsPostBack && this.appMode == bravoDor.WebUI.AppGlobal.APP_MODE.BILL_UPDATE || this.appMode == bravoDor.WebUI.AppGlobal.APP_MODE.BILL_PASSING)
+                // In BILL_UPDATE and BILL_PASSING mode this runs on the first request only.
+                if (! this.Page.IsPostBack && (this.appMode == bravoDor.WebUI.AppGlobal.APP_MODE.BILL_UPDATE || this.appMode == bravoDor.WebUI.AppGlobal.APP_MODE.BILL_PASSING))
                 {
                     // Sets the caption and, for update or pass, loads the stored bill before
                     // btnSave_Click reads the caption.
