@@ -144,10 +144,9 @@ namespace bravoDor.WebUI.audit
                 txtDeathDate.Enabled=false;
                 
             }
-            // && binds tighter than ||, so this reads as (first load and BILL_UPDATE) or
-            // BILL_PASSING. In passing mode the form is therefore repopulated and locked on every
-            // postback too, not only on the first load.
-            if (!Page.IsPostBack && appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING)
+            // On the first load only, in BILL_UPDATE or BILL_PASSING mode, the form is
+            // populated and the button caption set.
+            if (!Page.IsPostBack && (appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING))
             {
                 SetSaveButtonCaption();
             }
@@ -988,7 +987,7 @@ namespace bravoDor.WebUI.audit
                           // rejected.
                           if (DateTime.Compare(dt1, dt2) > 0)
                     {
-                        ss = true;
+                        ss = false;
                     }
                     else
                     {
