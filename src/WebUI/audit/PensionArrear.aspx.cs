@@ -128,10 +128,9 @@ namespace bravoDor.WebUI.audit
                 BindCatagory();
                 
             }
-            // && binds tighter than ||, so this reads (first load and update mode) or passing
-            // mode. In passing mode the form is refilled from the database on every postback as
-            // well as on first load.
-            if (!Page.IsPostBack && appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING)
+            // In update or passing mode the form is filled from the database on first load only,
+            // so postbacks keep the entered values and the button caption.
+            if (!Page.IsPostBack && (appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING))
                 SetSaveButtonCaption();
             if (!Page.IsPostBack)
             {
