@@ -29,10 +29,9 @@ namespace bravoDor.WebUI.audit
             {
                 BindFestival();
             }
-            // Because && binds tighter than ||, this reads as (first load and update mode) or
-            // passing mode, so in passing mode the form is repopulated and the caption reset on
-            // every postback as well.
-            if ((!this.IsPostBack) && appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING)
+            // On first load only, in update or passing mode, the form is populated and the
+            // caption set; later postbacks keep the caption from view state.
+            if ((!this.IsPostBack) && (appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING))
                 SetSaveButtonCaption();
 
             // Throws if the "gPaoSto" session entry is missing, since ToString is called on it
