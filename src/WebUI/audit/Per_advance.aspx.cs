@@ -33,17 +33,17 @@ namespace bravoDor.WebUI.audit
         #endregion
         #region Events
         /// <summary>
-        /// The "WorkDPCode" session entry is read before DoFormInit, so if it is missing this
-        /// throws before the session-expiry redirect can happen.
+        /// The "WorkDPCode" session entry is read before DoFormInit; a missing entry gives an
+        /// empty code, so the session-expiry redirect can still happen.
         /// </summary>
         protected void Page_Load(object sender, EventArgs e)
         {
-            DPCode = Session["WorkDPCode"].ToString();
+            DPCode = Convert.ToString(Session["WorkDPCode"]);
             ErrorLabel1.Visible = false;
             DoFormInit();
-            // Operator precedence makes this (first load and update mode) or passing mode, so on a
-            // first load in these modes BindWorkCode runs twice, here and below.
-            if ((!this.IsPostBack) && appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING)
+            // This runs on a first load in update or passing mode, so in these modes BindWorkCode
+            // runs twice, here and below.
+            if ((!this.IsPostBack) && (appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING))
             {
                 BindWorkCode();
                 SetSaveButtonCaption();
