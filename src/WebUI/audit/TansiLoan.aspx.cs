@@ -48,7 +48,7 @@ namespace bravoDor.WebUI.audit
                 GetTansiLoanAmount();
             }
 
-            if (!Page.IsPostBack  && appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING)			
+            if (!Page.IsPostBack  && (appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING))			
                 SetSaveButtonCaption();
 
             if (!Page.IsPostBack && Session["gPaoSto"].ToString().ToUpper().Trim() == "PAO")
@@ -352,7 +352,7 @@ namespace bravoDor.WebUI.audit
         private void FormValidationforLoanAmt()
         {
             double grossamt = 0;
-            int noofinstallment = 0;
+            long noofinstallment = 0;
 
             try
             {
@@ -362,9 +362,9 @@ namespace bravoDor.WebUI.audit
 
                 // The gross amount is taken from BillInfo, not from txtAmount.
                 grossamt = BillInfo1.billAmount; // get gross amount here // using billamount proerty dislayerd on the billing page which takes data from hid controls                
-                // Convert.ToInt16 throws on empty text or values above 32767. Because the throw
-                // comes before both checks, neither objection is raised.
-                noofinstallment = Convert.ToInt16(txtnoinstall.Text);
+                // The installment count is parsed without throwing. Empty or non-numeric text
+                // counts as zero, so both checks below still run.
+                long.TryParse(txtnoinstall.Text, out noofinstallment);
 
                 // The comparison is strictly greater than. With a limit of 500000, a gross of
                 // 500000 adds nothing, while 500001 adds objection "100".
@@ -408,9 +408,9 @@ namespace bravoDor.WebUI.audit
         /// </summary>        
         private void SaveBill()
         {
-                if (datecompare(Convert.ToDateTime(txtSanctionDate.Text.Substring(3, 2) + "/" + txtSanctionDate.Text.Substring(0, 2) + "/" + txtSanctionDate.Text.Substring(6, 4))))
+                try
                 {
-                    try
+                    if (datecompare(Convert.ToDateTime(txtSanctionDate.Text.Substring(3, 2) + "/" + txtSanctionDate.Text.Substring(0, 2) + "/" + txtSanctionDate.Text.Substring(6, 4))))
                     {
                         // True means no Tansi loan is already sanctioned for this GPF number,
                         // suffix and loan type.
@@ -430,11 +430,11 @@ namespace bravoDor.WebUI.audit
                         }
 
                     }
-                    catch (Exception ex)
-                    {
-                        ErrorLabel1.Visible = true;
-                        ErrorLabel1.ErrorText = ex.Message;
-                    }
+                }
+                catch (Exception ex)
+                {
+                    ErrorLabel1.Visible = true;
+                    ErrorLabel1.ErrorText = ex.Message;
                 }
 
         }        
@@ -442,10 +442,10 @@ namespace bravoDor.WebUI.audit
         private void UpdateBill() 
         {
                 // The date is rebuilt the same way as in SaveBill: day-first input is parsed
-                // month-first, and short text throws outside the try block.
-                if (datecompare(Convert.ToDateTime(txtSanctionDate.Text.Substring(3, 2) + "/" + txtSanctionDate.Text.Substring(0, 2) + "/" + txtSanctionDate.Text.Substring(6, 4))))
+                // month-first.
+                try
                 {
-                    try
+                    if (datecompare(Convert.ToDateTime(txtSanctionDate.Text.Substring(3, 2) + "/" + txtSanctionDate.Text.Substring(0, 2) + "/" + txtSanctionDate.Text.Substring(6, 4))))
                     {
                         bool result = false;
                         result = pluto.TansiLoanBRUpt(Convert.ToInt64(BillInfo1.TokenNo), GPFNumber1.GpfNo, GPFNumber1.GpfSuffix, txtSanctionOrder.Text, txtSanctionDate.Text, cboLoanType.SelectedItem.Value, Convert.ToInt64(txtAmount.Text), BillInfo1.BillSub1SelectedValue, BillInfo1.BillSub2SelectedValue, Convert.ToInt16(Session["userTypeid"]), Session["userid"].ToString(), txtnoinstall.Text.Trim());
@@ -461,11 +461,11 @@ namespace bravoDor.WebUI.audit
                             DisplayCheckList();
                         }
                     }
-                    catch (Exception ex)
-                    {
-                        ErrorLabel1.Visible = true;
-                        ErrorLabel1.ErrorText = ex.Message;
-                    }
+                }
+                catch (Exception ex)
+                {
+                    ErrorLabel1.Visible = true;
+                    ErrorLabel1.ErrorText = ex.Message;
                 }
         }
 
