@@ -362,15 +362,15 @@ namespace bravoDor.WebUI.audit
 		{
 
 			double billamt=0;
-			int instno=0;
+			long instno=0;
 			try
 			{
 				GetHandloomAdvance();
 				
 				billamt=this.BillInfo1.billAmount;
-				// Convert.ToInt16 caps the installment count at 32767; larger values throw and are
-				// shown in the error label.
-				instno=Convert.ToInt16(this.txtnoinstall.Text);
+				// The installment count is parsed without throwing; empty or non-numeric text
+				// counts as zero, so both checks below still run.
+				long.TryParse(this.txtnoinstall.Text, out instno);
 				// Objection 102 is raised when the bill exceeds basic times installments. For
 				// example, basic 2000 with 10 installments allows up to 20000, so a bill of 25000
 				// is flagged.
@@ -397,11 +397,11 @@ namespace bravoDor.WebUI.audit
 
 		private void SaveBill()
 		{	
-			DateTime date1= Convert.ToDateTime (txtSanctionDate.Text.Substring(3,2)+"/"+txtSanctionDate.Text.Substring(0,2)+"/"+txtSanctionDate.Text.Substring(6,4));
-			if(datecompare(date1))
-			{
 			try
 			{
+				DateTime date1= Convert.ToDateTime (txtSanctionDate.Text.Substring(3,2)+"/"+txtSanctionDate.Text.Substring(0,2)+"/"+txtSanctionDate.Text.Substring(6,4));
+				if(datecompare(date1))
+				{
 				// The loan is saved only when the GPF number check passes for this loan type.
 				// Otherwise it is reported as already sanctioned.
 				if(pluto.GetGpfNoCheck(this.GPFNumber1.GpfNo,this.GPFNumber1.GpfSuffix,this.cboLoanType.SelectedItem.Value))
@@ -422,22 +422,21 @@ namespace bravoDor.WebUI.audit
 				DisplayCheckList();
 				 
 
+				}
 			}
 			catch(Exception error)
 			{
 				ErrorLabel1.Visible=true;
 				ErrorLabel1.ErrorText = error.Message ;
 			}
-			
-			}
 		}//End of SaveBill()
 
 		private void UpdateBill()
 		{
-			DateTime date1= Convert.ToDateTime (txtSanctionDate.Text.Substring(3,2)+"/"+txtSanctionDate.Text.Substring(0,2)+"/"+txtSanctionDate.Text.Substring(6,4));
-			if(datecompare(date1))
+			try
 			{
-				try
+				DateTime date1= Convert.ToDateTime (txtSanctionDate.Text.Substring(3,2)+"/"+txtSanctionDate.Text.Substring(0,2)+"/"+txtSanctionDate.Text.Substring(6,4));
+				if(datecompare(date1))
 					{
 						bool isSuccess = false;
 
@@ -458,11 +457,11 @@ namespace bravoDor.WebUI.audit
 						DisplayCheckList();
 				
 					}
-					catch(Exception error)
-					{
-						ErrorLabel1.Visible=true;
-						ErrorLabel1.ErrorText = error.Message ;
-					}
+			}
+			catch(Exception error)
+			{
+				ErrorLabel1.Visible=true;
+				ErrorLabel1.ErrorText = error.Message ;
 			}
 		}//End of UpdateBill()
 
