@@ -366,13 +366,13 @@ namespace bravoDor.WebUI.audit
         private void FormValidationforLoanAmt()
         {
             double BillAmt =0;
-            int noinstall=0;
+            long noinstall=0;
             string[] motordata = new string[3];
             motordata = this.GetMotorLoanDetails().ToString().Split(',');
             try
             {
                 BillAmt  = this.BillInfo1.billAmount;
-                noinstall = Convert.ToInt16(txtnoinstall.Text);
+                long.TryParse(txtnoinstall.Text, out noinstall);
                 // Each vehicle type raises objection 100 when basic pay is at or below field 1,
                 // 101 when the bill amount is above field 0, and 102 when the instalments exceed
                 // field 2.
@@ -523,11 +523,10 @@ namespace bravoDor.WebUI.audit
         {
             // The sanction date is typed as day/month/year. Characters 3-4, 0-1 and 6-9 are
             // rearranged into month/day/year before converting. Input shorter than 10 characters
-            // throws here.
-            if (this.datecompare(Convert.ToDateTime(this.txtSanctionDate.Text.Substring(3,2)+ "/" + this.txtSanctionDate.Text.Substring(0,2) +"/"+ this.txtSanctionDate.Text.Substring(6,4)))== true)
+            // throws, and the catch below shows it.
+            try
             {
-	
-                try
+                if (this.datecompare(Convert.ToDateTime(this.txtSanctionDate.Text.Substring(3,2)+ "/" + this.txtSanctionDate.Text.Substring(0,2) +"/"+ this.txtSanctionDate.Text.Substring(6,4)))== true)
                 {
                     if (this.BillInfo1.BillSub2SelectedText != "0")
                     { 
@@ -573,11 +572,11 @@ namespace bravoDor.WebUI.audit
                     this.DisplayCheckList();
                        
                 }
-                catch(Exception ex)
-                {
-                    this.ErrorLabel1.Visible=true;
-                    this.ErrorLabel1.ErrorText=ex.Message;
-                }
+            }
+            catch(Exception ex)
+            {
+                this.ErrorLabel1.Visible=true;
+                this.ErrorLabel1.ErrorText=ex.Message;
             }
 
         }
@@ -586,9 +585,9 @@ namespace bravoDor.WebUI.audit
         {
             // Uses the same day/month/year rearrangement and future-date check as SaveBill, but
             // without the loan-type and earlier-loan checks.
-            if (this.datecompare(Convert.ToDateTime(this.txtSanctionDate.Text.Substring(3,2)+ "/" + this.txtSanctionDate.Text.Substring(0,2) +"/"+ this.txtSanctionDate.Text.Substring(6,4)))== true)
+            try
             {
-                try
+                if (this.datecompare(Convert.ToDateTime(this.txtSanctionDate.Text.Substring(3,2)+ "/" + this.txtSanctionDate.Text.Substring(0,2) +"/"+ this.txtSanctionDate.Text.Substring(6,4)))== true)
                 {
                     bool result = false;
                     result = pluto.MotorCarAdvBRUpt(Convert.ToInt64(this.BillInfo1.TokenNo),
@@ -622,11 +621,11 @@ namespace bravoDor.WebUI.audit
                     }
                        
                 }
-                catch(Exception ex)
-                {
-                    this.ErrorLabel1.Visible=true;
-                    this.ErrorLabel1.ErrorText=ex.Message;
-                }
+            }
+            catch(Exception ex)
+            {
+                this.ErrorLabel1.Visible=true;
+                this.ErrorLabel1.ErrorText=ex.Message;
             }
         }
 
