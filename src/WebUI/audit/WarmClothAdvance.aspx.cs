@@ -372,18 +372,18 @@ namespace bravoDor.WebUI.audit
         private void FormValidationforLoanAmt()
         {
             double billammt = 0;
-            int noinstall = 0;
+            long noinstall = 0;
             try
             {
                 GetWarmClothLoanAmount();
                 billammt = BillInfo1.billAmount;
-                noinstall = Convert.ToInt16(txtnoinstall.Text);
+                long.TryParse(txtnoinstall.Text, out noinstall);
                 // The bill amount comes from BillInfo1, not from txtAmount. An amount over the
                 // limit only adds checklist objection 100 and does not stop the save.
                 if (billammt > Convert.ToDouble(_stramt[0]))
                 { FormSystemQuery("100"); }
                 // Too many instalments only adds objection 101. Empty or non-numeric txtnoinstall
-                // throws before this line, so that case is skipped here and shown on ErrorLabel1.
+                // counts as zero.
                 if (noinstall > Convert.ToInt16(_stramt[1]))
                 { FormSystemQuery("101"); }
 
@@ -401,10 +401,10 @@ namespace bravoDor.WebUI.audit
         {
             // txtSanctionDate is read as dd/MM/yyyy and rebuilt as MM/dd/yyyy before conversion,
             // so "25/12/2023" becomes "12/25/2023". A shorter text makes Substring throw, and
-            // nothing here catches it.
-            if (datecompare(Convert.ToDateTime(txtSanctionDate.Text.Substring(3, 2) + "/" + txtSanctionDate.Text.Substring(0, 2) + "/" + txtSanctionDate.Text.Substring(6, 4))))
+            // the catch below shows it.
+            try
             {
-                try
+                if (datecompare(Convert.ToDateTime(txtSanctionDate.Text.Substring(3, 2) + "/" + txtSanctionDate.Text.Substring(0, 2) + "/" + txtSanctionDate.Text.Substring(6, 4))))
                 {
                     // The insert runs only when GetGpfNoCheck returns true for this GPF number,
                     // suffix and loan type. Otherwise it reports the loan as already sanctioned.
@@ -429,21 +429,20 @@ namespace bravoDor.WebUI.audit
                     
                     
                 }
-                catch (Exception ex)
-                {
-                    ErrorLabel1.Visible = true;
-                    ErrorLabel1.ErrorText = ex.Message;
-                }
+            }
+            catch (Exception ex)
+            {
+                ErrorLabel1.Visible = true;
+                ErrorLabel1.ErrorText = ex.Message;
             }
         }
 
         private void UpdateBill()
         {
-            // The date is rebuilt as in SaveBill, from dd/MM/yyyy to MM/dd/yyyy. The call sits
-            // outside the try, so bad text throws out of the click handler.
-            if (datecompare(Convert.ToDateTime(txtSanctionDate.Text.Substring(3, 2) + "/" + txtSanctionDate.Text.Substring(0, 2) + "/" + txtSanctionDate.Text.Substring(6, 4))))
+            // The date is rebuilt as in SaveBill, from dd/MM/yyyy to MM/dd/yyyy.
+            try
             {
-                try
+                if (datecompare(Convert.ToDateTime(txtSanctionDate.Text.Substring(3, 2) + "/" + txtSanctionDate.Text.Substring(0, 2) + "/" + txtSanctionDate.Text.Substring(6, 4))))
                 {
                     bool res = false;
                     res = pluto.TansiLoanBRUpt(Convert.ToInt64(BillInfo1.TokenNo), GPFNumber1.GpfNo, GPFNumber1.GpfSuffix, txtSanctionOrder.Text,
@@ -461,11 +460,11 @@ namespace bravoDor.WebUI.audit
                         DisplayCheckList();
                     }
                 }
-                catch (Exception ex)
-                {
-                    ErrorLabel1.Visible = true;
-                    ErrorLabel1.ErrorText = ex.Message;
-                }
+            }
+            catch (Exception ex)
+            {
+                ErrorLabel1.Visible = true;
+                ErrorLabel1.ErrorText = ex.Message;
             }
         }
 
