@@ -257,14 +257,14 @@ namespace bravoDor.WebUI.audit
         private void FormValidationforLoanAmt()
         {
             Double billamt = 0;
-            int k = 0;
+            long k = 0;
             string[] defAmt = new string[2];
             defAmt = pluto.GetEducationCourseAmt(cboCourseType.SelectedItem.Value).ToString().Split(',');
 
             try
             {
                 billamt = BillInfo1.billAmount;
-                k = Convert.ToInt16(txtnoinstall.Text);
+                long.TryParse(txtnoinstall.Text, out k);
                 if ((billamt > Convert.ToDouble(defAmt[0])))
                 {
                     FormSystemQuery("100");
