@@ -40,9 +40,8 @@ namespace bravoDor.WebUI.audit
                 // not run.
                 DoFormInit();
                 ErrorLabel1.Visible = false;
-                // && binds tighter than ||, so BILL_PASSING mode reaches SetSaveButtonCaption on
-                // postbacks as well, and BILL_UPDATE mode only on first load.
-                if (!Page.IsPostBack && appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING)
+                // BILL_UPDATE and BILL_PASSING modes reach SetSaveButtonCaption on the first load only.
+                if (!Page.IsPostBack && (appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING))
                     SetSaveButtonCaption();
                 if (!Page.IsPostBack)
                     DisableEnable();
