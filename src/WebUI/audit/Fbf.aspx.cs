@@ -359,8 +359,10 @@ namespace bravoDor.WebUI.audit
             System.Globalization.DateTimeFormatInfo dtfi = new System.Globalization.DateTimeFormatInfo();
             dtfi.ShortDatePattern = "dd/MM/yyyy";
 
-            // Both dates are parsed as dd/MM/yyyy. This is outside the try block, so empty or
-            // malformed text throws out of the handler.
+            try
+            {
+            // Both dates are parsed as dd/MM/yyyy; empty or malformed text is shown in the
+            // error label.
             DateTime dt = Convert.ToDateTime(txtSanctionDate.Text.Trim(), dtfi);
             DateTime dt1 = Convert.ToDateTime(txtDeath.Text.Trim(), dtfi);
 
@@ -384,8 +386,6 @@ namespace bravoDor.WebUI.audit
             Session["Queryids"] = "";
             Session["Querytxt"] = "";
 
-            try
-            {
                 FillSystemObjectionList();
 
                 if (FormValidation() == true)
