@@ -118,7 +118,7 @@ namespace bravoDor.WebUI.audit
 
 			//  Save or Modify the information according to appMode (From Workspace only when appmode=1)
 
-			if(!Page.IsPostBack && appMode==AppGlobal.APP_MODE.BILL_UPDATE || appMode==AppGlobal.APP_MODE.BILL_PASSING)
+			if(!Page.IsPostBack && (appMode==AppGlobal.APP_MODE.BILL_UPDATE || appMode==AppGlobal.APP_MODE.BILL_PASSING))
 			{
 				SetSaveButtonCaption();
 
@@ -344,10 +344,10 @@ namespace bravoDor.WebUI.audit
 					txtChallanNo.Text=dr.IsDBNull(7)?"":dr.GetValue(7).ToString();
 					txtChallanDate.Text=dr.IsDBNull(8)?"":dr.GetValue(8).ToString();
 					txtChallanAmount.Text=dr.IsDBNull(9)?"":dr.GetValue(9).ToString();
-					cboChallan.SelectedItem.Value=dr.IsDBNull(10)?"":dr.GetString(10);
+					string challanFlag=dr.IsDBNull(10)?"":dr.GetString(10);
 					// The stored flag "Y" selects index 1 ("Yes"), and any other value selects
 					// index 0 ("No").
-					if(cboChallan.SelectedItem.Value=="Y")
+					if(challanFlag=="Y")
 					{
 						cboChallan.SelectedIndex=1;
 					}
@@ -452,7 +452,8 @@ namespace bravoDor.WebUI.audit
 				this.txtAmountExceeded.Text = total.ToString();
 				if(this.txtAmountExceeded.Text!=null && this.txtAmountExceeded.Text!="" && total!=0)
 				{
-					if(Convert.ToInt64(this.txtAmountExceeded.Text)!=Convert.ToInt64(ch))
+					double paid;
+					if(!double.TryParse(ch, out paid) || total!=paid)
 					{
 						ErrorAlert(" Incorrect Challan Amount");
 						lblMessage.Text = " Incorrect Challan Amount";
@@ -510,6 +511,8 @@ namespace bravoDor.WebUI.audit
 				{
 					// chk holds the challan check result only when a challan is declared.
 					chk = CheckExcessAmt();
+					if(!chk)
+						return;
 				}
 				SaveBill();
 			}
@@ -518,6 +521,8 @@ namespace bravoDor.WebUI.audit
 				if(this.cboChallan.SelectedItem.Text =="Yes")
 				{
 					chk = CheckExcessAmt();
+					if(!chk)
+						return;
 				}
 				UpdateBill();
 			}
@@ -533,13 +538,28 @@ namespace bravoDor.WebUI.audit
 			}
 		}
 
+		// Checks the dd/MM/yyyy bill date against today; text that cannot be read is rejected.
+		private bool IsBillDateValid()
+		{
+			try
+			{
+				return datecompare(Convert.ToDateTime(txtBillDate.Text.Substring(3,2) + "/"+ txtBillDate.Text.Substring(0,2)  +"/"+ txtBillDate.Text.Substring(6,4)));
+			}
+			catch (Exception)
+			{
+				ErrorAlert("Invalid Bill Date");
+				lblMessage.Text = "Invalid Bill Date";
+				return false;
+			}
+		}
+
 		//  This method is to Save bill information to database
 		private void SaveBill()
 		{
 			// The bill date is typed as dd/MM/yyyy and is rearranged to MM/dd/yyyy before parsing,
-			// so "25/03/2010" becomes "03/25/2010". The text must be at least 10 characters, or
-			// Substring throws before the try block starts.
-			if(datecompare(Convert.ToDateTime(txtBillDate.Text.Substring(3,2) + "/"+ txtBillDate.Text.Substring(0,2)  +"/"+ txtBillDate.Text.Substring(6,4))))
+			// so "25/03/2010" becomes "03/25/2010". Text that cannot be rearranged or parsed is
+			// rejected with a message.
+			if(IsBillDateValid())
 			{
 				try
 				{
@@ -594,7 +614,7 @@ namespace bravoDor.WebUI.audit
 		//  This method is to Update bill information to database
 		private void UpdateBill()
 		{
-			if(datecompare(Convert.ToDateTime(txtBillDate.Text.Substring(3,2) + "/"+ txtBillDate.Text.Substring(0,2)  +"/"+ txtBillDate.Text.Substring(6,4))))
+			if(IsBillDateValid())
 			{
 				try
 				{
@@ -758,6 +778,9 @@ namespace bravoDor.WebUI.audit
 						this.txtChallanNo.Enabled=true;
 						this.txtChallanDate.Enabled=true;
 						this.txtChallanAmount.Enabled=true;
+						this.txtChallanNo.ReadOnly=appMode==AppGlobal.APP_MODE.BILL_PASSING;
+						this.txtChallanDate.ReadOnly=appMode==AppGlobal.APP_MODE.BILL_PASSING;
+						this.txtChallanAmount.ReadOnly=appMode==AppGlobal.APP_MODE.BILL_PASSING;
 					}
 					else
 					{
