@@ -78,9 +78,9 @@ namespace bravoDor.WebUI.audit
             {
                 GetOfficeDetails();
             }
-            // In pass mode the stored bill is reloaded and locked on every request. In update mode
-            // it is loaded only on first load, so edits survive postbacks.
-            if ((!(this.Page.IsPostBack) && appMode == AppGlobal.APP_MODE.BILL_UPDATE) || appMode == AppGlobal.APP_MODE.BILL_PASSING)
+            // In update and pass modes the stored bill is loaded on first load only, so edits and
+            // the Auditor4 caption survive postbacks.
+            if (!(this.Page.IsPostBack) && (appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING))
             {
                 SetSaveButtonCaption();
             }
