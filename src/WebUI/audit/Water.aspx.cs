@@ -372,12 +372,27 @@ namespace bravoDor.WebUI.audit
             }
         }
 
+        // Checks the dd/MM/yyyy bill date against today; text that cannot be read is rejected.
+        private bool IsBillDateValid()
+        {
+            try
+            {
+                return datecompare(Convert.ToDateTime(this.txtBillDate.Text.Substring(3, 2) + "/" + this.txtBillDate.Text.Substring(0, 2) + "/" + this.txtBillDate.Text.Substring(6, 4)));
+            }
+            catch (Exception)
+            {
+                ErrorAlert("Invalid Bill Date");
+                lblMessage.Text = "Invalid Bill Date";
+                return false;
+            }
+        }
+
         private void SaveBill()
         {
             // txtBillDate is dd/MM/yyyy and is reordered to MM/dd/yyyy before parsing. For
-            // example, "25/12/2023" becomes "12/25/2023". Text shorter than 10 characters throws
-            // here.
-            if (datecompare(Convert.ToDateTime(this.txtBillDate.Text.Substring(3, 2) + "/" + this.txtBillDate.Text.Substring(0, 2) + "/" + this.txtBillDate.Text.Substring(6, 4))))
+            // example, "25/12/2023" becomes "12/25/2023". Text that cannot be reordered or parsed
+            // is rejected with a message.
+            if (IsBillDateValid())
             {
                 try
                 {
@@ -416,7 +431,7 @@ namespace bravoDor.WebUI.audit
         private void UpdateBill()
         {
             // Update
-            if (datecompare(Convert.ToDateTime(this.txtBillDate.Text.Substring(3, 2) + "/" + this.txtBillDate.Text.Substring(0, 2) + "/" + this.txtBillDate.Text.Substring(6, 4))))
+            if (IsBillDateValid())
             {
                 try
                 {
