@@ -481,8 +481,6 @@ namespace bravoDor.WebUI.audit
 					this.DisplayCheckList();
 				}								
 
-				//TourAdvance
-				SaveTourAdvanceDetails();
 			}
 			catch(Exception err)
 			{
@@ -510,6 +508,8 @@ namespace bravoDor.WebUI.audit
 					{
 						ErrorAlert("Bill Saved Successfully");
 						lblMessage1.Text = "Bill Saved Successfully";
+						//TourAdvance
+						SaveTourAdvanceDetails();
 						this.DisplayCheckList();
 					}
 					else
@@ -543,6 +543,8 @@ namespace bravoDor.WebUI.audit
 					{
 						ErrorAlert("Bill Updated Successfully");
 						lblMessage1.Text = "Bill Updated Successfully";
+						//TourAdvance
+						SaveTourAdvanceDetails();
 						this.DisplayCheckList();
 
 					}
@@ -732,6 +734,7 @@ namespace bravoDor.WebUI.audit
 				BindTourAdvanceDetails();
 			
 				ClearValues();
+				cmdAdd.Text = "Add";
 			}
 			catch(Exception err)
 			{
