@@ -96,9 +96,8 @@ namespace bravoDor.WebUI.audit
                 this.BindDataGrid();
 
             }
-            // && binds tighter than ||, so this runs on first load in update mode and on every
-            // request, postbacks included, in passing mode.
-            if (!Page.IsPostBack && appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING)
+            // This runs on first load only, in update or passing mode.
+            if (!Page.IsPostBack && (appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING))
             {
                 SetSaveButtonCaption();
             }
@@ -450,9 +449,6 @@ namespace bravoDor.WebUI.audit
          {
              DisplayCheckList();
          }
-         // Grid lines are written after the save, update, pass or checklist step for every
-         // caption, including when that step rejected the total.
-         AddTourSettlementToDB();
      }
      catch (Exception ex)
      {
@@ -476,6 +472,7 @@ namespace bravoDor.WebUI.audit
              {
                  ErrorAlert("Bill Saved Successfully");
                  lblMessage1.Text = "Bill Saved Successfully";
+                 AddTourSettlementToDB();
                  DisplayCheckList();
              }
              else
@@ -507,6 +504,7 @@ namespace bravoDor.WebUI.audit
              {
                  ErrorAlert("Bill Updated Successfully");
                  lblMessage1.Text = "Bill Updated Successfully";
+                 AddTourSettlementToDB();
                  DisplayCheckList();
              }
              else
@@ -872,8 +870,8 @@ namespace bravoDor.WebUI.audit
              }
              this.ViewState["dtTourSettlement"] = tblMeal;
              this.BindDataGrid();
-             // The caption stays "Update" after an edit until Cancel resets it to "Add".
              ClearValues();
+             cmdAdd.Text = "Add";
          }
 
          catch (Exception ex)
