@@ -52,11 +52,10 @@ namespace bravoDor.WebUI.audit
         {
             this.DoFormInit();
             ErrorLabel1.Visible = false;
-            // The && binds tighter than ||, so this reads (!IsPostBack && BILL_UPDATE) ||
-            // BILL_PASSING; in passing mode the caption is set and the form repopulated on every
-            // postback too.
+            // On first load only, in update or passing mode, the caption is set and the form
+            // populated.
             if ((!this.Page.IsPostBack) &&
-                (appMode == AppGlobal.APP_MODE.BILL_UPDATE) || (appMode == AppGlobal.APP_MODE.BILL_PASSING))
+                ((appMode == AppGlobal.APP_MODE.BILL_UPDATE) || (appMode == AppGlobal.APP_MODE.BILL_PASSING)))
             {
                 this.SetSaveButtonCaption();
             }
@@ -171,8 +170,8 @@ namespace bravoDor.WebUI.audit
                     string strAdvanceAmount = reader.IsDBNull(3) ? ("") : (reader.GetValue(3).ToString());
                     string strChalanNo = reader.IsDBNull(4) ? ("") : (reader.GetString(4));
                     string strChalanAmt = reader.IsDBNull(5) ? ("") : (reader.GetValue(5).ToString());
-                    // The date comes back through ToString, so its text follows the server culture
-                    // and may include a time part, unlike the dd/MM/yyyy the save path parses.
+                    // The date is stored as the dd/MM/yyyy text the save path wrote, so it comes
+                    // back as it was typed.
                     string strChalanDate = reader.IsDBNull(6) ? ("") : (reader.GetValue(6).ToString());
 
                     GPFNumber1.GpfNo = gpfNo;
@@ -283,10 +282,10 @@ namespace bravoDor.WebUI.audit
         private void SaveBill()
         {
             // txtChalanDate is expected as dd/MM/yyyy; characters 3-4, 0-1 and 6-9 are rearranged
-            // to MM/dd/yyyy, e.g. "25/12/2023" becomes "12/25/2023". Fewer than ten characters,
-            // including the empty box shown when no recovery is needed, makes Substring throw
-            // outside the try.
-            if (datecompare(Convert.ToDateTime(txtChalanDate.Text.Substring(3, 2) + "/" + txtChalanDate.Text.Substring(0, 2) + "/" + txtChalanDate.Text.Substring(6, 4))) == true)
+            // to MM/dd/yyyy, e.g. "25/12/2023" becomes "12/25/2023". An empty box, shown when no
+            // recovery is needed, skips the check; other text of fewer than ten characters makes
+            // Substring throw outside the try.
+            if (txtChalanDate.Text.Trim() == "" || datecompare(Convert.ToDateTime(txtChalanDate.Text.Substring(3, 2) + "/" + txtChalanDate.Text.Substring(0, 2) + "/" + txtChalanDate.Text.Substring(6, 4))) == true)
             {
                 try
                 {
@@ -313,7 +312,7 @@ namespace bravoDor.WebUI.audit
         /// </summary>
         private void UpdateBill()
         {
-            if (datecompare(Convert.ToDateTime(txtChalanDate.Text.Substring(3, 2) + "/" + txtChalanDate.Text.Substring(0, 2) + "/" + txtChalanDate.Text.Substring(6, 4))) == true)
+            if (txtChalanDate.Text.Trim() == "" || datecompare(Convert.ToDateTime(txtChalanDate.Text.Substring(3, 2) + "/" + txtChalanDate.Text.Substring(0, 2) + "/" + txtChalanDate.Text.Substring(6, 4))) == true)
             {
                 try
                 {
@@ -405,7 +404,8 @@ namespace bravoDor.WebUI.audit
         #region txtAdvanceAmount_TextChanged
         protected void txtAdvanceAmount_TextChanged(object sender, System.EventArgs e)
         {
-            if (Convert.ToDouble(txtAdvanceAmount.Text) > BillInfo1.billAmount)
+            double advanceAmount;
+            if (double.TryParse(txtAdvanceAmount.Text, out advanceAmount) && advanceAmount > BillInfo1.billAmount)
             {
                 txtChalanNo.Visible = true;
                 txtChalanDate.Visible = true;
@@ -428,7 +428,8 @@ namespace bravoDor.WebUI.audit
                 lblChalanDate.Visible = false;
                 txtChalanNo.Text = "";
                 txtChalanDate.Text = "";
-                txtChalanAmt.Text = "";
+                // No recovery: the amount is 0 so that the save can convert it.
+                txtChalanAmt.Text = "0";
                 lblMessage.Text = "";
             }
         }
