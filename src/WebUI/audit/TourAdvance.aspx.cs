@@ -82,9 +82,8 @@ namespace bravoDor.WebUI.audit
 				BindTourAdvanceDetails();
 			}
 			
-			// && binds tighter than ||, so BILL_PASSING sets the caption and repopulates on every
-			// postback, while BILL_UPDATE does so only on first load.
-			if (!Page.IsPostBack && appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode==AppGlobal.APP_MODE.BILL_PASSING)
+			// BILL_UPDATE and BILL_PASSING set the caption and populate on first load only.
+			if (!Page.IsPostBack && (appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode==AppGlobal.APP_MODE.BILL_PASSING))
 			{
 				SetSaveButtonCaption();
 			}
