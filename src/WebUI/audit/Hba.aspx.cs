@@ -98,10 +98,9 @@ namespace bravoDor.WebUI.audit
                 bindDesignation(this.drpDesignation, "--Select--");
 				BindHbaType();
 			}
-			// && binds tighter than ||, so this runs on first load in update mode, but in passing
-			// mode it runs on every request, postbacks included, and refills the form from the
-			// database each time.
-			if (!Page.IsPostBack && (appMode == AppGlobal.APP_MODE.BILL_UPDATE) || (appMode == AppGlobal.APP_MODE.BILL_PASSING))
+			// This runs on first load only, in update or passing mode, and fills the form from the
+			// database.
+			if (!Page.IsPostBack && ((appMode == AppGlobal.APP_MODE.BILL_UPDATE) || (appMode == AppGlobal.APP_MODE.BILL_PASSING)))
 					SetSaveButtonCaption();
 			// Session["gPaoSto"] must be set here; if it is null, ToString throws.
 			if (!Page.IsPostBack && Session["gPaoSto"].ToString().ToUpper().Trim() == "PAO")
@@ -405,15 +404,14 @@ namespace bravoDor.WebUI.audit
         //---------------------------------------------------------------------------
         private void FormValidationforLoanAmt()
         {
-            int noofinstall = 0;
+            long noofinstall = 0;
      
             try
             {
                 GetHouseBuildingAdvance();
                 double amt = BillInfo1.billAmount;
-                // An empty or non-numeric installment count, or one above the Int16 range, throws
-                // here. The catch below shows the message and no objection is raised.
-                noofinstall = System.Convert.ToInt16(txtInstallmentNo.Text);
+                // An empty or non-numeric installment count counts as zero.
+                long.TryParse(txtInstallmentNo.Text, out noofinstall);
                 // If the entered count is more than the allowed count read from
                 // GetHouseBuildingAdvance, a system objection is raised. The bill is not blocked
                 // here.
