@@ -89,9 +89,8 @@ namespace bravoDor.WebUI.audit
             }
 
 
-            // The && binds tighter than ||, so the caption and form fill run on first load in
-            // update mode, and in pass mode on every request, postbacks included.
-            if (!Page.IsPostBack && appMode == AppGlobal.APP_MODE.BILL_UPDATE || (appMode == AppGlobal.APP_MODE.BILL_PASSING))
+            // The caption and form fill run on first load only, in update or pass mode.
+            if (!Page.IsPostBack && (appMode == AppGlobal.APP_MODE.BILL_UPDATE || (appMode == AppGlobal.APP_MODE.BILL_PASSING)))
             {
                 SetSaveButtonCaption();
             }                     
@@ -416,17 +415,17 @@ namespace bravoDor.WebUI.audit
         private void FormValidationforLoanAmt()
         {
             double BillAmt;
-            Int16 NoofInstall;
+            Int64 NoofInstall;
             double Basic;
 
             try
             {
                 GetComputerLoanAdvance();
                 BillAmt = BillInfo1.billAmount;
-                // Empty or non-numeric instalments or basic pay throw here, so none of the three
-                // limit checks run; the error shows in ErrorLabel1 and btnSave_Click still goes on
-                // to save, update or pass.
-                NoofInstall = Convert.ToInt16(txtnoinstall.Text);
+                // Empty or non-numeric instalments count as zero. Empty or non-numeric basic pay
+                // throws here, so none of the three limit checks run; the error shows in
+                // ErrorLabel1 and btnSave_Click still goes on to save, update or pass.
+                Int64.TryParse(txtnoinstall.Text, out NoofInstall);
                 Basic = Convert.ToDouble(txtBasic.Text);
 
                 // _stramt holds three comma-separated limits from GetComputerLoanAdvance: index 1
