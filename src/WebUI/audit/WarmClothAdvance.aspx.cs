@@ -67,10 +67,10 @@ namespace bravoDor.WebUI.audit
                 cboLoanType.Items.Add(item);
                 GetWarmClothLoanAmount();
             }
-            // && binds tighter than ||, so BILL_PASSING sets the caption on every postback.
-            // BILL_UPDATE sets it only on the first load. Because SetSaveButtonCaption refills the
-            // form, a passing postback puts the stored values back over what was typed.
-            if (this.Page.IsPostBack == false && appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING)
+            // BILL_UPDATE and BILL_PASSING both set the caption only on the first load.
+            // SetSaveButtonCaption refills the form from the stored values, so later postbacks
+            // keep what was typed.
+            if (this.Page.IsPostBack == false && (appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING))
             {
                 SetSaveButtonCaption();
             }
