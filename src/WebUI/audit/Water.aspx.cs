@@ -36,9 +36,9 @@ namespace bravoDor.WebUI.audit
                 GetPAOSTO();
             }
 
-            // The && binds tighter than ||, so the caption is set on every request in BILL_PASSING
-            // mode, including postbacks, and only on first load in BILL_UPDATE mode.
-            if (!Page.IsPostBack && appMode == (AppGlobal.APP_MODE.BILL_UPDATE) || appMode == (AppGlobal.APP_MODE.BILL_PASSING))
+            // The caption is set only on first load in BILL_UPDATE and BILL_PASSING modes;
+            // postbacks keep the caption from view state.
+            if (!Page.IsPostBack && (appMode == (AppGlobal.APP_MODE.BILL_UPDATE) || appMode == (AppGlobal.APP_MODE.BILL_PASSING)))
             {
                 SetSaveButtonCaption();
             }
@@ -63,11 +63,13 @@ namespace bravoDor.WebUI.audit
                 // Stores the office type in Session["goffice"]; btnSave_Click reads it to decide
                 // whether zero meter readings are rejected. If no row comes back, the earlier
                 // session value is kept.
-                SqlDataReader dr = earth.GetPAOSTO(Session["TOCode"].ToString());
-                if (dr.Read())
+                using (SqlDataReader dr = earth.GetPAOSTO(Session["TOCode"].ToString()))
                 {
-                    string paosto = (dr.IsDBNull(0)) ? "" : dr.GetString(0);
-                    Session["goffice"] = paosto;
+                    if (dr.Read())
+                    {
+                        string paosto = (dr.IsDBNull(0)) ? "" : dr.GetString(0);
+                        Session["goffice"] = paosto;
+                    }
                 }
         }
 
