@@ -55,10 +55,9 @@ namespace bravoDor.WebUI.audit
             GetTokenYearStocode();
             ErrorLabel1.Visible = false;
 
-            // In pass mode the form is refilled and locked on every request, postbacks included.
-            // In update mode it is filled only on the first load, so the user's edits are not
-            // overwritten on postback.
-            if ((!(this.Page.IsPostBack) && appMode == AppGlobal.APP_MODE.BILL_UPDATE) || appMode == AppGlobal.APP_MODE.BILL_PASSING)
+            // In update and pass modes the form is filled and the caption set on the first load
+            // only, so the user's edits and the Auditor4 caption are not overwritten on postback.
+            if (!(this.Page.IsPostBack) && (appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING))
             {
                 SetSaveButtonCaption();
             }
