@@ -292,7 +292,7 @@ namespace bravoDor.WebUI.audit
                     RentamtPerMonth = System.Convert.ToInt64(_strRent[1]);
                     noofMonths = GetNoofMonths();
 
-                    days_in_month = System.DateTime.DaysInMonth(System.Convert.ToInt16(this.YearCombo2.SelectItemValue.ToString()) + 1, System.Convert.ToInt16(this.MonthCombo2.SelectItemValue.ToString()) + 1);
+                    days_in_month = System.DateTime.DaysInMonth(System.Convert.ToInt16(this.YearCombo2.SelectItemValue.ToString()), System.Convert.ToInt16(this.MonthCombo2.SelectItemValue.ToString()) + 1);
                     if (System.Convert.ToInt16(this.txtdays.Text.Trim()) <= days_in_month && System.Convert.ToInt16(this.txtdays.Text.Trim()) > 0)
                     {
                         Amt = RentamtPerMonth * noofMonths + (RentamtPerMonth / days_in_month) * System.Convert.ToInt16(this.txtdays.Text.Trim());
