@@ -78,11 +78,10 @@ namespace bravoDor.WebUI.earth
                 this.PopulateMeterNo();
             }
 
-            // && binds tighter than ||, so this reads (!IsPostBack && BILL_UPDATE) ||
-            // BILL_PASSING: in passing mode the caption is set and the bill reloaded on every
-            // postback, not just the first request.
+            // In update and passing modes the caption is set and the bill loaded on the first
+            // request only.
             if (!Page.IsPostBack && 
-                appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING)
+                (appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING))
             {
                 this.SetSaveButtonCaption();
             }
@@ -108,7 +107,7 @@ namespace bravoDor.WebUI.earth
         {
             // Stores the office type read for this treasury in Session["goffice"]; ValidateForm
             // reads it and fails if this row was never found.
-            SqlDataReader dr = earth.GetPAOSTO(Session["TOCode"].ToString());
+            using (SqlDataReader dr = earth.GetPAOSTO(Session["TOCode"].ToString()))
             if (dr.Read())
             {
                 string code = dr.IsDBNull(0) ? "" : dr.GetString(0);
@@ -193,8 +192,7 @@ namespace bravoDor.WebUI.earth
         private void PopulateElectricity()
         {
 
-            SqlDataReader reader = earth.ElectricityGet(Convert.ToInt64(Session["tokenno"]));
-
+            using (SqlDataReader reader = earth.ElectricityGet(Convert.ToInt64(Session["tokenno"])))
             if (reader.Read())
             {
 
@@ -1026,7 +1024,8 @@ namespace bravoDor.WebUI.earth
 
         /// <summary>
         /// Rewrites every stored meter row of the bill with the current header fields and that
-        /// row's own readings and amount. status reflects only the last row.
+        /// row's own readings and amount, or, for the row being edited, the readings and amount
+        /// in the entry boxes. status reflects only the last row.
         /// </summary>
         public void UpdateRecord()
         {
@@ -1037,12 +1036,13 @@ namespace bravoDor.WebUI.earth
                 DataTable dt = ds.Tables[0];
                 foreach (DataRow uRow in dt.Rows)
                 {
+                    bool edited = this.btnaddebbilldetails.Text.ToUpper() == "UPDATE METER DETAILS" && uRow[1].ToString() == this.cboMeterNo1.SelectedItem.Text;
                     if (this.earth.ElectricityUpt(Convert.ToInt64(BillInfo1.TokenNo), cboOfficeCode.SelectedItem.Value,
                         Convert.ToInt32(MonthCombo1.SelectItemValue) + 1,
                         Convert.ToInt32(MonthCombo2.SelectItemValue) + 1,
                         Convert.ToInt32(YearCombo1.SelectItemValue),
-                        Convert.ToInt32(uRow[2]), Convert.ToInt32(uRow[3]), txtBillDate.Text,
-                        uRow[1].ToString(), BillInfo1.BillSub1SelectedValue, BillInfo1.BillSub2SelectedValue, Convert.ToInt16(Session["userTypeid"]), Session["userid"].ToString(), cboOfficeCode.SelectedItem.Value, Convert.ToDouble(uRow[4])))
+                        edited ? Convert.ToInt32(txtPreviousReading.Text) : Convert.ToInt32(uRow[2]), edited ? Convert.ToInt32(txtCurrentReading.Text) : Convert.ToInt32(uRow[3]), txtBillDate.Text,
+                        uRow[1].ToString(), BillInfo1.BillSub1SelectedValue, BillInfo1.BillSub2SelectedValue, Convert.ToInt16(Session["userTypeid"]), Session["userid"].ToString(), cboOfficeCode.SelectedItem.Value, edited ? Convert.ToDouble(txtebamount.Text) : Convert.ToDouble(uRow[4])))
                     {
                         ErrorAlert("Meter Details added Successfully");
                         lblMessage1.Text = "Meter Details added Successfully";
