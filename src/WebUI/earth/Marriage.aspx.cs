@@ -43,10 +43,9 @@ namespace bravoDor.WebUI.earth
                 BindWhom();
             }
 
-            // && binds tighter than ||, so this reads as (first load and BILL_UPDATE) or
-            // BILL_PASSING. In BILL_PASSING mode the form is repopulated from the database on
-            // every postback, including the Pass click itself.
-            if (!(Page.IsPostBack) && appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING)
+            // On first load in BILL_UPDATE or BILL_PASSING mode the form is populated from the
+            // database. On postbacks the caption set earlier is kept.
+            if (!(Page.IsPostBack) && (appMode == AppGlobal.APP_MODE.BILL_UPDATE || appMode == AppGlobal.APP_MODE.BILL_PASSING))
             {
                 SetSaveButtonCaption();
             }
@@ -373,10 +372,9 @@ namespace bravoDor.WebUI.earth
         private void SaveBill()
         {
             // The sanction date is read as dd/MM/yyyy and rebuilt as MM/dd/yyyy before parsing,
-            // e.g. "25/12/2023" becomes "12/25/2023". Text shorter than ten characters makes
-            // Substring throw, and this call sits outside the try block, so that exception is not
-            // caught here.
-            if (datecompare(Convert.ToDateTime(txtSanctionDate.Text.Substring(3, 2) + "/" + txtSanctionDate.Text.Substring(0,2) + "/" + txtSanctionDate.Text.Substring(6, 4))))
+            // e.g. "25/12/2023" becomes "12/25/2023". Text that is too short or not a valid date
+            // is reported and nothing is saved.
+            if (SanctionDateValid())
             {
                 try
                 {
@@ -421,9 +419,8 @@ namespace bravoDor.WebUI.earth
 
         private void UpdateBill()
         {
-            // The same dd/MM/yyyy to MM/dd/yyyy rebuild as in SaveBill, also done before the try
-            // block.
-            if (datecompare(Convert.ToDateTime(txtSanctionDate.Text.Substring(3, 2) + "/" + txtSanctionDate.Text.Substring(0, 2) + "/" + txtSanctionDate.Text.Substring(6, 4))))
+            // The same sanction date check as in SaveBill.
+            if (SanctionDateValid())
             {
                 try
                 {
@@ -458,6 +455,20 @@ namespace bravoDor.WebUI.earth
                     ErrorLabel1.Visible = true;
                     ErrorLabel1.ErrorText = ex.Message;
                 }
+            }
+        }
+
+        private bool SanctionDateValid()
+        {
+            try
+            {
+                return datecompare(Convert.ToDateTime(txtSanctionDate.Text.Substring(3, 2) + "/" + txtSanctionDate.Text.Substring(0, 2) + "/" + txtSanctionDate.Text.Substring(6, 4)));
+            }
+            catch (Exception)
+            {
+                ErrorAlert("Sanction Date should be a valid date in dd/MM/yyyy format");
+                lblMessage.Text = "Sanction Date should be a valid date in dd/MM/yyyy format";
+                return false;
             }
         }
 
