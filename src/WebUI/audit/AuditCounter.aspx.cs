@@ -126,7 +126,10 @@ namespace bravoDor.WebUI.audit
                     bool status = bz.CounterStageUpt(Convert.ToInt64(txtTokenNo.Text), txtDPCode.Text,
                     txtDOCode.Text, cboBillType.SelectedItem.Value, Convert.ToInt64(txtBillAmount.Text), Convert.ToInt32(txtCounterID.Text),CboEcs.SelectedItem.Value);
 
-                    lblMessage.Text = "If you changed DOCODE/DPCODE/BILLAMOUNT Process Bill from Auditor-1";
+                    if (status)
+                        lblMessage.Text = "If you changed DOCODE/DPCODE/BILLAMOUNT Process Bill from Auditor-1";
+                    else
+                        lblMessage.Text = "Updating failed...";
                     
 
                 }
@@ -256,7 +259,7 @@ namespace bravoDor.WebUI.audit
 
                 ClrForm(); // clear all inputs
                 long TokenNo = GetFullTokenNo();
-                SqlDataReader dr = bz.CounterGet(TokenNo);
+                using (SqlDataReader dr = bz.CounterGet(TokenNo))
                 if (dr.Read())
                 {
                    
@@ -283,6 +286,7 @@ namespace bravoDor.WebUI.audit
                             PopulateDPCode();
                             PopulateSubDPCode();
                             btnSave.Text = "Update";
+                            btnSave.Enabled = true;
                         }
                         else
                         {
@@ -325,7 +329,7 @@ namespace bravoDor.WebUI.audit
 
             paddedString = txtTokenNo.Text;
 
-            SqlDataReader dr3 = common.GetFullTokenNo(Session["TOCode"].ToString());
+            using (SqlDataReader dr3 = common.GetFullTokenNo(Session["TOCode"].ToString()))
             if (dr3.Read())
             {
                 tofeederacr = dr3.IsDBNull(0) ? "" : dr3.GetString(0);
@@ -705,6 +709,7 @@ namespace bravoDor.WebUI.audit
                     lblMessage.Text = "Financial Year not Found";
 
             }
+            dr.Close();
         }
 
         //To Bind the financial year
