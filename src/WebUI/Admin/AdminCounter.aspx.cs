@@ -267,7 +267,7 @@ namespace bravoDor.WebUI.Admin
 			}
 			lblMessage.Text="";
 			ClrForm();
-			SqlDataReader dr=bz.CounterGet(tokenNo); 
+			using(SqlDataReader dr=bz.CounterGet(tokenNo))
 			if(dr.Read())
 			{
 				txtTokenNo.Text=(dr.IsDBNull(0)?"":dr.GetValue(0).ToString());
@@ -653,6 +653,7 @@ namespace bravoDor.WebUI.Admin
 					lblMessage.Text="Financial Year not Found";
 				}
 			}
+			dr.Close();
 		}
 
 		private void BindSTOCode()
@@ -675,6 +676,7 @@ namespace bravoDor.WebUI.Admin
 				CboTokenYear.Items.FindByValue(m_TokenYear.ToString()).Selected=true;
 				DrpStocode.SelectedValue=m_Stocode;
 			}
+			dr.Close();
 		}
 		#endregion
 
