@@ -119,7 +119,7 @@ public class PrintDefault : System.Web.UI.Page
 
         Int64 _actualTokenNo = GetFullTokenNo();
 
-        SqlDataReader rdr = bz.CounterGet(_actualTokenNo);
+        using (SqlDataReader rdr = bz.CounterGet(_actualTokenNo))
         
         if (rdr.Read())
         {
