@@ -593,6 +593,7 @@ namespace bravoDor.WebUI.audit
                     lblMessage.Text = "Financial Year not Found";
                 }
             }
+            dataReader.Dispose();
         }
 
         private void BindFinancialYear()
