@@ -272,6 +272,41 @@ namespace bravoDor.Tests
             Site.AssertShows(site, "RV52/1");
         }
             [Fact]
+        public void OfficeBills_CheckTheChallanOfTheExcessAndTheDaysOfTheToMonth()
+        {
+            // The bill is 600 over the office's limit: a blank or other challan amount is refused and nothing is saved.
+            Site site = Open("u2", "46501", "115300");
+            Site.Post(site, null, "__EVENTTARGET", site.NameOf("cboOfficeCode"), "cboOfficeCode", "52001");
+            Site.Post(site, null, "__EVENTTARGET", site.NameOf("cboChallan"), "cboChallan", "Yes");
+            string[] f = { "txtChallanAmount", "", "txtBillDate", "15/11/2026", "cboOfficeCode", "52001", "MonthCombo1$cboMonth", "November",
+                "YearCombo1$cboYear", "2026", "txtPreviousReading", "100", "txtCurrentReading", "200", "cboChallan", "Yes", "txtChallanNo", "4651",
+                "txtChallanDate", "20/11/2026" };
+            Site.Post(site, "btnSave", f);
+            Site.AssertShows(site, "alert(' Incorrect Challan Amount')");
+            f[1] = "500";
+            Site.Post(site, "btnSave", f);
+            Site.AssertShows(site, "alert(' Incorrect Challan Amount')");
+            Assert.Equal("", site.TextOf("lblMessage1"));
+
+            // February 2027 has 28 days: 2 x 8000 + 10 x (8000 / 28).
+            Open("u2", "46502", "115500");
+            Site.Post(site, "btnSave", "txtIncomeTax", "0", "cboOfficeCode", "52003", "MonthCombo1$cboMonth", "January", "YearCombo1$cboYear", "2027",
+                "MonthCombo2$cboMonth", "February", "YearCombo2$cboYear", "2027", "txtdays", "10");
+            Assert.Equal("Data Saved", site.TextOf("lblMessage1"));
+            Assert.Equal("18850", Site.ValueOf(site, "txtgrossrent"));
+        }
+            [Fact]
+        public void LtcBill_RefusesABlankAgeAndAShortSanctionDate()
+        {
+            Site site = Open("u2", "46503", "145200");
+            site.PostEvent("lbtnEmpFamAdd", "");
+            GridRow(site, "Update", new Dictionary<string, string> { { site.NameOf("ddlRelationship"), "2" } }, "1", "K. Meena", "", "F", "Y", "");
+            Site.AssertShows(site, "alert('Check Age')");
+            Site.Post(site, "btnSave", "txtAdvDrawn", "16000", "txtGPFNo", "50001", "cboGpfSuffix", "AGS", "txtBasic", "42000",
+                "txtBlockYear", "2026-2029", "txtSanctionOrder", "LTC/465/3", "txtSanctionDate", "9/11/26");
+            Site.AssertShows(site, "alert('Sanction Date should be in dd/MM/yyyy format')");
+        }
+            [Fact]
         public void PermanentAdvance_IsSavedWithItsWorkCode()
         {
             Site site = Open("u2", "52016", "115600");
@@ -298,6 +333,57 @@ namespace bravoDor.Tests
             Site.AssertShows(site, ">Loan Already Sanctioned<");
             site.PostBack(new Dictionary<string, string> { { "txtGPFNo", "50002" }, { "cboGpfSuffix", "AGS" } }, "ImageButton1", true);
             Site.AssertShows(site, "MV/52/90");
+        }
+
+        // Token 46401's advance is within the bill, so no recovery is entered; token 46401 of office 4640 waits for its PAO
+        // Auditor4 (u46413), the last audit level there, whose button only shows the checklist, in passing mode as well.
+        [Fact]
+        public void TourAdvanceSettlement_IsSavedWithoutRecoveryAndShowsTheAuditor4TheChecklistWhenPassing()
+        {
+            Site site = Open("u2", "46401", "145500");
+            Site.Post(site, null, "__EVENTTARGET", site.NameOf("txtAdvanceAmount"), "txtAdvanceAmount", "3000");
+            Site.Post(site, "btnSave", "txtGPFNo", "50002", "cboGpfSuffix", "AGS", "txtAdvanceAmount", "3000");
+            Site.AssertShows(site, "Recovery of the unspent advance credited");
+            site = Open("u46413", "46401", null);
+            Site.AssertAt(site, "/audit/TourAdvanceSet.aspx");
+            Site.Post(site, "btnSave");
+            site.PostBack(null, "btnContinue", false);
+            site.PostEvent("lbtnBillPassing", "");
+            Site.AssertShows(site, "BILL_PASSING", "value=\"Show Checklist\"");
+            Site.Post(site, "btnSave");
+            Site.AssertShows(site, "Recovery of the unspent advance credited");
+        }
+
+        // After an edited line is updated the next line is added; lines of a bill refused for its total are not kept.
+        [Fact]
+        public void TourAdvance_AddsALineAfterAnEditedOneAndKeepsNoLinesOfARefusedBill()
+        {
+            Site site = Open("u2", "46402", "145400");
+            Site.Post(site, "cmdAdd", "txtGpfNo", "50001", "cboGpfSuffix", "AGS", "txtAdvamount", "4000");
+            Site.Post(site, "cmdAdd", "txtGpfNo", "50003", "cboGpfSuffix", "AIS", "txtAdvamount", "3000");
+            GridRow(site, "Edit", new Dictionary<string, string>());
+            Site.Post(site, "cmdAdd", "txtGpfNo", "50001", "cboGpfSuffix", "AGS", "txtAdvamount", "3500");
+            Site.Post(site, "cmdAdd", "txtGpfNo", "50002", "cboGpfSuffix", "AGS", "txtAdvamount", "1000");
+            Assert.Equal(3, Regex.Matches(site.Html, "_lblGpfNo_").Count);
+            Site.Post(site, "btnSave", "txtSanctionOrder", "TA/464/2", "txtSanctionDate", "10/11/2026");
+            Site.AssertShows(site, "alert('Sum of Individual Amount is not equal to Bill Amount')");
+            Open("u2", "46402", "145400");
+            Assert.Empty(Regex.Matches(site.Html, "_lblGpfNo_"));
+        }
+
+        // A TANSI loan above its limit (Rs.10000) is objected to when its instalment count is left empty.
+        [Fact]
+        public void TansiLoan_AboveItsLimitIsObjectedToWithoutAnInstalmentCount()
+        {
+            Site site = Open("u2", "46403", "075500");
+            Site.Post(site, "btnSave", "txtGPFNo", "50003", "cboGpfSuffix", "AIS", "txtSanctionOrder", "TL/464/3", "txtSanctionDate", "06/11/2026",
+                "cboLoanType", "T", "txtnoinstall", "", "txtAmount", "12000");
+            Assert.Equal("Data Saved", site.TextOf("lblMessage1"));
+            Dictionary<string, string> ticks = new Dictionary<string, string>();
+            foreach (Match m in Regex.Matches(site.Html, "<input[^>]*type=\"checkbox\" name=\"([^\"]*)\" checked=\"checked\" />"))
+                ticks[m.Groups[1].Value] = "on";
+            site.PostBack(ticks, "btnContinue", false);
+            Site.AssertShows(site, "Bill amount exceeds the maximum advance");
         }
     }
 }

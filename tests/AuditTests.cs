@@ -378,6 +378,40 @@ namespace bravoDor.Tests
             Site.AssertShows(site, "202601010050021 Rejected successfully.");
         }
 
+        // Both token pages ask for the year when its placeholder is chosen; a token found after an unknown one is saved.
+        [Fact]
+        public void TokenPages_AskForTheTokenYearAndSaveATokenFoundAfterAnUnknownOne()
+        {
+            Site site = Site.As("u3");
+            site.PostEvent("lnkResetBillStatus", "");
+            Change(site, "txtTokenNo", "txtTokenNo", "46201", "CboTokenYear", "");
+            Site.AssertShows(site, "Select the Token Year");
+            site.PostEvent("lnkEditTokenNo", "");
+            Change(site, "txtTokenNo", "txtTokenNo", "46201", "CboTokenYear", "");
+            Site.AssertShows(site, "Select the Token Year");
+            Change(site, "txtTokenNo", "txtTokenNo", "46299", "CboTokenYear", "2026");
+            Site.AssertShows(site, "Token Number not found");
+            Change(site, "txtTokenNo", "txtTokenNo", "46201");
+            Assert.DoesNotMatch("<input[^>]*btnSave\"[^>]*disabled", site.Html);
+            Site.Post(site, "btnSave", "txtDOCode", "10001", "txtDPCode", "205400095AA0209", "txtBillAmount", "6500");
+            Site.AssertShows(site, "If you changed DOCODE/DPCODE/BILLAMOUNT Process Bill from Auditor-1");
+        }
+
+        // A tick below the first row of the pending list approves its token; Clear after another station renders.
+        [Fact]
+        public void MhCodeChange_ApprovesATickedRowBelowTheFirstAndClearsBackToTheOfficesStation()
+        {
+            Site site = Site.As("u4");
+            site.PostEvent("LinkMHChange", "");
+            string approve = InRow(site, "202601010046203", "name=\"([^\"]*chkApproved)\"");
+            site.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", approve }, { approve, "on" } }, null, false);
+            Site.AssertShows(site, "202601010046203 Approved successfully.");
+            Change(site, "DrpStocode", "DrpStocode", "0102");
+            site.PostBack(null, "btnClear", false);
+            Site.AssertPageRendered(site);
+            Site.AssertShows(site, "202601010046202");
+        }
+
         [Fact]
         public void EcsBill_ListsItsEmployeesWithTheDecryptedNet()
         {
@@ -409,6 +443,55 @@ namespace bravoDor.Tests
             Site site = Open("50084", "050100");
             Change(site, "txtGPFNo", "txtGPFNo", "50084", "cboGpfSuffix", "AGS");
             Site.AssertShows(site, "value=\"T. Mohan\"", "selected=\"selected\" value=\"t\"");
+        }
+
+        // A commutation is drawn at most twice: a PPO with two commutations already recorded is refused a third.
+        [Fact]
+        public void Commutation_IsRefusedForAPpoDrawnTwice()
+        {
+            Site site = Open("46302", "120100");
+            Site.Post(site, "btnSave", "txtPpoNo", "PPO46302", "txtName", "V. Sekar", "txtOriginalPension", "12000", "txtCommutedPortion", "2000",
+                "txtDeductions", "0");
+            Site.AssertShows(site, "alert('Computation already drawn two times')");
+            Assert.DoesNotContain("Data Saved", site.Html);
+        }
+
+        // A GPF advance reopened for update keeps the pending loan it clears, so the consolidated amount still tallies.
+        [Fact]
+        public void GpfAdvance_KeepsItsPendingLoanOnUpdate()
+        {
+            Site site = Token("u2", "46303");
+            Site.AssertAt(site, "/audit/GpfAispf.aspx");
+            site.PostBack(null, "btnSave", false);
+            Site.AssertShows(site, "alert('Bill Updated.')");
+        }
+
+        // Where the Auditor4 passes the bills (audit level 12), its Show Checklist in passing mode shows the check list and
+        // does not put the bill to passing.
+        [Fact]
+        public void Dcrg_ShowsTheChecklistToThePassingAuditor4()
+        {
+            Site site = Site.As("u46313");
+            site.PostBack(new Dictionary<string, string> { { "txtTokenNo", "202646300046301" } }, "ibtnTokenGo", true);
+            Site.AssertAt(site, "/audit/Dcrg.aspx");
+            site.PostBack(null, "btnsave", false);
+            site.PostBack(null, "btnContinue", false);
+            site.PostEvent("lbtnBillPassing", "");
+            Site.AssertShows(site, "BILL_PASSING", "value=\"Show Checklist\"");
+            site.PostBack(null, "btnsave", false);
+            Site.AssertShows(site, "AG authorisation of the gratuity verified", "value=\"Show Checklist\"");
+            Assert.DoesNotContain("Pass Order should be entered", site.Html);
+        }
+
+        // GPF 50001/AGS has drawn its immediate relief (token 46420): a second claim of it is refused, not saved.
+        [Fact]
+        public void Fbf_RefusesAClaimAlreadyDrawn()
+        {
+            Site site = Open("46421", "120400");
+            Site.Post(site, "btnSave", "txtGPFNo", "50001", "cboGpfSuffix", "AGS", "txtSanctionOrder", "FBF/46421", "txtSanctionDate", "02/12/2026",
+                "txtDeath", "01/11/2026", "cboTypeofClaim", "1");
+            Site.AssertShows(site, "alert('FBF Claim Has Been Already Drawn')", "FBF/46420");
+            Assert.NotEqual("Bill saved successfully.", site.TextOf("lblMessage1"));
         }
     }
 }

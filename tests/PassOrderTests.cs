@@ -136,6 +136,19 @@ namespace bravoDor.Tests
         }
 
         [Fact]
+        public void PayBill_WorksOutTheGrossOfAPeriodAcrossTheYearEnd()
+        {
+            Site site = Token("u2", "46504");
+            Pick(site, "100100");
+            string[] period = { "MonthCombo1$cboMonth", "November", "YearCombo1$cboYear", "2025", "MonthCombo2$cboMonth", "February",
+                "YearCombo2$cboYear", "2026" };
+            Site.Post(site, null, Site.Join(period, "__EVENTTARGET", site.NameOf("txtdays"), "txtdays", "10"));
+            Site.AssertAt(site, "/audit/Pay_Bill.aspx");
+            Site.Post(site, null, Site.Join(period, "__EVENTTARGET", site.NameOf("txtrate"), "txtdays", "0", "txtrate", "1000"));
+            Assert.Equal("4000", Site.ValueOf(site, "txtGross"));
+        }
+
+        [Fact]
         public void WagesBill_IsSavedAndShownAgainForUpdate()
         {
             Site site = Token("u2", "51032");
@@ -376,6 +389,18 @@ namespace bravoDor.Tests
             site.PostBack(new Dictionary<string, string> { { "txtPpoNo", "PPO51999" } }, "ImageButton1", true);
             Site.AssertShows(site, "Earlier advances");
             Assert.DoesNotContain("<td>TokenNo</td>", site.Html);
+        }
+
+        [Fact]
+        public void Pension_OfAnIndividualNeedsThePensionersName()
+        {
+            Site site = Token("u2", "46304");
+            Pick(site, "120500");
+            Site.Post(site, "btnSave", "txtActualPension", "17000", "txtSanctionOrderNo", "SO/463/04", "txtSanctionDate", "01/11/2026", "txtPpoNo", "PPO46304",
+                "txtName", "", "txtDateofRetirement", "31/05/2020", "txtDateOfCommencement", "01/06/2020", "cboCatagory", "01",
+                "MonthCombo1$cboMonth", "November", "YearCombo1$cboYear", "2026", "txtPHF", "500", "txtFA", "1000", "txtTotalDeduction", "1500");
+            Site.AssertShows(site, "alert('Enter Name of the Pensioner')");
+            Assert.NotEqual("Pension Bill Details Saved", site.TextOf("lblMessage1"));
         }
     }
 }

@@ -175,6 +175,23 @@ namespace bravoDor.Tests
             Shows(site, "M. Selvi Rani", "Trichy", "110");
         }
 
+        // The service type picked before a birth date, then an employee (db/seed/53-preaudit.sql, 46101) whose lists
+        // select the stored entries, one of them not in its list, and keep them on a save.
+        [Fact]
+        public void PersonalDetails_SelectsTheEmployeesEntriesAndKeepsThemOnSave()
+        {
+            Site site = Register("PersonalDetails.aspx");
+            Change(site, "radService", "0");
+            Site.AssertAt(site, "/PreAudit/PersonalDetails.aspx");
+            Change(site, "drpEMPSuffix", "AGS", "txtEMPIDNo", "46101");
+            Shows(site, "<option selected=\"selected\" value=\"205400095AA0209\">205400095AA0209</option>");
+            Submit(site, null, "btnSave", "Save", "radType", "0", "radService", "0", "txtHomeTown", "Salem");
+            Shows(site, "Details Saved");
+            site = Register("PersonalDetails.aspx");
+            Change(site, "drpEMPSuffix", "AGS", "txtEMPIDNo", "46101");
+            Shows(site, "<option selected=\"selected\" value=\"Typist\">Typist</option>", "Salem");
+        }
+
         [Fact]
         public void EarningsThenDeductions_TotalTheMonthAndGiveTheNet()
         {

@@ -180,5 +180,30 @@ namespace bravoDor.Tests
                 "txtAmt", "90000", "txtInstallments", "10");
             Site.AssertShows(site, "alert('Marriage Advance Already Sanctioned Two Times')");
         }
+
+        [Fact]
+        public void Electricity_EditedMeterRowIsSaved()
+        {
+            Site site = Token("46601");
+            string[] meter = { "cboOfficeCode", "4401", "MonthCombo1$cboMonth", "October", "MonthCombo2$cboMonth", "November", "txtBillDate", "05/12/2026",
+                "cboMeterNo1", "M44011" };
+            site.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", "cboOfficeCode" }, { "cboOfficeCode", "4401" } }, null, false);
+            Post(site, "btnaddebbilldetails", Join(meter, "txtPreviousReading", "100", "txtCurrentReading", "200", "txtebamount", "500"));
+            // the row's Edit link loads it into the entry boxes; the new readings and amount replace the stored ones
+            site.PostEvent(Regex.Match(site.Html, "DataGrid1\\$ctl\\d+\\$ctl00").Value, "");
+            Post(site, "btnaddebbilldetails", Join(meter, "txtPreviousReading", "100", "txtCurrentReading", "260", "txtebamount", "800"));
+            Assert.Equal("800", ValueOf(site, "txtgrossamt"));
+        }
+
+        [Fact]
+        public void Marriage_ShortSanctionDateIsReported()
+        {
+            Site site = Token("46602");
+            Post(site, "btnsave", "txtGPFNo", "44001", "cboGpfSuffix", "AGS", "cboSex", "Male", "txtName", "K. Ramesh", "drpDesignation", "Assistant",
+                "txtSanctionOrderNo", "SO-466/2026", "txtSanctionDate", "5/12/2026", "cboWhom", "2 -> Son", "txtMarriageDate", "20/11/2026",
+                "txtAmt", "30000", "txtInstallments", "10");
+            Site.AssertAt(site, "/earth/Marriage.aspx");
+            Site.AssertShows(site, "alert('Sanction Date should be a valid date in dd/MM/yyyy format')");
+        }
     }
 }

@@ -71,3 +71,8 @@ INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount,
 INSERT INTO MarriageBr (TokenNo, GpfNo, GpfSuffix, Name, Designation, SanctionOrderNo, SanctionDate, Sex, ToWhom, MarriageDate, AmtSanctioned, NoofInstallments, UserTypeId, UserID) VALUES
   (202601010044032, '44002', 'AGS', 'M. Lakshmi', 'Superintendent', 'SO-44/2025-1', '28/05/2025', 'F', 2, '15/06/2025', 40000, 10, 2, 'u2'),
   (202601010044033, '44002', 'AGS', 'M. Lakshmi', 'Superintendent', 'SO-44/2025-2', '25/08/2025', 'F', 3, '10/09/2025', 40000, 10, 2, 'u2');
+-- An electricity-charges bill whose meter row is edited after it is added, and a marriage-advance bill keyed with a short sanction date (keys 46600-46699).
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate, BillSub1) VALUES
+  (202601010046601, '0101', '205400095AA0209', '10001', '110000', 800, 1, 'u1', '0', 32001, 1, '2026-12-01', 'C', '2026-12-01', '110100'),
+  (202601010046602, '0101', '205400095AA0101', '10001', '070000', 30000, 1, 'u1', '0', 32001, 1, '2026-12-01', 'C', '2026-12-01', '070500');

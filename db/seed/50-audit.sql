@@ -186,3 +186,56 @@ INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount,
   BillStatus, PresentedDate, BillMode, InputDate) VALUES
   (202601010050084, '0101', '205400095AA0209', '10001', '050000', 30000, 10, 'u1', '', '0', 0, 1, '2026-12-01 10:12:00', 'C', '2026-12-01 11:00:00');
 INSERT INTO GpfMas (GpfNo, GpfSuffix, EmpName, DOB, DOR, BillNature) VALUES ('50084', 'AGS', 'T. Mohan', '1972-08-14', '2032-08-31', 't');
+
+-- A token at Auditor-2's stage (status 3) whose counter entry is corrected after an unknown token was searched, and two
+-- pay bills whose MH code change waits for approval, the second of them approved from the tick of its row.
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate) VALUES
+  (202601010046201, '0101', '205400095AA0209', '10001', '110000', 6000, 10, 'u1', '', '0', 0, 3, '2026-12-01 10:21:00', 'C', '2026-12-01 11:00:00'),
+  (202601010046202, '0101', '205400095AA0101', '10001', '100000', 20000, 10, 'u1', '', '0', 0, 5, '2026-12-03 10:10:00', 'C', '2026-12-03 11:00:00'),
+  (202601010046203, '0101', '205400095AA0101', '10001', '100000', 25000, 10, 'u1', '', '0', 0, 5, '2026-12-03 10:15:00', 'C', '2026-12-03 11:00:00');
+INSERT INTO MHCodeChangeHistory (TokenNo, DOCode, DPCode, BillType, BillAmount, ChangedBy, ChangedOn, ApprovedBy) VALUES
+  (202601010046202, '10002', '220201101AA0105', '100000', 20000, 'u27', '2026-12-04 10:10:00', ''),
+  (202601010046203, '10002', '220201101AA0105', '100000', 25000, 'u27', '2026-12-04 10:15:00', '');
+-- Pension audit pages (keys 463xx). A PAO that audits up to the Auditor4 (audit level 12) with its Auditor4 u46313, and a DCRG
+-- bill there audited by Auditor3 (status 6), keyed, with its pass order and the tapal it draws.
+INSERT INTO ControlMas (TOCode, Office, Fin_Year, Officer1, Officer2, PaoSto, StoCode, Audit_Level, PassOrderSign1, PassOrderSign2,
+  HillStation, bpbudget)
+VALUES ('4630', 'PAO - Four Level Audit', '2024-2025', 'Pay and Accounts Officer', 'Asst. PAO', 'PAO', '4630', 12,
+  'Pay and Accounts Officer', 'Asst. PAO', 'N', 'Y');
+INSERT INTO masUsers (UserId, UserName, OriginalPassword, SecondaryPassword, UserTypeID, StatusID, TOCode) VALUES
+  ('u46313', 'Auditor4 4630', 'F1-5B-3B-D4-AA-F2-5B-69-45-8C-DB-90-B7-2B-7C-A6', 'sec123', 13, 'A', '4630');
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate, BillSub1) VALUES
+  (202646300046301, '4630', '205400095AA0209', '10001', '120000', 295000, 10, 'u1', '', '0', 0, 6, '2026-12-01 10:00:00', 'C', '2026-12-01 11:00:00', '120200');
+INSERT INTO P1 (TokenNo, Nature, PaymentType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, InputBy, InputDate) VALUES
+  (202646300046301, 'P', 'C', '10001', '205400095AA0209', 300000, 5000, 295000, 1, 1, 0, 'u5', '2026-12-01 11:00:00');
+INSERT INTO PassOrder (TokenNo, NPA_NPB, NPA_NPB_Date, ByCashAmount, ByTransferAmount, NoofCheques, NPA_NPBDoneBy) VALUES
+  (202646300046301, 'B', '2026-12-02 12:00:00', 295000, 5000, 1, 'u4');
+INSERT INTO DcrgBr (TokenNo, PPONumber, Name, SanctionOrderNo, SanctionDate, DateOfRetirement, DateOfDeath, Deduction, DCRGType, PensionType,
+  UserTypeId, UserID) VALUES
+  (202646300046301, 'PPO46301', 'R. Devi', 'SO/46301', '20/11/2026', '31/10/2026', NULL, 5000, 'R', 2, 4, 'u4');
+INSERT INTO Final_Settlement (TokenNo, DDOCode, TapalNo, TapalDate, AGAuthNo, AGAuthDate, Name, Designation, PPOGPFNo, DOR, Amount, Status, TOCode) VALUES
+  (202646300046301, '10001', 'T46301', '2026-11-20', 'AG46301', '2026-11-15', 'R. Devi', NULL, 'PPO46301', '2026-10-31', 300000, 'DCRG', '4630');
+-- A commutation bill for Auditor1 whose PPO has drawn its commutation twice already.
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate) VALUES
+  (202601010046302, '0101', '205400095AA0209', '10001', '120000', 150000, 10, 'u1', '', '0', 0, 1, '2026-12-01 10:30:00', 'C', '2026-12-01 11:00:00');
+INSERT INTO ComputationBr (TokenNo, PpoNo, Name, BankCode, OriginalPension, CommutedPortion, Deduction, PensionType, UserTypeId, UserID) VALUES
+  (202501010046391, 'PPO46302', 'V. Sekar', '', 12000, 3000, 0, 3, 4, 'u4'),
+  (202501010046392, 'PPO46302', 'V. Sekar', '', 12000, 1000, 0, 3, 4, 'u4');
+-- A GPF temporary advance audited by Auditor1 (status 2) that clears a pending loan of 5000 (consolidated 35000 = bill + pending).
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate, BillSub1) VALUES
+  (202601010046303, '0101', '205400095AA0209', '10001', '050000', 30000, 10, 'u1', '', '0', 0, 2, '2026-12-01 10:35:00', 'C', '2026-12-01 11:00:00', '050100');
+INSERT INTO GpfAispfBr (TokenNo, GpfNo, GpfSuffix, EmpName, DOB, DOR, Basic, AgAmt, Subs, Refund, Ida, wDrawal, BillNature, CommencementDt,
+  Category, Purpose, ConsAmt, AmtSanctioned, PendAmt, SanctionOrder, SanctionDate, BalAmount, Admissiableamt, NoofInstallments, UserTypeId, UserID) VALUES
+  (202601010046303, '46303', 'AGS', 'K. Anand', '1975-03-15', '2035-03-31', 40000, 100000, 20000, 0, 0, 0, 't', '2000-06-01',
+  't', 1, 35000, 30000, 5000, 'SO/46303', '2026-11-25', 120000, 60000, 10, 2, 'u2');
+-- An immediate relief of the family benefit fund drawn and passed for GPF 50001/AGS, and a second claim of it (keys 464xx).
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate, BillSub1) VALUES
+  (202601010046420, '0101', '205400095AA0209', '10001', '120000', 5000, 10, 'u1', '', '0', 0, 7, '2026-06-01 10:00:00', 'C', '2026-06-01 11:00:00', '120400'),
+  (202601010046421, '0101', '205400095AA0209', '10001', '120000', 5000, 10, 'u1', '', '0', 0, 1, '2026-12-01 10:30:00', 'C', '2026-12-01 11:00:00', NULL);
+INSERT INTO FbfBr (TokenNo, GPFNo, GpfSuffix, SanctionOrder, SanctionDate, TypeofClaim, BillAmount, DeathDate, UserTypeId, UserID) VALUES
+  (202601010046420, '50001', 'AGS', 'FBF/46420', '20/05/2026', '1', 5000, '10/05/2026', 4, 'u4');

@@ -67,3 +67,8 @@ INSERT IGNORE INTO ScaleofPayMas (scaletype) VALUES ('5200-20200'), ('9300-34800
 -- An auditor who saves no pay bill, so the NG pay bill register opens with no gross in session.
 INSERT INTO masUsers (UserId, UserName, OriginalPassword, SecondaryPassword, UserTypeID, StatusID, TOCode) VALUES
   ('u5302', 'Auditor 5302', 'F1-5B-3B-D4-AA-F2-5B-69-45-8C-DB-90-B7-2B-7C-A6', 'sec123', 2, 'A', '0101');
+-- The personal details control: an employee whose designation is no longer in DesignationMas.
+INSERT INTO PersonalDetails (EmpIdNo, EmpIdSuffix, EmpName, EmpDesignation, EmpPay, EmpDOB, EmpDCS, EmpDOR, EmpDOI, EmpPerm, EmpDPCode, HomeTown,
+  ServiceType, EarnedLeave, UnEarnedPersonal, UnEarnedMedical, HalfPayLeave, ExtraordinaryLeave, Dept) VALUES
+  ('46101', 'AGS', 'K. Latha', 'Typist', '5200-20200', '1982-05-12', '2008-09-01', '2042-05-31', '2026-09-01', '0', '205400095AA0209', 'Madurai',
+   'A', 100, 10, 20, 30, 0, 'Revenue');
