@@ -335,8 +335,8 @@ namespace bravoDor.Tests
             Site.AssertShows(site, "MV/52/90");
         }
 
-        // Token 46401's advance is within the bill, so no recovery is entered; token 46401 of office 4640 waits for its PAO
-        // Auditor4 (u46413), the last audit level there, whose button only shows the checklist, in passing mode as well.
+        // Token 46401's advance is within the bill, so no recovery is entered; token 46401 of office 4630 waits for its PAO
+        // Auditor4 (u46313), the last audit level there, whose button only shows the checklist, in passing mode as well.
         [Fact]
         public void TourAdvanceSettlement_IsSavedWithoutRecoveryAndShowsTheAuditor4TheChecklistWhenPassing()
         {
@@ -344,7 +344,7 @@ namespace bravoDor.Tests
             Site.Post(site, null, "__EVENTTARGET", site.NameOf("txtAdvanceAmount"), "txtAdvanceAmount", "3000");
             Site.Post(site, "btnSave", "txtGPFNo", "50002", "cboGpfSuffix", "AGS", "txtAdvanceAmount", "3000");
             Site.AssertShows(site, "Recovery of the unspent advance credited");
-            site = Open("u46413", "46401", null);
+            site = Open("u46313", "46401", null);
             Site.AssertAt(site, "/audit/TourAdvanceSet.aspx");
             Site.Post(site, "btnSave");
             site.PostBack(null, "btnContinue", false);

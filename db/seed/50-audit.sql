@@ -200,9 +200,9 @@ INSERT INTO MHCodeChangeHistory (TokenNo, DOCode, DPCode, BillType, BillAmount, 
 -- Pension audit pages (keys 463xx). A PAO that audits up to the Auditor4 (audit level 12) with its Auditor4 u46313, and a DCRG
 -- bill there audited by Auditor3 (status 6), keyed, with its pass order and the tapal it draws.
 INSERT INTO ControlMas (TOCode, Office, Fin_Year, Officer1, Officer2, PaoSto, StoCode, Audit_Level, PassOrderSign1, PassOrderSign2,
-  HillStation, bpbudget)
+  HillStation, bpbudget, TokenYear)
 VALUES ('4630', 'PAO - Four Level Audit', '2024-2025', 'Pay and Accounts Officer', 'Asst. PAO', 'PAO', '4630', 12,
-  'Pay and Accounts Officer', 'Asst. PAO', 'N', 'Y');
+  'Pay and Accounts Officer', 'Asst. PAO', 'N', 'Y', 2026);
 INSERT INTO masUsers (UserId, UserName, OriginalPassword, SecondaryPassword, UserTypeID, StatusID, TOCode) VALUES
   ('u46313', 'Auditor4 4630', 'F1-5B-3B-D4-AA-F2-5B-69-45-8C-DB-90-B7-2B-7C-A6', 'sec123', 13, 'A', '4630');
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,

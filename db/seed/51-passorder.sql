@@ -151,11 +151,9 @@ INSERT INTO PensionBr (TokenNo, PenGroup, SanctionOrderNo, SanctionDate, PpoNo, 
   PensionMonth, PensionYear, ActualPension, TotalDeduction, PensionType, UserTypeId, UserID) VALUES
   (202601010051903, '2', 'SO/51/903', '01/09/2026', 'PPO51903', 'A. Kannan', '31/03/2021', '01/04/2021', '01', 10, 2026, 14500, 500, 1, 2, 'u2');
 
--- Pension audit pages (keys 463xx): a pension bill at the counter stage for Auditor1.
+-- A pension bill (46304) and a pay bill whose arrear period runs from November 2025 to February 2026 (46504), at the
+-- counter stage for Auditor1.
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
   BillStatus, PresentedDate, BillMode, InputDate) VALUES
-  (202601010046304, '0101', '205400095AA0101', '10001', '120000', 15500, 1, 'u1', '', '0', 0, 1, '2026-12-04 10:50:00', 'C', '2026-12-04 11:00:00');
--- A pay bill at the counter stage for Auditor1 (46504), whose arrear period runs from November 2025 to February 2026.
-INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
-  BillStatus, PresentedDate, BillMode, InputDate) VALUES
+  (202601010046304, '0101', '205400095AA0101', '10001', '120000', 15500, 1, 'u1', '', '0', 0, 1, '2026-12-04 10:50:00', 'C', '2026-12-04 11:00:00'),
   (202601010046504, '0101', '205400095AA0101', '10001', '100000', 4000, 1, 'u1', '', '0', 0, 1, '2026-12-06 10:00:00', 'C', '2026-12-06 11:00:00');

@@ -161,23 +161,17 @@ INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount,
   (202601010046401, '0101', '205400095AA0101', '10001', '140000', 3500, 1, 'u1', '', '0', 0, 1, '2026-12-05 12:00:00', 'C', '2026-12-05 12:30:00'),
   (202601010046402, '0101', '205400095AA0101', '10001', '140000', 7000, 1, 'u1', '', '0', 0, 1, '2026-12-05 12:05:00', 'C', '2026-12-05 12:30:00'),
   (202601010046403, '0101', '205400095AA0101', '10001', '070000', 12000, 1, 'u1', '', '0', 0, 1, '2026-12-05 12:10:00', 'C', '2026-12-05 12:30:00');
--- Office 4640, a PAO whose last audit level is the Auditor4 (u46413, password Pass@123, secondary sec123), and a tour advance
--- adjustment of it audited by Auditor3, keyed by the input desk and with its pass order.
-INSERT INTO ControlMas (TOCode, Office, Fin_Year, Officer1, Officer2, PaoSto, StoCode, Audit_Level, PassOrderSign1, PassOrderSign2,
-  HillStation, bpbudget, TokenYear)
-VALUES ('4640', 'PAO - Four Audit Levels', '2024-2025', 'Pay and Accounts Officer', 'Asst. PAO', 'PAO', '4640', 12,
-  'Pay and Accounts Officer', 'Asst. PAO', 'N', 'Y', 2026);
-INSERT INTO masUsers (UserId, UserName, OriginalPassword, SecondaryPassword, UserTypeID, StatusID, TOCode) VALUES
-  ('u46413', 'Auditor4 4640', 'F1-5B-3B-D4-AA-F2-5B-69-45-8C-DB-90-B7-2B-7C-A6', 'sec123', 13, 'A', '4640');
+-- A tour advance adjustment of office 4630 (50-audit.sql: its last audit level is the Auditor4, u46313), audited by
+-- Auditor3, keyed by the input desk and with its pass order.
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
   BillStatus, PresentedDate, BillMode, InputDate, BillSub1) VALUES
-  (202646400046401, '4640', '205400095AA0101', '10001', '140000', 3500, 1, 'u1', '', '0', 0, 6, '2026-12-05 12:15:00', 'C', '2026-12-05 12:30:00', '145500');
+  (202646300046401, '4630', '205400095AA0101', '10001', '140000', 3500, 1, 'u1', '', '0', 0, 6, '2026-12-05 12:15:00', 'C', '2026-12-05 12:30:00', '145500');
 INSERT INTO TourAdvanceSettlement (TokenNo, AdvTokenNo, Gpfno, GpfSuffix, AdvAmount, ChallanNo, ChallanAmount, ChallanDate) VALUES
-  (202646400046401, 0, '50002', 'AGS', 3000, '', 0, '');
+  (202646300046401, 0, '50002', 'AGS', 3000, '', 0, '');
 INSERT INTO P1 (TokenNo, Nature, PaymentType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, InputBy, InputDate) VALUES
-  (202646400046401, 'P', 'C', '10001', '205400095AA0101', 3500, 0, 3500, 1, 0, 0, 'u5', '2026-12-05 12:30:00');
+  (202646300046401, 'P', 'C', '10001', '205400095AA0101', 3500, 0, 3500, 1, 0, 0, 'u5', '2026-12-05 12:30:00');
 INSERT INTO PassOrder (TokenNo, NPA_NPB, NPA_NPB_Date, ByCashAmount, ByTransferAmount, NoofCheques, NPA_NPBDoneBy) VALUES
-  (202646400046401, 'A', '2026-12-05 13:00:00', 0, 0, 0, 'u4');
+  (202646300046401, 'A', '2026-12-05 13:00:00', 0, 0, 0, 'u4');
 -- Office bills at the counter stage for Auditor1: a telephone bill of office 52001 over its limit by 600 (46501), the rent
 -- of office 52003 for January and February 2027 and 10 days more (46502), and an LTC advance (46503).
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
