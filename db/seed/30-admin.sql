@@ -1,4 +1,4 @@
--- Administration (issue 7): the administrator's list of master forms, users and rows of its own (keys 30000-30999).
+-- Administration: the administrator's list of master forms, users and rows of its own (keys 30000-30999).
 INSERT INTO MasterForms (SlNo, FormTitle, FormUrl) VALUES
   (1, 'DDO Master', 'DdoMas.aspx'),
   (2, 'DO Signature', 'DOSignature.aspx'),

@@ -1,4 +1,4 @@
--- Masters B (issue 10): ECS settings and credit, token corrections, checklist, utilities, reference tables (keys 33000-33999).
+-- Masters utilities: ECS settings and credit, token corrections, checklist, utilities, reference tables (keys 33000-33999).
 -- Offices 3301 and 3302 of its own, so that ECS dates, batches and credits change without touching the start office:
 -- administrators u33006 / u33106 / u33206 (changes its password), ECS users u33015 / u33115 (Pass@123, secondary sec123),
 -- CTA u33031 (changes both its passwords).

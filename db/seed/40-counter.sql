@@ -1,4 +1,4 @@
--- Counter desk (issue 11): check lists, budget allotments and bills at the counter stages (keys 40000-40999).
+-- Counter desk: check lists, budget allotments and bills at the counter stages (keys 40000-40999).
 INSERT INTO Query (BillType, Orders, Stage, Descr, Descr1, Descr2, Descr3, Rules) VALUES
   ('00', 1, 'C', 'Bill signed by the drawing officer', '', '', 'Bill not signed by the drawing officer', 'TNTC 70A'),
   ('00', 2, 'C', 'DP code and bill amount written on the bill', '', '', 'DP code / bill amount not written on the bill', 'TNTC 70A'),

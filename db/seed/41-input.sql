@@ -1,4 +1,4 @@
--- Input desk (issue 12): the pension bill types with their input forms, and tokens as the counter leaves them (status 1, not yet keyed).
+-- Input desk: the pension bill types with their input forms, and tokens as the counter leaves them (status 1, not yet keyed).
 INSERT INTO BillTypeMas (BillType, BillDesc, FormNo, Budget, FormCategory, InputUrl, BillNature, NATR) VALUES
   ('120000', 'Pension Bills', '52', 'Y', 1, '../Input/PensionBillInput.aspx', 'N', 'N'),
   ('041000', 'Other Pension Bills', '52', 'N', 1, '../Input/OtherBillInput.aspx', 'N', 'N');

@@ -1,4 +1,4 @@
--- Receipts and bank (issue 13): receipt heads, deposit types, and challans as the receipt desk leaves them.
+-- Receipts and bank: receipt heads, deposit types, and challans as the receipt desk leaves them.
 INSERT INTO BudSub (MHCODE, `DESC`, DESC1, DESC2, ADHD) VALUES
   ('004100101AA', 'Taxes on Vehicles - Receipts under the State Motor Vehicles Taxation Acts', NULL, NULL, '01'),
   ('007000800AA', 'Other Administrative Services - Other Receipts - Fees', NULL, NULL, '01'),

@@ -1,4 +1,4 @@
--- Bill registers (issue 15): bills of October 2026 in each state the registers count (keys 44000-44999).
+-- Bill registers: bills of October 2026 in each state the registers count (keys 44000-44999).
 INSERT IGNORE INTO BillStatusMas (BillStatus, BillStatusDesc) VALUES (1, 'Bill Received'), (9, 'Bill Returned');
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, ecs, BAS_UNIT,
   BillStatus, PresentedDate, passeddate, ReturnBy, ReturnDate, BillMode) VALUES

@@ -1,4 +1,4 @@
--- Audit A (issue 16): bill types with their sub-categories and audit forms, and tokens as the counter and input leave them.
+-- Audit: bill types with their sub-categories and audit forms, and tokens as the counter and input leave them.
 INSERT IGNORE INTO BillTypeMas (BillType, BillDesc, FormNo, Budget, FormCategory, FormUrl, InputUrl, BillNature, NATR) VALUES
   ('050000', 'Provident Fund Bills', '40', 'N', 1, NULL, NULL, 'F', 'F'),
   ('050100', 'GPF Temporary Advance', NULL, NULL, 2, '../audit/GpfAispf.aspx', NULL, NULL, NULL),

@@ -1,4 +1,4 @@
--- Audit B (issue 17): tokens keyed by the input desk and audited, waiting for the pass order (office 0101, keys 51xxx).
+-- Pass order: tokens keyed by the input desk and audited, waiting for the pass order (office 0101, keys 51xxx).
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
   BillStatus, PresentedDate, BillMode, InputDate) VALUES
   (202601010051001, '0101', '205400095AA0101', '10001', '100000', 45000, 1, 'u1', '', '0', 0, 5, '2026-12-01 10:00:00', 'C', '2026-12-01 11:00:00'),

@@ -1,4 +1,4 @@
--- Audit B loans and office bills (issue 18): sub-categories with their audit forms, masters, and tokens keyed by the input desk,
+-- Audit of loans and office bills: sub-categories with their audit forms, masters, and tokens keyed by the input desk,
 -- waiting for Auditor1 (office 0101, keys 52xxx).
 INSERT IGNORE INTO BillTypeMas (BillType, BillDesc, FormCategory, FormUrl) VALUES
   ('075200', 'House Building Advance', 2, '../audit/Hba.aspx');

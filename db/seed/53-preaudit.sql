@@ -1,4 +1,4 @@
--- Pre-audit volumes and registers (issue 19): the volume list, bills under audit and the history they show.
+-- Pre-audit volumes and registers: the volume list, bills under audit and the history they show.
 INSERT IGNORE INTO BillTypeMas (BillType, BillDesc, FormNo, Budget, FormCategory) VALUES
   ('020000', 'Travelling Allowance Claims', '27', 'Y', 1),
   ('060000', 'Medical Reimbursement Bills', '27', 'Y', 1),

@@ -1,4 +1,4 @@
--- Input desk daily reports (issue 22): bills and challans keyed on 05/11/2026, as the input and receipt jobs and the day's fix-ups leave them.
+-- Input desk daily reports: bills and challans keyed on 05/11/2026, as the input and receipt jobs and the day's fix-ups leave them.
 INSERT INTO P1 (TokenNo, Nature, PaymentType, DOType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, Part, InputBy, gpf_ppo, CVno, Remarks, SubAccountNo, InputDate) VALUES
   (202601010062001, 'P', 'C', 'N', '10001', '205400095AA', 50000, 5000, 45000, 2, 1, 1, 1, 'u5', '', '', '', '411', '2026-11-05 10:00:00'),
   (202601010062002, 'O', 'D', 'N', '10002', '220201101AA', 20000, 0, 20000, 1, 0, 0, 1, 'u5', '', '', '', '412', '2026-11-05 10:10:00'),
