@@ -6,7 +6,7 @@ using static bravoDor.Tests.Site;
 
 namespace bravoDor.Tests
 {
-    // Issue 8: the ECS (u15), budget (u17), CTA (u31) and admin report jobs, on the rows of db/seed/31-adminecs.sql.
+    // The ECS (u15), budget (u17), CTA (u31) and admin report jobs, on the rows of db/seed/31-adminecs.sql.
     public class AdminEcsTests
     {
         static string Post(Site site, string button, bool image, params string[] pairs)
@@ -35,7 +35,7 @@ namespace bravoDor.Tests
             return site;
         }
 
-        // Job 1: a passed ECS bill whose split matches its amount joins the office's current batch.
+        // A passed ECS bill whose split matches its amount joins the office's current batch.
         [Fact]
         public void EcsBatch_AssignsTheCurrentBatchToAPassedEcsBill()
         {
@@ -57,7 +57,7 @@ namespace bravoDor.Tests
             Assert.Contains("alert('Token Number Not Correct in this Level')", site.Html);
         }
 
-        // Job 2: the reports and the RBI ACH credit file of a credited batch are written with the batch's records.
+        // The reports and the RBI ACH credit file of a credited batch are written with the batch's records.
         [Fact]
         public void EcsHome_WritesTheReportsAndTheAchFileOfTheBatch()
         {
@@ -87,7 +87,7 @@ namespace bravoDor.Tests
             Assert.Equal("", ValueOf(site, "txtFromDate"));
         }
 
-        // Job 3: the settlement-date changes made in the period are listed.
+        // The settlement-date changes made in the period are listed.
         [Fact]
         public void EcsHistory_ListsTheCreditDateChangesOfThePeriod()
         {
@@ -100,7 +100,7 @@ namespace bravoDor.Tests
             Assert.DoesNotContain("01010912261", site.Html);
         }
 
-        // Job 4: the month's employees paid twice by name or by account are listed in two files.
+        // The month's employees paid twice by name or by account are listed in two files.
         [Fact]
         public void DuplicateLists_ListTheMonthsRepeatedNamesAndAccounts()
         {
@@ -124,7 +124,7 @@ namespace bravoDor.Tests
             Assert.Contains("alert('select month & year....')", site.Html);
         }
 
-        // Job 5: from the budget home, the balance of a DO's head this quarter and the report of its bills.
+        // From the budget home, the balance of a DO's head this quarter and the report of its bills.
         [Fact]
         public void BudgetBalance_ShowsTheQuartersBalanceAndReportsTheBills()
         {
@@ -159,7 +159,7 @@ namespace bravoDor.Tests
             Assert.Contains("alert('No budget allotment done for the given DOCode/Dpcode')", site.Html);
         }
 
-        // Job 6: the CTA finds a batch's bills and lists the bills reverted on a day.
+        // The CTA finds a batch's bills and lists the bills reverted on a day.
         [Fact]
         public void RevertEcsBatch_ShowsTheBatchAndTheRevertedBills()
         {
@@ -196,7 +196,7 @@ namespace bravoDor.Tests
             Assert.Equal("Batch Number does not Exist", site.TextOf("lblMessage"));
         }
 
-        // Job 7: the CTA's abstract counts the bills presented in the period per treasury.
+        // The CTA's abstract counts the bills presented in the period per treasury.
         [Fact]
         public void BillStatusAbstract_CountsThePeriodsBillsPerTreasury()
         {
@@ -209,7 +209,7 @@ namespace bravoDor.Tests
             Assert.Contains("<tr><td width=150px>4</td><td width=150px>4</td><td width=150px>0</td><td width=150px>1</td><td width=150px>0</td><td width=150px>3</td></tr>", site.Html);
         }
 
-        // Job 8: the month's B. list gives each day's payments other than by cheque and its receipts.
+        // The month's B. list gives each day's payments other than by cheque and its receipts.
         [Fact]
         public void PayRecpt_ListsTheMonthsPaymentsAndReceiptsByDate()
         {
@@ -222,7 +222,7 @@ namespace bravoDor.Tests
             Assert.Equal("PayRecpt0101", site.TextOf("lblFileName"));
         }
 
-        // Job 9: the posting abstract gives each head's receipts and payments by day, with the 7610 recoveries.
+        // The posting abstract gives each head's receipts and payments by day, with the 7610 recoveries.
         [Fact]
         public void PostingAbstract_PostsThePeriodsReceiptsAndPaymentsByDay()
         {
@@ -245,7 +245,7 @@ namespace bravoDor.Tests
             Assert.Equal("54600 50200 2100 2300 2300", string.Join(" ", Regex.Matches(text, "Gr\\.Total[ 0-9]* (\\d+)\r?\n").Cast<Match>().Select(m => m.Groups[1].Value)));
         }
 
-        // Issue 38: two heads of major head 2054 on one day add up in its day, head and grand totals; the credits follow as CR-Total.
+        // Two heads of major head 2054 on one day add up in its day, head and grand totals; the credits follow as CR-Total.
         [Fact]
         public void PostingAbstract_TwoHeadsOfAMajorHeadOnOneDayAndTheCreditTotal()
         {
@@ -263,7 +263,7 @@ namespace bravoDor.Tests
             Assert.Contains("alert('Please check the Date')", site.Html);
         }
 
-        // Job 10: Form T.N.T.C. 121 lists the cheques not yet realised on the date, with their total.
+        // Form T.N.T.C. 121 lists the cheques not yet realised on the date, with their total.
         [Fact]
         public void UnencashedCheques_ListsTheChequesNotRealisedOnTheDate()
         {

@@ -7,7 +7,7 @@ using static bravoDor.Tests.Site;
 
 namespace bravoDor.Tests
 {
-    // Issue 7: the administrator's, master, online, super, print, query, AM and MH-change users' jobs.
+    // The administrator's, master, online, super, print, query, AM and MH-change users' jobs.
     // Start data: db/seed/30-admin.sql (users u300xx, DO 30001, office 3001, tokens 202601010030001/2).
     public class AdminTests
     {

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace bravoDor.Tests
 {
-    // Issue 18: Audit B loans, provident funds, LTC, medical, tour and office bills, each from a token of db/seed/52-auditloans.sql.
+    // Audit of loans, provident funds, LTC, medical, tour and office bills, each from a token of db/seed/52-auditloans.sql.
     public class AuditLoansTests
     {
         // The bill's form as the auditor reaches it: token entered at the audit home, then its Bill Sub Category-1 chosen.

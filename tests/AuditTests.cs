@@ -6,7 +6,7 @@ using static bravoDor.Tests.Site;
 
 namespace bravoDor.Tests
 {
-    // Issue 16: the auditor picks a token keyed at the counter and input desk (db/seed/50-audit.sql), is routed to its
+    // The auditor picks a token keyed at the counter and input desk (db/seed/50-audit.sql), is routed to its
     // sub-category's audit form, saves it, passes the check list and sees the bill again in update mode.
     public class AuditTests
     {

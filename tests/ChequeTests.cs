@@ -5,7 +5,7 @@ using static bravoDor.Tests.Site;
 
 namespace bravoDor.Tests
 {
-    // Issue 14: the cheque section (u7, u43007) and the counter's cheque issue (u1), on the passed bills of db/seed/43-cheque.sql.
+    // The cheque section (u7, u43007) and the counter's cheque issue (u1), on the passed bills of db/seed/43-cheque.sql.
     public class ChequeTests
     {
         static void Post(Site site, string target, string button, params string[] pairs)
@@ -22,7 +22,7 @@ namespace bravoDor.Tests
             return site;
         }
 
-        // Job 1: a passed bill split into two individual cheques whose total is the bill amount.
+        // A passed bill split into two individual cheques whose total is the bill amount.
         [Fact]
         public void ChequeEntry_SplitsAPassedBillIntoIndividualCheques()
         {
@@ -51,7 +51,7 @@ namespace bravoDor.Tests
             Assert.Equal("Feed Input First & Try again...", site.TextOf("lblMessage"));
         }
 
-        // Job 2: the waiting cheques get serial numbers from the leaves given.
+        // The waiting cheques get serial numbers from the leaves given.
         [Fact]
         public void ChequeDataGenerate_NumbersTheWaitingCheques()
         {
@@ -82,7 +82,7 @@ namespace bravoDor.Tests
             }
         }
 
-        // Job 3: the numbered cheques are laid out with payee and amount in words, once; the menu's other print pages open.
+        // The numbered cheques are laid out with payee and amount in words, once; the menu's other print pages open.
         [Fact]
         public void ChequePrinting_PrintsEachNumberedChequeOnce()
         {
@@ -117,7 +117,7 @@ namespace bravoDor.Tests
             Assert.Equal("There are no Cheques to print...", site.TextOf("lblMessage"));
         }
 
-        // Job 4: a printed, undelivered cheque is cancelled; a delivered one is refused.
+        // A printed, undelivered cheque is cancelled; a delivered one is refused.
         [Fact]
         public void ChequeCancellation_CancelsUndeliveredChequesOnly()
         {
@@ -128,7 +128,7 @@ namespace bravoDor.Tests
             Assert.Equal("Cheques Cancelled", site.TextOf("lblMessage"));
         }
 
-        // Job 5: the payee name of a cheque is looked up and replaced.
+        // The payee name of a cheque is looked up and replaced.
         [Fact]
         public void ChequeNameAlter_ReplacesThePayee()
         {
@@ -143,7 +143,7 @@ namespace bravoDor.Tests
             Assert.Contains("Verify the Cheque number", site.Html);
         }
 
-        // Job 6: a printed cheque is found by number and year and revalidated with a reason.
+        // A printed cheque is found by number and year and revalidated with a reason.
         [Fact]
         public void ChequeRevalidation_RevalidatesAPrintedCheque()
         {
@@ -157,7 +157,7 @@ namespace bravoDor.Tests
             Assert.Equal("Cheque Not Found", site.TextOf("lblMessage"));
         }
 
-        // Job 7: a delivered cheque gets its realisation date.
+        // A delivered cheque gets its realisation date.
         [Fact]
         public void ChequeRealisation_RecordsTheRealisedDate()
         {
@@ -170,7 +170,7 @@ namespace bravoDor.Tests
             Assert.Contains("Cheque Realised Successfully.", site.Html);
         }
 
-        // Job 8: the counter delivers a printed cheque by token; the token then has nothing left to issue.
+        // The counter delivers a printed cheque by token; the token then has nothing left to issue.
         [Fact]
         public void ChequeIssue_DeliversTheChequesOfAToken()
         {
@@ -189,7 +189,7 @@ namespace bravoDor.Tests
             Assert.Contains("Cheque Already Issued...", site.Html);
         }
 
-        // Job 8: Clear drops the added cheques, so saving the next token does not deliver the first token's cheque.
+        // Clear drops the added cheques, so saving the next token does not deliver the first token's cheque.
         [Fact]
         public void ChequeIssue_ClearDropsTheAddedChequesOfTheFirstToken()
         {
@@ -207,7 +207,7 @@ namespace bravoDor.Tests
             Assert.DoesNotContain("Cheque Already Issued...", site.Html);
         }
 
-        // Job 9: the status of a bill by token shows its cheques.
+        // The status of a bill by token shows its cheques.
         [Fact]
         public void BillStatus_ByToken_ShowsTheCheques()
         {
@@ -224,7 +224,7 @@ namespace bravoDor.Tests
             Assert.Equal("", ValueOf(site, "txtchequeno"));
         }
 
-        // Job 10: a bill whose cheques did not tally (status 11) is reset; another bill is refused.
+        // A bill whose cheques did not tally (status 11) is reset; another bill is refused.
         [Fact]
         public void ResetBillStatus_ResetsOnlyNotTalliedBills()
         {
@@ -237,7 +237,7 @@ namespace bravoDor.Tests
             Assert.Equal("Bill Status Updated successfully.", site.TextOf("lblMessage"));
         }
 
-        // Job 11: the cheque user's own password, after the code's strength rule refuses a weak one.
+        // The cheque user's own password, after the code's strength rule refuses a weak one.
         [Fact]
         public void ChangePassword_ChangesTheChequeUsersPassword()
         {

@@ -7,7 +7,7 @@ using static bravoDor.Tests.Site;
 
 namespace bravoDor.Tests
 {
-    // Issue 11: the counter desk (u1, u26, c40001) on the bills of db/seed/40-counter.sql.
+    // The counter desk (u1, u26, c40001) on the bills of db/seed/40-counter.sql.
     public class CounterTests
     {
         static void Post(Site site, string target, string button, params string[] pairs)
@@ -66,7 +66,7 @@ namespace bravoDor.Tests
             return s.ToString();
         }
 
-        // Job 1: a contingent bill accepted at the counter gets the next token and its slip.
+        // A contingent bill accepted at the counter gets the next token and its slip.
         [Fact]
         public void AcceptBill_IssuesATokenAndPrintsTheSlip()
         {
@@ -78,7 +78,7 @@ namespace bravoDor.Tests
             Assert.Contains("Rs.4500/-", site.Html);
         }
 
-        // Job 1: an ECS salary file is read through the ecslock stand-in; its totals fill the form and the bill is saved with a token.
+        // An ECS salary file is read through the ecslock stand-in; its totals fill the form and the bill is saved with a token.
         [Fact]
         public void AcceptEcsBill_ReadsTheSalaryFileAndIssuesAToken()
         {
@@ -94,7 +94,7 @@ namespace bravoDor.Tests
             Assert.Contains("(E)", site.Html);
         }
     
-        // Job 2: the older accept form (menu "Bill Accept") stores a plain ECS text file of a serial-numbered bill (its Continue issues no token).
+        // The older accept form (menu "Bill Accept") stores a plain ECS text file of a serial-numbered bill (its Continue issues no token).
         [Fact]
         public void OlderAcceptForm_StoresTheEcsTextFile()
         {
@@ -114,7 +114,7 @@ namespace bravoDor.Tests
             Assert.Equal("Bill Saved succesfully", site.TextOf("lblMessage"));
         }
 
-        // Job 3: the online counter receives a bill the online user submitted; it enters the counter stage.
+        // The online counter receives a bill the online user submitted; it enters the counter stage.
         [Fact]
         public void OnlineCounter_ReceivesASubmittedBill()
         {
@@ -128,7 +128,7 @@ namespace bravoDor.Tests
             Assert.Equal("Status Updated Successfully", site.TextOf("lblMessage1"));
         }
 
-        // Job 4: the counter entry of a token not yet passed is corrected and shown again.
+        // The counter entry of a token not yet passed is corrected and shown again.
         [Fact]
         public void EditToken_UpdatesTheCounterEntry()
         {
@@ -143,7 +143,7 @@ namespace bravoDor.Tests
             Assert.Equal("12750", ValueOf(site, "txtBillAmount"));
         }
 
-        // Job 5: bill status by date lists the day's bills with a summary; by token shows one bill.
+        // Bill status by date lists the day's bills with a summary; by token shows one bill.
         [Fact]
         public void BillStatus_ListsByDateAndShowsByToken()
         {
@@ -156,7 +156,7 @@ namespace bravoDor.Tests
             Assert.Equal("58000", ValueOf(site, "txtBillAmount"));
         }
 
-        // Job 6: an auditor-rejected bill is returned to the department.
+        // An auditor-rejected bill is returned to the department.
         [Fact]
         public void BillReturn_ReturnsARejectedBill()
         {
@@ -170,7 +170,7 @@ namespace bravoDor.Tests
             Assert.Equal("Without Auditor Rejection Bill cannot be return", site.TextOf("errmsg"));
         }
 
-        // Job 7: the clerk changes the password and signs in with the new one.
+        // The clerk changes the password and signs in with the new one.
         [Fact]
         public void ChangePassword_NewPasswordSignsIn()
         {
@@ -186,7 +186,7 @@ namespace bravoDor.Tests
             Site.AssertAt(site, "/Counter/EcsNewCounterMain.aspx");
         }
 
-        // Job 8: the counter's report menu opens the TNTC 70A register for the chosen unit and dates.
+        // The counter's report menu opens the TNTC 70A register for the chosen unit and dates.
         [Fact]
         public void CounterReport_OpensTheTntc70aRegister()
         {
@@ -293,7 +293,7 @@ namespace bravoDor.Tests
             Assert.Equal("Incorrect Token Number", sto.TextOf("lblMessage"));
         }
 
-        // Issue 39: after a bill's slip the online user returns to OnlineMain and, in the same session, submits a second bill
+        // After a bill's slip the online user returns to OnlineMain and, in the same session, submits a second bill
         // of the same sub-category: its form opens too; the printed slip carries the token as the slip on screen does.
         [Fact]
         public void OnlineBill_SecondBillInOneSessionOpensItsForm()
@@ -330,7 +330,7 @@ namespace bravoDor.Tests
             Assert.Equal("Updating failed...", site.TextOf("lblMessage"));
         }
 
-        // Job 1: an ECS salary file ending with the DOS end-of-file mark is read whole; its totals fill the form.
+        // An ECS salary file ending with the DOS end-of-file mark is read whole; its totals fill the form.
         [Fact]
         public void AcceptEcsBill_FileEndingWithTheEndOfFileMarkIsRead()
         {

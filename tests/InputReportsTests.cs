@@ -5,7 +5,7 @@ using static bravoDor.Tests.Site;
 
 namespace bravoDor.Tests
 {
-    // Issue 22: the input desk's daily reports (u5, from "Reports" on its home) on the bills and challans of db/seed/62-inputreports.sql (05/11/2026).
+    // The input desk's daily reports (u5, from "Reports" on its home) on the bills and challans of db/seed/62-inputreports.sql (05/11/2026).
     public class InputReportsTests
     {
         const string Day = "05/11/2026";
@@ -32,7 +32,7 @@ namespace bravoDor.Tests
         }
 
         [Fact]
-        public void Job15_ReportsOnTheInputDeskShowsTheDailyReportMenu()
+        public void ReportsOnTheInputDeskShowsTheDailyReportMenu()
         {
             Site site = Menu(null);
             Site.AssertPageRendered(site);
@@ -42,7 +42,7 @@ namespace bravoDor.Tests
         }
 
         [Fact]
-        public void Job16_Input1_RegistersTheDaysBillsWithTotalsCertificateAndAbstract()
+        public void Input1_RegistersTheDaysBillsWithTotalsCertificateAndAbstract()
         {
             string text = Generate(Menu("lnkInput1"), "btnPrint", "Input1 is Generated Successfully...", "cmdImport", "txtdatTr", Day);
             Assert.Contains("Major Head Total(2054)                                                                 50000       5000        45000", text);
@@ -52,7 +52,7 @@ namespace bravoDor.Tests
         }
 
         [Fact]
-        public void Job16_Input1_OpenBeforeGenerateAsksForIt()
+        public void Input1_OpenBeforeGenerateAsksForIt()
         {
             Site site = Menu("lnkInput1");
             site.PostBack(Fields("txtdatTr", "01/01/2020"), "cmdImport", false);
@@ -60,7 +60,7 @@ namespace bravoDor.Tests
         }
 
         [Fact]
-        public void Job17_Input2_RegistersTheDaysReceiptsAndTheAbstract()
+        public void Input2_RegistersTheDaysReceiptsAndTheAbstract()
         {
             string text = Generate(Menu("lnkInput2"), "btnPrint", "Input2 is Generated Successfully...", "Cmddload", "txtDatTr", Day);
             Assert.Contains("R000062004 ABC Contractors", text);
@@ -68,7 +68,7 @@ namespace bravoDor.Tests
         }
 
         [Fact]
-        public void Job17_Input2_OnADayWithoutReceiptsSaysSo()
+        public void Input2_OnADayWithoutReceiptsSaysSo()
         {
             Site site = Menu("lnkInput2");
             site.PostBack(Fields("txtDatTr", "01/01/2020"), "btnPrint", false);
@@ -76,7 +76,7 @@ namespace bravoDor.Tests
         }
 
         [Fact]
-        public void Job18_Validate_ListsTheBillsWhoseFiguresDisagree()
+        public void Validate_ListsTheBillsWhoseFiguresDisagree()
         {
             string text = Generate(Menu("Lnkvalidate"), "btnPrint", "Validate Report is Generated Successfully...", "cmdImport", "txtdatTr", "04/11/2026", "txttodate", Day);
             Assert.Contains("202601010062001         Deductions (P3) total differs from Deduction", text);
@@ -84,7 +84,7 @@ namespace bravoDor.Tests
         }
 
         [Fact]
-        public void Job19_Funds_ExtractsTheFundDeductionsByHeadAndSubAccount()
+        public void Funds_ExtractsTheFundDeductionsByHeadAndSubAccount()
         {
             string text = Generate(Menu("lnkReceiptFunds"), "btnGenerate", "Fund Extract Report is generated successfully...", "cmdImport", "txtdatTr", Day);
             Assert.Contains("0062001|Treasury Officer, Ch|     50000|      4800|", text);
@@ -93,28 +93,28 @@ namespace bravoDor.Tests
         }
 
         [Fact]
-        public void Job20_PayFund_ListsTheFundsRecoveredFromTheBills()
+        public void PayFund_ListsTheFundsRecoveredFromTheBills()
         {
             string text = Generate(Menu("lnkPayFunds"), "btnGo", "PayFund Report is generated Successfully...", "cmdImport", "txtDatTr", Day);
             Assert.Matches("\\d+ +8009     GPF       0062001 .* 4800", text);
         }
 
         [Fact]
-        public void Job21_Deposit_ListsTheDepositPayments()
+        public void Deposit_ListsTheDepositPayments()
         {
             string text = Generate(Menu("lnkPayDeposit"), "btnGo", "Pay Deposit Report is generated Successfully...", "cmdImport", "txtDatTr", Day);
             Assert.Matches("0062004  [^\\[]*\\[32010\\]Refund of security deposit .* 3000", text);
         }
 
         [Fact]
-        public void Job22_ReceiptDeposit_ListsTheDepositChallans()
+        public void ReceiptDeposit_ListsTheDepositChallans()
         {
             string text = Generate(Menu("lnkReceiptDeposit"), "btnGo", "Deposit Receipt is generated Successfully...", "cmdImport", "txtDatTr", Day);
             Assert.Matches("844300103AA0001  Civil Deposits(.|\\n)*SD62004 +5000", text);
         }
 
         [Fact]
-        public void Job23_Rbd_SumsTheMonthDayByDay()
+        public void Rbd_SumsTheMonthDayByDay()
         {
             Site site = Menu("lnkRBDMonthly");
             site.PostBack(Fields("txtfromdate", "01/11/2026", "txttodate", "30/11/2026"), "btngo", false);
@@ -124,7 +124,7 @@ namespace bravoDor.Tests
             Assert.Contains(" 05/11/2026|    4|          68750|    5|          18600|", site.Html);
         }
         [Fact]
-        public void Job24_Chitta_WritesTheMonthsReceiptsByMajorHead()
+        public void Chitta_WritesTheMonthsReceiptsByMajorHead()
         {
             Site site = Menu("lnkReceiptchitta");
             site.PostBack(Fields("txtFromDate", "01/11/2026", "txtToDate", "30/11/2026"), "btnGenerate1", false);
@@ -135,7 +135,7 @@ namespace bravoDor.Tests
         }
 
         [Fact]
-        public void Job24_Chitta_TotalsAHeadOnceWithTheSumOfItsDays()
+        public void Chitta_TotalsAHeadOnceWithTheSumOfItsDays()
         {
             Site site = Menu("lnkReceiptchitta");
             site.PostBack(Fields("txtFromDate", "01/10/2026", "txtToDate", "31/10/2026"), "btnGenerate1", false);
@@ -145,7 +145,7 @@ namespace bravoDor.Tests
         }
 
         [Fact]
-        public void Job25_Stamp_ListsTheChallansOfTheDPCodeWithTheDiscount()
+        public void Stamp_ListsTheChallansOfTheDPCodeWithTheDiscount()
         {
             Site site = Menu("lnkStamp");
             Dictionary<string, string> f = Fields("txtFromDate", "01/11/2026", "txtToDate", "30/11/2026", "txtDpcode", "003000102AA0001", "__EVENTTARGET", "txtDpcode");
@@ -157,7 +157,7 @@ namespace bravoDor.Tests
         }
 
         [Fact]
-        public void Job25_Stamp_RefusesAnUnknownDPCode()
+        public void Stamp_RefusesAnUnknownDPCode()
         {
             Site site = Menu("lnkStamp");
             Dictionary<string, string> f = Fields("txtFromDate", "01/11/2026", "txtToDate", "30/11/2026", "txtDpcode", "999999999ZZ0000", "__EVENTTARGET", "txtDpcode");
@@ -166,7 +166,7 @@ namespace bravoDor.Tests
         }
 
         [Fact]
-        public void Job26_DepositChitta_ListsTheDepositsOfTheDO()
+        public void DepositChitta_ListsTheDepositsOfTheDO()
         {
             Site site = Menu("lnkDepositchitta");
             site.PostBack(Fields("txtFromDate", "01/11/2026", "txtToDate", "30/11/2026", "txtDOCode", "32010"), "btnPrint", false);
@@ -177,7 +177,7 @@ namespace bravoDor.Tests
         }
 
         [Fact]
-        public void Job27_ViewRecords_ShowsTheDaysChallansAndSaysWhenNone()
+        public void ViewRecords_ShowsTheDaysChallansAndSaysWhenNone()
         {
             Site site = Site.As("u5");
             Dictionary<string, string> f = Fields("txtTransDate", Day, "cboInputType", "View (P1) Records", "__EVENTTARGET", "cboInputType");
@@ -198,7 +198,7 @@ namespace bravoDor.Tests
         }
 
         [Fact]
-        public void Job28_CrossCheck_TotalsInput1AndInput2()
+        public void CrossCheck_TotalsInput1AndInput2()
         {
             string text = ReportOf("Cross Check Input");
             Assert.Contains("| Input - I |     48000|     25000|     73000|", text);
@@ -207,7 +207,7 @@ namespace bravoDor.Tests
         }
 
         [Fact]
-        public void Job29_CounterPaymentRegister_ListsTheChequesByDO()
+        public void CounterPaymentRegister_ListsTheChequesByDO()
         {
             string text = ReportOf("Counter Payment Register Report");
             Assert.Matches("1\\.   620001     10001-Treasury Officer, Chennai0062001 +Treasury Officer, Chennai +1 +30000", text);
@@ -215,7 +215,7 @@ namespace bravoDor.Tests
         }
 
         [Fact]
-        public void Job30_Revenue_NetsTheRefundsOffTheReceiptsByHead()
+        public void Revenue_NetsTheRefundsOffTheReceiptsByHead()
         {
             Site site = Menu("Linkbutton1");
             site.PostBack(Fields("txtfromdate", "01/11/2026", "txttodate", "30/11/2026"), "btnAccept", false);
@@ -225,7 +225,7 @@ namespace bravoDor.Tests
         }
 
         [Fact]
-        public void Job32_ChangePassword_ChangesItAndRefusesAWrongOldOne()
+        public void ChangePassword_ChangesItAndRefusesAWrongOldOne()
         {
             Site site = Site.As("u62005");
             site.Get("/Reports/ChangePassword.aspx");
@@ -236,7 +236,7 @@ namespace bravoDor.Tests
         }
 
         [Fact]
-        public void Job21_Deposit_SubtotalsEachDPCodeAndTotalsEachMajorHead()
+        public void Deposit_SubtotalsEachDPCodeAndTotalsEachMajorHead()
         {
             string text = Generate(Menu("lnkPayDeposit"), "btnGo", "Pay Deposit Report is generated Successfully...", "cmdImport", "txtDatTr", "19/08/2026");
             Assert.Matches("\\n {100,}3000 +2\\s", text);

@@ -6,7 +6,7 @@ using static bravoDor.Tests.Site;
 
 namespace bravoDor.Tests
 {
-    // Issue 12: the input desk (u5), the receipt desk's bill input (u19) and the verify desk (u16), on the tokens of db/seed/41-input.sql.
+    // The input desk (u5), the receipt desk's bill input (u19) and the verify desk (u16), on the tokens of db/seed/41-input.sql.
     public class InputTests
     {
         static readonly string Today = DateTime.Today.ToString("dd/MM/yyyy");
@@ -45,7 +45,7 @@ namespace bravoDor.Tests
             return site;
         }
 
-        // Job 9: "Reports" on a day with keyed bills runs the fix-ups: the keyed bill gets the sub-account of its head.
+        // "Reports" on a day with keyed bills runs the fix-ups: the keyed bill gets the sub-account of its head.
         [Fact]
         public void InputHome_Reports_FixesTheSubAccountsOfTheDay()
         {
@@ -64,7 +64,7 @@ namespace bravoDor.Tests
             Assert.Equal("No Records Found for this Transaction Date -01/01/2020", Alert(site));
         }
 
-        // Job 10: the receipt desk opens a token from "[Select]" and lands on the input form its bill type names.
+        // The receipt desk opens a token from "[Select]" and lands on the input form its bill type names.
         [Fact]
         public void ReceiptDesk_OpensATokenOnItsBillTypesInputForm()
         {
@@ -84,7 +84,7 @@ namespace bravoDor.Tests
             Assert.Equal("Token Number is in-correct or it is already in Process(ed)", site.TextOf("lblMessage"));
         }
 
-        // Job 11: a pay bill keyed with two pay heads and a deduction is saved and shown again when the token is reopened.
+        // A pay bill keyed with two pay heads and a deduction is saved and shown again when the token is reopened.
         [Fact]
         public void PayBill_KeyedSavedAndShownAgain()
         {
@@ -115,7 +115,7 @@ namespace bravoDor.Tests
             Assert.Equal("Bill Amount should match with Sum of Pay Breakup,Deductions and CR_OR.", site.TextOf("lblMessage"));
         }
 
-        // Job 12: a pension bill with two pension heads, a deduction and its PPO number is saved and shown again.
+        // A pension bill with two pension heads, a deduction and its PPO number is saved and shown again.
         [Fact]
         public void PensionBill_KeyedSavedAndShownAgain()
         {
@@ -135,7 +135,7 @@ namespace bravoDor.Tests
             Assert.Contains("765001101AA0005", site.Html);
         }
 
-        // Job 13: an other-nature bill whose break-ups tally with the bill is saved and the desk says so.
+        // An other-nature bill whose break-ups tally with the bill is saved and the desk says so.
         [Fact]
         public void OtherBill_SavedWhenTheBreakupsTally()
         {
@@ -150,7 +150,7 @@ namespace bravoDor.Tests
             Assert.Equal("Saved successfully", site.TextOf("lblMessage"));
         }
 
-        // Job 14: an other-pension payment gets a new token, is loaded by it, changed and deleted.
+        // An other-pension payment gets a new token, is loaded by it, changed and deleted.
         [Fact]
         public void ChequeEntry_SavedChangedAndDeleted()
         {
@@ -185,7 +185,7 @@ namespace bravoDor.Tests
             Assert.Equal("DP Code 207101101AA0007 is not valid.", site.TextOf("errmsg"));
         }
 
-        // Job 15: an unknown token is reported; a cheque entry of this month is corrected from "Update Cheque/Other Pension Entry".
+        // An unknown token is reported; a cheque entry of this month is corrected from "Update Cheque/Other Pension Entry".
         [Fact]
         public void UpdateChequeEntry_CorrectsTheAmount()
         {
@@ -202,7 +202,7 @@ namespace bravoDor.Tests
             Assert.Equal("9500", ValueOf(site, "txtAmount", decode: false));
         }
 
-        // Job 16: the verify desk sees the keyed input of a token as a report.
+        // The verify desk sees the keyed input of a token as a report.
         [Fact]
         public void Verify_ShowsTheKeyedInputOfAToken()
         {
@@ -216,7 +216,7 @@ namespace bravoDor.Tests
             Assert.Equal("Input Date is Null / TokenNo/Challanno Not found in P1/R1 File", Alert(site));
         }
 
-        // Job 17: the cheque entry screen's scroll link lists the day's payments by token.
+        // The cheque entry screen's scroll link lists the day's payments by token.
         [Fact]
         public void ChequeScroll_ListsTheDaysPayments()
         {
@@ -227,7 +227,7 @@ namespace bravoDor.Tests
             Assert.Matches("202601010041011\\s+10001\\s+207101101AA0006\\s+6,000", scroll);
         }
 
-        // Jobs 12 and 13: a break-up row taken back with Edit is changed with Update (its code comes back as keyed, without the
+        // A break-up row taken back with Edit is changed with Update (its code comes back as keyed, without the
         // MH prefix the row is stored with), and the bill is saved with the changed amount. The browser logs out before and
         // after, as the desk keeps an earlier bill's break-up rows in the session.
         [Fact]

@@ -88,7 +88,7 @@ namespace bravoDor.Tests
             return Regex.Match(site.Html, "alert\\('([^']*)'\\)").Groups[1].Value;
         }
 
-        // Job 26: the AM user keys a pay-bill amendment with two pay heads, it is saved under a new token and shown again.
+        // The AM user keys a pay-bill amendment with two pay heads, it is saved under a new token and shown again.
         [Fact]
         public void AM_PayBillAmendmentSavedAndShownAgain()
         {
@@ -127,7 +127,7 @@ namespace bravoDor.Tests
             site.PostBack(f, button, button == "ibtnTokenGo");
         }
 
-        // Job 27: an AM CR challan with two heads is saved under a new AM challan number and loaded again.
+        // An AM CR challan with two heads is saved under a new AM challan number and loaded again.
         [Fact]
         public void AMCRChallan_SavedWithItsHeadsAndLoadedAgain()
         {
@@ -153,7 +153,7 @@ namespace bravoDor.Tests
             Assert.Contains("205400095AA7739", site.Html);
         }
 
-        // Job 28: an AM funds-remittance challan is saved under a new AM challan number and loaded again; a wrong funds code is refused.
+        // An AM funds-remittance challan is saved under a new AM challan number and loaded again; a wrong funds code is refused.
         [Fact]
         public void AMFunds_SavedAndLoadedAgain()
         {
@@ -174,7 +174,7 @@ namespace bravoDor.Tests
             Assert.Equal("Update", ValueOf(site, "btnSave", decode: false));
         }
 
-        // Job 29: on its home page the AM user saves a receipt challan with two heads; it is loaded again; a wrong total is refused.
+        // On its home page the AM user saves a receipt challan with two heads; it is loaded again; a wrong total is refused.
         [Fact]
         public void AMReceipt_SavedWithItsHeadsAndLoadedAgain()
         {

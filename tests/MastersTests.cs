@@ -10,7 +10,7 @@ using static bravoDor.Tests.Site;
 
 namespace bravoDor.Tests
 {
-    // Issue 9: masters of banks, bill types and sections, units, DDOs, DP codes, budget, office control and years
+    // Masters of banks, bill types and sections, units, DDOs, DP codes, budget, office control and years
     // (administrator u6 and u32006 of office 3201, master user u25 for DO 32010, input user u5; db/seed/32-masters.sql).
     public class MastersTests
     {
@@ -46,7 +46,7 @@ namespace bravoDor.Tests
             Assert.Contains("alert('" + message + "')", site.Html);
         }
 
-        // Job 1: two banks saved, one renamed, found by its code and deleted.
+        // Two banks saved, one renamed, found by its code and deleted.
         [Fact]
         public void BankMaster_SavesEditsSearchesAndDeletesBanks()
         {
@@ -67,7 +67,7 @@ namespace bravoDor.Tests
             Assert.DoesNotContain("Bank of Baroda Test", site.Html);
         }
 
-        // Job 2: the bank account form lists banks and their branches and checks the DO code typed.
+        // The bank account form lists banks and their branches and checks the DO code typed.
         [Fact]
         public void BankAccountInformation_ListsBranchesOfTheBankAndChecksTheDOCode()
         {
@@ -83,7 +83,7 @@ namespace bravoDor.Tests
             Assert.Matches("<option selected=\"selected\" value=\"32010\">", site.Html);
         }
 
-        // Job 3: branches saved, one's city changed, searched by code.
+        // Branches saved, one's city changed, searched by code.
         [Fact]
         public void BranchMaster_SavesEditsAndSearchesBranches()
         {
@@ -101,7 +101,7 @@ namespace bravoDor.Tests
             Assert.Equal("Data not found", site.TextOf("lblMessage"));
         }
 
-        // Job 4: bill statuses saved and one renamed; a code that is not a number gives the conversion error.
+        // Bill statuses saved and one renamed; a code that is not a number gives the conversion error.
         [Fact]
         public void BillStatusMaster_SavesAndUpdatesStatuses()
         {
@@ -119,7 +119,7 @@ namespace bravoDor.Tests
             Assert.Equal("Input string was not in a correct format.", site.TextOf("errmsg"));
         }
 
-        // Job 5: a bill type saved with its form URLs and then described anew.
+        // A bill type saved with its form URLs and then described anew.
         [Fact]
         public void BillTypeMaster_SavesAndUpdatesBillTypes()
         {
@@ -137,7 +137,7 @@ namespace bravoDor.Tests
             Assert.Equal("Input string was not in a correct format.", site.TextOf("errmsg"));
         }
 
-        // Jobs 6 and 7: sections and units get their codes from the database, refuse a repeated description,
+        // Sections and units get their codes from the database, refuse a repeated description,
         // are renamed, searched and deleted.
         [Theory]
         [InlineData("BillAuditSectionMas.aspx", "txtBascode", "Saving failed..., Check Your Input (BAS Desc)", "Enter Search Keyword...")]
@@ -163,7 +163,7 @@ namespace bravoDor.Tests
             Assert.DoesNotContain("Masters 32 Bee", site.Html);
         }
 
-        // Job 8: sections mapped to units; a repeated or unchosen pair is refused; a mapping is changed and deleted.
+        // Sections mapped to units; a repeated or unchosen pair is refused; a mapping is changed and deleted.
         [Fact]
         public void TNTC70A_MapsSectionsToUnits()
         {
@@ -185,7 +185,7 @@ namespace bravoDor.Tests
             AssertAlert(site, "Deleted Successfully...");
         }
 
-        // Job 9: drawing officers saved with their section, edited, searched by prefix and deleted; the code's own checks.
+        // Drawing officers saved with their section, edited, searched by prefix and deleted; the code's own checks.
         [Fact]
         public void DdoMaster_SavesEditsSearchesAndDeletesOfficers()
         {
@@ -209,7 +209,7 @@ namespace bravoDor.Tests
             Assert.Equal("32002 Deleted successfully.", site.TextOf("lblMessage1"));
         }
 
-        // Job 10: the input user's list of drawing officers, edited in the grid row.
+        // The input user's list of drawing officers, edited in the grid row.
         [Fact]
         public void DOMaster_UpdatesAnOfficerInTheGrid()
         {
@@ -270,7 +270,7 @@ namespace bravoDor.Tests
             return req;
         }
 
-        // Job 11: a DO's signature uploaded, replaced, shown again by the viewer and deleted.
+        // A DO's signature uploaded, replaced, shown again by the viewer and deleted.
         [Fact]
         public void DOSignature_KeepsTheUploadedImageAndShowsItAgain()
         {
@@ -294,7 +294,7 @@ namespace bravoDor.Tests
             Assert.Equal("Deleted successfully.", site.TextOf("lblMessage"));
         }
 
-        // Job 12: the master user of DO 32010 maps heads of account to his office; a short DP code is refused.
+        // The master user of DO 32010 maps heads of account to his office; a short DP code is refused.
         [Fact]
         public void DPCodeMas_MasterUserMapsHeadsOfAccountToHisOffice()
         {
@@ -314,7 +314,7 @@ namespace bravoDor.Tests
             AssertAlert(site, "Please Enter 15 digit Dpcode");
         }
 
-        // Job 13: a DP code shared by two bill natures, its description changed and one nature deleted.
+        // A DP code shared by two bill natures, its description changed and one nature deleted.
         [Fact]
         public void CommonDPCodeDetails_SavesUpdatesAndDeletes()
         {
@@ -332,7 +332,7 @@ namespace bravoDor.Tests
             Assert.DoesNotContain("Common Contingent Head", site.Html);
         }
 
-        // Job 14: a DO's sanction split into quarters with a release; the split must add up.
+        // A DO's sanction split into quarters with a release; the split must add up.
         [Fact]
         public void DoAllotment_SavesSanctionQuartersAndReleases()
         {
@@ -355,7 +355,7 @@ namespace bravoDor.Tests
             Assert.Contains("03/31/2025", site.Html);
         }
 
-        // Job 15: minor, sub and detailed heads saved and edited; a sub-head needs an 11-character MH code.
+        // Minor, sub and detailed heads saved and edited; a sub-head needs an 11-character MH code.
         [Fact]
         public void BudgetHeads_SaveAndEditMinorSubAndDetailedHeads()
         {
@@ -383,7 +383,7 @@ namespace bravoDor.Tests
             Assert.DoesNotContain("205400095AA", site.Html);
         }
 
-        // Job 16: the office's control settings changed and shown again; an amount that is not a number is refused.
+        // The office's control settings changed and shown again; an amount that is not a number is refused.
         [Fact]
         public void ControlMas_UpdatesTheOfficeSettings()
         {
@@ -403,7 +403,7 @@ namespace bravoDor.Tests
             Assert.Equal("Input string was not in a correct format.", site.TextOf("errmsg"));
         }
 
-        // Job 17: the office's challan year and last challan and token numbers, saved once and then updated.
+        // The office's challan year and last challan and token numbers, saved once and then updated.
         [Fact]
         public void ChallanSetting_SavesAndUpdatesTheLastNumbers()
         {
@@ -419,7 +419,7 @@ namespace bravoDor.Tests
             Assert.Equal("Saving failed...", site.TextOf("lblMessage"));
         }
 
-        // Job 18: financial years added to the list; a repeated or empty year gives the code's messages.
+        // Financial years added to the list; a repeated or empty year gives the code's messages.
         [Fact]
         public void ManageFinYear_AddsYearsToTheList()
         {
@@ -435,7 +435,7 @@ namespace bravoDor.Tests
             Assert.Equal("Enter Financial Year", site.TextOf("lblError"));
         }
 
-        // Job 12 (administrator): a search by the DP code alone, with no DO code, lists the DOs mapped to that head.
+        // The administrator: a search by the DP code alone, with no DO code, lists the DOs mapped to that head.
         [Fact]
         public void DPCodeMas_SearchesByTheDPCodeAlone()
         {
@@ -447,7 +447,7 @@ namespace bravoDor.Tests
             Assert.DoesNotContain(">32011<", site.Html);
         }
 
-        // Job 6: deleting the only section on the last grid page shows the page before it.
+        // Deleting the only section on the last grid page shows the page before it.
         [Fact]
         public void BillAuditSectionMas_DeletesTheOnlyRowOfTheLastPage()
         {

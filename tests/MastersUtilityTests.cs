@@ -7,7 +7,7 @@ using static bravoDor.Tests.Site;
 
 namespace bravoDor.Tests
 {
-    // Issue 10: ECS settings and credit, token corrections, checklist, utilities and reference tables
+    // ECS settings and credit, token corrections, checklist, utilities and reference tables
     // (administrator u6, u33006 / u33106 / u33206 and ECS users u33015 / u33115 of offices 3301-3302, master user u25 for DO 33010;
     // db/seed/33-mastersutil.sql).
     public class MastersUtilityTests

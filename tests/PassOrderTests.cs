@@ -5,7 +5,7 @@ using Xunit;
 
 namespace bravoDor.Tests
 {
-    // Issue 17: the pass order of an audited bill, the on-line bills list and the bill pages of Audit B.
+    // The pass order of an audited bill, the on-line bills list, and the audit pages of pay, wages, pension, claim and refund bills.
     public class PassOrderTests
     {
         // The auditor's home, in a fresh session (no check-list state of earlier tests), with the running part of a seeded token

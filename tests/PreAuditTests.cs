@@ -7,7 +7,7 @@ using static bravoDor.Tests.Site;
 
 namespace bravoDor.Tests
 {
-    // Issue 19: the auditor opens a token (db/seed/53-preaudit.sql) and goes to its pre-audit volumes and registers.
+    // The auditor opens a token (db/seed/53-preaudit.sql) and goes to its pre-audit volumes and registers.
     public class PreAuditTests
     {
         // The auditor's home with the token picked, then the header's Volume link.

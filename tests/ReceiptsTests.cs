@@ -5,7 +5,7 @@ using static bravoDor.Tests.Site;
 
 namespace bravoDor.Tests
 {
-    // Issue 13: challans at the receipt desk (u19) and the bank's pages (u10).
+    // Challans at the receipt desk (u19) and the bank's pages (u10).
     public class ReceiptsTests
     {
         // The receipt desk's home: the day, "Add/Edit Receipts Entry", then the receipt type's entry page, cleared of
@@ -61,7 +61,7 @@ namespace bravoDor.Tests
             Click(site, f, "CRDetails1$btnAdd", "CRDetails1$txtDPCode", code, "CRDetails1$txtAmount", amount, "CRDetails1$txtRemarks", "recovery");
         }
 
-        // Job 18: a CR challan with two credit heads is saved under a new number and loaded again by that number.
+        // A CR challan with two credit heads is saved under a new number and loaded again by that number.
         [Fact]
         public void CRChallan_SavedWithItsBreakupAndLoadedAgain()
         {
@@ -81,7 +81,7 @@ namespace bravoDor.Tests
             Assert.Contains("205400095AA7739", site.Html);
         }
 
-        // Job 18's checks: a major head without heads of account, a detailed head other than 492/772/773 and a
+        // The CR challan's checks: a major head without heads of account, a detailed head other than 492/772/773 and a
         // break-up that does not add up to the amount each get the page's own message.
         [Fact]
         public void CRChallan_RefusesAWrongHeadAndAnAmountTheBreakupDoesNotMake()
@@ -112,7 +112,7 @@ namespace bravoDor.Tests
             return f;
         }
 
-        // Job 19: a receipt challan with its break-up and a stamp deduction is saved and loaded again by its number.
+        // A receipt challan with its break-up and a stamp deduction is saved and loaded again by its number.
         [Fact]
         public void ReceiptChallan_SavedWithStampDeductionAndLoadedAgain()
         {
@@ -127,7 +127,7 @@ namespace bravoDor.Tests
             Assert.Contains("003000103AA0004", site.Html);
         }
 
-        // Job 19's checks: the amount must be the break-up less the stamps, a code's check digit must be right, and a
+        // The receipt challan's checks: the amount must be the break-up less the stamps, a code's check digit must be right, and a
         // deposit needs its DO.
         [Fact]
         public void ReceiptChallan_RefusesAnAmountOffTheBreakupAndAWrongCheckDigit()
@@ -143,7 +143,7 @@ namespace bravoDor.Tests
             Assert.Equal("DOCode not valid", site.TextOf("lblMessage"));
         }
 
-        // Job 20: a funds remittance takes its DP code from the funds code, the remitter from the DO and the SR code
+        // A funds remittance takes its DP code from the funds code, the remitter from the DO and the SR code
         // from the SA number; it is saved under the number shown and loaded again. A wrong SA number is refused.
         [Fact]
         public void FundsRemittance_SavedUnderTheNumberShownAndLoadedAgain()
@@ -167,7 +167,7 @@ namespace bravoDor.Tests
             Assert.Equal("801100105AA0009", ValueOf(site, "txtSRCode", decode: false));
         }
 
-        // Job 21: from the receipt desk's home, the bank status of the challans of a day (start data of 01/12/2026).
+        // From the receipt desk's home, the bank status of the challans of a day (start data of 01/12/2026).
         [Fact]
         public void BankChallanStatus_ListsTheDaysChallansWithWhatTheBankDid()
         {
@@ -195,7 +195,7 @@ namespace bravoDor.Tests
             return f;
         }
 
-        // Job 22: a challan entered at the receipt desk is found by the bank (u10, its home page) by its serial and
+        // A challan entered at the receipt desk is found by the bank (u10, its home page) by its serial and
         // taken in as cash; it is then on the bank's scroll of that day.
         [Fact]
         public void BankChallanAccept_TakesInAChallanEnteredAtTheDesk()
@@ -218,7 +218,7 @@ namespace bravoDor.Tests
             Assert.Matches(challan + " .*Sub Registrar +900 +Cash", bank.Html);
         }
 
-        // Job 23: a cheque challan the bank has taken in (start data) is realized; then it is no longer pending and
+        // A cheque challan the bank has taken in (start data) is realized; then it is no longer pending and
         // the page says the number is invalid.
         [Fact]
         public void BankChallanRealization_RealizesATakenInCheque()
@@ -235,7 +235,7 @@ namespace bravoDor.Tests
             Assert.Equal("Invalid Challan Number...", bank.TextOf("errmsg"));
         }
 
-        // Job 24: the bank scroll of a day lists the cash taken in that day, with the total (start data of 01/12/2026).
+        // The bank scroll of a day lists the cash taken in that day, with the total (start data of 01/12/2026).
         [Fact]
         public void BankScroll_ListsTheDaysChallansWithTheirTotal()
         {
@@ -247,7 +247,7 @@ namespace bravoDor.Tests
             Assert.Matches("Total : +400", bank.Html);
         }
 
-        // Job 25 (no link reaches the page): a receipt voucher is saved, two DP code rows are added through the
+        // The receipt voucher page, which no link reaches: a receipt voucher is saved, two DP code rows are added through the
         // grid's Update, and the list shows them with their total.
         [Fact]
         public void VoucherReceipts_SavesAVoucherAndListsItsRowsWithTheTotal()
@@ -272,7 +272,7 @@ namespace bravoDor.Tests
             Assert.Matches("<td>Total</td><td>&nbsp;</td><td>500</td>", Regex.Replace(site.Html, "\\s+", ""));
         }
 
-        // Job 25: after an added row is cancelled, an existing row still opens for edit, its Update changes it in
+        // After an added row is cancelled, an existing row still opens for edit, its Update changes it in
         // place, and after that Update the row can be deleted.
         [Fact]
         public void VoucherReceipts_AfterACancelledAddARowIsUpdatedInPlaceAndThenDeleted()
@@ -304,7 +304,7 @@ namespace bravoDor.Tests
             Assert.DoesNotContain("007000800AA0000</span>", site.Html);
         }
 
-        // Job 18: a saved CR challan is loaded again when its short number is typed into the challan box.
+        // A saved CR challan is loaded again when its short number is typed into the challan box.
         [Fact]
         public void CRChallan_LoadedAgainByTheShortNumberTypedIn()
         {

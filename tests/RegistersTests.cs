@@ -6,7 +6,7 @@ using static bravoDor.Tests.Site;
 
 namespace bravoDor.Tests
 {
-    // Issue 15: bill registers, 70-A distribution, pre-audit reports, e-scroll upload, Form 24G and the earth audit forms,
+    // Bill registers, 70-A distribution, pre-audit reports, e-scroll upload, Form 24G and the earth audit forms,
     // on the bills and service books of db/seed/44-registers.sql.
     public class RegistersTests
     {

@@ -21,7 +21,7 @@ namespace bravoDor.Tests
             return value.Trim('\'');
         }
 
-        // Issue 3: Page_Load reads getFtpinform through SqlHelper and shows the office's version.
+        // Page_Load reads getFtpinform through SqlHelper and shows the office's version.
         [Fact]
         public void LoginPage_ShowsTheVersionKeptInTheDatabase()
         {
@@ -31,7 +31,7 @@ namespace bravoDor.Tests
             Assert.Equal(SeedValue("01-office.sql", "FtpInform", "AppVersion"), site.TextOf("Label2"));
         }
 
-        // Issue 4: each user type lands on the start page Login sends it to.
+        // Each user type lands on the start page Login sends it to.
         [Theory]
         [InlineData(1, "/Counter/EcsNewCounterMain.aspx")]
         [InlineData(2, "/Audit/AuditDefault.aspx")]
