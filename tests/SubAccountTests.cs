@@ -99,7 +99,7 @@ namespace bravoDor.Tests
         [Fact]
         public void FlyLeafB_ListsTheContingentVouchersOfThePlanHeads()
         {
-            string text = Report("BLeaf_-_Copy__2_", "12");
+            string text = Report("BLeaf", "12");
             Assert.Contains("F L Y L E A F - B - Plan", text);
             Assert.Contains("7000", text);
         }

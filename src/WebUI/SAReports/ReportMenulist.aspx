@@ -16,7 +16,7 @@
 <tr><td><a href="ReconAcct.aspx">Memorandum of Reconciliation</a></td></tr>
 <tr><td><a href="clsALeaf.aspx">Fly Leaf A Plan</a></td></tr>
 <tr><td><a href="clsALeafnonplan.aspx">Fly Leaf A Non Plan</a></td></tr>
-<tr><td><a href="BLeaf_-_Copy__2_.aspx">Fly Leaf B Plan</a></td></tr>
+<tr><td><a href="BLeaf.aspx">Fly Leaf B Plan</a></td></tr>
 <tr><td><a href="BLeafNonPlan.aspx">Fly Leaf B Non Plan</a></td></tr>
 <tr><td><a href="Cleaf.aspx">Fly Leaf C</a></td></tr>
 <tr><td><a href="Clist.aspx">C List</a></td></tr>

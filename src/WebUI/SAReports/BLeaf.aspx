@@ -2,7 +2,7 @@
 <%@ Register TagPrefix="uc1" TagName="ReportPage" Src="~/UserControls/ReportPage.ascx" %>
 <!DOCTYPE html>
 <html>
-<head><title>BLeaf_-_Copy__2_</title></head>
+<head><title>BLeaf</title></head>
 <body>
 <form id="frmBLeaf" runat="server">
 <uc1:ReportPage ID="ReportPage1" runat="server" />
