@@ -494,7 +494,7 @@ namespace bravoDor.DataAccess
                 // non-numeric string throws a FormatException there, which is then rewrapped by
                 // the catch below.
                 string strval = param[2].Value.ToString();
-                return Convert.ToInt64(strval.ToString());
+                return Convert.ToInt64(strval);
             }
             catch (System.Exception exc)
             {

@@ -400,7 +400,7 @@ namespace bravoDor.DataAccess
                 spParms[0] = ModHelper.CreateParameter("@DepartmentCode", SqlDbType.NChar, 4 , ParameterDirection.Input, DepartmentCode);
                 object  Count =  SqlHelper.ExecuteScalar (connection, CommandType.StoredProcedure, "GetNextDeptCode",spParms);
                 len = (Count == null || Count == DBNull.Value) ? 0 : Convert.ToInt32(Count);
-                return  Convert.ToInt32(len);
+                return  len;
             }
             catch (Exception ex)
             {
