@@ -158,7 +158,7 @@ namespace bravoDor.DataAccess
             {
                     SqlParameter[] parameters = new SqlParameter[1];
                     parameters[0] = ModHelper.CreateParameter("@TokenNo", SqlDbType.BigInt, 8, ParameterDirection.Input, TokenNo);
-                    return (SqlDataReader)SqlHelper.ExecuteReader(CommandType.StoredProcedure, "GetCPSdata", parameters);
+                    return SqlHelper.ExecuteReader(CommandType.StoredProcedure, "GetCPSdata", parameters);
                 
             }
             catch (Exception ex)
@@ -182,7 +182,7 @@ namespace bravoDor.DataAccess
             {
                 SqlParameter[] parameters = new SqlParameter[1];
                 parameters[0] = ModHelper.CreateParameter("@TokenNo", SqlDbType.BigInt, 8, ParameterDirection.Input, TokenNo);
-                return (SqlDataReader)SqlHelper.ExecuteReader(CommandType.StoredProcedure, "GetCPSCheckDpcode",parameters);
+                return SqlHelper.ExecuteReader(CommandType.StoredProcedure, "GetCPSCheckDpcode",parameters);
 
             }
             catch (Exception ex)
@@ -213,7 +213,7 @@ namespace bravoDor.DataAccess
                     parameters[0] = ModHelper.CreateParameter("@TokenNo", SqlDbType.BigInt, 8, ParameterDirection.Input, TokenNo);
                     // The assignment to ds only passes the result through. The empty DataSet
                     // created above is never returned.
-                    return ds = (DataSet)SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "GetCPSdata", parameters);
+                    return ds = SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "GetCPSdata", parameters);
                    
             }
             catch (Exception ex)
@@ -237,7 +237,7 @@ namespace bravoDor.DataAccess
             {
                 SqlParameter[] parameters = new SqlParameter[1];
                 parameters[0] = ModHelper.CreateParameter("@TokenNo", SqlDbType.BigInt, 8, ParameterDirection.Input, TokenNo);
-                return (SqlDataReader)SqlHelper.ExecuteReader(CommandType.StoredProcedure, "GetCPSCheckBillAmount", parameters);
+                return SqlHelper.ExecuteReader(CommandType.StoredProcedure, "GetCPSCheckBillAmount", parameters);
 
             }
             catch (Exception ex)
