@@ -204,16 +204,13 @@ namespace bravoDor.DataAccess
         /// </summary>
         public DataSet Getcpsdata(long TokenNo)
         {
-            DataSet ds = new DataSet();
             try
             {
                 connection = new SqlConnection(connectionString);
               
                     SqlParameter[] parameters = new SqlParameter[1];
                     parameters[0] = ModHelper.CreateParameter("@TokenNo", SqlDbType.BigInt, 8, ParameterDirection.Input, TokenNo);
-                    // The assignment to ds only passes the result through. The empty DataSet
-                    // created above is never returned.
-                    return ds = SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "GetCPSdata", parameters);
+                    return SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "GetCPSdata", parameters);
                    
             }
             catch (Exception ex)
