@@ -242,7 +242,7 @@ namespace SqlServerStandIn
             }
         }
 
-        // MariaDB result columns → SQL Server column types (see the mapping in the stand-in notes).
+        // MariaDB result columns → SQL Server column types.
         static List<TypeInfo> MapColumns(IReadOnlyList<DbColumn> schema)
         {
             var cols = new List<TypeInfo>();
