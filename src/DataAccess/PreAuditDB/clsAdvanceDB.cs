@@ -33,7 +33,7 @@ namespace bravoDor.DataAccess.PreAuditDB
                 _objdbcmd.CreateParameters("@EmpIdSuffix", "varchar", 20, m_idsuffix);
                 _objdbcmd.TableName = "Advance";
                 _objdbcmd.ProcedureName = "select_Advance";
-                return (DataTable)_objdbcmd.ExecuteQuery(_objdbcmd.TableName);
+                return _objdbcmd.ExecuteQuery(_objdbcmd.TableName);
             }
             catch (Exception e)
             {

@@ -28,7 +28,7 @@ namespace bravoDor.DataAccess.PreAuditDB
                 _objdbcmd.ClearParameters();
                 _objdbcmd.TableName = "Prizes_Awards";
                 _objdbcmd.ProcedureName = "select_Awards";
-                return (DataTable)_objdbcmd.ExecuteQuery(_objdbcmd.TableName);
+                return _objdbcmd.ExecuteQuery(_objdbcmd.TableName);
             }
             catch (Exception e)
             {

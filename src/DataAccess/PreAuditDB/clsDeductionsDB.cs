@@ -108,7 +108,7 @@ namespace bravoDor.DataAccess.PreAuditDB
                 _objdbcmd.CreateParameters("@McNo", "char", 4, m_mcno);    
                 _objdbcmd.TableName = "DeductionMaster";
                 _objdbcmd.ProcedureName = "select_Deductions";
-                return (DataTable)_objdbcmd.ExecuteQuery(_objdbcmd.TableName);
+                return _objdbcmd.ExecuteQuery(_objdbcmd.TableName);
             }
             catch (Exception e)
             {

@@ -32,7 +32,7 @@ namespace bravoDor.DataAccess.PreAuditDB
                 _objdbcmd.CreateParameters("@TokenNo_Det", "bigint", 15, Convert.ToInt64(m_token));
                 _objdbcmd.TableName = "Detailed";
                 _objdbcmd.ProcedureName = "select_Detailed";
-                return (DataTable)_objdbcmd.ExecuteQuery(_objdbcmd.TableName);
+                return _objdbcmd.ExecuteQuery(_objdbcmd.TableName);
             }
             catch (Exception e)
             {

@@ -35,7 +35,7 @@ namespace bravoDor.DataAccess.PreAuditDB
                 _objdbcmd.CreateParameters("@MCNo", "char", 4, m_mcno);
                 _objdbcmd.TableName = "Earnings";
                 _objdbcmd.ProcedureName = "select_Earnings";
-                return (DataTable)_objdbcmd.ExecuteQuery(_objdbcmd.TableName);
+                return _objdbcmd.ExecuteQuery(_objdbcmd.TableName);
             }
             catch (Exception e)
             {
