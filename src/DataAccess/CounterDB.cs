@@ -914,7 +914,7 @@ namespace bravoDor.DataAccess
                 System.IFormatProvider format = new System.Globalization.CultureInfo("en-US", true);                
                 return SqlHelper.ExecuteDataset(CommandType.StoredProcedure, "GetBillStatusByDate",
                 ModHelper.CreateParameter("@Transdate", SqlDbType.DateTime, 8, ParameterDirection.Input, Convert.ToDateTime(txtDate, format)),
-                ModHelper.CreateParameter("@TOCode", SqlDbType.NVarChar, 4, ParameterDirection.Input, Convert.ToString(TOCode))).Tables[0];            
+                ModHelper.CreateParameter("@TOCode", SqlDbType.NVarChar, 4, ParameterDirection.Input, TOCode)).Tables[0];            
 
             }
             catch (Exception exc)
@@ -927,7 +927,7 @@ namespace bravoDor.DataAccess
             try
             {
                 return SqlHelper.ExecuteDataset(CommandType.StoredProcedure, "GetSTOCode",
-                ModHelper.CreateParameter("@TOCode", SqlDbType.NVarChar, 4, ParameterDirection.Input, Convert.ToString(TOCode))).Tables[0];
+                ModHelper.CreateParameter("@TOCode", SqlDbType.NVarChar, 4, ParameterDirection.Input, TOCode)).Tables[0];
             }
             catch (Exception exc)
             { Exception err = new Exception(exc.Message, exc); }

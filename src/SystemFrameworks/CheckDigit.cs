@@ -213,7 +213,7 @@ namespace bravoDor.SystemFrameworks
                     if (check_digit == CD)
                         return CD;
                     else
-                        return System.Convert.ToInt32(check_digit);
+                        return check_digit;
                 }
                 else if (
                             nature.ToUpper() == "R"
@@ -227,7 +227,7 @@ namespace bravoDor.SystemFrameworks
                     if (iRepCh == check_digit)
                         return check_digit;
                     else
-                        return System.Convert.ToInt32(check_digit);
+                        return check_digit;
                 }
                 else
                 {

@@ -63,9 +63,8 @@ namespace bravoDor.DataAccess.PreAuditDB
                 _objdbcmd.CreateParameters("@TokenNo", "bigint", 20, tokenno);
                 _objdbcmd.CreateParameters("@Month", "varchar", 10, month);
                 _objdbcmd.CreateParameters("@Year", "int", 10, year);
-                // Gross is already a decimal, so this conversion leaves its value unchanged.
-                _objdbcmd.CreateParameters("@Gross", "decimal", 8, Convert.ToDecimal(gross));
-                _objdbcmd.CreateParameters("@Net", "decimal", 8, Convert.ToDecimal(net));
+                _objdbcmd.CreateParameters("@Gross", "decimal", 8, gross);
+                _objdbcmd.CreateParameters("@Net", "decimal", 8, net);
                 _objdbcmd.CreateParameters("@SLO", "char", 25, slo);
                 _objdbcmd.TableName = "NGPayBill";
                 _objdbcmd.ProcedureName = "Add_NGPayBill";
@@ -96,8 +95,8 @@ namespace bravoDor.DataAccess.PreAuditDB
                 _objdbcmd.CreateParameters("@TokenNo", "bigint", 20, tokenno);
                 _objdbcmd.CreateParameters("@Month", "varchar", 10, month);
                 _objdbcmd.CreateParameters("@Year", "int", 10, year);
-                _objdbcmd.CreateParameters("@Gross", "decimal", 8, Convert.ToDecimal(gross));
-                _objdbcmd.CreateParameters("@Net", "decimal", 8, Convert.ToDecimal(net));
+                _objdbcmd.CreateParameters("@Gross", "decimal", 8, gross);
+                _objdbcmd.CreateParameters("@Net", "decimal", 8, net);
                 _objdbcmd.CreateParameters("@SLO", "char", 25, slo);
                 _objdbcmd.TableName = "NGPayBill";
                 _objdbcmd.ProcedureName = "Update_NGPayBill";
