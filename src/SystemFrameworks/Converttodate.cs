@@ -16,8 +16,7 @@ namespace bravoDor.SystemFrameworks
         public DateTime cvtdate(string dt1)
         {
             CultureInfo enUS = new CultureInfo("en-US");
-            DateTime dt11=Convert.ToDateTime(dt1,enUS);
-            return dt11;
+            return Convert.ToDateTime(dt1,enUS);
 
         }
     }
