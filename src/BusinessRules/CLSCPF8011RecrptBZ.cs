@@ -86,8 +86,7 @@ namespace bravoDor.BusinessRules
         }
         private string Getline()
         {
-            string strLine = "\r\n\t" + "-".PadLeft(lineLength, '-');
-            return strLine;
+            return "\r\n\t" + "-".PadLeft(lineLength, '-');
         }
         //This is the main Report Generation module. It calls all other user
         //define functions. After Successfully executing of this    the Report text is passed 

@@ -1599,8 +1599,7 @@ namespace bravoDor.BusinessRules
         }
         public string GetGONO(string dep, string docode)
         {
-            string strRes = db.GetGONO(dep, docode);
-            return strRes;
+            return db.GetGONO(dep, docode);
         }
 
         #endregion

@@ -88,8 +88,7 @@ namespace bravoDor.BusinessRules
         {
             // The DataSet comes back from ReceiptsDB as it is, with no filtering or change at this
             // layer.
-            DataSet ds = receipts.GetReceiptTran(voucherNo);
-            return ds;
+            return receipts.GetReceiptTran(voucherNo);
         }
 
         /// <summary>

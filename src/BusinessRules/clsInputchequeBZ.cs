@@ -103,8 +103,7 @@ namespace bravoDor.BusinessRules
 
         private string Getline()
         {
-            string strLine = "\r\n\t" + "-".PadLeft(70, '-');
-            return strLine;
+            return "\r\n\t" + "-".PadLeft(70, '-');
         }
 
         //This is the main Report Generation module. It calls all other user
