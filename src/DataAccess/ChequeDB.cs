@@ -372,9 +372,7 @@ using System.Data.Common;
 
 
 
-                int Status = SqlHelper.ExecuteNonQuery(connection, CommandType.StoredProcedure, "ChequeDoIns");
-
-                return Status;
+                return SqlHelper.ExecuteNonQuery(connection, CommandType.StoredProcedure, "ChequeDoIns");
             }
             catch (Exception ex)
             {

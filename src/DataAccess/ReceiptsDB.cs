@@ -180,8 +180,7 @@ namespace bravoDor.DataAccess
                 connection = new SqlConnection(connectionString);
                 SqlParameter param = ModHelper.CreateParameter("@VoucherNumber", SqlDbType.Int, 4, ParameterDirection.Input, voucherNo);
 
-                DataSet dset = SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "GetReceiptTran", param);
-                return dset;
+                return SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "GetReceiptTran", param);
             }
             catch (Exception e)
             {

@@ -35,8 +35,7 @@ namespace bravoDor.DataAccess.PreAuditDB
                 // Convert.ToInt16 limits the result to -32768..32767 and throws OverflowException
                 // past that; a null result converts to 0, but a DBNull throws
                 // InvalidCastException.
-                int i = Convert.ToInt16(obj);
-                return i;
+                return Convert.ToInt16(obj);
 
             }
             catch (Exception e)
@@ -56,8 +55,7 @@ namespace bravoDor.DataAccess.PreAuditDB
                 _objdbcmd.ProcedureName = "AutoGenerate_LtcNo";
                 object obj;
                 obj = _objdbcmd.ExecuteScalar();
-                int i = Convert.ToInt16(obj);
-                return i;
+                return Convert.ToInt16(obj);
             }
             catch (Exception e)
             {
@@ -101,8 +99,7 @@ namespace bravoDor.DataAccess.PreAuditDB
                 _objdbcmd.ProcedureName = "AutoGenerate_ObjectionNo";
                 object i;
                 i = _objdbcmd.ExecuteScalar();
-                int m_tno = Convert.ToInt16(i);
-                return m_tno;
+                return Convert.ToInt16(i);
             }
             catch (Exception e)
             {

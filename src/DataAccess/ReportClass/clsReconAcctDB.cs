@@ -44,8 +44,7 @@ public DataTable GetDeductionBreakupforReconc(string sacno, string sfromdate, st
             // none, the index fails and the caller receives an ApplicationException. The DataTable
             // is disconnected, so it can still be read after the connection is disposed in
             // finally.
-            DataTable det = SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "GetDeductionBreakupforReconc", parameters).Tables[0];
-            return det;
+            return SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "GetDeductionBreakupforReconc", parameters).Tables[0];
         }
         catch (Exception exception)
         {
@@ -308,8 +307,7 @@ public DataTable GetTotalAmountforReconc(string sacno, string sfromdate, string 
                 ModHelper.CreateParameter("@Fromdate", SqlDbType.DateTime, 8, ParameterDirection.Input, cvtdt.cvtdate(sfromdate)),
                 ModHelper.CreateParameter("@Todate", SqlDbType.DateTime, 8, ParameterDirection.Input, cvtdt.cvtdate(stodate)),
                 ModHelper.CreateParameter("@TOCode", SqlDbType.VarChar, 4, ParameterDirection.Input, TOCode) };
-            DataTable det = SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "GetTotalAmountforReconc", parameters).Tables[0];
-            return det;
+            return SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "GetTotalAmountforReconc", parameters).Tables[0];
         }
         catch (Exception exception)
         {
@@ -336,8 +334,7 @@ public DataTable GetTotalAmtforReconc04(string sacno, string sfromdate, string s
                 ModHelper.CreateParameter("@Fromdate", SqlDbType.DateTime, 8, ParameterDirection.Input, cvtdt.cvtdate(sfromdate)),
                 ModHelper.CreateParameter("@Todate", SqlDbType.DateTime, 8, ParameterDirection.Input, cvtdt.cvtdate(stodate)),
                 ModHelper.CreateParameter("@TOCode", SqlDbType.VarChar, 4, ParameterDirection.Input, TOCode) };
-            DataTable det = SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "GetTotalAmtforReconc04", parameters).Tables[0];
-            return det;
+            return SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "GetTotalAmtforReconc04", parameters).Tables[0];
         }
         catch (Exception exception)
         {
@@ -363,8 +360,7 @@ public DataTable GetLOPandDeduAmtforReconc(string sacno, string sfromdate, strin
                 ModHelper.CreateParameter("@Fromdate", SqlDbType.DateTime, 8, ParameterDirection.Input, cvtdt.cvtdate(sfromdate)),
                 ModHelper.CreateParameter("@Todate", SqlDbType.DateTime, 8, ParameterDirection.Input, cvtdt.cvtdate(stodate)), 
                 ModHelper.CreateParameter("@TOCode", SqlDbType.VarChar, 4, ParameterDirection.Input, TOCode) };
-            DataTable det = SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "GetLOPandDeduAmtforReconc", parameters).Tables[0];
-            return det;
+            return SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "GetLOPandDeduAmtforReconc", parameters).Tables[0];
         }
         catch (Exception exception)
         {
@@ -391,8 +387,7 @@ public DataTable Get800976108011AmtforReconc(string sacno, string sfromdate, str
                 ModHelper.CreateParameter("@Fromdate", SqlDbType.DateTime, 8, ParameterDirection.Input, cvtdt.cvtdate(sfromdate)),
                 ModHelper.CreateParameter("@Todate", SqlDbType.DateTime, 8, ParameterDirection.Input, cvtdt.cvtdate(stodate)), 
                 ModHelper.CreateParameter("@TOCode", SqlDbType.VarChar, 4, ParameterDirection.Input, TOCode) };
-            DataTable det = SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "Get800976108011AmtforReconc", parameters).Tables[0];
-            return det;
+            return SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "Get800976108011AmtforReconc", parameters).Tables[0];
         }
         catch (Exception exception)
         {
@@ -414,8 +409,7 @@ public DataTable Get7610BreakupAmtforReconc(string sacno, string sfromdate, stri
             SqlParameter[] parameters = new SqlParameter[] { ModHelper.CreateParameter("@sano", SqlDbType.VarChar, 3, ParameterDirection.Input, sacno),
                 ModHelper.CreateParameter("@Fromdate", SqlDbType.DateTime, 8, ParameterDirection.Input, cvtdt.cvtdate(sfromdate)),
                 ModHelper.CreateParameter("@Todate", SqlDbType.DateTime, 8, ParameterDirection.Input, cvtdt.cvtdate(stodate)) };
-            DataTable det = SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "Get7610BreakupAmtforReconc", parameters).Tables[0];
-            return det;
+            return SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "Get7610BreakupAmtforReconc", parameters).Tables[0];
         }
         catch (Exception exception)
         {
@@ -440,8 +434,7 @@ public DataTable GetTotal_AM_AmountforReconcfromP1(string sacno, string sfromdat
             SqlParameter[] parameters = new SqlParameter[] { ModHelper.CreateParameter("@sano", SqlDbType.VarChar, 3, ParameterDirection.Input, sacno),
                 ModHelper.CreateParameter("@Fromdate", SqlDbType.DateTime, 8, ParameterDirection.Input, cvtdt.cvtdate(sfromdate)),
                 ModHelper.CreateParameter("@Todate", SqlDbType.DateTime, 8, ParameterDirection.Input, cvtdt.cvtdate(stodate)) };
-             DataTable det = SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "GetTotal_AM_AmountforReconcfromP1", parameters).Tables[0];
-            return det;
+             return SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "GetTotal_AM_AmountforReconcfromP1", parameters).Tables[0];
         }
         catch (Exception exception)
         {
@@ -468,8 +461,7 @@ public DataTable GetTotal_AM_AmountforReconcfromP1AM(string sacno, string sfromd
             SqlParameter[] parameters = new SqlParameter[] { ModHelper.CreateParameter("@sano", SqlDbType.VarChar, 3, ParameterDirection.Input, sacno),
                 ModHelper.CreateParameter("@Fromdate", SqlDbType.DateTime, 8, ParameterDirection.Input, cvtdt.cvtdate(sfromdate)),
                 ModHelper.CreateParameter("@Todate", SqlDbType.DateTime, 8, ParameterDirection.Input, cvtdt.cvtdate(stodate)) };
-            DataTable det = SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "GetTotal_AM_AmountforReconcfromP1AM ", parameters).Tables[0];
-            return det;
+            return SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "GetTotal_AM_AmountforReconcfromP1AM ", parameters).Tables[0];
         }
         catch (Exception exception)
         {
@@ -686,8 +678,7 @@ public DataTable MGetDeductionBreakupforReconc(string sfromdate, string stodate,
                 ModHelper.CreateParameter("@Fromdate", SqlDbType.DateTime, 8, ParameterDirection.Input, cvtdt.cvtdate(sfromdate)),
                 ModHelper.CreateParameter("@Todate", SqlDbType.DateTime, 8, ParameterDirection.Input, cvtdt.cvtdate(stodate)), 
                 ModHelper.CreateParameter("@TOCode", SqlDbType.VarChar, 4, ParameterDirection.Input, TOCode) };
-            DataTable det = SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "MGetDeductionBreakupforReconc", parameters).Tables[0];
-            return det;
+            return SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "MGetDeductionBreakupforReconc", parameters).Tables[0];
         }
         catch (Exception exception)
         {
@@ -938,8 +929,7 @@ public DataTable MGetTotalAmountforReconc(string sfromdate, string stodate, stri
                 ModHelper.CreateParameter("@Fromdate", SqlDbType.DateTime, 8, ParameterDirection.Input, cvtdt.cvtdate(sfromdate)),
                 ModHelper.CreateParameter("@Todate", SqlDbType.DateTime, 8, ParameterDirection.Input, cvtdt.cvtdate(stodate)),
                 ModHelper.CreateParameter("@TOCode", SqlDbType.NVarChar, 4, ParameterDirection.Input, TOCode) };
-            DataTable det = SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "MGetTotalAmountforReconc", parameters).Tables[0];
-            return det;
+            return SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "MGetTotalAmountforReconc", parameters).Tables[0];
         }
         catch (Exception exception)
         {
@@ -965,8 +955,7 @@ public DataTable MGetTotalAmtforReconc04(string sfromdate, string stodate, strin
                 ModHelper.CreateParameter("@Fromdate", SqlDbType.DateTime, 8, ParameterDirection.Input, cvtdt.cvtdate(sfromdate)),
                 ModHelper.CreateParameter("@Todate", SqlDbType.DateTime, 8, ParameterDirection.Input, cvtdt.cvtdate(stodate)),
                 ModHelper.CreateParameter("@TOCode", SqlDbType.NVarChar, 4, ParameterDirection.Input, TOCode) };
-            DataTable det = SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "MGetTotalAmtforReconc04", parameters).Tables[0];
-            return det;
+            return SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "MGetTotalAmtforReconc04", parameters).Tables[0];
         }
         catch (Exception exception)
         {
@@ -992,8 +981,7 @@ public DataTable MGetLOPandDeduAmtforReconc(string sfromdate, string stodate, st
                 ModHelper.CreateParameter("@Fromdate", SqlDbType.DateTime, 8, ParameterDirection.Input, cvtdt.cvtdate(sfromdate)),
                 ModHelper.CreateParameter("@Todate", SqlDbType.DateTime, 8, ParameterDirection.Input, cvtdt.cvtdate(stodate)), 
                 ModHelper.CreateParameter("@TOCode", SqlDbType.NVarChar, 4, ParameterDirection.Input, TOCode) };
-            DataTable det = SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "MGetLOPandDeduAmtforReconc", parameters).Tables[0];
-            return det;
+            return SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "MGetLOPandDeduAmtforReconc", parameters).Tables[0];
         }
         catch (Exception exception)
         {
@@ -1017,8 +1005,7 @@ public DataTable MGet800976108011AmtforReconc(string sfromdate, string stodate)
             SqlParameter[] parameters = new SqlParameter[] {
                 ModHelper.CreateParameter("@Fromdate", SqlDbType.DateTime, 8, ParameterDirection.Input, cvtdt.cvtdate(sfromdate)),
                 ModHelper.CreateParameter("@Todate", SqlDbType.DateTime, 8, ParameterDirection.Input, cvtdt.cvtdate(stodate))};
-            DataTable det = SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "MGet800976108011AmtforReconc", parameters).Tables[0];
-            return det;
+            return SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "MGet800976108011AmtforReconc", parameters).Tables[0];
         }
         catch (Exception exception)
         {
@@ -1044,8 +1031,7 @@ public DataTable MGet7610BreakupAmtforReconc(string sfromdate, string stodate)
             SqlParameter[] parameters = new SqlParameter[] {
                 ModHelper.CreateParameter("@Fromdate", SqlDbType.DateTime, 8, ParameterDirection.Input, cvtdt.cvtdate(sfromdate)),
                 ModHelper.CreateParameter("@Todate", SqlDbType.DateTime, 8, ParameterDirection.Input, cvtdt.cvtdate(stodate)) };
-            DataTable det = SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "MGet7610BreakupAmtforReconc", parameters).Tables[0];
-            return det;
+            return SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "MGet7610BreakupAmtforReconc", parameters).Tables[0];
         }
         catch (Exception exception)
         {
@@ -1072,8 +1058,7 @@ public DataTable MGetTotal_AM_AmountforReconcfromP1(string sfromdate, string sto
                 ModHelper.CreateParameter("@Todate", SqlDbType.DateTime, 8, ParameterDirection.Input, cvtdt.cvtdate(stodate)),
                 ModHelper.CreateParameter("@TOCode", SqlDbType.NVarChar, 4, ParameterDirection.Input, TOCode)
                  };
-            DataTable det = SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "MGetTotal_AM_AmountforReconcfromP1", parameters).Tables[0];
-            return det;
+            return SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "MGetTotal_AM_AmountforReconcfromP1", parameters).Tables[0];
         }
         catch (Exception exception)
         {
@@ -1103,8 +1088,7 @@ public DataTable MGetTotal_AM_AmountforReconcfromP1AM(string sfromdate, string s
                  };
             // Tables[0] again requires at least one result set from the procedure. An empty set
             // gives a table with no rows.
-            DataTable det = SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "MGetTotal_AM_AmountforReconcfromP1AM ", parameters).Tables[0];
-            return det;
+            return SqlHelper.ExecuteDataset(connection, CommandType.StoredProcedure, "MGetTotal_AM_AmountforReconcfromP1AM ", parameters).Tables[0];
         }
         catch (Exception exception)
         {
