@@ -50,7 +50,7 @@ namespace bravoDor.Tests
         [Fact]
         public void BankMaster_SavesEditsSearchesAndDeletesBanks()
         {
-            Site site = Open("u6", "AdminMenu.2.aspx");
+            Site site = Open("u6", "Bank.aspx");
             Post(site, "btnSave", "txtRBICODE", "320030000", "txtBAN_NAME", "Canara Test Bank", "txtSER_CH", "Y");
             Assert.Equal("Saved successfully.", site.TextOf("lblMessage1"));
             Post(site, "btnSave", "txtRBICODE", "320040000", "txtBAN_NAME", "Vijaya Test Bank", "txtSER_CH", "N");

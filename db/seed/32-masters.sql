@@ -15,7 +15,7 @@ INSERT INTO TNTC70AMas (ID, BASCode, UnitCode, TOCode) VALUES (32001, 1, 1, '010
 
 -- The administrator's master-forms list: the masters pages not already in it.
 INSERT INTO MasterForms (SlNo, FormTitle, FormUrl) VALUES
-  (32001, 'Bank Master', 'AdminMenu.2.aspx'),
+  (32001, 'Bank Master', 'Bank.aspx'),
   (32002, 'Bank Account Information', 'AdminMenu.aspx'),
   (32003, 'TNTC 70A Master', 'TNTC70AMaster.aspx');
 
