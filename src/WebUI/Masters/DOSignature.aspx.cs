@@ -112,9 +112,9 @@ namespace bravoDor.WebUI.Masters
         /// </summary>
         private void SaveRecord()
         {
-            int file_len = (int)SignImage.PostedFile.ContentLength;
+            int file_len = SignImage.PostedFile.ContentLength;
             string file_type;
-            file_type = (string)SignImage.PostedFile.ContentType;
+            file_type = SignImage.PostedFile.ContentType;
             Stream sImage = SignImage.PostedFile.InputStream;
             byte[] arr_image = new byte[file_len];
             sImage.Read(arr_image, 0, file_len);
@@ -135,9 +135,9 @@ namespace bravoDor.WebUI.Masters
         /// </summary>
         private void UpdateRecord()
         {
-            int file_len = (int)SignImage.PostedFile.ContentLength;
+            int file_len = SignImage.PostedFile.ContentLength;
             string file_type;
-            file_type = (string)SignImage.PostedFile.ContentType;
+            file_type = SignImage.PostedFile.ContentType;
             Stream sImage = SignImage.PostedFile.InputStream;
             byte[] arr_image = new byte[file_len];
             sImage.Read(arr_image, 0, file_len);

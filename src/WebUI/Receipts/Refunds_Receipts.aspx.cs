@@ -236,7 +236,7 @@ namespace bravoDor.WebUI.Receipts
             {
                 string DPCodeValid;
                 lblMessage.Text = "";
-                DPCodeValid = (string)receipts.GetRefdprDPCode(txtDPCode.Text);
+                DPCodeValid = receipts.GetRefdprDPCode(txtDPCode.Text);
 
                 if (DPCodeValid == "" || DPCodeValid == null)
                 {
@@ -556,7 +556,7 @@ namespace bravoDor.WebUI.Receipts
             try
             {
                 lblMessage.Text = "";
-                ChallanNo = (Int64)receipts.GetNextChallanNo(Session["TOCode"].ToString());
+                ChallanNo = receipts.GetNextChallanNo(Session["TOCode"].ToString());
 
                 string r1Xml;
                 r1Xml = getr1Xml();
