@@ -92,8 +92,8 @@ namespace bravoDor.WebUI.earth
                 // SetSaveButtonCaption, which would otherwise overwrite the caption.
                 if (Session["gPaoSto"].ToString().ToUpper().Trim() == "PAO")
                 {
-                    AppGlobal.USER_TYPE userid = (AppGlobal.USER_TYPE)Session["userTypeid"];
-                    if (AppGlobal.USER_TYPE.Auditor4 == userid)
+                    AppGlobal.USER_TYPE userType = (AppGlobal.USER_TYPE)Session["userTypeid"];
+                    if (AppGlobal.USER_TYPE.Auditor4 == userType)
                     {
                         AppGlobal m = new AppGlobal();
                         m.HideControls4Auditor4(this.pnlControls);
