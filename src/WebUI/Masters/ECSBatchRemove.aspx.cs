@@ -46,12 +46,12 @@ namespace bravoDor.WebUI.Masters
             {
                 LinkButton lnk = (LinkButton)sender;
                 GridViewRow gvr = (GridViewRow)lnk.NamingContainer;
-                Label lbluserid = (Label)gvr.FindControl("lbltoken");
-                long lud = Convert.ToInt64(lbluserid.Text);
+                Label lblToken = (Label)gvr.FindControl("lbltoken");
+                long tokenNo = Convert.ToInt64(lblToken.Text);
 
 
                 bool blresult;
-                blresult = bz.UpdateBatch(lud);
+                blresult = bz.UpdateBatch(tokenNo);
 
 
                 GVEcsdata();
