@@ -301,8 +301,7 @@ namespace bravoDor.WebUI.Reports
         public string Getinwords(Int64 amt)
         {
             Amount2Words w = new Amount2Words();
-            string inwords = w.amt2Word(amt);
-            return inwords;
+            return w.amt2Word(amt);
         }
 
         /// <summary>

@@ -281,8 +281,7 @@ namespace bravoDor.WebUI.Reports
   {
 
    Amount2Words amou = new Amount2Words();
-   string words = amou.amt2Word( amt );
-   return words;
+   return amou.amt2Word( amt );
 
   }
 

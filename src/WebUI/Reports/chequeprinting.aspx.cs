@@ -324,8 +324,7 @@ namespace bravoDor.WebUI.Reports
         public string Getinwords(long amt)
         {
             Amount2Words a = new Amount2Words();
-            string inwords = a.amt2Word(amt);
-            return inwords;
+            return a.amt2Word(amt);
         }
         #endregion
 
