@@ -469,8 +469,7 @@ namespace bravoDor.WebUI.Admin
                             br_name = BR.Field<string>("BR_NAME")
 
                         };
-            DataTable ft = ToDataTable(query.ToList());
-            return ft;
+            return ToDataTable(query.ToList());
         }
 
         private void UpdateRBIHeaderData(DataTable EcsData, DataTable HeaderData)
@@ -577,8 +576,7 @@ namespace bravoDor.WebUI.Admin
                           docode = x.docode,
                           name = x.name
                         };
-            DataTable ft = ToDataTable(query1.ToList());
-            return ft;
+            return ToDataTable(query1.ToList());
           }
 
         /// <summary>
