@@ -595,9 +595,7 @@ namespace bravoDor.WebUI.AMReports
         {
 
             CheckDigit digicheck = new CheckDigit();
-            bool check;
-            check = digicheck.DoCheckDigit(DPCode, nature);
-            return check;
+            return digicheck.DoCheckDigit(DPCode, nature);
         }
 
         protected void btnclear_Click(object sender, EventArgs e)

@@ -79,11 +79,9 @@ namespace bravoDor.WebUI.Bank
         /// </summary>
         private string FormateGivenDate(string _strDate)
         {
-            string strDestDate;
             if (_strDate.Trim().Length > 0)
             {
-                strDestDate = _strDate.Substring(3, 2) + "/" + _strDate.Substring(0, 2) + "/" + _strDate.Substring(6, 4);
-                return strDestDate;
+                return _strDate.Substring(3, 2) + "/" + _strDate.Substring(0, 2) + "/" + _strDate.Substring(6, 4);
             }
             else return "";
         }

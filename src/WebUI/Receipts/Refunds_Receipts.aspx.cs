@@ -695,11 +695,7 @@ namespace bravoDor.WebUI.Receipts
         private string getr2Xml()
         {
             //get the data set
-            string strXml;
-            strXml = ReceiptDetails1.DataSetXml;
-
-
-            return strXml;
+            return ReceiptDetails1.DataSetXml;
 
         }
 

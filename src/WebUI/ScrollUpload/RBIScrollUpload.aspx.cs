@@ -245,9 +245,7 @@ namespace bravoDor.WebUI.ScrollUpload
         /// </summary>
         private string convertdate(string dt)
         {
-            string cdate;
-            cdate = dt.Substring(3, 2) + "/" + dt.Substring(0, 2) + "/" + dt.Substring(6, 4);
-            return cdate;   
+            return dt.Substring(3, 2) + "/" + dt.Substring(0, 2) + "/" + dt.Substring(6, 4);
 
 
         }

@@ -481,8 +481,7 @@ namespace bravoDor.WebUI.earth
             string strDate = dt.Substring(3, 2) + "-" + dt.Substring(0, 2) + "-" + dt.Substring(6, 4);
             DateTime dateValue = Convert.ToDateTime(strDate);
             string s = dateValue.ToString("MM-dd-yyyy");
-            DateTime Dates = Convert.ToDateTime(s);
-            return Dates;
+            return Convert.ToDateTime(s);
         }
 
         private void DisplayCheckList()
