@@ -258,8 +258,8 @@ namespace bravoDor.WebUI.Masters
 				dr.Close();
 				if (this.btnSave.Text.ToUpper()=="SAVE")
 				{
-                        bool intCount = CheckDPCode();
-                        if (intCount)
+                        bool dpCodeValid = CheckDPCode();
+                        if (dpCodeValid)
                         {
                             SaveRecord();
                             GetFinYear();
@@ -271,8 +271,8 @@ namespace bravoDor.WebUI.Masters
 				}
                 else if (this.btnSave.Text.ToUpper() == "UPDATE")
 				{
-                        bool intCount = CheckDPCode();
-                        if (intCount)
+                        bool dpCodeValid = CheckDPCode();
+                        if (dpCodeValid)
                         {
                             UpdateRecord();
                             GetFinYear();
