@@ -82,14 +82,14 @@ namespace bravoDor.WebUI.audit
             this.todaydate.Text = System.DateTime.Now.ToString("dd/MM/yyyy");
             // A missing app mode is treated as an expired session; the redirect ends the response
             // so later code does not run.
-            object obj2 = base.Session["appmode"];
-            if (obj2 == null)
+            object objAppMode = base.Session["appmode"];
+            if (objAppMode == null)
             {
                 base.Response.Redirect("../Admin/login.aspx?&msg=Session expired, Please login again");
             }
             else
             {
-                this.appMode = (AppGlobal.APP_MODE)obj2;
+                this.appMode = (AppGlobal.APP_MODE)objAppMode;
             }
         }
         private void ErrorAlert(string errMessage)
@@ -365,25 +365,25 @@ namespace bravoDor.WebUI.audit
         protected void btnsave_Click(object sender, EventArgs e)
         {
             this.lblMessage.Text = "";
-            string text = null;
+            string btnCaption = null;
             // Dispatch compares the upper-cased caption, so any caption set elsewhere must match
             // one of these four words exactly apart from case.
-            text = this.btnSave.Text.ToUpper();
+            btnCaption = this.btnSave.Text.ToUpper();
             try
             {
-                if (text == ("Save".ToUpper()))
+                if (btnCaption == ("Save".ToUpper()))
                 {
                     this.SaveBill();
                 }
-                else if (text == ("Update".ToUpper()))
+                else if (btnCaption == ("Update".ToUpper()))
                 {
                     this.UpdateBill();
                 }
-                else if (text == ("Pass".ToUpper()))
+                else if (btnCaption == ("Pass".ToUpper()))
                 {
                     this.PassBill();
                 }
-                else if (text == ("Show Checklist".ToUpper()))
+                else if (btnCaption == ("Show Checklist".ToUpper()))
                 {
                     this.DisplayCheckList();
                 }
