@@ -645,9 +645,9 @@ namespace bravoDor.WebUI.audit
                     return;
                 }
 
-            bool flag = false;
-            flag = new CommonBZ().DoBillPass(BillInfo1.TokenNo,  Convert.ToInt16(Session["userTypeid"]));
-            if(flag == true)
+            bool passed = false;
+            passed = new CommonBZ().DoBillPass(BillInfo1.TokenNo,  Convert.ToInt16(Session["userTypeid"]));
+            if(passed == true)
             {
                 this.ErrorAlert("Bill passed");
                 if(empLevel==maxLevel)

@@ -240,9 +240,9 @@ namespace WebUI.audit
                     return;
                 }
 
-            bool flag = false;
-            flag = new CommonBZ().DoBillPass(BillInfo1.TokenNo,  Convert.ToInt16(Session["userTypeid"]));
-            if(flag == true)
+            bool passed = false;
+            passed = new CommonBZ().DoBillPass(BillInfo1.TokenNo,  Convert.ToInt16(Session["userTypeid"]));
+            if(passed == true)
             {
                 this.ErrorAlert("Bill passed");
                 if(empLevel==maxLevel)
