@@ -257,19 +257,19 @@ namespace bravoDor.WebUI.audit
                     }
 
 
-                    bool obj;
+                    bool saved;
                     // The date text box is sent as the retirement date for value "0" and as the
                     // death date otherwise. The other date argument is passed as an empty string.
                     if (radService.SelectedItem.Value == "0")
                     {
-                        obj = pension.DcrgIns(Convert.ToInt64(BillInfo1.TokenNo), txtPPONumber.Text, txtSanctionOrderNo.Text, txtSanctionDate.Text, txtName.Text, txtDateOfRetirement.Text, "", 2, BillInfo1.BillSub1SelectedValue, BillInfo1.BillSub2SelectedValue, Convert.ToInt16(Session["userTypeid"]), Session["userid"].ToString(), Convert.ToInt32(txtDeductions.Text), ddlDCRGType.SelectedValue.ToString());
+                        saved = pension.DcrgIns(Convert.ToInt64(BillInfo1.TokenNo), txtPPONumber.Text, txtSanctionOrderNo.Text, txtSanctionDate.Text, txtName.Text, txtDateOfRetirement.Text, "", 2, BillInfo1.BillSub1SelectedValue, BillInfo1.BillSub2SelectedValue, Convert.ToInt16(Session["userTypeid"]), Session["userid"].ToString(), Convert.ToInt32(txtDeductions.Text), ddlDCRGType.SelectedValue.ToString());
                     }
                     else
                     {
-                        obj = pension.DcrgIns(Convert.ToInt64(BillInfo1.TokenNo), txtPPONumber.Text, txtSanctionOrderNo.Text, txtSanctionDate.Text, txtName.Text, "", txtDateOfRetirement.Text, 2, BillInfo1.BillSub1SelectedValue, BillInfo1.BillSub2SelectedValue, Convert.ToInt16(Session["userTypeid"]), Session["userid"].ToString(), Convert.ToInt32(txtDeductions.Text), ddlDCRGType.SelectedValue.ToString());
+                        saved = pension.DcrgIns(Convert.ToInt64(BillInfo1.TokenNo), txtPPONumber.Text, txtSanctionOrderNo.Text, txtSanctionDate.Text, txtName.Text, "", txtDateOfRetirement.Text, 2, BillInfo1.BillSub1SelectedValue, BillInfo1.BillSub2SelectedValue, Convert.ToInt16(Session["userTypeid"]), Session["userid"].ToString(), Convert.ToInt32(txtDeductions.Text), ddlDCRGType.SelectedValue.ToString());
                     }
 
-                    if (obj)
+                    if (saved)
                     {
 
                         // The tapal record is linked to the token only after the DCRG row is
@@ -306,17 +306,17 @@ namespace bravoDor.WebUI.audit
                 {
                     try
                     {
-                        bool obj;
+                        bool updated;
                         if (radService.SelectedItem.Value == "0")
                         {
-                            obj = pension.DcrgUpt(Convert.ToInt64(BillInfo1.TokenNo), txtPPONumber.Text, txtSanctionOrderNo.Text, txtSanctionDate.Text, txtName.Text, txtDateOfRetirement.Text, "", 2, BillInfo1.BillSub1SelectedValue, BillInfo1.BillSub2SelectedValue, Convert.ToInt16(Session["userTypeid"]), Session["userid"].ToString(), Convert.ToInt32(txtDeductions.Text), ddlDCRGType.SelectedValue.ToString());
+                            updated = pension.DcrgUpt(Convert.ToInt64(BillInfo1.TokenNo), txtPPONumber.Text, txtSanctionOrderNo.Text, txtSanctionDate.Text, txtName.Text, txtDateOfRetirement.Text, "", 2, BillInfo1.BillSub1SelectedValue, BillInfo1.BillSub2SelectedValue, Convert.ToInt16(Session["userTypeid"]), Session["userid"].ToString(), Convert.ToInt32(txtDeductions.Text), ddlDCRGType.SelectedValue.ToString());
                         }
                         else
                         {
-                            obj = pension.DcrgUpt(Convert.ToInt64(BillInfo1.TokenNo), txtPPONumber.Text, txtSanctionOrderNo.Text, txtSanctionDate.Text, txtName.Text, "", txtDateOfRetirement.Text, 2, BillInfo1.BillSub1SelectedValue, BillInfo1.BillSub2SelectedValue, Convert.ToInt16(Session["userTypeid"]), Session["userid"].ToString(), Convert.ToInt32(txtDeductions.Text), ddlDCRGType.SelectedValue.ToString());
+                            updated = pension.DcrgUpt(Convert.ToInt64(BillInfo1.TokenNo), txtPPONumber.Text, txtSanctionOrderNo.Text, txtSanctionDate.Text, txtName.Text, "", txtDateOfRetirement.Text, 2, BillInfo1.BillSub1SelectedValue, BillInfo1.BillSub2SelectedValue, Convert.ToInt16(Session["userTypeid"]), Session["userid"].ToString(), Convert.ToInt32(txtDeductions.Text), ddlDCRGType.SelectedValue.ToString());
                         }
 
-                        if (obj)
+                        if (updated)
                         {
 
                             bool ret = pension.UpdateTokenNoFinal_Settlement(Convert.ToInt64(BillInfo1.TokenNo), txtTapalNo.Text, FormatGivenDate(txtTapalDate.Text), "DCRG", Session["TOCode"].ToString());

@@ -128,8 +128,8 @@ namespace bravoDor.WebUI.audit
                     GPFNumber1.GpfSuffix = (objSDR.IsDBNull(2) ? "" : objSDR.GetString(2));
                     txtSanctionOrder.Text = (objSDR.IsDBNull(3) ? "" : objSDR.GetString(3));
                     txtSanctionDate.Text = (objSDR.IsDBNull(4) ? "" : objSDR.GetValue(4).ToString());
-                    string gg = (objSDR.IsDBNull(5) ? "" : objSDR.GetString(5).ToString());
-                    ListItem li = cboCourseType.Items.FindByValue(gg);
+                    string courseType = (objSDR.IsDBNull(5) ? "" : objSDR.GetString(5).ToString());
+                    ListItem li = cboCourseType.Items.FindByValue(courseType);
                     cboCourseType.SelectedIndex = cboCourseType.Items.IndexOf(li);
                     txtnoinstall.Text = (objSDR.IsDBNull(7) ? "" : objSDR.GetValue(7).ToString());
                     GetLoanAdmissibleAmount();

@@ -73,8 +73,8 @@ namespace bravoDor.WebUI.audit
         {
             // The date is formatted and parsed back with the server culture; this round trip
             // assumes that culture reads month first.
-            string monday3 = System.DateTime.Now.ToString("MM/dd/yyyy");
-            if (System.DateTime.Compare(date1, Convert.ToDateTime(monday3)) > 0)
+            string today = System.DateTime.Now.ToString("MM/dd/yyyy");
+            if (System.DateTime.Compare(date1, Convert.ToDateTime(today)) > 0)
             {
                 ErrorAlert("Sanction Date can not be greater than todays date");
                 lblMessage.Text = "Sanction Date can not be greater than todays date";

@@ -431,17 +431,17 @@ namespace bravoDor.WebUI.audit
                 return;
 
             }
-            bool boolean = false;
+            bool saved = false;
 
             int amtAdmitted = System.Convert.ToInt32(BillInfo1.billAmount) - System.Convert.ToInt32(this.txtIncomeTax.Text);
             try
             {
 
-                boolean = earth.RentIns(System.Convert.ToInt64(this.BillInfo1.TokenNo), this.cboOfficeCode.SelectedItem.Value, (System.Convert.ToInt32(this.MonthCombo1.SelectItemValue) + 1), System.Convert.ToInt32(this.YearCombo1.SelectItemText),
+                saved = earth.RentIns(System.Convert.ToInt64(this.BillInfo1.TokenNo), this.cboOfficeCode.SelectedItem.Value, (System.Convert.ToInt32(this.MonthCombo1.SelectItemValue) + 1), System.Convert.ToInt32(this.YearCombo1.SelectItemText),
                     (System.Convert.ToInt32(this.MonthCombo2.SelectItemValue) + 1), System.Convert.ToInt32(this.YearCombo2.SelectItemValue), System.Convert.ToInt32(this.txtIncomeTax.Text), amtAdmitted, (this.BillInfo1.BillSub1SelectedValue),
                     (this.BillInfo1.BillSub2SelectedValue), (System.Convert.ToInt16(Session["userTypeid"])), (Session["userid"].ToString()));
 
-                if (boolean)
+                if (saved)
                 {
                     ErrorAlert("Data Saved");
                     this.lblMessage1.Text = "Data Saved";
