@@ -558,7 +558,7 @@ namespace bravoDor.WebUI.UserControls
                             }
                             else
                             {
-                                bool flag = false;
+                                bool transferred = false;
                                 AppGlobal.USER_TYPE userTypeid = (AppGlobal.USER_TYPE)Session["userTypeid"];
 
 
@@ -568,10 +568,10 @@ namespace bravoDor.WebUI.UserControls
                                     // DoBillPass. A non-PAO Level 4 auditor keeps false and gets
                                     // no success alert.
                                     if ((Session["gPaoSto"].ToString().ToUpper().Trim() == "PAO") && (AppGlobal.USER_TYPE.Auditor4 == userTypeid))
-                                        flag = true;
+                                        transferred = true;
                                     if (AppGlobal.USER_TYPE.Auditor4 != userTypeid)
-                                        flag = common.DoBillPass(Convert.ToInt64(Session["Tokenno"].ToString()), Convert.ToInt16(Session["userTypeid"]));
-                                    if (flag)
+                                        transferred = common.DoBillPass(Convert.ToInt64(Session["Tokenno"].ToString()), Convert.ToInt16(Session["userTypeid"]));
+                                    if (transferred)
                                     {
                                         string strphrase = Session["Tokenno"].ToString();
                                         strphrase = "Token No:" + Session["Tokenno"].ToString() + " - Bill Transfered Successfully...";
