@@ -581,8 +581,8 @@ namespace bravoDor.WebUI.Counter
 
                string dcode1 = txtDPCode.Text.Substring(11, 3);
                 drpcode = bill.Substring(bill.IndexOf("[") + 1, 1);
-                bool flag = counter.doRefp2Check(drpcode, dcode);
-                if (!(flag))
+                bool allowed = counter.doRefp2Check(drpcode, dcode);
+                if (!(allowed))
                 {
 
 

@@ -218,8 +218,8 @@ namespace bravoDor.WebUI.Counter
 
                 string dpCode = txtDPCode.Text.Substring(11, 3);
                 refp2 = userBillType.Substring(userBillType.IndexOf("[") + 1, 1);
-                bool flag = counter.doRefp2Check(refp2, dpCode);
-                if (flag == false)
+                bool allowed = counter.doRefp2Check(refp2, dpCode);
+                if (allowed == false)
                 {
                     lblMessage.Text = userBillType + " not allowed with Detailed Head code " + dpCode;
                     return false;
