@@ -1387,14 +1387,14 @@ namespace bravoDor.WebUI.Counter
             txtDOCode.Text = txtDOCode.Text.ToUpper();
 
             StringBuilder scriptString = new StringBuilder();
-            string streyyam = System.Environment.NewLine;
+            string newLine = System.Environment.NewLine;
 
-            scriptString.Append("<script language='JavaScript'>" + streyyam);
-            scriptString.Append("function ShowDOSignature()" + streyyam);
-            scriptString.Append("{" + streyyam);
-            scriptString.Append("window.open('../DOSignatureView.aspx?&DOC=" + this.txtDOCode.Text + "', 'DOSignview','width=600,height=180,toolbar=false' );" + streyyam);
-            scriptString.Append("}" + streyyam);
-            scriptString.Append("</script>" + streyyam);
+            scriptString.Append("<script language='JavaScript'>" + newLine);
+            scriptString.Append("function ShowDOSignature()" + newLine);
+            scriptString.Append("{" + newLine);
+            scriptString.Append("window.open('../DOSignatureView.aspx?&DOC=" + this.txtDOCode.Text + "', 'DOSignview','width=600,height=180,toolbar=false' );" + newLine);
+            scriptString.Append("}" + newLine);
+            scriptString.Append("</script>" + newLine);
 
             this.Page.ClientScript.RegisterStartupScript(this.GetType(), "sign", scriptString.ToString());
         }
