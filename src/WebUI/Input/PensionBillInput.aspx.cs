@@ -291,10 +291,10 @@ namespace bravoDor.WebUI.Input
             {
                 string p1 = getP1Xml();
                 string p2 = getP2Xml();
-                string ban;
+                string p1p2;
                 // getP1Xml leaves the root element open so the breakup rows nest inside it; the
                 // closing tag is appended here.
-                ban = p1 + p2 + "</root>";
+                p1p2 = p1 + p2 + "</root>";
                 string p3, p4;
 
                 long tokenNo = Convert.ToInt64(this.txtTokenNo.Text);
@@ -313,7 +313,7 @@ namespace bravoDor.WebUI.Input
                 {
                     using (XmlTextWriter writer = new XmlTextWriter("c:\\temp1\\t1.xml", Encoding.UTF8))
                     {
-                        writer.WriteString(ban + p3+p4);
+                        writer.WriteString(p1p2 + p3+p4);
                         writer.Close();
                     }
                 }
@@ -321,7 +321,7 @@ namespace bravoDor.WebUI.Input
                 {
                 }
 
-                bool status = penInput.PensionBillInputIns(ban, p3,p4);
+                bool status = penInput.PensionBillInputIns(p1p2, p3,p4);
                 Session["deductionamt"] = (Convert.ToInt64(PensionDeductions1.PensionDeductionTotal) + Convert.ToInt64(PayCR_OR1.PayBreakupTotal));
                 if (status)
                 {
@@ -346,8 +346,8 @@ namespace bravoDor.WebUI.Input
             {
                 string p1 = getP1Xml();
                 string p2 = getP2Xml();
-                string ban;
-                ban = p1 + p2 + "</root>";
+                string p1p2;
+                p1p2 = p1 + p2 + "</root>";
                 string p3,p4;
 
                 long tokenNo = Convert.ToInt64(this.txtTokenNo.Text);
@@ -363,7 +363,7 @@ namespace bravoDor.WebUI.Input
                 {
                     using (XmlTextWriter writer = new XmlTextWriter("c:\\temp1\\t1.xml", Encoding.UTF8))
                     {
-                        writer.WriteString(ban + p3+p4);
+                        writer.WriteString(p1p2 + p3+p4);
                         writer.Close();
                     }
                 }
@@ -371,7 +371,7 @@ namespace bravoDor.WebUI.Input
                 {
                 }
 
-                bool status = penInput.PensionBillInputUpt(ban, p3,p4);
+                bool status = penInput.PensionBillInputUpt(p1p2, p3,p4);
                 Session["deductionamt"] = (Convert.ToInt64(PensionDeductions1.PensionDeductionTotal) + Convert.ToInt64(PayCR_OR1.PayBreakupTotal));
                 
                 if (status)
