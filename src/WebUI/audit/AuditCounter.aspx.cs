@@ -276,7 +276,7 @@ namespace bravoDor.WebUI.audit
                             txtBillAmount.Text = dr.IsDBNull(4) ? "" : dr.GetValue(4).ToString();
                             txtCounterID.Text = dr.IsDBNull(5) ? "" : dr.GetValue(5).ToString();
                             CboEcs.SelectedIndex = -1;
-                            CboEcs.Items.FindByValue((string)dr["ecs"].ToString()).Selected = true;
+                            CboEcs.Items.FindByValue(dr["ecs"].ToString()).Selected = true;
 
                             string BillType = dr.IsDBNull(3) ? "" : dr.GetString(3);
                             ListItem lstitem = cboBillType.Items.FindByValue(BillType);

@@ -295,7 +295,7 @@ namespace bravoDor.WebUI.audit
             if (!(isEditing))
             {
                 this.ViewState["IsAdding"] = false ;
-                dgrdFamMembers.EditItemIndex = (int)e.Item.ItemIndex;
+                dgrdFamMembers.EditItemIndex = e.Item.ItemIndex;
                 BindDataGrid(BillTokenNo);
             }
         }
@@ -328,7 +328,7 @@ namespace bravoDor.WebUI.audit
                 }
                 // After a delete, the row at the deleted index is put into edit mode and the grid
                 // is rebound.
-                dgrdFamMembers.EditItemIndex = (int)e.Item.ItemIndex;
+                dgrdFamMembers.EditItemIndex = e.Item.ItemIndex;
                 BindDataGrid(BillTokenNo);
             }
         }

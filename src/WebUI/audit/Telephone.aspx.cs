@@ -233,7 +233,7 @@ namespace bravoDor.WebUI.audit
 			// bill dated today therefore compares equal and is accepted, and only a later date is
 			// rejected.
 			string today =System.DateTime.Now.ToString("MM/dd/yyyy") ;
-			if (DateTime.Compare((DateTime)date1,Convert.ToDateTime(today))>0)
+			if (DateTime.Compare(date1,Convert.ToDateTime(today))>0)
 				{
 					ErrorAlert("Bill Date can not be greater than todays date");
 					lblMessage.Text = "Bill Date can not be greater than todays date";

@@ -266,7 +266,7 @@ namespace bravoDor.WebUI.audit
             int AuditLevel = Convert.ToInt32(Session["gAuditLevel"]) + 1;
             if (usertypeid == (AuditLevel))
             {
-                if (common.CheckLastLevelAuditBillPass(this.BillInfo1.TokenNo, (int)usertypeid))                
+                if (common.CheckLastLevelAuditBillPass(this.BillInfo1.TokenNo, usertypeid))                
                 {
                     ErrorAlert("Bill Objections Exists - You cann't Pass the Bill...");
                     return;
