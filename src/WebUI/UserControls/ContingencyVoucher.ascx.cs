@@ -182,7 +182,7 @@ namespace bravoDor.WebUI.UserControls
                 {
                     // The grid's DataKeys hold the voucher id used for the delete; errors are
                     // written straight into the response rather than thrown.
-                    DeleteVoucher((string)dgrdVouchers.DataKeys[e.Item.ItemIndex].ToString());
+                    DeleteVoucher(dgrdVouchers.DataKeys[e.Item.ItemIndex].ToString());
                 }
 
             }

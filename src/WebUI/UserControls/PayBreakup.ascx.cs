@@ -613,7 +613,7 @@ namespace bravoDor.WebUI.UserControls
                 while (dr.Read())
                 {
                     // Amounts go through Int64, so any fractional part is rounded before being stored.
-                    this.AddRow2DataSet((string)dr.GetString(0), (decimal)Convert.ToInt64(dr.GetValue(1)), Convert.ToInt32(dr.GetValue(2)));
+                    this.AddRow2DataSet(dr.GetString(0), (decimal)Convert.ToInt64(dr.GetValue(1)), Convert.ToInt32(dr.GetValue(2)));
                 }
             }
             finally
@@ -638,7 +638,7 @@ namespace bravoDor.WebUI.UserControls
             {
                 while (dr.Read())
                 {
-                    this.AddRow2DataSet((string)dr.GetString(0), (decimal)Convert.ToInt64(dr.GetValue(1)), Convert.ToInt32(dr.GetValue(2)));
+                    this.AddRow2DataSet(dr.GetString(0), (decimal)Convert.ToInt64(dr.GetValue(1)), Convert.ToInt32(dr.GetValue(2)));
                 }
             }
             finally
