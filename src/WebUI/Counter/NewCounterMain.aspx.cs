@@ -272,7 +272,7 @@ namespace bravoDor.WebUI.Counter
 				}
 				else
 				{
-					string DOCodeTemp = (string)(txtDOCode.Text);
+					string DOCodeTemp = txtDOCode.Text;
 					txtDPCode.Text = "";
 					lblDPDescription.Text = "";
                     lblMessage.Text = "DPCodes Master Entry for " + DOCodeTemp + " not entered";

@@ -63,7 +63,7 @@ namespace bravoDor.WebUI.PreAudit
             {
                 dgrdLeave.Visible = true;
                 _objLeave = new clsLeaveBZ();
-                dgrdLeave.DataSource = (DataTable)_objLeave.SelectLeave(m_idno, m_idsuffix);
+                dgrdLeave.DataSource = _objLeave.SelectLeave(m_idno, m_idsuffix);
                 dgrdLeave.DataBind();
                 dgrdLeave.ShowFooter = (dgrdLeave.Items.Count > 0 ? false : true);
             }
