@@ -219,11 +219,11 @@ namespace bravoDor.WebUI.audit
 					// Bill mode "c" marks the bill as not online ("f"); any other mode gives "t".
 					Session["onlinebillflag"]=((DRToken["Bill Mode"].ToString().ToLower()=="c")?"f":"t");
 					//session state appMode 0 & sOnlineFlag=='1', means bill not processed
-					if (appMode == 0 && sOnlineFlag=="1")
+					if (appMode == AppGlobal.APP_MODE.BILL_PROCESS && sOnlineFlag=="1")
 					{
 						strErrCode = common.CheckBillStatus4Process(lTokenNo,iUserLevel);
 					}
-					else if (appMode == 0 && sOnlineFlag=="2" || 
+					else if (appMode == AppGlobal.APP_MODE.BILL_PROCESS && sOnlineFlag=="2" || 
 						appMode == AppGlobal.APP_MODE.BILL_UPDATE && sOnlineFlag=="2" )
 					{
 						//Bill Processed or found from online list, proceed with bill edit
@@ -238,14 +238,14 @@ namespace bravoDor.WebUI.audit
 						Session["appmode"]=AppGlobal.APP_MODE.BILL_UPDATE;
 					}
 						//Back obtained &&  Q_FROM_DO, proceed with edit
-					else if (appMode == 0 && sOnlineFlag=="3" || 
+					else if (appMode == AppGlobal.APP_MODE.BILL_PROCESS && sOnlineFlag=="3" || 
 						appMode == AppGlobal.APP_MODE.BILL_UPDATE && sOnlineFlag=="3")
 					{
 						appMode = AppGlobal.APP_MODE.BILL_UPDATE;
 						Session["appmode"] = AppGlobal.APP_MODE.BILL_UPDATE;
 					}
 						//Rejected by the Higher Level, proceed with rejected bill
-					else if (appMode == 0 && sOnlineFlag=="5" || 
+					else if (appMode == AppGlobal.APP_MODE.BILL_PROCESS && sOnlineFlag=="5" || 
 						appMode == AppGlobal.APP_MODE.BILL_UPDATE && sOnlineFlag=="5")
 					{
 						appMode = AppGlobal.APP_MODE.BILL_UPDATE;
