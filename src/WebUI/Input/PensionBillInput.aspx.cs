@@ -220,7 +220,7 @@ namespace bravoDor.WebUI.Input
                     txtBillAmount.Text = ViewState["mBillAmount"].ToString();
                     // Only the four-character DP code prefix is kept for credit/other-receipt
                     // entry.
-                    Session["gDPCode_CR"] = txtDPCode.Text.Substring(0, 4);//*BDE - BILL DEDUCTION AMT ISSUE
+                    Session["gDPCode_CR"] = txtDPCode.Text.Substring(0, 4);
                 }
             }
             catch (Exception ex)
