@@ -477,8 +477,7 @@ namespace bravoDor.WebUI.PreAudit
 
             string _strMonth = Convert.ToString(_iMonth);
             string dateNextmonth = _strDate.Substring(0, 2) + "/" + _strMonth.PadLeft(2, '0') + "/" + _strDate.Substring(6, 4);
-            int iNoOfDays = Month(dateNextmonth);
-            return iNoOfDays;
+            return Month(dateNextmonth);
         }
 
 

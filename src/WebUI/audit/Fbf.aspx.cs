@@ -422,8 +422,7 @@ namespace bravoDor.WebUI.audit
             {
                 // Swaps day and month, so dd/MM/yyyy text becomes MM/dd/yyyy. Non-blank input
                 // shorter than ten characters throws from Substring.
-                string str = _strDate.Substring(3, 2) + @"/" + _strDate.Substring(0, 2) + @"/" + _strDate.Substring(6, 4);
-                return str;
+                return _strDate.Substring(3, 2) + @"/" + _strDate.Substring(0, 2) + @"/" + _strDate.Substring(6, 4);
             }
             return "";
         }
