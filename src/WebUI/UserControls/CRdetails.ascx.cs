@@ -52,9 +52,7 @@ namespace bravoDor.WebUI.UserControls
 
         public string DPCode()
         {
-            string Dpcode;
-            Dpcode = this.txtDPCode.Text;
-            return Dpcode;
+            return this.txtDPCode.Text;
         }
         #endregion
 

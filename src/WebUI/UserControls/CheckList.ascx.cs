@@ -561,8 +561,7 @@ namespace bravoDor.WebUI.UserControls
 			}
 			if (sbList.Length<1)
 			{
-				string noitem="";
-				return noitem;// no check box is checked for objection
+				return "";// no check box is checked for objection
 			}
 			
 			return sbList.ToString();

@@ -485,8 +485,7 @@ namespace bravoDor.WebUI.UserControls
 
 		public string SANO1()
 		{
-			string sano=this.txtSANo.Text;
-			return sano;
+			return this.txtSANo.Text;
 		}
 
 		/// <summary>

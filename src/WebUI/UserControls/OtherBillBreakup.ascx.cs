@@ -220,9 +220,7 @@ namespace bravoDor.WebUI.UserControls
         {
 
             CheckDigit aCheckDigit = new CheckDigit();
-            bool chkVal;
-            chkVal = aCheckDigit.DoCheckDigit(DPCode, nature);
-            return chkVal;
+            return aCheckDigit.DoCheckDigit(DPCode, nature);
         }
 
         private void DeleteRow(int itemIndex)

@@ -259,17 +259,13 @@ namespace bravoDor.WebUI.UserControls
 		private bool doCheckDigit(string DPCode,string nature)
 		{
 			CheckDigit ofCheckdigit = new CheckDigit();
-			bool result = ofCheckdigit.DoCheckDigit(DPCode,nature);  
-  
-			return result;
+			return ofCheckdigit.DoCheckDigit(DPCode,nature);
 		}
 
 		private int ReturnCheckDigit(string DPCode,string nature)
 		{
 			CheckDigit ofCheckdigit = new CheckDigit();
-			int searchvalue;
-			searchvalue = ofCheckdigit.ReturnCheckDigit(DPCode,nature);
-			return searchvalue;
+			return ofCheckdigit.ReturnCheckDigit(DPCode,nature);
 		}
 
 		void DeleteRow(int itemIndex)

@@ -331,8 +331,7 @@ namespace bravoDor.WebUI.UserControls
         private bool doCheckDigit(string DPCode, string nature)
         {
             CheckDigit cd = new CheckDigit();
-            bool ok = cd.DoCheckDigit(DPCode, nature);
-            return ok;
+            return cd.DoCheckDigit(DPCode, nature);
         }
 
         /// <summary>
@@ -589,8 +588,7 @@ namespace bravoDor.WebUI.UserControls
 
         public string GetDPCode()
         {
-            string strDPCode = txtDPCode.Text;
-            return strDPCode;
+            return txtDPCode.Text;
         }
 
         public void BindRecDPCode(DataTable dt)
