@@ -272,8 +272,7 @@ namespace bravoDor.WebUI.Cheque
         public string Getinwords(long amt)
         {
             Amount2Words amt2w = new Amount2Words();
-            string words = amt2w.amt2Word(amt);
-            return words;
+            return amt2w.amt2Word(amt);
 
         }
 

@@ -290,8 +290,7 @@ namespace bravoDor.WebUI.Cheque
         public string Getinwords(long amt)
         {
             Amount2Words obj = new Amount2Words();
-            string amountwords = obj.amt2Word(amt);
-            return amountwords;
+            return obj.amt2Word(amt);
         }
         public void printcheque()
         {

@@ -327,8 +327,7 @@ namespace bravoDor.WebUI.Input
         }
         private string getP2Xml()
         {
-            string strXml = OtherBillBreakup1.DataSetXml;
-            return strXml;
+            return OtherBillBreakup1.DataSetXml;
             
         }
         private void SetSaveButtonCaption()
