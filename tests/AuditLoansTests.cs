@@ -379,10 +379,7 @@ namespace bravoDor.Tests
             Site.Post(site, "btnSave", "txtGPFNo", "50003", "cboGpfSuffix", "AIS", "txtSanctionOrder", "TL/464/3", "txtSanctionDate", "06/11/2026",
                 "cboLoanType", "T", "txtnoinstall", "", "txtAmount", "12000");
             Assert.Equal("Data Saved", site.TextOf("lblMessage1"));
-            Dictionary<string, string> ticks = new Dictionary<string, string>();
-            foreach (Match m in Regex.Matches(site.Html, "<input[^>]*type=\"checkbox\" name=\"([^\"]*)\" checked=\"checked\" />"))
-                ticks[m.Groups[1].Value] = "on";
-            site.PostBack(ticks, "btnContinue", false);
+            Site.Continue(site);
             Site.AssertShows(site, "Bill amount exceeds the maximum advance");
         }
     }

@@ -35,15 +35,6 @@ namespace bravoDor.Tests
             return site;
         }
 
-        // Continue with every check item of the auditor's column left ticked: no objection, back to the bill in update mode.
-        static void Continue(Site site)
-        {
-            Dictionary<string, string> form = new Dictionary<string, string>();
-            foreach (Match m in Regex.Matches(site.Html, "<input[^>]*type=\"checkbox\" name=\"([^\"]*)\" checked=\"checked\" />"))
-                form[m.Groups[1].Value] = "on";
-            site.PostBack(form, "btnContinue", false);
-        }
-
         [Fact]
         public void PickToken_ShowsTheBillAndRoutesToTheSubCategoryForm()
         {
@@ -72,7 +63,7 @@ namespace bravoDor.Tests
             Site.Post(site, "btnSave", "YesNo1", "Y", "txtCreditDPCode", "205400095AA0101", "txtPrev_TokenNo", "202601010050001",
                 "txtPrev_Tokendt", "01/12/2026", "txtAmount", "0");
             Site.AssertShows(site, "Saved successfully.");
-            Continue(site);
+            Site.Continue(site);
             Site.AssertAt(site, "/audit/Adjustment.aspx");
             Site.AssertShows(site, "value=\"205400095AA0101\"", "value=\"Update\"");
             Site.Post(site, "btnSave", "YesNo1", "Y", "txtCreditDPCode", "999999999AA0209", "txtAmount", "0");
@@ -88,7 +79,7 @@ namespace bravoDor.Tests
             Site.Post(site, "btnSave", "txtGPFNo", "50001", "cboGpfSuffix", "AGS", "txtName", "R. Kumar", "drpDesignation", "Assistant",
                 "txtSanctionOrder", "SO/50003", "txtSanctionDate", "01/12/2026", "txtBasic", "25000", "txtnoinstall", "40");
             Site.AssertShows(site, "Bill Saved");
-            Continue(site);
+            Site.Continue(site);
             Site.AssertShows(site, "value=\"SO/50003\"", "value=\"25000\"", "value=\"Update\"");
         }
 
@@ -99,7 +90,7 @@ namespace bravoDor.Tests
             Site.Post(site, "btnSave", "txtPpoNo", "PPO50004", "txtName", "K. Ravi", "txtOriginalPension", "12000", "txtCommutedPortion", "4000",
                 "txtDeductions", "0");
             Site.AssertShows(site, "Click on Look up to see any previous payments");
-            Continue(site);
+            Site.Continue(site);
             Site.AssertShows(site, "value=\"PPO50004\"", "value=\"4000\"", "value=\"Update\"");
         }
 
@@ -113,7 +104,7 @@ namespace bravoDor.Tests
             Site.AssertShows(site, "Consolidate Amount should match with Bill Amount");
             Site.Post(site, "btnsave", "txtTapalDate", "20/11/2026", "txtTapalNo", "T50005", "txtDeductions", "5000");
             Site.AssertShows(site, "Data Saved");
-            Continue(site);
+            Site.Continue(site);
             Site.AssertShows(site, "value=\"T50005\"", "value=\"5000\"", "value=\"Update\"");
         }
 
@@ -127,7 +118,7 @@ namespace bravoDor.Tests
                 "txtPaymentDate", "05/12/2026", "txtRefAuth", "COL", "txtDateofRefund", "05/12/2026", "txtToWhom", "V. Murugan",
                 "txtDrawingOfficer", "10001", "textDpCode", "843500101AA0001", "txtRefundAmt", "2500");
             Site.AssertShows(site, "Data Saved");
-            Continue(site);
+            Site.Continue(site);
             Site.AssertShows(site, "value=\"RO/50006\"", "RO/50090", "value=\"Update\"");
         }
 
@@ -146,7 +137,7 @@ namespace bravoDor.Tests
                 "txtchAmount", "0");
             Site.Post(site, "btnSave", "txtSanctionOrder", "TA/50007", "txtSanctionDate", "01/11/2026", "txtchAmount", "0");
             Site.AssertShows(site, "Bill Saved Successfully");
-            Continue(site);
+            Site.Continue(site);
             Site.AssertShows(site, "value=\"TA/50007\"", "202601010050070", "value=\"Update All\"");
             site.Get("/audit/DetailTAAnnexure.aspx?KeyField=202601010050007-50001-AGS");
             Site.Post(site, "btnAdd", "txtBasic", "56100", "drpPayScale", "Level 10", "txtDStation", "Chennai", "txtDDate", "10/01/2026", "txtHour", "08",
@@ -197,7 +188,7 @@ namespace bravoDor.Tests
             Site.Post(site, "btnSave", "txtGPFNo", "50003", "cboGpfSuffix", "AIS", "txtName", "P. Raman", "txtSanctionOrderNo", "SO/50008",
                 "txtSanctionDate", "01/12/2026", "txtElDays", "240", "txtElAmount", "60000", "txtELPADays", "0", "txtELPAAmount", "0");
             Site.AssertShows(site, "Data Saved");
-            Continue(site);
+            Site.Continue(site);
             Site.AssertShows(site, "value=\"P. Raman\"", "value=\"240\"", "value=\"Update\"");
         }
 
@@ -210,7 +201,7 @@ namespace bravoDor.Tests
             Site.Post(site, "btnSave", "txtGPFNo", "50002", "cboGpfSuffix", "AGS", "txtSanctionOrder", "SO/50009", "txtSanctionDate", "02/12/2026",
                 "cboCourseType", "E1", "txtnoinstall", "10");
             Site.AssertShows(site, "Data Saved");
-            Continue(site);
+            Site.Continue(site);
             Site.AssertShows(site, "value=\"SO/50009\"", "value=\"Update\"");
         }
 
@@ -247,7 +238,7 @@ namespace bravoDor.Tests
             Site.AssertShows(site, "Bill Amount is Incorrect for the Number of Persons entered");
             Site.Post(site, "lblSave", Join(bill, "txtNumberofPersons", "2"));
             Site.AssertShows(site, "Data Saved");
-            Continue(site);
+            Site.Continue(site);
             Site.AssertShows(site, "value=\"Collector\"", "value=\"Update\"");
         }
 
@@ -260,7 +251,7 @@ namespace bravoDor.Tests
             Site.AssertShows(site, "Incorrect Gross and Deduction Values");
             Site.Post(site, "btnSave", Join(bill, "txtDeductions", "5000"));
             Site.AssertShows(site, "Data saved");
-            Continue(site);
+            Site.Continue(site);
             Site.AssertShows(site, "value=\"GO/50013\"", "value=\"Update\"");
             site = Open("50014", "130200");
             Site.Post(site, "btnsave", "txtSO", "GO/50014", "txtDate", "01/12/2026", "txtAmt", "100000", "txtDrawAmt", "40000", "txtbalance", "60000");
@@ -284,7 +275,7 @@ namespace bravoDor.Tests
             Site.AssertShows(site, "Consolidate Amount Should match with (Bill Amount + Loan Pending Amount)");
             Site.Post(site, "btnSave", Join(bill, "txtconamt", "30000"));
             Site.AssertShows(site, "Data Saved successfully");
-            Continue(site);
+            Site.Continue(site);
             Site.AssertShows(site, "value=\"SO/50012\"", "value=\"120000\"", "value=\"Update\"");
         }
 
@@ -294,7 +285,7 @@ namespace bravoDor.Tests
             Site site = Token("u2", "50022");
             Site.AssertAt(site, "/audit/Adjustment.aspx");
             Site.Post(site, "btnSave", "YesNo1", "Y", "txtCreditDPCode", "205400095AA0101", "txtAmount", "0");
-            Continue(site);
+            Site.Continue(site);
             site.PostEvent("lbtnBillPassing", "");
             Site.AssertShows(site, "Token No:202601010050022 - Bill Transfered Successfully...");
             site = Token("u3", "50022");
@@ -307,7 +298,7 @@ namespace bravoDor.Tests
         {
             Site site = Token("u4", "50023");
             Site.Post(site, "btnSave", "YesNo1", "Y", "txtCreditDPCode", "205400095AA0101", "txtAmount", "0");
-            Continue(site);
+            Site.Continue(site);
             site.PostEvent("lbtnBillPassing", "");
             Site.AssertAt(site, "/audit/Adjustment.aspx");
             Site.AssertShows(site, "value=\"Pass\"");

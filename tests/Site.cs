@@ -118,6 +118,15 @@ namespace bravoDor.Tests
             return Path.Combine(run, sub);
         }
 
+        // Continue with every check item of the auditor's column left ticked: no objection, back to the bill in update mode.
+        public static void Continue(Site site)
+        {
+            Dictionary<string, string> form = new Dictionary<string, string>();
+            foreach (Match m in Regex.Matches(site.Html, "<input[^>]*type=\"checkbox\" name=\"([^\"]*)\" checked=\"checked\" />"))
+                form[m.Groups[1].Value] = "on";
+            site.PostBack(form, "btnContinue", false);
+        }
+
         public static void AssertShows(Site site, params string[] texts)
         {
             foreach (string text in texts)
