@@ -105,8 +105,8 @@ namespace bravoDor.WebUI.Admin
 				dtSecpass.Columns.Add(dcSecPass);
 				PasswordGenerator objPassword = new PasswordGenerator();
 				objPassword.ExcludeSymbols=true;
-				objPassword.Minimum=2;
-				objPassword.Maximum=4;
+				objPassword.Minimum=8;
+				objPassword.Maximum=10;
 				sbUserID.Append("<root>");
 				foreach(DataRow dr in dtSecpass.Rows)
 				{
