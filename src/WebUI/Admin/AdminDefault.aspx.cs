@@ -81,8 +81,8 @@ namespace bravoDor.WebUI.Admin
 				dtUser.Columns.Add(dc);
 				PasswordGenerator pwdGen = new PasswordGenerator();
 				pwdGen.ExcludeSymbols = true;
-				pwdGen.Minimum = 2;
-				pwdGen.Maximum = 4;
+				pwdGen.Minimum = 8;
+				pwdGen.Maximum = 10;
 				objXML.Append("<root>");
 				foreach(DataRow obj in dtUser.Rows)
 				{
