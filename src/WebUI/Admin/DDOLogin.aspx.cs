@@ -127,9 +127,9 @@ namespace bravoDor.WebUI.Admin
         {
             try
             {
-                strArray = ddlDOCode.SelectedValue.ToString().Split('-');
+                strArray = new string[] { ddlDOCode.SelectedValue.ToString(), login.DDOLoginGetPassword(ddlDOCode.SelectedValue.ToString()).Tables[0].Rows[0]["DDOPassword"].ToString() };
                 Session["Usertype"] = "25";
-                Session["userid"] = strArray[1].ToString();
+                Session["userid"] = strArray[0].ToString();
 
 
                 if (txtPassword.Text == (strArray[0].ToString()) && txtNewPassword.Visible == false)
@@ -156,7 +156,7 @@ namespace bravoDor.WebUI.Admin
                 {
                     Session["TOCode"] = ddlTOCode.SelectedValue.ToString();
                     Session["Usertype"] = "25";
-                    Session["userid"] = strArray[1].ToString();
+                    Session["userid"] = strArray[0].ToString();
                     string oldpassword = txtPassword.Text;
                     string newpassword = txtNewPassword.Text;
 
