@@ -114,10 +114,15 @@ namespace bravoDor.WebUI.Masters
         {
             int file_len = SignImage.PostedFile.ContentLength;
             string file_type;
-            file_type = SignImage.PostedFile.ContentType;
             Stream sImage = SignImage.PostedFile.InputStream;
             byte[] arr_image = new byte[file_len];
             sImage.Read(arr_image, 0, file_len);
+            file_type = ImageType(arr_image);
+            if (file_type == null)
+            {
+                lblMessage1.Text = "Select Image File name ";
+                return;
+            }
             DOSignatureBZ sign = new DOSignatureBZ();
             bool result = sign.DOSignatureIns(txtDOCode.Text, arr_image ,file_type,Session["TOCode"].ToString());
             if (result == true)
@@ -137,10 +142,15 @@ namespace bravoDor.WebUI.Masters
         {
             int file_len = SignImage.PostedFile.ContentLength;
             string file_type;
-            file_type = SignImage.PostedFile.ContentType;
             Stream sImage = SignImage.PostedFile.InputStream;
             byte[] arr_image = new byte[file_len];
             sImage.Read(arr_image, 0, file_len);
+            file_type = ImageType(arr_image);
+            if (file_type == null)
+            {
+                lblMessage1.Text = "Select Image File name ";
+                return;
+            }
             bool result ;
             DOSignatureBZ sign = new DOSignatureBZ();
             result = sign.DOSignatureUpt(txtDOCode.Text, arr_image, file_type , Session["TOCode"].ToString());
@@ -220,6 +230,29 @@ namespace bravoDor.WebUI.Masters
         private void ClearForm()
         {
             txtDOCode.Text = null;
+        }
+        /// <summary>
+        /// The type of the image read from its own bytes, or null when they are no image
+        /// </summary>
+        private string ImageType(byte[] image)
+        {
+            try
+            {
+                using (System.Drawing.Image img = System.Drawing.Image.FromStream(new MemoryStream(image)))
+                {
+                    foreach (System.Drawing.Imaging.ImageCodecInfo codec in System.Drawing.Imaging.ImageCodecInfo.GetImageDecoders())
+                    {
+                        if (codec.FormatID == img.RawFormat.Guid)
+                        {
+                            return codec.MimeType;
+                        }
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+            return null;
         }
     }
 }
