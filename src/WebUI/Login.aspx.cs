@@ -242,7 +242,6 @@ namespace bravoDor.WebUI
 
         private void Button1_Click(object sender, EventArgs e)
         {
-            Application.RemoveAll();
         }
 
         private void ErrorAlert(string errMessage)
