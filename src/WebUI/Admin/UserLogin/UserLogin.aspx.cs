@@ -161,7 +161,6 @@ namespace bravoDor.WebUI.Admin.UserLogin
 
         protected void Button1_Click(object sender, EventArgs e)
         {
-            Application.RemoveAll();
         }
 
         private void ErrorAlert(string errMessage)
