@@ -52,17 +52,18 @@ namespace bravoDor.Tests
             Site site = Site.As("u25");
             Site.AssertAt(site, "/Admin/DDOLogin.aspx");
             Change(site, "ddlTOCode", "ddlTOCode", "0101");
-            Change(site, "ddlDOCode", "ddlTOCode", "0101", "ddlDOCode", "30001-30001");
-            site.PostBack(new Dictionary<string, string> { { "ddlTOCode", "0101" }, { "ddlDOCode", "30001-30001" }, { "txtPassword", "30001" } }, "cmdLogin", true);
+            Change(site, "ddlDOCode", "ddlTOCode", "0101", "ddlDOCode", "30001");
+            site.PostBack(new Dictionary<string, string> { { "ddlTOCode", "0101" }, { "ddlDOCode", "30001" }, { "txtPassword", "30001" } }, "cmdLogin", true);
             Site.AssertShows(site, "Create A New Password...");
-            site.PostBack(new Dictionary<string, string> { { "ddlTOCode", "0101" }, { "ddlDOCode", "30001-30001" }, { "txtPassword", "30001" }, { "txtNewPassword", "Ddo@3001" } }, "cmdLogin", true);
+            site.PostBack(new Dictionary<string, string> { { "ddlTOCode", "0101" }, { "ddlDOCode", "30001" }, { "txtPassword", "30001" }, { "txtNewPassword", "Ddo@3001" } }, "cmdLogin", true);
             Site.AssertAt(site, "/Admin/MasterHome.aspx");
             Site.AssertPageRendered(site);
             Site.AssertShows(site, "../Masters/DPCodeMas.aspx");
             // the DO code is no longer the password
             site = Site.As("u25");
             Change(site, "ddlTOCode", "ddlTOCode", "0101");
-            site.PostBack(new Dictionary<string, string> { { "ddlTOCode", "0101" }, { "ddlDOCode", "30001-Ddo@3001" }, { "txtPassword", "30001" } }, "cmdLogin", true);
+            Assert.DoesNotContain("Ddo@3001", site.Html);
+            site.PostBack(new Dictionary<string, string> { { "ddlTOCode", "0101" }, { "ddlDOCode", "30001" }, { "txtPassword", "30001" } }, "cmdLogin", true);
             Site.AssertShows(site, "Enter Valid Password...");
         }
 
@@ -85,7 +86,7 @@ namespace bravoDor.Tests
             site.PostEvent("lnkGeneratesecpwd", "");
             Site.AssertAt(site, "/Admin/GenerateSecPassword.aspx");
             Site.AssertPageRendered(site);
-            Match m = Regex.Match(site.Html, "u30001 +Counter 3001 +([A-Za-z0-9]{2,4})\\s");
+            Match m = Regex.Match(site.Html, "u30001 +Counter 3001 +([A-Za-z0-9]{8,10})\\s");
             Assert.True(m.Success, Site.Excerpt(site.Html));
             Site counter = new Site();
             counter.Login("u30001", Site.Password, m.Groups[1].Value);

@@ -276,11 +276,14 @@ namespace bravoDor.Tests
         {
             Site site = Open("u6", "DOSignature.aspx");
             Post(site, null, "__EVENTTARGET", "txtDOCode", "txtDOCode", "32010");
-            Upload(site, "sign.png", "image/png", Encoding.ASCII.GetBytes("\x89PNG first signature"));
+            Upload(site, "sign.png", "image/png", Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAgAAAAECAAAAACWpiEsAAAAEklEQVR4nGP4z8AAQej0fzgNAMJhCvak3EXTAAAAAElFTkSuQmCC"));
             Assert.Equal("Data Saved", site.TextOf("lblMessage"));
-            byte[] gif = Encoding.ASCII.GetBytes("GIF89a second signature");
+            byte[] gif = Convert.FromBase64String("R0lGODdhAgABAIAAAAAAAAAAACwAAAAAAgABAIAAAAAAAAACAgQKADs=");
             Upload(site, "sign.gif", "image/gif", gif);
             Assert.Equal("Data Updated", site.TextOf("lblMessage"));
+            // a file that is no image is not kept
+            Upload(site, "sign.txt", "text/plain", Encoding.ASCII.GetBytes("second signature"));
+            Assert.Equal("Select Image File name", site.TextOf("lblMessage1"));
             Upload(site, null, null, null);
             Assert.Equal("Select Image File name", site.TextOf("lblMessage1"));
             using (WebResponse resp = Request(site, new Uri(Site.Base, "/Masters/DOSignatureView.aspx?doc=32010")).GetResponse())
@@ -300,8 +303,8 @@ namespace bravoDor.Tests
         {
             Site site = Site.As("u25");
             Post(site, null, "__EVENTTARGET", "ddlTOCode", "ddlTOCode", "0101");
-            Post(site, null, "__EVENTTARGET", "ddlDOCode", "ddlDOCode", "32010-Ddo@32010");
-            site.PostBack(Fields("ddlDOCode", "32010-Ddo@32010", "txtPassword", "Ddo@32010"), "cmdLogin", true);
+            Post(site, null, "__EVENTTARGET", "ddlDOCode", "ddlDOCode", "32010");
+            site.PostBack(Fields("ddlDOCode", "32010", "txtPassword", "Ddo@32010"), "cmdLogin", true);
             Site.AssertAt(site, "/Admin/MasterHome.aspx");
             site.Get("../Masters/DPCodeMas.aspx");
             Site.AssertPageRendered(site);

@@ -214,9 +214,9 @@ namespace bravoDor.Tests
             Assert.Equal("Input string was not in a correct format.", site.TextOf("errmsg"));
             site = Site.As("u25");
             Post(site, null, "__EVENTTARGET", "ddlTOCode", "ddlTOCode", "0101");
-            Post(site, null, "__EVENTTARGET", "ddlDOCode", "ddlDOCode", "33010-Ddo@33010");
+            Post(site, null, "__EVENTTARGET", "ddlDOCode", "ddlDOCode", "33010");
             Dictionary<string, string> login = new Dictionary<string, string>();
-            login["ddlDOCode"] = "33010-Ddo@33010";
+            login["ddlDOCode"] = "33010";
             login["txtPassword"] = "Ddo@33010";
             site.PostBack(login, "cmdLogin", true);
             site.Get("../Masters/BuildingRentMas.aspx");

@@ -83,6 +83,21 @@ namespace bravoDor.Tests
             Assert.Equal(message, site.TextOf("errmsg"));
         }
 
+        // A visitor's Clear on either login page leaves the signed-in users the administrator lists.
+        [Fact]
+        public void LoginClear_KeepsTheSignedInUsers()
+        {
+            Site admin = Site.As("u6");
+            foreach (string page in new[] { "/Admin/login.aspx", "/Admin/Userlogin.aspx" })
+            {
+                Site visitor = new Site();
+                visitor.Get(page);
+                Site.Post(visitor, "Button1");
+                admin.Get("AdminDefault.aspx");
+                Site.AssertShows(admin, ">u6</option>");
+            }
+        }
+
         [Fact]
         public void Logout_EndsTheSessionAndTheUserCanSignInAgain()
         {
