@@ -209,16 +209,16 @@ namespace bravoDor.BusinessRules.ReportClass
                             // ReportColumnHeading1 if a page break happens here.
                             pageeject(tempstocode);
                             printSTOTotal(tempstocode);
+                            if (dr["p2dpcode"].ToString().Substring(0, 4) != tempmhcode)
+                            {
+                                pageeject(dr["p2dpcode"].ToString());
+                                // Prints the major-head subtotal after the subhead subtotal, so the
+                                // subtotals nest from inner to outer.
+                                printmhtotal(tempmhcode);
+                            }
                             // Repeats the budget heading for the new subhead on the current page,
                             // since no page break was forced.
                             ReportColumnHeading1(dr["p2dpcode"].ToString().Substring(0, 11));
-                        }
-                        if (dr["p2dpcode"].ToString().Substring(0, 4) != tempmhcode)
-                        {
-                            pageeject(dr["p2dpcode"].ToString());
-                            // Prints the major-head subtotal after the subhead subtotal, so the
-                            // subtotals nest from inner to outer.
-                            printmhtotal(tempmhcode);
                         }
                     }
                     // Rows with the same TokenNo as the previous row are skipped, so a voucher
