@@ -284,8 +284,11 @@ namespace bravoDor.BusinessRules.ReportClass
                             // Receives the 11-character prefix although this is the 9-character
                             // level, so the label printed in the total line shows 11 characters.
                             strrpttext.Append(this.Print9digitTotal(maj.Substring(0, 11)));
-                            strrpttext.Append(string.Format("\r\n\t{0,3}{1,2}{2,-60}", dtrow["DPCode"].ToString().Substring(6, 3), this.spaceChar, clsReportUtil.GetBudMINIDescription(dtrow["DPCode"].ToString().Substring(0, 9))));
-                            lineCount += 2;
+                            if (maj.Substring(0, 4) == dtrow["DPCode"].ToString().Substring(0, 4))
+                            {
+                                strrpttext.Append(string.Format("\r\n\t{0,3}{1,2}{2,-60}", dtrow["DPCode"].ToString().Substring(6, 3), this.spaceChar, clsReportUtil.GetBudMINIDescription(dtrow["DPCode"].ToString().Substring(0, 9))));
+                                lineCount += 2;
+                            }
                         }
 
                         if (lineCount > 60)
@@ -298,10 +301,10 @@ namespace bravoDor.BusinessRules.ReportClass
                         // Compares the 2-character part at offset 9 and the 3-character part at
                         // offset 11; when either changes, the subheading and pay-breakup line is
                         // printed unless a page heading in this iteration has already printed it
-                        // (printed is "Y").
+                        // (printed is "Y") or the major head changes, whose block below prints it.
                         if (maj.Substring(11, 3) != dtrow["DPCode"].ToString().Substring(11, 3) || maj.Substring(9, 2) != dtrow["DPCode"].ToString().Substring(9, 2))
                         {
-                            if (printed == "N")
+                            if (printed == "N" && maj.Substring(0, 4) == dtrow["DPCode"].ToString().Substring(0, 4))
                             {
                                 strrpttext.Append(string.Format("\r\n\t{0,-60}{1,30}", dtrow["DPCode"].ToString().Substring(9, 2) + this.spaceChar + clsReportUtil.GetmBudSubheading(dtrow["DPCode"].ToString().Substring(0, 11)), dtrow["DPCode"].ToString().Substring(11, 3) + this.spaceChar + clsReportUtil.GetPayBreakupdescription(dtrow["DPCode"].ToString().Substring(11, 3), dtrow["Nature"].ToString())));
                                 strrpttext.Append("\r\n");
@@ -316,9 +319,8 @@ namespace bravoDor.BusinessRules.ReportClass
                             DispMajorhead(maj, dpc1, nature);
                         }
                         // A change in the first 4 characters closes the major head. The group
-                        // head, the 9-character description and the subheading are printed here as
-                        // well, even if the 9-, 11- or 14-character checks above already printed
-                        // them.
+                        // head, the 9-character description and the subheading of the new head are
+                        // printed here, after the old head's total.
                         if (maj.Substring(0, 4) != dtrow["DPCode"].ToString().Substring(0, 4))
                         {
                             strrpttext.Append(this.PrintMHTotal(maj.Substring(0, 4)));
