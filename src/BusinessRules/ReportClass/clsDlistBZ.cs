@@ -90,6 +90,7 @@ namespace bravoDor.BusinessRules.ReportClass
             fromdate1 = fromdate;
             todate1 = todate;
             msano = sacno;
+            this.TOCode = TOCode;
             try
             {
                 // Allocation runs before the data is fetched, and the fetch follows it with the
