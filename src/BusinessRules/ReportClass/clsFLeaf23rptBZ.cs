@@ -386,8 +386,9 @@ namespace bravoDor.BusinessRules.ReportClass
 
         /// <summary>
         /// Prints one voucher and feeds it into the group total. Gross is the sum of slots 0–16
-        /// plus slot 20, minus FA(-) and CR. FA(-) already includes Fan from the deductions. For
-        /// example, PEN 1000 + DA 200 + CR 50 with Fan 30 gives 1250 − (30 + 50) = 1170.
+        /// plus slot 20, minus CR and twice FA(-): FA(-) is in the sum and is also a deduction.
+        /// FA(-) already includes Fan from the deductions. For example, PEN 1000 + DA 200 + CR 50
+        /// with Fan 30 gives 1280 − (2 × 30 + 50) = 1170.
         /// </summary>
         private void disptot(string Tnum, string Dt, string vr, string Tocod)
         {
@@ -402,7 +403,7 @@ namespace bravoDor.BusinessRules.ReportClass
             }
             Gross = Gross + (HTotal[20]);
 
-            Gross = Gross - (HTotal[6] + CR);
+            Gross = Gross - (2 * HTotal[6] + CR);
 
             Grt = Grt+(Gross);
             // The lcno must be at least 15 characters long. Characters 8–14 are shown as the
