@@ -142,15 +142,15 @@ namespace bravoDor.BusinessRules.ReportClass
 
         private void DispRecords()
         {
-            // Groups whose fund sum is zero or less are not printed, and their slots are left
-            // uncleared for the next group.
+            // Groups whose fund sum is zero or less are not printed; the slots are cleared for
+            // the next group either way.
             if (tot > 0)
             {
                 strrpttext.Append(String.Format("\r\n\t{0,-7}{1,15}{2,12}{3,12}{4,12}{5,12}{6,12}{7,12}{8,12}{9,14}", sno.ToString(), spfarray[0].ToString(), spfarray[1].ToString(), spfarray[2].ToString(), spfarray[3].ToString(), spfarray[4].ToString(), spfarray[5].ToString(), spfarray[6].ToString(), spfarray[7].ToString(), tot.ToString()));
-                for (int i = 0; i <= 10; i++)
-                {
-                    spfarray[i] = 0;
-                }
+            }
+            for (int i = 0; i <= 10; i++)
+            {
+                spfarray[i] = 0;
             }
         }
         //Display Grand total
