@@ -159,12 +159,12 @@ namespace bravoDor.BusinessRules.ReportClass
             if (tot > 0)
             {
                 strrpttext.Append(String.Format("\r\n\t{0,-7}{1,15}{2,12}{3,12}{4,12}{5,12}{6,12}{7,12}{8,14}", sno.ToString(), spfarray[0].ToString(), spfarray[1].ToString(), spfarray[2].ToString(), spfarray[3].ToString(), spfarray[4].ToString(), spfarray[5].ToString(), spfarray[6].ToString(), tot.ToString()));
-                // Only slots 0 to 7 are cleared, and only when printed; a non-positive group
-                // carries its amounts into the next sub-account.
-                for (int i = 0; i <= 7; i++)
-                {
-                    spfarray[i] = 0;
-                }
+            }
+            // Slots 0 to 7 are cleared whether or not the group printed, so none carries into
+            // the next sub-account.
+            for (int i = 0; i <= 7; i++)
+            {
+                spfarray[i] = 0;
             }
         }
 
