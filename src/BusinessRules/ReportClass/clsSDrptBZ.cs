@@ -209,8 +209,8 @@ namespace bravoDor.BusinessRules.ReportClass
 		/// </summary>
 		private void DispRecords()
 		{
-			// Sub-accounts whose category sum is zero or negative are not printed, and their
-			// counts are not cleared here, though they are all already added to HTotal.
+			// Sub-accounts whose category sum is zero or negative are not printed, though they
+			// are all already added to HTotal.
 			if(tot >0)
 			{
 				//Display the row
@@ -220,12 +220,12 @@ namespace bravoDor.BusinessRules.ReportClass
 					spfarray[7].ToString(),spfarray[8].ToString(),spfarray[9].ToString(),spfarray[10].ToString(),
 					spfarray[11].ToString(),spfarray[12].ToString(),
 					tot.ToString()));
+			}
 
-				//Re-intialize the array
-				for (int i = 0; i <=15; i++)
-				{
-					spfarray[i] = 0;
-				}
+			//Re-intialize the array
+			for (int i = 0; i <=15; i++)
+			{
+				spfarray[i] = 0;
 			}
 
 		}
