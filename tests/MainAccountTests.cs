@@ -60,6 +60,14 @@ namespace bravoDor.Tests
         }
 
         [Fact]
+        public void AppendixA_ASubAccountNetOfARefundIsNotCarriedIntoTheNext()
+        {
+            Assert.Matches(@"24\s+1200(\s+0){7}\s+1200", Report("SPFReport.aspx", "01/07/2024", "31/07/2024"));
+            Assert.Matches(@"24\s+1200(\s+0){6}\s+1200", Report("SPF8009PayReport.aspx", "01/07/2024", "31/07/2024"));
+            Assert.Matches(@"24\s+400(\s+0){12}\s+400", Report("SDReport.aspx", "01/07/2024", "31/07/2024"));
+        }
+
+        [Fact]
         public void ConsolidPayReport_ChargesBalanceTheReceipts()
         {
             Assert.Matches(@"Gr\. Total\s+110700\.00\s+-6500\.00\s+104200\.00", Report("ConsolidPayReport.aspx"));

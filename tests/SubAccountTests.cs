@@ -131,6 +131,26 @@ namespace bravoDor.Tests
         }
 
         [Fact]
+        public void FlyLeafD_PrintsTheMajorHeadTotalBeforeTheNextHeadsHeading()
+        {
+            Assert.Matches(@"(?s)MH Total\(2054\).*\n2202:", Report("DLeafNonplan", "38"));
+        }
+
+        [Fact]
+        public void FlyLeafB_PrintsTheMajorHeadTotalBeforeTheNextHeadsHeading()
+        {
+            string text = Report("BLeafNonPlan", "38");
+            Assert.Contains("MH Total :2054", text);
+            Assert.DoesNotMatch(@"(?s)Primary Schools.*MH Total :2054", text);
+        }
+
+        [Fact]
+        public void FlyLeaf23_TakesTheFestivalAdvanceOffTheGross()
+        {
+            Assert.Matches(@"0063012\s+18000(\s+0){5}\s+17800\s+200", Report("FLeaf23Report", "23"));
+        }
+
+        [Fact]
         public void AList_ListsTheGazettedOrNonGazettedVouchersWithDeductions()
         {
             string text = Report("clsAlistnew", "12");
@@ -146,6 +166,7 @@ namespace bravoDor.Tests
             string text = Report("DListnew", "15");
             Assert.Contains("0063003", text);
             Assert.Contains("25000", text);
+            Assert.Contains("PAO - Chennai", text);
         }
 
         [Fact]

@@ -53,3 +53,14 @@ INSERT INTO P4 (TokenNo, Nature, DPCode, Amt, OrderNo) VALUES
 
 -- AM token and challan serials of the office start after 60000.
 UPDATE Challan_Details SET LastAMTokenNo = 60000, LastAMChallanNo = 60000 WHERE STOCode = '0101';
+
+-- July 2024: AM (-) bills take back 8009 and 8031 amounts of sub-account 23; bills of sub-account 24 follow.
+INSERT INTO P1 (TokenNo, Nature, PaymentType, DOType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, Part, InputBy, chequeno, AMSign, InputDate, `date`) VALUES
+  (202401010060010, 'P', 'C', 'N', '10001', '205400095AA0101', 2000, 800, 1200, 1, 2, 0, 1, 'u5', '600010', '-', '2024-07-10 11:00:00', '2024-07-10'),
+  (202401010060011, 'P', 'C', 'N', '10002', '205400095AA0101', 5000, 1600, 3400, 1, 2, 0, 1, 'u5', '600011', NULL, '2024-07-11 11:00:00', '2024-07-11'),
+  (202401010060012, 'P', 'C', 'N', '10001', '800901101AA0101', 500, 0, 500, 1, 0, 0, 1, 'u5', '600012', '-', '2024-07-12 11:00:00', '2024-07-12'),
+  (202401010060013, 'P', 'C', 'N', '10002', '800901101AA0101', 1200, 0, 1200, 1, 0, 0, 1, 'u5', '600013', NULL, '2024-07-13 11:00:00', '2024-07-13');
+INSERT INTO CN (TokenNo, SANo, Flag) VALUES (202401010060010, '23', 'S'), (202401010060011, '24', 'S'), (202401010060012, '23', 'S'), (202401010060013, '24', 'S');
+INSERT INTO P3 (TokenNo, MHCode, DPCode, Amt, OrderNo, SANo) VALUES
+  (202401010060010, '8009', '800901101AA0101', 500, 1, '23'), (202401010060010, '8031', '803100101AA0101', 300, 2, '23'),
+  (202401010060011, '8009', '800901101AA0101', 1200, 1, '24'), (202401010060011, '8031', '803100101AA0101', 400, 2, '24');
