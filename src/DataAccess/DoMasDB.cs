@@ -42,8 +42,7 @@ namespace bravoDor.DataAccess
         }
 
         /// <summary>
-        /// Every field is sent as NVarChar with size 4, including the description and address
-        /// lines.
+        /// Every field is sent as NVarChar with the size of its DdoMas column.
         /// </summary>
         public bool DoMasIns(string DoCode, string DoDesc, string DoAdd1, string DoAdd2, string DoAdd3, string DoGaz, string DoLocn)
         {
@@ -51,13 +50,13 @@ namespace bravoDor.DataAccess
             {
                 connection = new SqlConnection(connectionString);
                 SqlParameter[] parameters = new SqlParameter[7];
-                parameters[0] = ModHelper.CreateParameter("@DoCode", SqlDbType.NVarChar, 4, ParameterDirection.Input, DoCode);
-                parameters[1] = ModHelper.CreateParameter("@DoDesc", SqlDbType.NVarChar, 4, ParameterDirection.Input, DoDesc);
-                parameters[2] = ModHelper.CreateParameter("@DoAdd1", SqlDbType.NVarChar, 4, ParameterDirection.Input, DoAdd1);
-                parameters[3] = ModHelper.CreateParameter("@DoAdd2", SqlDbType.NVarChar, 4, ParameterDirection.Input, DoAdd2);
-                parameters[4] = ModHelper.CreateParameter("@DoAdd3", SqlDbType.NVarChar, 4, ParameterDirection.Input, DoAdd3);
-                parameters[5] = ModHelper.CreateParameter("@DoGaz", SqlDbType.NVarChar, 4, ParameterDirection.Input, DoGaz);
-                parameters[6] = ModHelper.CreateParameter("@DoLocn", SqlDbType.NVarChar, 4, ParameterDirection.Input, DoLocn);
+                parameters[0] = ModHelper.CreateParameter("@DoCode", SqlDbType.NVarChar, 5, ParameterDirection.Input, DoCode);
+                parameters[1] = ModHelper.CreateParameter("@DoDesc", SqlDbType.NVarChar, 100, ParameterDirection.Input, DoDesc);
+                parameters[2] = ModHelper.CreateParameter("@DoAdd1", SqlDbType.NVarChar, 100, ParameterDirection.Input, DoAdd1);
+                parameters[3] = ModHelper.CreateParameter("@DoAdd2", SqlDbType.NVarChar, 100, ParameterDirection.Input, DoAdd2);
+                parameters[4] = ModHelper.CreateParameter("@DoAdd3", SqlDbType.NVarChar, 100, ParameterDirection.Input, DoAdd3);
+                parameters[5] = ModHelper.CreateParameter("@DoGaz", SqlDbType.NVarChar, 1, ParameterDirection.Input, DoGaz);
+                parameters[6] = ModHelper.CreateParameter("@DoLocn", SqlDbType.NVarChar, 50, ParameterDirection.Input, DoLocn);
                 
                 int result = SqlHelper.ExecuteNonQuery(connection, CommandType.StoredProcedure, "DoMasIns", parameters);
 
