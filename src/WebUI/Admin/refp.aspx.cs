@@ -214,9 +214,8 @@ namespace bravoDor.WebUI.Admin
             {
                 btnSave.Text = "Save";
                 Mode = "I";
-                // Convert.ToInt32 throws on an empty hidden value, so an insert needs hidval to
-                // hold a number.
-                intSerialNo = Convert.ToInt32(hidval.Value);
+                // An empty hidden value (after Clear or an update) leaves intSerialNo at 0.
+                int.TryParse(hidval.Value, out intSerialNo);
                 dataresult = objRef.Refp2(intSerialNo, Mode, txtCode.Text, DDLNature.SelectedItem.Text, txtSub.Text, Convert.ToInt32(txtSNO.Text));
                 if (dataresult == true)
                 {
