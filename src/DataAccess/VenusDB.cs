@@ -539,7 +539,7 @@ namespace bravoDor.DataAccess
                 Parameters[7] = ModHelper.CreateParameter("@Totalamt", SqlDbType.BigInt, 8, ParameterDirection.Input, Totalamt);
                 Parameters[8] = ModHelper.CreateParameter("@drawamt", SqlDbType.BigInt, 8, ParameterDirection.Input, drawamt);
                 Parameters[9] = ModHelper.CreateParameter("@balance", SqlDbType.BigInt, 8, ParameterDirection.Input, balance);
-                int result = Convert.ToInt32(SqlHelper.ExecuteNonQuery(connection, CommandType.StoredProcedure, "GrantsBRIns", Parameters));
+                int result = Convert.ToInt32(SqlHelper.ExecuteNonQuery(connection, CommandType.StoredProcedure, "GrantIRIns", Parameters));
                 if (result == 2)
                     return true;
                 else
@@ -614,7 +614,7 @@ namespace bravoDor.DataAccess
                 Parameters[7] = ModHelper.CreateParameter("@Totalamt", SqlDbType.BigInt, 8, ParameterDirection.Input, Totalamt);
                 Parameters[8] = ModHelper.CreateParameter("@drawamt", SqlDbType.BigInt, 8, ParameterDirection.Input, drawamt);
                 Parameters[9] = ModHelper.CreateParameter("@balance", SqlDbType.BigInt, 8, ParameterDirection.Input, balance);
-                int result = Convert.ToInt32(SqlHelper.ExecuteNonQuery(connection, CommandType.StoredProcedure, "GrantsBRUpt", Parameters));
+                int result = Convert.ToInt32(SqlHelper.ExecuteNonQuery(connection, CommandType.StoredProcedure, "GrantIRUpt", Parameters));
                 if (result == 2)
                     return true;
                 else
