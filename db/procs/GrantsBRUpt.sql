@@ -1,12 +1,10 @@
 DROP PROCEDURE IF EXISTS GrantsBRUpt;
 DELIMITER //
--- Called with the gross and deductions (GrantsBill) or with the sanctioned, drawn and balance amounts (grantIR); the other set is NULL.
 CREATE PROCEDURE GrantsBRUpt(IN `@TokenNo` BIGINT, IN `@SanctionOrder` VARCHAR(50), IN `@SanctionDate` VARCHAR(10), IN `@billSub1` VARCHAR(6), IN `@billSub2` VARCHAR(6),
-  IN `@UserTypeId` TINYINT UNSIGNED, IN `@UserID` VARCHAR(10), IN `@Grossamt` BIGINT, IN `@Deductionamt` BIGINT, IN `@Totalamt` BIGINT, IN `@drawamt` BIGINT,
-  IN `@balance` BIGINT)
+  IN `@UserTypeId` TINYINT UNSIGNED, IN `@UserID` VARCHAR(10), IN `@Grossamt` BIGINT, IN `@Deductionamt` BIGINT)
 BEGIN
   UPDATE GrantsBr SET SanctionOrder = `@SanctionOrder`, SanctionDate = `@SanctionDate`, Grossamt = `@Grossamt`, Deductionamt = `@Deductionamt`,
-    Totalamt = `@Totalamt`, drawamt = `@drawamt`, balance = `@balance`, UserTypeId = `@UserTypeId`, UserID = `@UserID` WHERE TokenNo = `@TokenNo`;
+    UserTypeId = `@UserTypeId`, UserID = `@UserID` WHERE TokenNo = `@TokenNo`;
   CALL TokenAuditedAtLevel(`@TokenNo`, `@billSub1`, `@billSub2`);
 END //
 DELIMITER ;
