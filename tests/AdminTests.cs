@@ -199,6 +199,9 @@ namespace bravoDor.Tests
             Site.AssertShows(site, "Spl Allowance");
             Site.Post(site, "btnDelete", "txtCode", "309", "DDLNature", "P");
             Assert.Equal("309 has been delete Sucessfully", site.TextOf("LblErr"));
+            // the update left the hidden serial number empty; a new save still goes through
+            Site.Post(site, "btnSave", "txtSub", "Special Allowance", "DDLNature", "P", "txtSNO", "7");
+            Assert.Equal("309 has been saved Sucessfully", site.TextOf("LblErr"));
         }
 
         [Fact]
