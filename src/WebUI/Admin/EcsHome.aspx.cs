@@ -909,7 +909,7 @@ namespace bravoDor.WebUI.Admin
                         DispHeader();
                         Columnheading();
                         start = false;
-                        docode = EcsData["docode"].ToString();
+                        docode = (docode == "") ? EcsData["docode"].ToString() : docode;
                         strrpt.Append(string.Format("\r\n\t{0,-10}{1,-23}", "", EcsData["dodesc"].ToString()));
                         icount += 7;
 
@@ -1315,7 +1315,7 @@ namespace bravoDor.WebUI.Admin
                         strrpt.Append(string.Format(Getline1()));
                         strrpt.Append(Convert.ToChar(12));
                         PageNSDHead();
-                        Lcount = Lcount + 5;
+                        Lcount = 5;
                     }
 
                  nsdtotal = (EcsData["nsd"].ToString().Length == 0) ? 0 : Convert.ToInt64(EcsData["nsd"].ToString());
