@@ -78,6 +78,19 @@ namespace bravoDor.Tests
             Assert.Matches("SBI Main Branch\\s+32\\*{5}01\\s+51000", site.Html);
         }
 
+        // A batch of 14 offices, the first with 30 NSD credits: the NSD list runs onto one more page, and each office has its total.
+        [Fact]
+        public void EcsHome_LongNsdListTakesOneMorePageAndEveryOfficeHasItsTotal()
+        {
+            Site site = Site.As("u15");
+            Post(site, "btnRBI", false, "txtbatch", "01010912262");
+            Assert.Equal("09/12/2026", ValueOf(site, "txtFromDate"));
+            site.Get("/AGReports/Dodebit01010912.txt");
+            Assert.Equal(2, Regex.Matches(site.Html, "NSD Details").Count);
+            site.Get("/AGReports/Payreg-01010912262.txt");
+            Assert.Equal(13, Regex.Matches(site.Html, "-Total +1000 ").Count);
+        }
+
         [Fact]
         public void EcsHome_BatchNotCredited_SaysItIsYetToBeCredited()
         {

@@ -102,3 +102,22 @@ INSERT INTO P4 (TokenNo, Nature, DPCode, Amt, OrderNo) VALUES (202601010031051, 
 -- An allotment of DO 31001 whose FMA was never entered (NULL), for the budget balance search.
 INSERT INTO DoAllotmentMas (Docode, Dpcode, Fin_year, TOCode, Amt_sanc, Quarter1, Quarter2, Quarter3, Quarter4, Revised, Fma, BillType, Addl_allot) VALUES
   ('31001', '205400095AA0102', '2026-2027', '0101', 400000, 100000, 100000, 100000, 100000, 0, NULL, '110000', 0);
+-- A credited batch (01010912262, 09/12/2026): a bill of DO 10001 with one salary credit and 30 NSD credits, and a bill
+-- of each of the 13 DOs 31071 to 31083.
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, Lnkcode, BAS_UNIT,
+  BillStatus, PresentedDate, passeddate, ecsbatch, ecssetdate, BillMode, InputDate) VALUES
+  (202601010031061, '0101', '205400095AA0101', '10001', '100000', 24000, 1, 'u1', '', '1', 'L31061', 0, 7, '2026-12-03 10:00:00', '2026-12-04', '01010912262', '09/12/2026', 'C', '2026-12-03 11:00:00');
+INSERT INTO ECSMas (LinkCode, DOCode, BillNo, BillMonth, BillYear, BillNet, PTax, NSDeduction, ECSNet, NOEmployee, DPCode, PAOSTOCode, BillType, nsdecs, nsdchq) VALUES
+  ('L31061', '10001', '061', 10, 2026, 24000, 0, 3000, 21000, 1, '205400095AA0101', '0101', '100000', 3000, 0);
+INSERT INTO ECSData (LinkCode, ECODE, BILLSLNO, NAME, BNET, NSDTOTAL, PTAX, ECSNET, BANKCODE, ACCTNO, BILLNO, docode, ledgno, ecs, dpcode, accttype, evalue)
+  SELECT 'L31061', CONCAT('E310', seq), seq, IF(seq = 1, 'A. Babu', CONCAT('Thrift Society ', seq)), 21000, 0, 0, IF(seq = 1, 21000, 100),
+    '320010001', CONCAT('310610', LPAD(seq, 2, '0')), '061', '10001', '001', IF(seq = 1, 'S', 'N'), '205400095AA0101', '10',
+    'J3p5bTNKxML5LlvJ1FnKATiYp5NF7/rEExw1eNrG4iE9moewSHm+STT9e8kZI/JFLNI0d+P29yKAHDiU5JW5LQ==' FROM seq_1_to_31;
+INSERT INTO ECSCreditDetails (ECSBatch, TOCode, SettlementDate, TotalRecords, TotalAmount, UserId, Status, CreditedOn) VALUES
+  ('01010912262', '0101', 'V0jLL/YMPWZ3R8uwbw5znw==', 'tOCKWAmyp8Y=', 'Hgf7HQzXelY=', 'u15', 'N', '2026-12-08 17:00:00');
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, Lnkcode, BAS_UNIT,
+  BillStatus, PresentedDate, passeddate, ecsbatch, ecssetdate, BillMode, InputDate)
+  SELECT 202601010031070 + seq, '0101', '205400095AA0101', 31070 + seq, '100000', 1000, 1, 'u1', '', '1', CONCAT('L', 31070 + seq), 0, 7,
+    '2026-12-03 10:00:00', '2026-12-04', '01010912262', '09/12/2026', 'C', '2026-12-03 11:00:00' FROM seq_1_to_13;
+INSERT INTO ECSMas (LinkCode, DOCode, BillNo, BillMonth, BillYear, BillNet, PTax, NSDeduction, ECSNet, NOEmployee, DPCode, PAOSTOCode, BillType, nsdecs, nsdchq)
+  SELECT CONCAT('L', 31070 + seq), 31070 + seq, '071', 10, 2026, 1000, 0, 0, 1000, 0, '205400095AA0101', '0101', '100000', 0, 0 FROM seq_1_to_13;
