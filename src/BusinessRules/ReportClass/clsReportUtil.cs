@@ -3,20 +3,20 @@ using System.Globalization;
 namespace bravoDor.BusinessRules.ReportClass
 {
 	/// <summary>
-	/// Static helpers shared by all report builders: report parameters held in static fields,
+	/// Static helpers shared by all report builders: report parameters kept in the user's session,
 	/// description lookups, printer control characters and number formatting.
 	/// </summary>
 	public class clsReportUtil
 	{
 		/// <summary>
-		/// These static fields are shared by every request in the application domain, so one user's
-		/// report dates or sub-account can be overwritten by another's.
+		/// These values are kept in the user's session, so each user's report dates, sub-account
+		/// and treasury code stay his own across his requests.
 		/// </summary>
-		static string m_rptfromdate = null;
-		static string m_rpttodate = null;
-		static string m_sano = null;
+		static string m_rptfromdate { get { return (string)System.Web.HttpContext.Current.Session["clsReportUtil.m_rptfromdate"]; } set { System.Web.HttpContext.Current.Session["clsReportUtil.m_rptfromdate"] = value; } }
+		static string m_rpttodate { get { return (string)System.Web.HttpContext.Current.Session["clsReportUtil.m_rpttodate"]; } set { System.Web.HttpContext.Current.Session["clsReportUtil.m_rpttodate"] = value; } }
+		static string m_sano { get { return (string)System.Web.HttpContext.Current.Session["clsReportUtil.m_sano"]; } set { System.Web.HttpContext.Current.Session["clsReportUtil.m_sano"] = value; } }
 		//This is treasury code
-		public static string m_TOCode; 
+		public static string m_TOCode { get { return (string)System.Web.HttpContext.Current.Session["clsReportUtil.m_TOCode"]; } set { System.Web.HttpContext.Current.Session["clsReportUtil.m_TOCode"] = value; } }
 
 		public clsReportUtil()
 		{
@@ -292,6 +292,6 @@ namespace bravoDor.BusinessRules.ReportClass
         /// <summary>
         /// Description for TOCode
         /// </summary>
-        public static string TOCode { get; set; }
+        public static string TOCode { get { return (string)System.Web.HttpContext.Current.Session["clsReportUtil.TOCode"]; } set { System.Web.HttpContext.Current.Session["clsReportUtil.TOCode"] = value; } }
 	}
 }
