@@ -169,7 +169,7 @@ namespace bravoDor.WebUI.Reports
 		}
 		private void openWriter()
 		{
-			writer = new StreamWriter("C:\\temp1\\" + "DepositPayRec" + txtFromDate.Text.Replace("/","-") + " to " + txtToDate.Text.Replace("/","-") + ".txt");
+			writer = new StreamWriter("C:\\temp1\\" + Path.GetFileName("DepositPayRec" + txtFromDate.Text.Replace("/","-") + " to " + txtToDate.Text.Replace("/","-") + ".txt"));
 		}
 		private void closeWriter()
 		{
@@ -321,10 +321,10 @@ namespace bravoDor.WebUI.Reports
 		{
 			System.String strFileDir;
 			
-			strFileDir =Server.MapPath("../TextReports/") + "DepositPayRec" + txtFromDate.Text.Replace("/","-") + " to " + txtToDate.Text.Replace("/","-") + ".txt";
+			strFileDir =Server.MapPath("../TextReports/") + Path.GetFileName("DepositPayRec" + txtFromDate.Text.Replace("/","-") + " to " + txtToDate.Text.Replace("/","-") + ".txt");
 			if (File.Exists(strFileDir) == true)
 			{	
-				Response.Redirect("../TextReports/DepositPayRec" + txtFromDate.Text.Replace("/","-") + " to " + txtToDate.Text.Replace("/","-") + ".txt");
+				Response.Redirect("../TextReports/" + Path.GetFileName("DepositPayRec" + txtFromDate.Text.Replace("/","-") + " to " + txtToDate.Text.Replace("/","-") + ".txt"));
 			}
 			else
 			{
