@@ -104,7 +104,7 @@ namespace bravoDor.WebUI.Reports
         private bool TryGetReportFileName(out string fileName)
         {
             fileName = "stamp_" + txtFromDate.Text.Replace("/", "-") + " to " + txtToDate.Text.Replace("/", "-") + ".txt";
-            return fileName.IndexOfAny(Path.GetInvalidFileNameChars()) < 0;
+            return fileName.IndexOfAny(Path.GetInvalidFileNameChars()) < 0 && fileName == Path.GetFileName(fileName);
         }
 
         private void closeWriter()
