@@ -275,7 +275,7 @@ namespace bravoDor.WebUI.Reports
             // Returns null when the typed date produces characters that are not allowed in file
             // names, so user text never reaches the path unchecked. "/" is first replaced with
             // "-", for example "01/04/2024" becomes fundsextract01-04-2024.txt.
-            return (name.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0) ? null : name;
+            return (name.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0 || name != Path.GetFileName(name)) ? null : name;
         }
 
         //***********************************
