@@ -68,7 +68,7 @@ namespace bravoDor.WebUI.Reports
 		#region Initializing writer
 		private string ReportFilePath(string fileName)
 		{
-			if (fileName.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
+			if (fileName.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0 || fileName != Path.GetFileName(fileName))
 				return null;
 			return Server.MapPath("../TextReports/") + fileName;
 		}
