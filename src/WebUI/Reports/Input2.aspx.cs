@@ -1213,7 +1213,7 @@ namespace bravoDor.WebUI.Reports
             // Rejects any name containing characters not allowed in a file name, including path
             // separators, so the file stays inside TextReports. The slashes in the date are
             // replaced with '-' before this check.
-            return fileName.IndexOfAny(Path.GetInvalidFileNameChars()) < 0;
+            return fileName.IndexOfAny(Path.GetInvalidFileNameChars()) < 0 && fileName == Path.GetFileName(fileName);
         }
 
         private string FormateGivenDate(string _strDate)
