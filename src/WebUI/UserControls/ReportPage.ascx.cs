@@ -63,7 +63,7 @@ namespace bravoDor.WebUI.UserControls
                 lblMessage.Text = "";
                 // File name comes from lblFileName; an empty name is refused below, though the
                 // path is built first.
-                reportPath = Server.MapPath("../AGReports/") + lblFileName.Text + ".txt";
+                reportPath = Server.MapPath("../AGReports/") + System.IO.Path.GetFileName(lblFileName.Text + ".txt");
                 if (lblFileName.Text.Length > 0)
                 {
                     if (System.IO.File.Exists(reportPath))
@@ -134,14 +134,14 @@ namespace bravoDor.WebUI.UserControls
 
             try
             {
-                reportPath = Server.MapPath("../AGReports/") + lblFileName.Text + ".txt";
+                reportPath = Server.MapPath("../AGReports/") + System.IO.Path.GetFileName(lblFileName.Text + ".txt");
                 if (lblFileName.Text.Length > 0)
                 {
                     if (System.IO.File.Exists(reportPath))
                     {
                         // Response.Redirect ends the request by throwing ThreadAbortException,
                         // which the catch below also receives.
-                        Response.Redirect("../AGReports/" + lblFileName.Text + ".txt");
+                        Response.Redirect("../AGReports/" + System.IO.Path.GetFileName(lblFileName.Text + ".txt"));
                     }
                     else
                     {
