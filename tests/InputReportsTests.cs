@@ -177,6 +177,15 @@ namespace bravoDor.Tests
         }
 
         [Fact]
+        public void DepositChitta_PrintsAndOpensForADateTypedWithBackslashes()
+        {
+            Site site = Menu("lnkDepositchitta");
+            site.PostBack(Fields("txtFromDate", "01\\11\\2026", "txtToDate", "30/11/2026", "txtDOCode", "32010"), "btnPrint", false);
+            site.PostBack(Fields("txtFromDate", "01\\11\\2026", "txtToDate", "30/11/2026"), "cmdImport", false);
+            Assert.Matches("Grand Total : +5000 +3000 +2000 +2", site.Html);
+        }
+
+        [Fact]
         public void ViewRecords_ShowsTheDaysChallansAndSaysWhenNone()
         {
             Site site = Site.As("u5");

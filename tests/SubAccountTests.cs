@@ -8,9 +8,9 @@ namespace bravoDor.Tests
     public class SubAccountTests
     {
         // The Report user picks the period and sub-account on SAReportHome (reached from the home menu) and lands on the SA menu.
-        static Site Period(string sano, string from = "01/05/2024", string to = "31/05/2024")
+        static Site Period(string sano, string from = "01/05/2024", string to = "31/05/2024", string user = "u14")
         {
-            Site site = Site.As("u14");
+            Site site = Site.As(user);
             site.Get("/Reports/SAReportHome.aspx");
             site.PostBack(new Dictionary<string, string> { { "txtFromDate", from }, { "txtToDate", to }, { "txtSUBAccno", sano } }, "btnSubmit", false);
             Site.AssertAt(site, "/SAReports/ReportMenulist.aspx");
@@ -43,6 +43,16 @@ namespace bravoDor.Tests
             Assert.DoesNotContain("25000.00", text);
         }
     
+
+        [Fact]
+        public void TreasuryAccount_KeepsEachUsersOwnPeriodAndSubAccount()
+        {
+            Site site = Period("12");
+            Period("15", "01/10/2024", "31/10/2024", "u63014");
+            site.Get("clsacct.aspx");
+            Assert.Contains("May--2024", site.TextOf("txtReportText"));
+            Assert.Contains("SUB ACCOUNT NO - 12", site.TextOf("txtReportText"));
+        }
 
         [Fact]
         public void PlanNonPlanAbstract_SplitsTheHeadsByPlan()
