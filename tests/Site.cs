@@ -173,7 +173,7 @@ namespace bravoDor.Tests
             }
             StringBuilder body = new StringBuilder();
             foreach (KeyValuePair<string, string> f in form)
-                body.Append(body.Length == 0 ? "" : "&").Append(Uri.EscapeDataString(f.Key)).Append('=').Append(Uri.EscapeDataString(f.Value));
+                body.Append(body.Length == 0 ? "" : "&").Append(WebUtility.UrlEncode(f.Key)).Append('=').Append(WebUtility.UrlEncode(f.Value));
             Match action = Regex.Match(Html, "<form[^>]*\\baction=\"([^\"]*)\"", RegexOptions.IgnoreCase);
             Uri target = action.Success && action.Groups[1].Value.Length > 0 ? new Uri(Url, WebUtility.HtmlDecode(action.Groups[1].Value)) : Url;
             return Send(target, body.ToString());
