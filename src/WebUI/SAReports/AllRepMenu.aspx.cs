@@ -87,10 +87,10 @@ namespace bravoDor.WebUI.SAReports
             try
             {
 
-                // Upper-cased once here for the sub-account comparisons in btnSubmit_Click and for
-                // the file names. The generators still receive clsReportUtil.ReportSANO exactly as
-                // stored.
-                sano = clsReportUtil.ReportSANO.ToUpper();
+                // Upper-cased and cut to its file-name part once here, for the sub-account comparisons
+                // in btnSubmit_Click and for the file names, which stay inside AGReports. The generators
+                // still receive clsReportUtil.ReportSANO exactly as stored.
+                sano = Path.GetFileName(clsReportUtil.ReportSANO.ToUpper());
                 Session["version"] = ConfigurationManager.AppSettings["versiondetails"].ToString();
 
                 // Rows[0] assumes the control table has a row for this office code. With no row,
@@ -128,7 +128,7 @@ namespace bravoDor.WebUI.SAReports
                 // The folder is resolved relative to this page, so it is the AGReports folder
                 // beside SAReports. sano is the upper-cased code, so file names are always
                 // upper-case in that part.
-                sfileName = Server.MapPath("../AGReports/") + Path.GetFileName("acct" + sano + ".txt");
+                sfileName = Server.MapPath("../AGReports/") + "acct" + sano + ".txt";
                 if (sfileName.ToString().Length > 0)
                 {
 
@@ -161,7 +161,7 @@ namespace bravoDor.WebUI.SAReports
                 objAleaf.Title = "F L Y L E A F - A - Plan";
                 objAleaf.SubTitle = "District : P.A.O. (SECT)";
                 objAleaf.GenerateALeafReport(clsReportUtil.ReportSANO, clsReportUtil.ReportFromDate, clsReportUtil.ReportToDate, "P", Session["TOCode"].ToString());                
-                sfileName = Server.MapPath("../AGReports/") + Path.GetFileName("alfp" + sano + ".txt");
+                sfileName = Server.MapPath("../AGReports/") + "alfp" + sano + ".txt";
                 if (sfileName.ToString().Length > 0)
                 {
 
@@ -187,7 +187,7 @@ namespace bravoDor.WebUI.SAReports
                 objAleaf.Title = "F L Y L E A F - A - Non Plan";
                 objAleaf.SubTitle = "A Leaf for Sub account No :" + clsReportUtil.ReportSANO;
                 objAleaf.GenerateALeafReport(clsReportUtil.ReportSANO, clsReportUtil.ReportFromDate, clsReportUtil.ReportToDate, "NP", Session["TOCode"].ToString());
-                sfileName = Server.MapPath("../AGReports/") + Path.GetFileName("alfn" + sano + ".txt");
+                sfileName = Server.MapPath("../AGReports/") + "alfn" + sano + ".txt";
                 if (sfileName.ToString().Length > 0)
                 {
 
@@ -219,7 +219,7 @@ namespace bravoDor.WebUI.SAReports
                 objbleaf.SubTitle = clsReportUtil.GetOfficeName(Session["TOCode"].ToString());
                 objbleaf.ReportHead = "Sub. Acc. No:" + clsReportUtil.ReportSANO;
                 objbleaf.GenerateBLeafReport(clsReportUtil.ReportSANO, clsReportUtil.ReportFromDate, clsReportUtil.ReportToDate, "P", Session["TOCode"].ToString());
-                sfileName = Server.MapPath("../AGReports/") + Path.GetFileName("blfp" + sano + ".txt");
+                sfileName = Server.MapPath("../AGReports/") + "blfp" + sano + ".txt";
                 if (sfileName.ToString().Length > 0)
                 {
 
@@ -249,7 +249,7 @@ namespace bravoDor.WebUI.SAReports
                 objbleaf.SubTitle = "P.A.O/District :" + clsReportUtil.GetOfficeName(Session["TOCode"].ToString());
                 objbleaf.ReportHead = "Sub. Acc. No:" + clsReportUtil.ReportSANO;
                 objbleaf.GenerateBLeafReport(clsReportUtil.ReportSANO, clsReportUtil.ReportFromDate, clsReportUtil.ReportToDate, "NP", Session["TOCode"].ToString());
-                sfileName = Server.MapPath("../AGReports/") + Path.GetFileName("blfn" + sano + ".txt");
+                sfileName = Server.MapPath("../AGReports/") + "blfn" + sano + ".txt";
                 if (sfileName.ToString().Length > 0)
                 {
 
@@ -280,7 +280,7 @@ namespace bravoDor.WebUI.SAReports
                 objAlist.Title = "A. List for Non Gazetted Officers";
                 objAlist.SubTitle = "List of Payments";
                 objAlist.GenerateAListReport(clsReportUtil.ReportSANO, clsReportUtil.ReportFromDate, clsReportUtil.ReportToDate, "N", Session["TOCode"].ToString());
-                sfileName = Server.MapPath("../AGReports/") + Path.GetFileName("altng" + sano + ".txt");
+                sfileName = Server.MapPath("../AGReports/") + "altng" + sano + ".txt";
                 if (sfileName.ToString().Length > 0)
                 {
 
@@ -304,7 +304,7 @@ namespace bravoDor.WebUI.SAReports
                 objAlist.Title = "A. List for Gazetted Officers";
                 objAlist.SubTitle = "List of Payments";
                 objAlist.GenerateAListReport(clsReportUtil.ReportSANO, clsReportUtil.ReportFromDate, clsReportUtil.ReportToDate, "G", Session["TOCode"].ToString());
-                sfileName = Server.MapPath("../AGReports/") + Path.GetFileName("altg" + sano + ".txt");
+                sfileName = Server.MapPath("../AGReports/") + "altg" + sano + ".txt";
                 if (sfileName.ToString().Length > 0)
                 {
 
@@ -334,7 +334,7 @@ namespace bravoDor.WebUI.SAReports
                 objblist.Title = "B.List for Self Drawing Officers";
                 objblist.SubTitle = "List of Payments";
                 objblist.GenerateBListReport(clsReportUtil.ReportSANO, clsReportUtil.ReportFromDate, clsReportUtil.ReportToDate, Session["TOCode"].ToString());
-                sfileName = Server.MapPath("../AGReports/") + Path.GetFileName("bltg" + sano + ".txt");
+                sfileName = Server.MapPath("../AGReports/") + "bltg" + sano + ".txt";
                 if (sfileName.ToString().Length > 0)
                 {
 
@@ -361,7 +361,7 @@ namespace bravoDor.WebUI.SAReports
                 objBlist = new clsBListNGBZ();
                 objBlist.Title = "B. List for Non Gazetted Officers";
                 objBlist.GenerateBListNGReport(clsReportUtil.ReportSANO, clsReportUtil.ReportFromDate, clsReportUtil.ReportToDate, Session["TOCode"].ToString());
-                sfileName = Server.MapPath("../AGReports/") + Path.GetFileName("bltng" + sano + ".txt");
+                sfileName = Server.MapPath("../AGReports/") + "bltng" + sano + ".txt";
                 if (sfileName.ToString().Length > 0)
                 {
 
@@ -388,7 +388,7 @@ namespace bravoDor.WebUI.SAReports
                 objBlist = new clsBListNGBZ();
                 objBlist.Title = "B. List for Other than Cheque Payments";
                 objBlist.GenerateBListNGReport(clsReportUtil.ReportSANO, clsReportUtil.ReportFromDate, clsReportUtil.ReportToDate,Session["TOCode"].ToString());
-                sfileName = Server.MapPath("../AGReports/") + Path.GetFileName("bltng" + sano + ".txt");
+                sfileName = Server.MapPath("../AGReports/") + "bltng" + sano + ".txt";
                 if (sfileName.ToString().Length > 0)
                 {
 
@@ -447,7 +447,7 @@ namespace bravoDor.WebUI.SAReports
                 objlistrpt.SubTitle = clsReportUtil.GetOfficeName(Session["TOCode"].ToString());
                 objlistrpt.ReportHead = "Sub. Acc. No:" + clsReportUtil.ReportSANO;
                 objlistrpt.GenerateClistReport(clsReportUtil.ReportSANO, clsReportUtil.ReportFromDate, clsReportUtil.ReportToDate, Session["TOCode"].ToString());
-                sfileName = Server.MapPath("../AGReports/") + Path.GetFileName("clf" + sano + ".txt");
+                sfileName = Server.MapPath("../AGReports/") + "clf" + sano + ".txt";
                 if (sfileName.ToString().Length > 0)
                 {
                     if (File.Exists(sfileName))
@@ -470,7 +470,7 @@ namespace bravoDor.WebUI.SAReports
                 objlistrpt.Title = "C -  L I S T";
                 objlistrpt.GenerateClistReport(clsReportUtil.ReportSANO, clsReportUtil.ReportFromDate, clsReportUtil.ReportToDate,
                     Session["TOCode"].ToString());
-                sfileName = Server.MapPath("../AGReports/") + Path.GetFileName("clt" + sano + ".txt");
+                sfileName = Server.MapPath("../AGReports/") + "clt" + sano + ".txt";
                 if (sfileName.ToString().Length > 0)
                 {
                     if (File.Exists(sfileName))
@@ -503,7 +503,7 @@ namespace bravoDor.WebUI.SAReports
                 objdleaf.SubTitle = clsReportUtil.GetOfficeName(Session["TOCode"].ToString());
               
                 objdleaf.GenerateDLeafReport(clsReportUtil.ReportSANO, clsReportUtil.ReportFromDate, clsReportUtil.ReportToDate, "P", Session["TOCode"].ToString());
-                sfileName = Server.MapPath("../AGReports/") + Path.GetFileName("dlfp" + sano + ".txt");
+                sfileName = Server.MapPath("../AGReports/") + "dlfp" + sano + ".txt";
                 if (sfileName.ToString().Length > 0)
                 {
 
@@ -527,7 +527,7 @@ namespace bravoDor.WebUI.SAReports
                 objdleaf.Title = "F L Y L E A F - D ";
                 objdleaf.SubTitle = clsReportUtil.GetOfficeName(Session["TOCode"].ToString());
                 objdleaf.GenerateDLeafReport(clsReportUtil.ReportSANO, clsReportUtil.ReportFromDate, clsReportUtil.ReportToDate, "NP", Session["TOCode"].ToString());
-                sfileName = Server.MapPath("../AGReports/") + Path.GetFileName("dlfn" + sano + ".txt");
+                sfileName = Server.MapPath("../AGReports/") + "dlfn" + sano + ".txt";
                 if (sfileName.ToString().Length > 0)
                 {
 
@@ -556,7 +556,7 @@ namespace bravoDor.WebUI.SAReports
                 objDlist.Title = "D. List for  Non Self Drawing Officer";
                 objDlist.SubTitle = "List of Payments";
                 objDlist.GenerateDListReport(clsReportUtil.ReportSANO, clsReportUtil.ReportFromDate, clsReportUtil.ReportToDate, Session["TOCode"].ToString());
-                sfileName = Server.MapPath("../AGReports/") + Path.GetFileName("dlt" + sano + ".txt");
+                sfileName = Server.MapPath("../AGReports/") + "dlt" + sano + ".txt";
                 if (sfileName.ToString().Length > 0)
                 {
 
@@ -599,7 +599,7 @@ namespace bravoDor.WebUI.SAReports
                 objCRrep1.SubTitle = clsReportUtil.GetOfficeName(Session["TOCode"].ToString());
                 strReport = strReport + objCRrep1.ReportText;
 
-                sfileName = Server.MapPath("../AGReports/") + Path.GetFileName("cr" + sano + ".txt");
+                sfileName = Server.MapPath("../AGReports/") + "cr" + sano + ".txt";
                 if (sfileName.ToString().Length > 0)
                 {
 
@@ -631,7 +631,7 @@ namespace bravoDor.WebUI.SAReports
                 objMhAbst.Title = "MAJOR HEAD ABSTRACT REPORT FOR SUB ACCOUNT No.: ";
                 objMhAbst.SubTitle = "";
                 objMhAbst.GenerateMHAbst(clsReportUtil.ReportSANO, clsReportUtil.ReportFromDate, clsReportUtil.ReportToDate, Session["TOCode"].ToString());
-                sfileName = Server.MapPath("../AGReports/") + Path.GetFileName("mabst" + sano + ".txt");
+                sfileName = Server.MapPath("../AGReports/") + "mabst" + sano + ".txt";
                 if (sfileName.ToString().Length > 0)
                 {
                     if (File.Exists(sfileName))
@@ -681,7 +681,7 @@ namespace bravoDor.WebUI.SAReports
                 objrptabstract.GenerateReceiptsAbstractReport(clsReportUtil.ReportSANO, clsReportUtil.ReportFromDate, 
                     clsReportUtil.ReportToDate, Session["TOCode"].ToString());
 
-                sfileName = Server.MapPath("../AGReports/") + Path.GetFileName("rpt1" + sano + ".txt");
+                sfileName = Server.MapPath("../AGReports/") + "rpt1" + sano + ".txt";
                 
                 if (sfileName.ToString().Length > 0)
                 {
@@ -731,7 +731,7 @@ namespace bravoDor.WebUI.SAReports
                 objrpt2abstract.GenerateReceipts2AbstractReport(clsReportUtil.ReportSANO, clsReportUtil.ReportFromDate, 
                     clsReportUtil.ReportToDate, Session["TOCode"].ToString());
 
-                sfileName = Server.MapPath("../AGReports/") + Path.GetFileName("rpt2" + sano + ".txt");
+                sfileName = Server.MapPath("../AGReports/") + "rpt2" + sano + ".txt";
                
                 if (sfileName.ToString().Length > 0)
                 {
@@ -774,7 +774,7 @@ namespace bravoDor.WebUI.SAReports
                 objrptdet.GenerateReceiptDeductionReport(clsReportUtil.ReportSANO, clsReportUtil.ReportFromDate,
                     clsReportUtil.ReportToDate, Session["TOCode"].ToString());
 
-                sfileName = Server.MapPath("../AGReports/") + Path.GetFileName("rptdet" + sano + ".txt");
+                sfileName = Server.MapPath("../AGReports/") + "rptdet" + sano + ".txt";
                 
                 if (sfileName.ToString().Length > 0)
                 {
@@ -811,7 +811,7 @@ namespace bravoDor.WebUI.SAReports
                 objAcct.GenerateAbstractAcctReport(clsReportUtil.ReportSANO, clsReportUtil.ReportFromDate, clsReportUtil.ReportToDate,
                     Session["Office"].ToString(), Session["PaoSto"].ToString(), Session["TOCode"].ToString());
 
-                sfileName = Server.MapPath("../AGReports/") + Path.GetFileName("plan" + sano + ".txt");
+                sfileName = Server.MapPath("../AGReports/") + "plan" + sano + ".txt";
                 if (sfileName.ToString().Length > 0)
                 {
 
@@ -841,7 +841,7 @@ namespace bravoDor.WebUI.SAReports
                 objConsAbst.GenerateConsAbst(clsReportUtil.ReportSANO, clsReportUtil.ReportFromDate, clsReportUtil.ReportToDate
                     , Session["TOCode"].ToString());
 
-                sfileName = Server.MapPath("../AGReports/") + Path.GetFileName("cabst" + sano + ".txt");
+                sfileName = Server.MapPath("../AGReports/") + "cabst" + sano + ".txt";
                 if (sfileName.ToString().Length > 0)
                 {
                     if (File.Exists(sfileName))
@@ -872,7 +872,7 @@ namespace bravoDor.WebUI.SAReports
                 objRcredit.Title = "Receipt - Credit List";
                 objRcredit.SubTitle = "";
                 objRcredit.GenerateRCreditReport(clsReportUtil.ReportSANO, clsReportUtil.ReportFromDate, clsReportUtil.ReportToDate,Session["TOCode"].ToString());
-                sfileName = Server.MapPath("../AGReports/") + Path.GetFileName("rcdt" + sano + ".txt");
+                sfileName = Server.MapPath("../AGReports/") + "rcdt" + sano + ".txt";
                 if (sfileName.ToString().Length > 0)
                 {
 
@@ -904,7 +904,7 @@ namespace bravoDor.WebUI.SAReports
                 objRAcct.SubTitle = "WITH THE TOTAL PAYMENTS ENTERED";
                 objRAcct.GenerateReconcAcctReport(clsReportUtil.ReportSANO, clsReportUtil.ReportFromDate, clsReportUtil.ReportToDate,
                     Session["Office"].ToString(), Session["PaoSto"].ToString(), Session["TOCode"].ToString());
-                sfileName = Server.MapPath("../AGReports/") + Path.GetFileName("recon" + sano + ".txt");
+                sfileName = Server.MapPath("../AGReports/") + "recon" + sano + ".txt";
                 if (sfileName.ToString().Length > 0)
                 {
                     if (File.Exists(sfileName))
@@ -941,7 +941,7 @@ namespace bravoDor.WebUI.SAReports
 
                 obj23Leaf.GenerateLOP23Report(clsReportUtil.ReportFromDate, clsReportUtil.ReportToDate, Session["TOCode"].ToString());
 
-                sfileName = Server.MapPath("../AGReports/") + Path.GetFileName("lop" + sano + ".txt");
+                sfileName = Server.MapPath("../AGReports/") + "lop" + sano + ".txt";
 
                 if (sfileName.ToString().Length > 0)
                 {
@@ -972,7 +972,7 @@ namespace bravoDor.WebUI.SAReports
                 objBpen.Title = "B. List for Pension Payments";
                 objBpen.SubTitle = "           List of Payments";
                 objBpen.GenerateBpenReport(clsReportUtil.ReportSANO, clsReportUtil.ReportFromDate, clsReportUtil.ReportToDate,"N", Session["TOCode"].ToString());
-                sfileName = Server.MapPath("../AGReports/") + Path.GetFileName("bpen" + sano + ".txt");
+                sfileName = Server.MapPath("../AGReports/") + "bpen" + sano + ".txt";
                 if (sfileName.ToString().Length > 0)
                 {
 
@@ -1003,7 +1003,7 @@ namespace bravoDor.WebUI.SAReports
                 objBlist27c.GenerateBlist27CReportforCheque(clsReportUtil.ReportFromDate, clsReportUtil.ReportToDate, Session["TOCode"].ToString());
                 objBlist27c.GenerateBlist27CReportforNatureO(clsReportUtil.ReportFromDate, clsReportUtil.ReportToDate, Session["TOCode"].ToString());
                 objBlist27c.GenerateBlist27CReportforSAAbstract(clsReportUtil.ReportFromDate, clsReportUtil.ReportToDate, Session["TOCode"].ToString());
-                sfileName = Server.MapPath("../AGReports/") + Path.GetFileName("blt" + sano + ".txt");
+                sfileName = Server.MapPath("../AGReports/") + "blt" + sano + ".txt";
                 if (sfileName.ToString().Length > 0)
                 {
 
@@ -1034,7 +1034,7 @@ namespace bravoDor.WebUI.SAReports
                 objbliste.SubTitle = "List of Payments";
                 objbliste.GenerateBlist27eReport(clsReportUtil.ReportFromDate, clsReportUtil.ReportToDate, Session["TOCode"].ToString());
                 objbliste.GenerateBlist27eAbstract(clsReportUtil.ReportFromDate, clsReportUtil.ReportToDate, Session["TOCode"].ToString());
-                sfileName = Server.MapPath("../AGReports/") + Path.GetFileName("blt" + sano + ".txt");
+                sfileName = Server.MapPath("../AGReports/") + "blt" + sano + ".txt";
                 if (sfileName.ToString().Length > 0)
                 {
 
@@ -1065,7 +1065,7 @@ namespace bravoDor.WebUI.SAReports
                 objblistb.SubTitle = "LIST OF PAYMENTS";
                 objblistb.GenerateBList27bReport(clsReportUtil.ReportFromDate, clsReportUtil.ReportToDate, Session["TOCode"].ToString());
                 objblistb.GenerateBlist27bAbstract(clsReportUtil.ReportFromDate, clsReportUtil.ReportToDate, Session["TOCode"].ToString());
-                sfileName = Server.MapPath("../AGReports/") + Path.GetFileName("blt" + sano + ".txt");
+                sfileName = Server.MapPath("../AGReports/") + "blt" + sano + ".txt";
                 if (sfileName.ToString().Length > 0)
                 {
 
@@ -1308,7 +1308,7 @@ namespace bravoDor.WebUI.SAReports
                 objLoanl.Title = "Loan List ";
                 objLoanl.SubTitle = "";
                 objLoanl.GenerateLoanListReport(clsReportUtil.ReportSANO, clsReportUtil.ReportFromDate, clsReportUtil.ReportToDate, Session["TOCode"].ToString());
-                sfileName = Server.MapPath("../AGReports/") + Path.GetFileName("Loanlist" + sano + ".txt");
+                sfileName = Server.MapPath("../AGReports/") + "Loanlist" + sano + ".txt";
                 if (sfileName.ToString().Length > 0)
                 {
                     if (File.Exists(sfileName))
