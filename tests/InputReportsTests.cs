@@ -174,12 +174,8 @@ namespace bravoDor.Tests
             Assert.Matches("0062004 +0 +3000 +-3000  Refund of security deposit", site.Html);
             Assert.Matches("000062004 +5000 +0 +5000  ABC Contractors", site.Html);
             Assert.Matches("Grand Total : +5000 +3000 +2000 +2", site.Html);
-        }
-
-        [Fact]
-        public void DepositChitta_PrintsAndOpensForADateTypedWithBackslashes()
-        {
-            Site site = Menu("lnkDepositchitta");
+            // a date typed with backslashes still prints and opens the report of the report folder
+            site = Menu("lnkDepositchitta");
             site.PostBack(Fields("txtFromDate", "01\\11\\2026", "txtToDate", "30/11/2026", "txtDOCode", "32010"), "btnPrint", false);
             site.PostBack(Fields("txtFromDate", "01\\11\\2026", "txtToDate", "30/11/2026"), "cmdImport", false);
             Assert.Matches("Grand Total : +5000 +3000 +2000 +2", site.Html);
