@@ -387,13 +387,13 @@ namespace bravoDor.Tests
         public void ReportReferenceTables_MapCodesToReportLines()
         {
             Site site = Open("u6", "Refp2.aspx");
-            Post(site, "btnSave", "txtCODE", "331", "txtNATR", "P", "txtSUBJECT", "Wages 33", "txtSortOrderNo", "5");
+            Post(site, "btnSave", "txtCODE", "031", "txtNATR", "P", "txtSUBJECT", "Wages 33", "txtSortOrderNo", "5");
             Assert.Equal("Saved successfully.", site.TextOf("lblMessage"));
-            Post(site, "btnSave", "txtCODE", "332", "txtNATR", "C", "txtSUBJECT", "Rent 33", "txtSortOrderNo", "6");
+            Post(site, "btnSave", "txtCODE", "032", "txtNATR", "C", "txtSUBJECT", "Rent 33", "txtSortOrderNo", "6");
             Click(site, "Rent 33", "$ctl00");
-            Post(site, "btnSave", "txtCODE", "332", "txtNATR", "C", "txtSUBJECT", "Rates 33", "txtSortOrderNo", "7");
+            Post(site, "btnSave", "txtCODE", "032", "txtNATR", "C", "txtSUBJECT", "Rates 33", "txtSortOrderNo", "7");
             Assert.Equal("Updated successfully.", site.TextOf("lblMessage"));
-            Post(site, "btnSearch", "txtCODE", "332");
+            Post(site, "btnSearch", "txtCODE", "032");
             Assert.Contains("Rates 33", site.Html);
             Assert.DoesNotContain("Wages 33", site.Html);
             foreach (string page in new[] { "Refp3.aspx", "frmRefP4.aspx", "frmRefpen.aspx", "Refdepp.aspx", "Refdepr.aspx", "AcctPen.aspx" })
