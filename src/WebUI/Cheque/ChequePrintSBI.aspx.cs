@@ -836,9 +836,9 @@ namespace bravoDor.WebUI.Cheque
             }
         }
         /// <summary>
-        /// This fills line5 with at most about 80 characters of the amount in words, breaking at
-        /// the last space at or before index 80. line3pos is computed for texts over 100
-        /// characters, but line5 is the only text set.
+        /// This fills line5 with the whole amount in words; the callers split a line5 longer than
+        /// 120 characters in two. For texts over 80 characters line5 is first cut at the last
+        /// space at or before index 80, and the rest is added after it at the end.
         /// </summary>
         private void FormatRuppees()
         {
@@ -851,7 +851,7 @@ namespace bravoDor.WebUI.Cheque
             else if ((line > 80) && (line <= 100))
             {
                 // Example: for 90 characters with the last space before index 80 at 75, line5 is
-                // characters 0–74.
+                // first characters 0–74.
                 if (amountinwords.Substring(80, 1) != " ")
                 {
                     line2pos = spaceposition(amountinwords, 80);
@@ -883,6 +883,7 @@ namespace bravoDor.WebUI.Cheque
                     line3pos = 99;
                 }
             }
+            line5 += amountinwords.Substring(line5.Length);
         }
 
         /// <summary>
