@@ -908,8 +908,9 @@ namespace bravoDor.WebUI.Cheque
             }
         }
         /// <summary>
-        /// Fills line5 with the amount in words, cut at a space at or before index 80 when the text
-        /// is longer than 80 characters; only line5 is used by the callers.
+        /// Fills line5 with the whole amount in words, first cut at a space at or before index 80
+        /// when the text is longer than 80 characters and the rest then added at the end; only
+        /// line5 is used by the callers, which split it in two when it passes 120 characters.
         /// </summary>
         private void FormatRuppees()
         {
@@ -922,7 +923,7 @@ namespace bravoDor.WebUI.Cheque
             else if (line > 80 && line <= 100)
             {
                 // Example: a 90-character text with its last space before index 80 at 76 gives
-                // line5 as characters 0 to 75.
+                // line5 first as characters 0 to 75.
                 if (amountinwords.Substring(80, 1) != " ")
                 {
                     line2pos = spaceposition(amountinwords, 80);
@@ -962,6 +963,7 @@ namespace bravoDor.WebUI.Cheque
                 }
 
             }
+            line5 += amountinwords.Substring(line5.Length);
 
         }
 
