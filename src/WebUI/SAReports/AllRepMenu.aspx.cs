@@ -597,6 +597,7 @@ namespace bravoDor.WebUI.SAReports
                 objCRrep1 = new clsABSCRrptBZ();
                 objCRrep1.Title = "C A S H  R E C O V E R Y  S U B H E A D - A B S T R A C T";
                 objCRrep1.SubTitle = clsReportUtil.GetOfficeName(Session["TOCode"].ToString());
+                objCRrep1.GenerateABSCRReport(clsReportUtil.ReportSANO, clsReportUtil.ReportFromDate, clsReportUtil.ReportToDate, Session["TOCode"].ToString());
                 strReport = strReport + objCRrep1.ReportText;
 
                 sfileName = Server.MapPath("../AGReports/") + "cr" + sano + ".txt";
