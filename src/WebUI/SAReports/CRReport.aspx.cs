@@ -44,6 +44,7 @@ public class CRReport : System.Web.UI.Page
                 objCRrep1 = new clsABSCRrptBZ();
                 objCRrep1.Title = "C A S H  R E C O V E R Y  S U B H E A D - A B S T R A C T";
                 objCRrep1.SubTitle = clsReportUtil.GetOfficeName(Session["TOCode"].ToString());
+                objCRrep1.GenerateABSCRReport(clsReportUtil.ReportSANO, clsReportUtil.ReportFromDate, clsReportUtil.ReportToDate, Session["TOCode"].ToString());
                 reportData = reportData + objCRrep1.ReportText;
               
                 // This replaces the heading set earlier, so the viewer shows only the combined
