@@ -121,9 +121,9 @@ namespace bravoDor.WebUI.SAReports
 			// leaf.
 			ReportPage1.ReportData = objAleaf.ReportText;
 
-			// Uses the same file name as ALeafPlan. Because this method runs after ALeafPlan, the
-			// file ends up holding the non-plan text.
-			sfileName = Server.MapPath("../AGReports/") + "Aleaf" + sano + ".txt";
+			// Written to alfn<sub account>.txt, the name the A leaf non-plan page and AllRepMenu
+			// use, so the plan A leaf file is kept.
+			sfileName = Server.MapPath("../AGReports/") + "alfn" + sano + ".txt";
 			if (sfileName.ToString().Length > 0)
 			{
 				if (File.Exists(sfileName))
