@@ -93,6 +93,7 @@ namespace bravoDor.Tests
             Assert.Contains("M. Anand", text);
             Assert.Contains("Twelve Thousand Five Hundred", text);
             Assert.Contains("12500/-", text);
+            Assert.Contains("Seventeen crore Seventy Seven Lakh Seventy Seven Thousand Seven Hundred Seventy Seven  Only", text);
             site.PostEvent("LnkPaoSouthSBI", "");
             Post(site, null, "btnGenerate");
             Assert.Equal("There are no Cheques to print...", site.TextOf("lblMessage"));

@@ -78,13 +78,27 @@ namespace bravoDor.Tests
             Site site = Period("12");
             site.Get("AllRepMenu.aspx");
             Assert.Equal("12", site.TextOf("lblsano"));
-            site.PostBack(new Dictionary<string, string> { { "ChkAcct", "on" }, { "ChkplanNPlan", "on" } }, "btnSubmit", false);
+            site.PostBack(new Dictionary<string, string> { { "ChkAcct", "on" }, { "ChkplanNPlan", "on" }, { "ChkCR", "on" } }, "btnSubmit", false);
             Assert.Contains("Reports are Generated and Stored in AGReports folder", site.Html);
             string dir = Path.GetDirectoryName(typeof(Site).Assembly.Location);
             while (!Directory.Exists(Path.Combine(dir, "db/seed")))
                 dir = Path.GetDirectoryName(dir.TrimEnd('/'));
             Assert.Contains("47200.00", File.ReadAllText(Path.Combine(dir, "src/WebUI/AGReports/acct12.txt")));
             Assert.Contains("63200.00", File.ReadAllText(Path.Combine(dir, "src/WebUI/AGReports/plan12.txt")));
+            Assert.Contains("S U B H E A D - A B S T R A C T", File.ReadAllText(Path.Combine(dir, "src/WebUI/AGReports/cr12.txt")));
+        }
+
+        [Fact]
+        public void AllRep_KeepsThePlanAndNonPlanALeafFilesApart()
+        {
+            Site site = Period("12");
+            site.Get("clsAllRep.aspx");
+            Site.AssertPageRendered(site);
+            string dir = Path.GetDirectoryName(typeof(Site).Assembly.Location);
+            while (!Directory.Exists(Path.Combine(dir, "db/seed")))
+                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
+            Assert.Contains("F L Y L E A F - A - Plan", File.ReadAllText(Path.Combine(dir, "src/WebUI/AGReports/Aleaf12.txt")));
+            Assert.Contains("F L Y L E A F - A - Non Plan", File.ReadAllText(Path.Combine(dir, "src/WebUI/AGReports/alfn12.txt")));
         }
 
         [Fact]
@@ -203,6 +217,7 @@ namespace bravoDor.Tests
             string text = Report("CRReport", "12");
             Assert.Contains("ABSTRACT", text);
             Assert.Contains("Grand Total                            800.00", text);
+            Assert.Contains("S U B H E A D - A B S T R A C T", text);
         }
 
         [Fact]

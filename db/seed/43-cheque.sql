@@ -9,6 +9,7 @@ INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount,
   (202601010043010, '0101', '220201101AA0203', '10002', '110000', 30000, 1, 'u1', '0', 12, '2026-11-20', '2026-11-25', '2026-11-21'),
   (202601010043011, '0101', '205400095AA0101', '10001', '100000', 80000, 1, 'u1', '0', 12, '2026-11-20', '2026-11-25', '2026-11-21'),
   (202601010043012, '0101', '220201101AA0203', '10002', '110000', 12500, 1, 'u1', '0', 12, '2026-11-20', '2026-11-25', '2026-11-21'),
+  (202601010043013, '0101', '220201101AA0203', '10002', '110000', 177777777, 1, 'u1', '0', 12, '2026-11-20', '2026-11-25', '2026-11-21'),
   (202601010043020, '0101', '220201101AA0203', '10002', '110000', 45000, 1, 'u1', '0', 8, '2026-11-10', '2026-11-15', '2026-11-11'),
   (202601010043021, '0101', '220201101AA0203', '10002', '110000', 8000, 1, 'u1', '0', 8, '2026-11-10', '2026-11-15', '2026-11-11'),
   (202601010043022, '0101', '205400095AA0101', '10001', '100000', 25000, 1, 'u1', '0', 8, '2026-11-10', '2026-11-15', '2026-11-11'),
@@ -20,11 +21,11 @@ INSERT INTO PassOrder (TokenNo, NPA_NPB, NPA_NPB_Date, ByCashAmount, ByTransferA
 SELECT TokenNo, 'B', passeddate, BillAmount, 0, 1, 'u4' FROM CounterStage
 WHERE TokenNo BETWEEN 202601010043000 AND 202601010043999 AND passeddate IS NOT NULL;
 
--- Cheques entered (status 12) and waiting for numbers, one numbered and waiting for printing, and printed ones.
+-- Cheques entered (status 12) and waiting for numbers, two numbered and waiting for printing (one of crores), and printed ones.
 INSERT INTO ChequeBr (TokenNo, NoofCheques, DdoorInd) VALUES
   (202601010043010, 2, 'I'), (202601010043011, 1, 'D'), (202601010043012, 1, 'I'), (202601010043020, 2, 'I'),
   (202601010043021, 1, 'I'), (202601010043022, 1, 'D'), (202601010043023, 1, 'I'), (202601010043024, 1, 'D'),
-  (202601010043030, 2, 'I');
+  (202601010043030, 2, 'I'), (202601010043013, 1, 'I');
 
 INSERT INTO ChequeDO (DOChequeID, TOCode, DOCode, Amount, NoofTokens, ChequeNo, ChequeDate, ChequePrinted) VALUES
   (43022, '0101', '10001', 25000, 1, '430220', '2026-11-16', 1),
@@ -36,6 +37,7 @@ INSERT INTO ChequeInd (TokenNo, ChequeType, MemberNo, MemberName, Amount, DOCode
   (202601010043010, 'i', 2, 'P. Selvi', 12000, '10002', NULL, '0101', NULL, NULL, NULL, NULL, 0, NULL, NULL, NULL),
   (202601010043011, 'd', 1, 'Treasury Officer, Chennai', 80000, '10001', NULL, '0101', NULL, NULL, NULL, NULL, 0, NULL, NULL, NULL),
   (202601010043012, 'i', 1, 'M. Anand', 12500, '10002', NULL, '0101', NULL, '430120', 'AB', '2026-12-10', 0, NULL, NULL, NULL),
+  (202601010043013, 'i', 1, 'V. Gopal', 177777777, '10002', NULL, '0101', NULL, '430130', 'AB', '2026-12-10', 0, NULL, NULL, NULL),
   (202601010043020, 'i', 1, 'A. Raman', 25000, '10002', NULL, '0101', NULL, '430201', 'AB', '2026-11-16', 1, NULL, NULL, NULL),
   (202601010043020, 'i', 2, 'B. Latha', 20000, '10002', NULL, '0101', NULL, '430202', 'AB', '2026-11-16', 1, NULL, NULL, NULL),
   (202601010043021, 'i', 1, 'C. Mani', 8000, '10002', NULL, '0101', NULL, '430210', 'AB', '2026-11-16', 1, NULL, NULL, NULL),
