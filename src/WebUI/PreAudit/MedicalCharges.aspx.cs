@@ -55,7 +55,11 @@ namespace bravoDor.WebUI.PreAudit
         protected void Page_Load(object sender, System.EventArgs e)
         {
             //Put user code to initialize the page here
-            AutoFill_IdSuffix();
+            // Clear and a row's Delete blank the bill's date; the bill's details are then read again.
+            if (!IsPostBack || txtDate.Text.Length == 0)
+            {
+                AutoFill_IdSuffix();
+            }
         }
         #endregion
 
