@@ -61,7 +61,11 @@ namespace eKaruvvolam.WebUI.PreAudit
   
         protected void Page_Load(object sender, EventArgs e)
         {
-            AutoFill_TADetails();
+            // A row taken up with Edit keeps its own token, date and amount until it is saved.
+            if (!IsPostBack || btnAddNew.Text == "Add New")
+            {
+                AutoFill_TADetails();
+            }
             BindDataGrid(txtGpfNo.Text, txtGpfSuffix.Text);
         }
 
