@@ -458,7 +458,11 @@ namespace bravoDor.WebUI.audit
                     {
                         ErrorAlert("The Bill Amount is incorrect");
                         lblMessage.Text = "The Bill Amount is incorrect - See details";
-                        checkdata = true; //system level query
+                        checkdata = false;
+                    }
+                    else
+                    {
+                        checkdata = true;
                     }
                    	
                 }
