@@ -372,8 +372,7 @@ namespace bravoDor.DataAccess
         
         /// <summary>
         /// Returns an open reader over GetDeptMainCode. The caller owns the reader and must close
-        /// it to release its connection. The method returns null when the call fails, so callers
-        /// need a null check.
+        /// it to release its connection.
         /// </summary>
         public SqlDataReader GetDept()
         {
@@ -383,9 +382,8 @@ namespace bravoDor.DataAccess
             }
             catch (Exception e)
             {
-               new Exception (e.Message,e);
+               throw new Exception (e.Message,e);
             }
-            return null ;
         }
         /// <summary>
         /// Runs GetNextDeptCode for the given code and returns the int computed below.
