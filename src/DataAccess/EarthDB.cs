@@ -514,13 +514,8 @@ namespace bravoDor.DataAccess
 			}
 			catch(Exception e)
 			{	
-				// The exception is created but not thrown, so any failure falls through and the
-				// method returns null. Callers must check for null before reading.
-				new Exception(e.Message, e);
+				throw new Exception(e.Message, e);
 			}
-			// Reached only when the try block threw; a successful call returns from inside the
-			// try.
-			return null;
 		}
 
 		// Function Name        : GetWaterOfficeCode
