@@ -659,7 +659,7 @@ namespace bravoDor.WebUI.Counter
                 ErrorLabel1.Visible = true;
                 ErrorLabel1.ErrorText = exp.Message;
                 FormSystemQuery("101");
-                return true;
+                return false;
 
             }
         }
