@@ -53,8 +53,11 @@ namespace bravoDor.Tests
             Site.AssertShows(site, "value=\"REL/52/1\"");
             Site.AssertShows(site, "selected=\"selected\" value=\"2\"");
             Site.AssertShows(site, "value=\"Update\"");
+            f[21] = "REL/52/2";
             Site.Post(site, "btnSave", f);
             Assert.Equal("Total Sanction Amount - 600000", site.TextOf("lblMessage1"));
+            Open("u2", "52001", null);
+            Site.AssertShows(site, "value=\"REL/52/2\"");
         }
             [Fact]
         public void MotorCarAdvance_IsCheckedAgainstItsVehicleAndSaved()

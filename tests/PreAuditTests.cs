@@ -148,6 +148,9 @@ namespace bravoDor.Tests
             Site.AssertPageRendered(site);
             site.PostBack(Fields("txtfromdate", "02/11/2026", "txttodate", "04/11/2026", "txtplace", "Chennai"), "btnAddNew", false);
             Shows(site, "Record Saved!", "Chennai", "02/11/2026", "3500");
+            Click(site, "lnkEdit");
+            Submit(site, "btnAddNew", "txtplace", "Trichy");
+            Shows(site, "Record Saved!", "Trichy", "Chennai");
         }
 
         [Fact]
@@ -158,6 +161,8 @@ namespace bravoDor.Tests
             Site.AssertPageRendered(site);
             site.PostBack(Fields("ddltowhom", "Spouse", "txtPeriodFrom", "01/10/2026", "txtPeriodTo", "15/10/2026"), "btnAddNew", false);
             Shows(site, "Record Saved", "Spouse", "15/10/2026", "7500");
+            Change(site, "txtGPFNo", "53002");
+            Assert.Equal("53002", ValueOf(site, "txtGPFNo"));
         }
 
         [Fact]

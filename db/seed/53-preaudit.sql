@@ -59,6 +59,9 @@ INSERT INTO TelephoneBr (TokenNo, OfficeCode, PaidMonth, PaidYear, PreviousReadi
   (202601010053907, '53001', 10, 2026, 1200, 1350, '05/11/2026', '0452530001'),
   (202601010053908, '53001', 11, 2026, 1350, 1490, '05/12/2026', '0452530001');
 INSERT INTO TourAdvanceBr (TokenNo, GPFNo, GpfSuffix, SanctionOrder, SanctionDate) VALUES (202601010053004, '53001', 'AGS', 'TA 4/2026', '01/12/2026');
+-- A visit of the employee's bill of last year, listed first in the TA volume.
+INSERT INTO TAVolume (GpfNo, GpfSuffix, TokenNo, `Date`, FromDate, Amount, ToDate, PlaceOfvisit) VALUES
+  ('53001', 'AGS', 202501010053004, '2025-11-20', '2025-11-02', 1200, '2025-11-04', 'Madurai');
 INSERT INTO MedicalBillEmp (TokenNo, GPFNo, GpfSuffix, EmpName, Basic, AmtClaimed, AmtSanctioned) VALUES (202601010053005, '53001', 'AGS', 'M. Selvi', 25000, 8000, 7500);
 INSERT IGNORE INTO DepartmentMas (DepartmentCode, DepartmentName) VALUES ('5301', 'Revenue'), ('5302', 'School Education');
 INSERT IGNORE INTO DesignationCodeMas (DepartmentCode, DesigCode, Designation) VALUES
