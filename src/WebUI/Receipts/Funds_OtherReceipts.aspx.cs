@@ -142,7 +142,7 @@ namespace bravoDor.WebUI.Receipts
                 }
 
                 this.formMode = (AppGlobal.APP_MODE)Session["appmode"];
-                if (!Page.IsPostBack && formMode == AppGlobal.APP_MODE.BILL_UPDATE || formMode == AppGlobal.APP_MODE.BILL_PASSING)
+                if (!Page.IsPostBack && (formMode == AppGlobal.APP_MODE.BILL_UPDATE || formMode == AppGlobal.APP_MODE.BILL_PASSING))
                 {
                     this.SetSaveButtonCaption();
                 }
