@@ -44,8 +44,8 @@ namespace bravoDor.WebUI.Reports
         MasterBZ bz = new MasterBZ();
         CounterBZ counter = new CounterBZ();
         Security sec = new Security();
-        private static string openbal;
-        private static string strdpcode;
+        private string openbal;
+        private string strdpcode;
        
         #endregion
 
