@@ -103,6 +103,7 @@ namespace bravoDor.WebUI
                             m_ReturnPage = "Counter/EcsNewCounterMain.aspx";
                         }
                     }
+                    m_dr.Close();
                     Response.Redirect(m_ReturnPage);
                     break;
 
