@@ -9,10 +9,11 @@ namespace bravoDor.Tests
     public class ReceiptsTests
     {
         // The receipt desk's home: the day, "Add/Edit Receipts Entry", then the receipt type's entry page, cleared of
-        // the break-up rows an earlier entry left in the session.
-        static Site Desk(string receiptType)
+        // the break-up rows an earlier entry left in the session (of u19, or of the given user's site).
+        static Site Desk(string receiptType, Site site = null)
         {
-            Site site = Site.As("u19");
+            site = site ?? Site.As("u19");
+            site.Get("/Input/ReceiptMain.aspx");
             Dictionary<string, string> f = new Dictionary<string, string>();
             Post(site, f, "cboInputType", "txtTransDate", "02/12/2026", "cboInputType", "Add/Edit Receipts Entry");
             Post(site, f, "cboReceiptType", "cboReceiptType", receiptType);
@@ -165,6 +166,32 @@ namespace bravoDor.Tests
             Click(site, f, "ibtnTokenGo", "txtChallanNo", challan.Substring(8).TrimStart('0'));
             Assert.Equal("12000", ValueOf(site, "txtAmount", decode: false));
             Assert.Equal("801100105AA0009", ValueOf(site, "txtSRCode", decode: false));
+        }
+
+        // An auditor gone to bill passing (u4, token 50024) loads a funds remittance again by its number and changes its
+        // amount: the save updates that challan and makes no new one.
+        [Fact]
+        public void FundsRemittance_LoadedInPassingModeIsUpdated()
+        {
+            Site site = Site.As("u4");
+            site.PostBack(new Dictionary<string, string> { { "txtTokenNo", "50024" } }, "ibtnTokenGo", true);
+            Site.Post(site, "btnSave", "YesNo1", "Y", "txtCreditDPCode", "205400095AA0101", "txtAmount", "0");
+            Site.Continue(site);
+            site.PostEvent("lbtnBillPassing", "");
+            Site.AssertShows(site, "BILL_PASSING");
+            Desk("Funds Remittence", site);
+            Dictionary<string, string> f = new Dictionary<string, string>();
+            Post(site, f, "cboFundsCode", "CboChallanYear", "2026", "DrpStocode", "0101", "cboType", "Cash",
+                "cboDOType", "Non-Gazetted", "cboFundsCode", "SP");
+            Post(site, f, "cboDrawingOfficer", "cboDrawingOfficer", "10002");
+            Post(site, f, "txtSANo", "txtSANo", "02");
+            Click(site, f, "btnSave", "txtAmount", "12000", "txtRemarks", "SPF");
+            string challan = NewChallan(site);
+
+            Click(site, f, "ibtnTokenGo", "txtChallanNo", challan.Substring(8).TrimStart('0'));
+            f.Remove("txtChallanNo");
+            Click(site, f, "btnSave", "txtAmount", "13000");
+            Assert.Equal("Data Updated", site.TextOf("lblMessage"));
         }
 
         // From the receipt desk's home, the bank status of the challans of a day (start data of 01/12/2026).

@@ -216,6 +216,14 @@ namespace bravoDor.Tests
             Site.AssertShows(site, "value=\"15000.00\"");
             Site.Post(site, "btnView", "DrpDPCode", "205400095AA0101", "YearCombo1", "2026", "DrpMonth", "4", "drpddo", "10001", "TextBox1", "15000.00");
             Site.AssertShows(site, "AbstractPaymentsReceipts&amp;rs:Command=Render&amp;DOCode=10001&amp;DPCode=205400095AA0101&amp;Month=5&amp;Year=2026&amp;OpenBalance=15000.00");
+
+            // Another user who goes back to the empty month is not shown the balance fetched above.
+            Site other = Site.As("u22");
+            other.Get("/Reports/PaymentsReceipts.aspx");
+            Site.Post(other, null, "__EVENTTARGET", "DrpMonth", "DrpMonth", "3");
+            Site.Post(other, null, "__EVENTTARGET", "DrpMonth", "DrpMonth", "");
+            Site.AssertPageRendered(other);
+            Assert.DoesNotContain("15000.00", other.Html);
         }
 
         [Fact]

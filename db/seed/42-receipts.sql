@@ -32,3 +32,15 @@ INSERT INTO R4 (ChallanNo, SlNo, DPCode, Amount, Remarks) VALUES (20260101000042
 
 -- Receipt types of the voucher receipts page.
 INSERT INTO ReceiptTypeMas (ReceiptTypeCode, ReceiptType) VALUES ('01', 'Tax Receipts'), ('02', 'Non-Tax Receipts');
+
+-- A book adjustment audited by Auditor3 (status 6), the last audit level, keyed and with its pass order: its auditor goes
+-- to bill passing and then keys a challan at the receipt desk.
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate, BillSub1) VALUES
+  (202601010050024, '0101', '205400095AA0209', '10001', '150000', 0, 10, 'u1', '', '0', 0, 6, '2026-12-01 10:24:00', 'C', '2026-12-01 11:00:00', '150100');
+INSERT INTO AdjustmentBr (TokenNo, BookAdjustment, CreditDPCode, Prev_TokenNo, Prev_Tokendt, Amount, Type, UserTypeId, UserID) VALUES
+  (202601010050024, 'Y', '205400095AA0101', '202601010050001', '01/12/2026', 0, 'A', 4, 'u4');
+INSERT INTO P1 (TokenNo, Nature, PaymentType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, InputBy, InputDate) VALUES
+  (202601010050024, 'A', 'T', '10001', '205400095AA0209', 0, 0, 0, 0, 0, 0, 'u5', '2026-12-01 11:00:00');
+INSERT INTO PassOrder (TokenNo, NPA_NPB, NPA_NPB_Date, ByCashAmount, ByTransferAmount, NoofCheques, NPA_NPBDoneBy) VALUES
+  (202601010050024, 'A', '2026-12-01 12:00:00', 0, 0, 0, 'u4');
