@@ -541,10 +541,9 @@ namespace bravoDor.WebUI.Masters
 				// only delete under its own code.
 				string sDrwgOff  =  OwnDOCode(((Label)(e.Item.Cells[0].FindControl("dglbldocode"))).Text); 
 				string sOffCode  =  ((Label)(e.Item.Cells[0].FindControl("dglbloffcode"))).Text; 
-				// Takes the first four characters of the office code, which then go in the
-				// department position of the delete call. This throws when the code is shorter
-				// than four characters.
-				string sAlp = ((Label)e.Item.FindControl("dglbloffcode")).Text.Substring(0,4);
+				// The department goes in as chosen in the department combo, as the Delete button
+				// and the insert pass it.
+				string sAlp = CboDept.SelectedItem.Value;
 				string sToCode = Session["TOCode"].ToString();
 				string sScNo  =  ((Label)(e.Item.Cells[0].FindControl("dglblmetterno"))).Text; 
 				
