@@ -258,6 +258,8 @@ namespace bravoDor.WebUI.Masters
                 SqlDataReader dtr;
                 toKenno = GetFullTokenNo();
                 dtr = bz.CounterStageGet(toKenno);
+                try
+                {
                 if (dtr.Read())
                 {
                     // This overwrites the typed short number with the token number as stored in
@@ -302,6 +304,11 @@ namespace bravoDor.WebUI.Masters
                     // shows this message over an empty form.
                     lblMessage.Text = "Token Number not found";
                 }
+                }
+                finally
+                {
+                    dtr.Close();
+                }
             }
         }
 
@@ -320,6 +327,7 @@ namespace bravoDor.WebUI.Masters
             {
                 ToCode = dtr.GetValue(0).ToString() + dtr.GetValue(1).ToString();
             }
+            dtr.Close();
             // The typed token is left-padded to seven digits and placed after the office's token year
             // and treasury code, as tokens are numbered: "2026" + "0101" + "0000045".
             // Input longer than seven characters is kept whole, not cut. If no treasury code row
