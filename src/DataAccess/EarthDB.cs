@@ -238,6 +238,7 @@ namespace bravoDor.DataAccess
 
 		public bool RentCheck(string OfficeCode, int MonthFrom, int YearFrom, int MonthTo, int YearTo)
 		{
+			SqlDataReader RentCheckReader = null;
 			try
 			{
 				SqlParameter[] prmRentCheck = new SqlParameter[5];
@@ -246,11 +247,11 @@ namespace bravoDor.DataAccess
 				prmRentCheck[2] = ModHelper.CreateParameter("@YearFrom", SqlDbType.Int, 4, ParameterDirection.Input, YearFrom);
 				prmRentCheck[3] = ModHelper.CreateParameter("@MonthTo", SqlDbType.Int, 4, ParameterDirection.Input, MonthTo);
 				prmRentCheck[4] = ModHelper.CreateParameter("@YearTo", SqlDbType.Int, 4, ParameterDirection.Input, YearTo);
-				SqlDataReader RentCheckReader = SqlHelper.ExecuteReader(CommandType.StoredProcedure,"RentCheck", prmRentCheck);
+				RentCheckReader = SqlHelper.ExecuteReader(CommandType.StoredProcedure,"RentCheck", prmRentCheck);
 
 				// A single row from RentCheck returns false and an empty result returns true, so
-				// true means no row matched the office and month-year range. The reader is not
-				// closed by this method.
+				// true means no row matched the office and month-year range. The reader is
+				// closed in finally, which releases its connection.
 				if (RentCheckReader.Read())
 				{
 					return false;
@@ -263,6 +264,13 @@ namespace bravoDor.DataAccess
 			catch (Exception ex)
 			{
 				throw new Exception(ex.Message, ex);
+			}
+			finally
+			{
+				if (RentCheckReader != null)
+				{
+					RentCheckReader.Close();
+				}
 			}
 		}
 
@@ -651,6 +659,7 @@ namespace bravoDor.DataAccess
 
 		public bool WaterCheck(string OfficeCode, string MeterNo, int PaidMonth, int PaidYear, string BillDate)
 		{
+			SqlDataReader WCheckReader = null;
 			try
 			{
 				SqlParameter[] prmWCheck = new SqlParameter[5];
@@ -659,7 +668,7 @@ namespace bravoDor.DataAccess
 				prmWCheck[2] = ModHelper.CreateParameter("@PaidMonth", SqlDbType.Int, 4, ParameterDirection.Input, PaidMonth);
 				prmWCheck[3] = ModHelper.CreateParameter("@PaidYear", SqlDbType.Int, 4, ParameterDirection.Input, PaidYear);
 				prmWCheck[4] = ModHelper.CreateParameter("@BillDate", SqlDbType.NVarChar, 10, ParameterDirection.Input, BillDate);
-				SqlDataReader WCheckReader = SqlHelper.ExecuteReader(CommandType.StoredProcedure,"WaterCheck", prmWCheck);
+				WCheckReader = SqlHelper.ExecuteReader(CommandType.StoredProcedure,"WaterCheck", prmWCheck);
 
 				// Same rule as RentCheck: any returned row gives false, an empty result gives
 				// true.
@@ -675,6 +684,13 @@ namespace bravoDor.DataAccess
 			catch (Exception ex)
 			{
 				throw new Exception(ex.Message, ex);
+			}
+			finally
+			{
+				if (WCheckReader != null)
+				{
+					WCheckReader.Close();
+				}
 			}
 		}
 
@@ -870,6 +886,7 @@ namespace bravoDor.DataAccess
 
 		public bool ElectricityCheck(string OfficeCode, int FromMonth, int ToMonth, int PaidYear, string BillDate, string MeterNo)
 		{
+			SqlDataReader EBCheckReader = null;
 			try
 			{
 				SqlParameter[] prmEBCheck = new SqlParameter[6];
@@ -879,7 +896,7 @@ namespace bravoDor.DataAccess
 				prmEBCheck[3] = ModHelper.CreateParameter("@PaidYear", SqlDbType.Int, 4, ParameterDirection.Input, PaidYear);
 				prmEBCheck[4] = ModHelper.CreateParameter("@BillDate", SqlDbType.NVarChar, 10, ParameterDirection.Input, BillDate);
 				prmEBCheck[5] = ModHelper.CreateParameter("@MeterNo", SqlDbType.NVarChar, 10, ParameterDirection.Input, MeterNo);
-				SqlDataReader EBCheckReader = SqlHelper.ExecuteReader(CommandType.StoredProcedure,"ElectricityCheck", prmEBCheck);
+				EBCheckReader = SqlHelper.ExecuteReader(CommandType.StoredProcedure,"ElectricityCheck", prmEBCheck);
 
 				// The polarity here is the opposite of RentCheck and WaterCheck: any row found
 				// returns true, and no rows returns false. Callers must not assume the three
@@ -896,6 +913,13 @@ namespace bravoDor.DataAccess
 			catch (Exception ex)
 			{
 				throw new Exception(ex.Message, ex);
+			}
+			finally
+			{
+				if (EBCheckReader != null)
+				{
+					EBCheckReader.Close();
+				}
 			}
 		}
 
