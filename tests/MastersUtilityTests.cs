@@ -243,6 +243,9 @@ namespace bravoDor.Tests
             Post(site, "btnSearch", "txtDOCode", "33001");
             Assert.Contains("SC-33-101", site.Html);
             Assert.DoesNotContain(">Collectorate Block B<", site.Html);
+            Click(site, "Collectorate Block A", "lnkDelete");
+            Assert.Contains("alert('Deleted Successfully...')", site.Html);
+            Assert.DoesNotContain(">Collectorate Block A<", site.Html);
         }
             [Fact]
         public void WaterMas_KeepsWaterConnectionsOfADO()
