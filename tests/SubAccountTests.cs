@@ -94,11 +94,10 @@ namespace bravoDor.Tests
             Site site = Period("12");
             site.Get("clsAllRep.aspx");
             Site.AssertPageRendered(site);
-            string dir = Path.GetDirectoryName(typeof(Site).Assembly.Location);
-            while (!Directory.Exists(Path.Combine(dir, "db/seed")))
-                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
-            Assert.Contains("F L Y L E A F - A - Plan", File.ReadAllText(Path.Combine(dir, "src/WebUI/AGReports/Aleaf12.txt")));
-            Assert.Contains("F L Y L E A F - A - Non Plan", File.ReadAllText(Path.Combine(dir, "src/WebUI/AGReports/alfn12.txt")));
+            site.Get("/AGReports/Aleaf12.txt");
+            Assert.Contains("F L Y L E A F - A - Plan", site.Html);
+            site.Get("/AGReports/alfn12.txt");
+            Assert.Contains("F L Y L E A F - A - Non Plan", site.Html);
         }
 
         [Fact]
