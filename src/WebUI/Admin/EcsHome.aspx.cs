@@ -288,7 +288,7 @@ namespace bravoDor.WebUI.Admin
             strrpt.Append("\r\n\t" + "-".PadLeft(lineLength + 6, '-'));
             // Prints the per-drawing-office totals accumulated in the D* fields; callers reset
             // those fields after this call.
-            strrpt.Append(string.Format("\r\n\t{0,-10}-{1,-23}{2,9}{3,-23}{4,10}{5,10}{6,10}{7,10}{8,10}", 
+            strrpt.Append(string.Format("\r\n\t{0,-10}-{1,-23}{2,9}{3,-23}{4,10}{5,10}{6,10}{7,10}{8,10}{9,10}", 
                   docode.ToString(), "Total", "", "", "", Dbillnet.ToString(), Dptax.ToString(), 
                 Dnsd.ToString(), Dnsdchq.ToString(), Decsnet.ToString()));
             strrpt.Append("\r\n\t" + "-".PadLeft(lineLength + 6, '-'));
