@@ -78,7 +78,7 @@ namespace bravoDor.Tests
             Assert.Matches("SBI Main Branch\\s+32\\*{5}01\\s+51000", site.Html);
         }
 
-        // A batch of 14 offices, the first with 30 NSD credits: the NSD list runs onto one more page, and each office has its total.
+        // A batch of 14 offices, the first with 30 NSD credits: the NSD list runs onto one more page, and each office has its total, ECS net included.
         [Fact]
         public void EcsHome_LongNsdListTakesOneMorePageAndEveryOfficeHasItsTotal()
         {
@@ -89,6 +89,7 @@ namespace bravoDor.Tests
             Assert.Equal(2, Regex.Matches(site.Html, "NSD Details").Count);
             site.Get("/AGReports/Payreg-01010912262.txt");
             Assert.Equal(13, Regex.Matches(site.Html, "-Total +1000 ").Count);
+            Assert.Matches("10001 +-Total +24000 +0 +3000 +0 +21000", site.Html);
         }
 
         [Fact]
