@@ -405,9 +405,8 @@ namespace bravoDor.BusinessRules.ReportClass
                 }
                 strrpttext.Append("\r\n");
                 strrpttext.Append("-".PadLeft(lineLength, '-'));
-                // The third column is slno, the number of head lines printed, not the number of
-                // vouchers.
-                strrpttext.Append(string.Format("\r\n{0,-15}{1,22}{2,15}", "Total", string.Format("{0:####}", gramt),slno));
+                // The third column is the number of vouchers: every row, as the head lines count them.
+                strrpttext.Append(string.Format("\r\n{0,-15}{1,22}{2,15}", "Total", string.Format("{0:####}", gramt),dtBlist27e.Rows.Count));
                 strrpttext.Append("\r\n");
                 strrpttext.Append("-".PadLeft(lineLength, '-'));
                 strrpttext.Append("\r\n Rupees " + amtword.amt2Word(gramt) + " only");
