@@ -176,9 +176,9 @@ namespace bravoDor.BusinessRules.ReportClass
                         if (dr["p1dpcode"] != System.DBNull.Value)
                         {
                             // A change in the first four characters of the budget code closes the
-                            // major-head group. This test reads p1dpcode first, while the carried
-                            // code at 238 reads p2dpcode first. Both codes need at least four
-                            // characters or Substring throws.
+                            // major-head group. This test reads p1dpcode first, as does the carried
+                            // code below. Both codes need at least four characters or Substring
+                            // throws.
                             if (dr["p1dpcode"].ToString().Substring(0, 4) != tempmhcode)
                             {
                                 pageeject(tempmhcode);
@@ -273,15 +273,15 @@ namespace bravoDor.BusinessRules.ReportClass
                     // can detect a break. They are also what the final flush after the loop
                     // prints.
                     temptokenno = dr["TokenNo"].ToString();
-                    if (dr["p2dpcode"] != System.DBNull.Value)
+                    if (dr["p1dpcode"] != System.DBNull.Value)
                     {
-                        // The major head is the first four characters of p2dpcode, with p1dpcode
-                        // used when p2dpcode is null. For example, "205400800" gives "2054".
-                        tempmhcode = dr["p2dpcode"].ToString().Substring(0, 4);
+                        // The major head is the first four characters of p1dpcode, with p2dpcode
+                        // used when p1dpcode is null. For example, "205400800" gives "2054".
+                        tempmhcode = dr["p1dpcode"].ToString().Substring(0, 4);
                     }
                     else
                     {
-                        tempmhcode = dr["p1dpcode"].ToString().Substring(0, 4);
+                        tempmhcode = dr["p2dpcode"].ToString().Substring(0, 4);
                     }
                     tempstocode = dr["STOCode"].ToString();
                 }
