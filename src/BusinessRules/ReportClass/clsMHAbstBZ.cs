@@ -1471,7 +1471,7 @@ namespace bravoDor.BusinessRules.ReportClass
                 strrpttext.Append(string.Format("\r\n{0,78}{1,12}{2,12}{3,12}{4,12}",
                     mhmisc == 0 ? "-" : String.Format("{0:####}", mhmisc),
                    mhmor == 0 ? "-" : String.Format("{0:####}", mhmor),
-                   mhmfa + mhfbf + mhmcr + mhmor + mhmisc == 0 ? "-" : String.Format("{0:####}", (mhmfa + mhfbf + mhmcr + mhmor + mhmisc + mhit)),
+                   mhmfa + mhfbf + mhmcr + mhmor + mhmisc + mhit == 0 ? "-" : String.Format("{0:####}", (mhmfa + mhfbf + mhmcr + mhmor + mhmisc + mhit)),
                    mhgpay - (mhmfa + mhfbf + mhmcr + mhmor + mhmisc + mhit) == 0 ? "-" : String.Format("{0:####}", (mhgpay - (mhmfa + mhfbf + mhmcr + mhmor + mhmisc + mhit))),
                     slnoBNG));
                 if (mhit != 0)
@@ -1517,7 +1517,7 @@ namespace bravoDor.BusinessRules.ReportClass
                 strrpttext.Append(string.Format("\r\n{0,78}{1,12}{2,12}{3,12}{4,12}",
                     mhmisc == 0 ? "-" : String.Format("{0:####}", mhmisc),
                    mhmor == 0 ? "-" : String.Format("{0:####}", mhmor),
-                   mhmfa + mhfbf + mhmcr + mhmor + mhmisc + mhgpf + mhcps + mhitcess == 0 ? "-" : String.Format("{0:####}", (mhmfa + mhfbf + mhmcr + mhmor + mhmisc + mhit + mhgpf + mhitcess + mhcps)),
+                   mhmfa + mhfbf + mhmcr + mhmor + mhmisc + mhit + mhgpf + mhcps + mhitcess == 0 ? "-" : String.Format("{0:####}", (mhmfa + mhfbf + mhmcr + mhmor + mhmisc + mhit + mhgpf + mhitcess + mhcps)),
                    mhgpay - (mhmfa + mhfbf + mhmcr + mhmor + mhmisc + mhit + mhgpf + mhcps + mhitcess) == 0 ? "-" : String.Format("{0:####}", (mhgpay - (mhmfa + mhfbf + mhmcr + mhmor + mhmisc + mhit + mhgpf + mhitcess + mhcps))),
                     slnoBNGpwd));
                 if (mhit != 0)
