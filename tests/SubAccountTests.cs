@@ -193,6 +193,14 @@ namespace bravoDor.Tests
         }
 
         [Fact]
+        public void DList_TotalsTheHeadOnceWhenItsVouchersAreChargedToAnotherHead()
+        {
+            Site site = Period("15", "01/12/2024", "31/12/2024");
+            site.Get("DListnew.aspx");
+            Assert.Matches(@"MH Total +8000\s", site.TextOf("txtReportText"));
+        }
+
+        [Fact]
         public void BListG_ListsTheSelfDrawingOfficersVouchers()
         {
             string text = Report("BListG", "15");
@@ -288,6 +296,14 @@ namespace bravoDor.Tests
         }
 
         [Fact]
+        public void MhAbst_CountsIncomeTaxInTheWorksListsTotalDeduction()
+        {
+            Site site = Period("15", "01/12/2024", "31/12/2024");
+            site.Get("MhAbst.aspx");
+            Assert.Matches(@"BLIST-Works[^\n]*\n[^\n]*\n +- +- +300 +19700 ", site.TextOf("txtReportText"));
+        }
+
+        [Fact]
         public void ConsAbst_ConsolidatesTheSubAccountsLists()
         {
             string text = Report("ConsAbst", "12");
@@ -319,6 +335,14 @@ namespace bravoDor.Tests
             site.Get("BListNG.aspx");
             Site.AssertAt(site, "/SAReports/BList27E.aspx");
             Assert.Contains("PPO63009", site.TextOf("txtReportText"));
+        }
+
+        [Fact]
+        public void BList27E_AbstractTotalCountsTheVouchersNotTheHeads()
+        {
+            Site site = Period("27E", "01/11/2024", "30/11/2024");
+            site.Get("BList27E.aspx");
+            Assert.Matches(@"\nTotal +10000 +2\s", site.TextOf("txtReportText"));
         }
 
         [Fact]

@@ -114,3 +114,21 @@ INSERT INTO P2 (TokenNo, DPCode, Amt, Part, OrderNo) VALUES (202401010063050, '2
 -- A second report user of office 0101 (password Pass@123, secondary sec123), choosing a period beside u14's.
 INSERT INTO masUsers (UserId, UserName, OriginalPassword, SecondaryPassword, UserTypeID, StatusID, TOCode) VALUES
   ('u63014', 'Report 63014', 'F1-5B-3B-D4-AA-F2-5B-69-45-8C-DB-90-B7-2B-7C-A6', 'sec123', 14, 'A', '0101');
+-- Sub-account 27E in November 2024: two pension vouchers of one head.
+INSERT INTO P1 (TokenNo, Nature, PaymentType, DOType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, Part, InputBy, gpf_ppo, chequeno, InputDate, `date`) VALUES
+  (202401010063275, 'N', 'C', 'N', '63001', '207101101AA3001', 6000, 0, 6000, 1, 0, 0, 1, 'u5', 'PPO63275', '632075', '2024-11-12 11:00:00', '2024-11-12'),
+  (202401010063276, 'N', 'C', 'N', '63001', '207101101AA3001', 4000, 0, 4000, 1, 0, 0, 1, 'u5', 'PPO63276', '632076', '2024-11-13 11:00:00', '2024-11-13');
+INSERT INTO CN (TokenNo, SANo, Flag) VALUES (202401010063275, '27E', 'S'), (202401010063276, '27E', 'S');
+INSERT INTO P2 (TokenNo, DPCode, Amt, Part, OrderNo) VALUES (202401010063275, '207101101AA3001', 6000, '1', 1), (202401010063276, '207101101AA3001', 4000, '1', 1);
+-- Sub-account 15 in December 2024: two non-self-drawing (D) vouchers keyed under major head 2054 and charged (P2) to a 2202 head.
+INSERT INTO P1 (TokenNo, Nature, PaymentType, DOType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, Part, InputBy, chequeno, InputDate, `date`) VALUES
+  (202401010063280, 'P', 'C', 'D', '63001', '205400095AA7910', 5000, 0, 5000, 1, 0, 0, 1, 'u5', '632080', '2024-12-09 11:00:00', '2024-12-09'),
+  (202401010063281, 'P', 'C', 'D', '63001', '205400095AA7910', 3000, 0, 3000, 1, 0, 0, 1, 'u5', '632081', '2024-12-10 11:00:00', '2024-12-10');
+INSERT INTO CN (TokenNo, SANo, Flag) VALUES (202401010063280, '15', 'S'), (202401010063281, '15', 'S');
+INSERT INTO P2 (TokenNo, DPCode, Amt, Part, OrderNo) VALUES (202401010063280, '220201101AA7910', 5000, '1', 1), (202401010063281, '220201101AA7910', 3000, '1', 1);
+-- Sub-account 15 in December 2024: a works voucher whose only deduction is income tax (8658).
+INSERT INTO P1 (TokenNo, Nature, PaymentType, DOType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, Part, InputBy, LCode, chequeno, InputDate, `date`) VALUES
+  (202401010063282, 'W', 'C', 'N', '63010', '505400337AA0801', 20000, 300, 19700, 1, 1, 0, 1, 'u5', 'WK63282', '632082', '2024-12-11 11:00:00', '2024-12-11');
+INSERT INTO CN (TokenNo, SANo, Flag) VALUES (202401010063282, '15', 'S');
+INSERT INTO P2 (TokenNo, DPCode, Amt, Part, OrderNo) VALUES (202401010063282, '505400337AA0801', 20000, '1', 1);
+INSERT INTO P3 (TokenNo, MHCode, DPCode, Amt, OrderNo, SANo) VALUES (202401010063282, '8658', '865800112AA0001', 300, 1, '15');
