@@ -1003,9 +1003,9 @@ namespace bravoDor.BusinessRules.ReportClass
                         // These three order lookups repeat for every matching row even though
                         // their arguments never change. The results must be slot numbers below
                         // 200, because they index mhsubamt and grsubamt.
-                        i1 = Convert.ToInt16(objAlistDB.GetOrderforDPCode("865800112AA000H"));  //CPS Code Based Order 
+                        i1 = Convert.ToInt16(objAlistDB.GetOrderforDPCode("865800112AA000H"));  //IT Code Based Order 
                         i2 = Convert.ToInt16(objAlistDB.GetOrderforDPCode("865800112AA030D"));   //ITCESS Code Based Order
-                        i3 = Convert.ToInt16(objAlistDB.GetOrderforDPCode("834200117AA010I"));   //IT CODE Based Order
+                        i3 = Convert.ToInt16(objAlistDB.GetOrderforDPCode("834200117AA010I"));   //CPS CODE Based Order
                         mcr = objBlistNGDB.GetCRAmount(Convert.ToInt64(temptokenno));
                         mfa = objBlistNGDB.GetFAAmount(Convert.ToInt64(temptokenno));
                         mor = objBlistNGDB.GetORAmount(Convert.ToInt64(temptokenno));
