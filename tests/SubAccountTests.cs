@@ -296,11 +296,12 @@ namespace bravoDor.Tests
         }
 
         [Fact]
-        public void MhAbst_CountsIncomeTaxInTheWorksListsTotalDeduction()
+        public void MhAbst_CountsTheWorksVoucherOnceWithItsIncomeTax()
         {
             Site site = Period("15", "01/12/2024", "31/12/2024");
             site.Get("MhAbst.aspx");
             Assert.Matches(@"BLIST-Works[^\n]*\n[^\n]*\n +- +- +300 +19700 ", site.TextOf("txtReportText"));
+            Assert.Matches(@"Grand Total +28000 ", site.TextOf("txtReportText"));
         }
 
         [Fact]
