@@ -651,7 +651,7 @@ namespace bravoDor.WebUI.Counter
 				ErrorLabel1.Visible = true;
 				ErrorLabel1.ErrorText = ex.Message;
 				FormSystemQuery("101");
-                 return true;
+                 return false;
 			}
 
 		}
