@@ -710,7 +710,7 @@ namespace bravoDor.WebUI.Counter
                 ErrorLabel1.ErrorText = ex.Message;
 
                 FormSystemQuery("101");
-                return true;
+                return false;
             }
         }
 
