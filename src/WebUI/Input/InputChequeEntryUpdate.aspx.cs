@@ -156,15 +156,15 @@ namespace WebUI.Input
                     int currentmonth = DateTime.Now.Month;
 
                     // A December entry looked up in January counts as one month back, not minus
-                    // eleven.
-                    if (currentmonth == 1 && tnmonth == 12)
+                    // eleven; the years between count twelve months each.
+                    if (currentmonth == 1 && tnmonth == 12 && dt_TNdt.Year == DateTime.Now.Year - 1)
                     {
                         Diffmonth = 1;
 
                     }
                     else
                     {
-                        Diffmonth = currentmonth - tnmonth;
+                        Diffmonth = (DateTime.Now.Year - dt_TNdt.Year) * 12 + currentmonth - tnmonth;
 
                     }
                     // Current-month entries load at once; entries one month back need the accounts
