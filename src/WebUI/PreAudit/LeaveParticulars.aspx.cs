@@ -117,8 +117,8 @@ namespace bravoDor.WebUI.PreAudit
 
                 if (btnAddNew.Text == "Add New")
                 {
-                    LeaveCalculation();
-                    Message("Record Saved");
+                    if (LeaveCalculation())
+                        Message("Record Saved");
                     BindDataGrid(txtEmpIdNo.Text, txtEMPSuffix.Text);
                 }
                 else if (btnAddNew.Text == "Update")
@@ -243,7 +243,7 @@ namespace bravoDor.WebUI.PreAudit
             }
         }
 
-        public void LeaveCalculation()
+        public bool LeaveCalculation()
         {
             DataTable dt = new DataTable();
             try
@@ -287,6 +287,7 @@ namespace bravoDor.WebUI.PreAudit
                             else
                             {
                                 MessageAlert("Leave Credit Not Available");
+                                return false;
                             }
                             break;
                         }
@@ -321,6 +322,7 @@ namespace bravoDor.WebUI.PreAudit
                             else
                             {
                                 MessageAlert("Leave Credit Not Available");
+                                return false;
                             }
                             break;
                         }
@@ -338,6 +340,7 @@ namespace bravoDor.WebUI.PreAudit
                             else
                             {
                                 MessageAlert("Leave Credit Not Available");
+                                return false;
                             }
                             break;
                         }
@@ -380,12 +383,14 @@ namespace bravoDor.WebUI.PreAudit
                                     
 
                 }
+                return true;
               
             }
             catch (Exception ex)
             {
                 ErrorLabel1.Visible = true;
                 ErrorLabel1.ErrorText = ex.Message;
+                return false;
             }
 
         }
