@@ -155,16 +155,15 @@ namespace bravoDor.WebUI.audit
 
             double intFinedTotal = BillInfo1.billAmount;
             double EnteredTotal = (Convert.ToDouble(txtGross.Text));
-            int Deduction;
+            double Deduction;
             if (txtDeductions.Text == null || txtDeductions.Text.Length < 1)
             {
                 Deduction = 0;
             }
             else
             {
-                // Deduction is parsed as Int32 here, so a decimal deduction throws outside the
-                // try, while UpdateBill parses it as a double.
-                Deduction = (Convert.ToInt32(txtDeductions.Text));
+                // Deduction is parsed as a double for the check, as in UpdateBill.
+                Deduction = (Convert.ToDouble(txtDeductions.Text));
             }
             lblMessage.Text = "";
             // Exact equality on doubles; the amounts must match to the unit.
@@ -180,7 +179,7 @@ namespace bravoDor.WebUI.audit
                 // Month is stored as combo value plus one, the reverse of PopulateForm4Wages. The
                 // year is taken from the combo text here but from its value in UpdateBill. Gross
                 // goes as Int32, so a decimal gross passes the check above and then throws here.
-                bool retVal = Mercury.WagesBillIns(Convert.ToInt64(BillInfo1.TokenNo), Convert.ToInt32(MonthCombo1.SelectItemValue) + 1, Convert.ToInt32(YearCombo1.SelectItemText), Convert.ToInt32(txtGross.Text), Deduction, BILLTYPE, BillInfo1.BillSub1SelectedValue, BillInfo1.BillSub2SelectedValue, Convert.ToInt16(Session["userTypeid"]), Session["userid"].ToString());
+                bool retVal = Mercury.WagesBillIns(Convert.ToInt64(BillInfo1.TokenNo), Convert.ToInt32(MonthCombo1.SelectItemValue) + 1, Convert.ToInt32(YearCombo1.SelectItemText), Convert.ToInt32(txtGross.Text), Convert.ToInt32(Deduction), BILLTYPE, BillInfo1.BillSub1SelectedValue, BillInfo1.BillSub2SelectedValue, Convert.ToInt16(Session["userTypeid"]), Session["userid"].ToString());
                 if (retVal == true)
                 {
                     ErrorAlert("Saved successfully.");
