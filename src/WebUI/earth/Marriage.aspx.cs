@@ -424,9 +424,12 @@ namespace bravoDor.WebUI.earth
             {
                 try
                 {
-                    // Update applies the same limit of two grants, so a bill already counted among
-                    // those grants cannot be updated while the count is at two.
-                    if (earth.GetMarrriageReccnt(GPFNumber1.GpfNo, GPFNumber1.GpfSuffix) >= 2)
+                    // Update applies the same limit of two grants; the bill being edited is not
+                    // counted against it while it stays with the same subscriber.
+                    SqlDataReader stored = earth.MarriageLoanGet(Convert.ToInt64(BillInfo1.TokenNo));
+                    int own = stored.Read() && stored.GetValue(0).ToString() == GPFNumber1.GpfNo && stored.GetValue(1).ToString() == GPFNumber1.GpfSuffix ? 1 : 0;
+                    stored.Close();
+                    if (earth.GetMarrriageReccnt(GPFNumber1.GpfNo, GPFNumber1.GpfSuffix) - own >= 2)
                     {
                         ErrorAlert("Marriage Advance Already Sanctioned Two Times");
                         lblMessage.Text = "Marriage Advance Already Sanctioned Two Times";
