@@ -114,6 +114,20 @@ namespace bravoDor.Tests
             Assert.Equal("Bill Saved succesfully", site.TextOf("lblMessage"));
         }
 
+        // The older accept form: a bill amount that is not a number fails the budget check, and no check list is shown.
+        [Fact]
+        public void OlderAcceptForm_AmountNotANumberIsRefused()
+        {
+            Site site = Site.As("u1");
+            site.PostEvent("LinkButton2", "");
+            Post(site, "cboBillType", null, "cboBillType", "110000");
+            Post(site, "txtDOCode", null, "txtDOCode", "40001");
+            Post(site, "cbodpcode", null, "cbodpcode", "205400095AA");
+            Post(site, "drpsubdpcode", null, "drpsubdpcode", "0209");
+            Post(site, null, "btnSave", "txtBillAmount", "4500a", "CboEcs", "0");
+            Assert.DoesNotContain("btnContinue", site.Html);
+        }
+
         // The online counter receives a bill the online user submitted; it enters the counter stage.
         [Fact]
         public void OnlineCounter_ReceivesASubmittedBill()

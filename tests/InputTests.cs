@@ -185,7 +185,8 @@ namespace bravoDor.Tests
             Assert.Equal("DP Code 207101101AA0007 is not valid.", site.TextOf("errmsg"));
         }
 
-        // An unknown token is reported; a cheque entry of this month is corrected from "Update Cheque/Other Pension Entry".
+        // An unknown token is reported, one of this month a year ago is not loaded; a cheque entry of this month is corrected
+        // from "Update Cheque/Other Pension Entry".
         [Fact]
         public void UpdateChequeEntry_CorrectsTheAmount()
         {
@@ -193,6 +194,8 @@ namespace bravoDor.Tests
             Site.AssertAt(site, "/Input/UpdateChequeEntry.aspx");
             Click(site, "ibtnTokenGo", "txtTokenNo", "41999");
             Assert.Equal("Cheque Entry is not Found", Alert(site));
+            Click(site, "ibtnTokenGo", "txtTokenNo", "41012");
+            Assert.Equal("", ValueOf(site, "txtChequeNo"));
             Click(site, "ibtnTokenGo", "txtTokenNo", "41010");
             Assert.Equal("4101001", ValueOf(site, "txtChequeNo", decode: false));
             Click(site, "btnSave", "txtDOCode", "10001", "cboDrawingOfficer", "10001", "txtDPCode", "205400095AA0503", "txtChequeNo", "4101001",

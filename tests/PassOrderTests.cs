@@ -156,6 +156,8 @@ namespace bravoDor.Tests
             Site.AssertAt(site, "/audit/WagesBill.aspx");
             Site.Post(site, "btnSave", "MonthCombo1$cboMonth", "October", "txtGross", "20000", "txtDeductions", "1000");
             Site.AssertShows(site, "alert('Incorrect Gross and Deduction Values')");
+            Site.Post(site, "btnSave", "MonthCombo1$cboMonth", "October", "txtGross", "20000", "txtDeductions", "2000.5");
+            Site.AssertShows(site, "alert('Incorrect Gross and Deduction Values')");
             Site.Post(site, "btnSave", "MonthCombo1$cboMonth", "October", "txtGross", "20000", "txtDeductions", "2000");
             Assert.Equal("Saved successfully.", site.TextOf("lblMessage1"));
             Token("u2", "51032");

@@ -262,6 +262,7 @@ namespace bravoDor.Tests
                 "txtDaysAdmissible", "10", "txtFromDate", "07/12/2026", "txtToDate", "16/12/2026", "txtPost", "Assistant", "txtStation", "Madurai");
             Submit(site, "btnAddNew", "txtOrderNo", "5302", "drpKindOfLeave", "3", "txtDaysAdmissible", "70");
             Shows(site, "Leave Credit Not Available", "Earned Leave", "07/12/2026");
+            Assert.DoesNotContain("Record Saved", site.Html);
             Assert.Equal((earned - 10).ToString(), ValueOf(site, "txtEarnedLEave", inContainer: true));
             Assert.DoesNotContain("Half Pay", Regex.Match(site.Html, "dgrdLeave.*</table>", RegexOptions.Singleline).Value);
         }

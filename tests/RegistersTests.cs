@@ -181,6 +181,21 @@ namespace bravoDor.Tests
             Site.AssertShows(site, "alert('Marriage Advance Already Sanctioned Two Times')");
         }
 
+        // A second advance, the subscriber's first drawn before, is saved and then corrected.
+        [Fact]
+        public void Marriage_SecondAdvanceIsUpdated()
+        {
+            string[] bill = { "txtGPFNo", "44003", "cboGpfSuffix", "AGS", "cboSex", "Female", "txtName", "S. Meena", "drpDesignation", "Assistant",
+                "txtSanctionOrderNo", "SO-44/2026-4", "txtSanctionDate", "05/12/2026", "cboWhom", "1 -> Self", "txtMarriageDate", "20/11/2026",
+                "txtAmt", "30000", "txtInstallments", "10" };
+            Site site = Token("44035");
+            Post(site, "btnsave", bill);
+            Assert.Equal("Marriage Advance Details Saved", site.TextOf("lblMessage1"));
+            site = Token("44035");
+            Post(site, "btnsave", Join(bill, "txtInstallments", "12"));
+            Assert.Equal("Marriage Advance Details Updated", site.TextOf("lblMessage1"));
+        }
+
         [Fact]
         public void Electricity_EditedMeterRowIsSaved()
         {

@@ -33,6 +33,9 @@ INSERT IGNORE INTO SAMHCode (SUBACCOUNT, MHCODE) VALUES ('411', '2054'), ('412',
 INSERT INTO P1 (TokenNo, Nature, PaymentType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, CVno, chequeno, InputDate, `date`) VALUES
   (202601010041010, 'Q', 'C', '10001', '205400095AA0503', 9000, 0, 9000, 0, 0, 0, '4101001', '4101001', NOW(), CURDATE()),
   (202601010041011, 'S', 'C', '10001', '207101101AA0006', 6000, 0, 6000, 0, 0, 0, '4101002', '4101002', NOW(), CURDATE());
+-- A cheque entry of this month a year ago: its month is long closed.
+INSERT INTO P1 (TokenNo, Nature, PaymentType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, CVno, chequeno, InputDate, `date`) VALUES
+  (202601010041012, 'Q', 'C', '10001', '205400095AA0503', 7000, 0, 7000, 0, 0, 0, '4101003', '4101003', NOW() - INTERVAL 1 YEAR, CURDATE() - INTERVAL 1 YEAR);
 
 -- A pension bill and an other-pension bill whose break-up row is taken back with Edit and changed (ucontrols).
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,

@@ -71,6 +71,16 @@ INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount,
 INSERT INTO MarriageBr (TokenNo, GpfNo, GpfSuffix, Name, Designation, SanctionOrderNo, SanctionDate, Sex, ToWhom, MarriageDate, AmtSanctioned, NoofInstallments, UserTypeId, UserID) VALUES
   (202601010044032, '44002', 'AGS', 'M. Lakshmi', 'Superintendent', 'SO-44/2025-1', '28/05/2025', 'F', 2, '15/06/2025', 40000, 10, 2, 'u2'),
   (202601010044033, '44002', 'AGS', 'M. Lakshmi', 'Superintendent', 'SO-44/2025-2', '25/08/2025', 'F', 3, '10/09/2025', 40000, 10, 2, 'u2');
+-- A subscriber who has drawn the marriage advance once; her second advance is keyed and then corrected.
+INSERT INTO GpfMas (GpfNo, GpfSuffix, EmpName, DOB, DOR, BillNature) VALUES ('44003', 'AGS', 'S. Meena', '1980-01-10', '2040-01-31', 'F');
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, passeddate, BillMode, BillSub1) VALUES
+  (202601010044034, '0101', '205400095AA0101', '10001', '070000', 40000, 1, 'u1', '0', 32001, 7, '2025-06-01', '2025-06-10', 'C', '070500');
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate, BillSub1) VALUES
+  (202601010044035, '0101', '205400095AA0101', '10001', '070000', 30000, 1, 'u1', '0', 32001, 1, '2026-12-01', 'C', '2026-12-01', '070500');
+INSERT INTO MarriageBr (TokenNo, GpfNo, GpfSuffix, Name, Designation, SanctionOrderNo, SanctionDate, Sex, ToWhom, MarriageDate, AmtSanctioned, NoofInstallments, UserTypeId, UserID) VALUES
+  (202601010044034, '44003', 'AGS', 'S. Meena', 'Assistant', 'SO-44/2025-3', '02/06/2025', 'F', 1, '20/06/2025', 40000, 10, 2, 'u2');
 -- An electricity-charges bill whose meter row is edited after it is added, and a marriage-advance bill keyed with a short sanction date (keys 46600-46699).
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, ecs, BAS_UNIT,
   BillStatus, PresentedDate, BillMode, InputDate, BillSub1) VALUES
