@@ -244,9 +244,11 @@ namespace bravoDor.BusinessRules.ReportClass
                             lineCount += 1;
                             strrpttext.Append(this.Print14digitTotal());
 
-                            // Rows sharing the previous row's TokenNo are not added again, so a
-                            // token that yields several consecutive rows counts once at this
-                            // level; the check only compares with the row immediately before.
+                            // Rows sharing the previous row's TokenNo within a group are not
+                            // added again; a new group starts with no previous token, so its
+                            // first row is added and printed even when the closed group's last
+                            // row had the same TokenNo.
+                            s1 = "";
                             if (s1 != dtrow["TokenNo"].ToString())
                             {
                                 i14digittot += Convert.ToDecimal(dtrow["Amount"]);
