@@ -323,6 +323,24 @@ namespace bravoDor.WebUI.Reports
                     pageejectcheck();
                     
                 }
+                // No later mhcode closes the last group, so its totals are written here as above.
+                if (pagecount > 1)
+                {
+                    writer.WriteLine();
+                    writer.WriteLine("-".PadLeft(linelength, '-'));
+                    writer.WriteLine("Total" + pipe + Convert.ToString(SA01).PadLeft(11, spacechar) + pipe + Convert.ToString(SA02).PadLeft(11, spacechar) + pipe + Convert.ToString(SA03).PadLeft(12, spacechar) + pipe + Convert.ToString(SA04).PadLeft(12, spacechar) + pipe + Convert.ToString(SA05).PadLeft(12, spacechar) + pipe + Convert.ToString(SA06).PadLeft(12, spacechar) + pipe);
+                    writer.Write(Convert.ToString(trowtotal).PadLeft(12, spacechar) + pipe + Convert.ToString(tdailytotal).PadLeft(12, spacechar));
+                    if (mhcd == "0030" && tcomm != 0)
+                    {
+                        writer.WriteLine("     Stamp Commission"+ Convert.ToString(tcomm).PadLeft(13, spacechar));
+                    }
+                    writer.WriteLine();
+                    foreach (DataRow row2 in rptchitta.GetMChitta(mhcd, txtFromDate.Text, txtToDate.Text).Rows)
+                    {
+                        writer.WriteLine(new string(spacechar, 4) + Convert.ToString(row2["desc"]).PadLeft(12, spacechar) + ":" + Convert.ToString(row2["amount"]).PadLeft(11, spacechar));
+                    }
+                    writer.WriteLine("-".PadLeft(linelength, '-'));
+                }
             }
             catch (Exception ae1)
             {
