@@ -140,8 +140,9 @@ namespace bravoDor.Tests
             Site site = Menu("lnkReceiptchitta");
             site.PostBack(Fields("txtFromDate", "01/10/2026", "txtToDate", "31/10/2026"), "btnGenerate1", false);
             site.Get("/TextReports/chittaextract.txt");
-            Assert.Single(Regex.Matches(site.Html, "Total\\|"));
+            Assert.Equal(2, Regex.Matches(site.Html, "Total\\|").Count);
             Assert.Matches("Total\\|       7500\\|.*\\s+7500\\|        7500     Stamp Commission          150", site.Html);
+            Assert.Matches("Total\\|        600\\|.*\\s+600\\|         600\\s+Taxes on Veh:        600", site.Html);
         }
 
         [Fact]

@@ -137,6 +137,14 @@ namespace bravoDor.Tests
         }
 
         [Fact]
+        public void FlyLeafB_CountsTheNextHeadOfTheSameBillInItsOwnGroup()
+        {
+            string text = Report("BLeafNonPlan", "39");
+            Assert.Matches("\nTotal +1000\r?\n", text);
+            Assert.Matches("Grand Total +5000", text);
+        }
+
+        [Fact]
         public void CList_NumbersAndListsTheVouchersWithTheirNet()
         {
             string text = Report("Clist", "12");

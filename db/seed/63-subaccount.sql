@@ -111,6 +111,11 @@ INSERT INTO P1 (TokenNo, Nature, PaymentType, DOType, DOCode, DPCode, GPay, Dedu
 INSERT INTO CN (TokenNo, SANo, Flag) VALUES (202401010063050, '38', 'S'), (202401010063051, '38', 'S'), (202401010063052, '38', 'S'), (202401010063053, '38', 'S');
 INSERT INTO P2 (TokenNo, DPCode, Amt, Part, OrderNo) VALUES (202401010063050, '205400095AA7910', 5000, '1', 1), (202401010063051, '220201101AA7910', 3000, '1', 1),
   (202401010063052, '205400095AA0501', 2000, '1', 1), (202401010063053, '220201101AA0501', 1500, '1', 1);
+-- Sub-account 39 in May 2024: one non-plan contingent bill with two heads, each its own group of fly leaf B.
+INSERT INTO P1 (TokenNo, Nature, PaymentType, DOType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, Part, InputBy, chequeno, InputDate, `date`) VALUES
+  (202401010063060, 'C', 'C', 'N', '63001', '205400095AA0501', 5000, 0, 5000, 2, 0, 0, 1, 'u5', '630060', '2024-05-13 11:00:00', '2024-05-13');
+INSERT INTO CN (TokenNo, SANo, Flag) VALUES (202401010063060, '39', 'S');
+INSERT INTO P2 (TokenNo, DPCode, Amt, Part, OrderNo) VALUES (202401010063060, '205400095AA0501', 4000, '1', 1), (202401010063060, '205400095AA0601', 1000, '1', 2);
 -- A second report user of office 0101 (password Pass@123, secondary sec123), choosing a period beside u14's.
 INSERT INTO masUsers (UserId, UserName, OriginalPassword, SecondaryPassword, UserTypeID, StatusID, TOCode) VALUES
   ('u63014', 'Report 63014', 'F1-5B-3B-D4-AA-F2-5B-69-45-8C-DB-90-B7-2B-7C-A6', 'sec123', 14, 'A', '0101');
