@@ -595,11 +595,8 @@ namespace bravoDor.DataAccess
             }
             catch (Exception e)
             {
-                new Exception(e.Message, e);
+                throw new Exception(e.Message, e);
             }
-            // Null is returned when the query did not complete. Callers binding this to a grid
-            // must handle it.
-            return null;
         }
 
 
