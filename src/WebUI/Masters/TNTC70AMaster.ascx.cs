@@ -259,6 +259,7 @@ namespace bravoDor.WebUI.Masters
                 }
                 //clear form
                 ClearForm();
+                btnSave.Text = "Save";
                 //Bind Data Grid
                 Bind2DataGrid();
             }
