@@ -161,6 +161,8 @@ namespace bravoDor.WebUI.Masters
                     // The form is cleared and the grid reloaded after either branch, even when the
                     // business layer reported failure.
                     ClearForm();
+                    txtRBICODE.Enabled = true;
+                    btnSave.Text = "Save";
                     Bind2DataGrid();
 
                 }
