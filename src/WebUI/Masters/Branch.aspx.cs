@@ -146,9 +146,10 @@ namespace bravoDor.WebUI.Masters
                 else if (btnSave.Text.ToUpper() == "UPDATE")
                     UpdateRecord();
 
-                // The form is cleared after either path, so the RBI code box stays empty. It stays
-                // disabled after an update until Cancel is pressed.
+                // The form is cleared after either path and goes back to add mode.
                 ClearForm();
+                txtRBI_CODE.Enabled = true;
+                btnSave.Text = "Save";
                 Bind2DataGrid();
             }
             catch (Exception Ex)
