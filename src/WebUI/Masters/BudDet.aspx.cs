@@ -113,6 +113,8 @@ namespace bravoDor.WebUI.Masters
                 else if (btnSave.Text.ToUpper() == "UPDATE")
                     UpdateRecord();
                 ClearForm();
+                txtDH_SDH.Enabled = true;
+                btnSave.Text = "Save";
                 Bind2DataGrid();
             }
             catch (Exception Ex)
@@ -161,8 +163,7 @@ namespace bravoDor.WebUI.Masters
             txtDesc1.Text = (e.Item.Cells[2].Text == "&nbsp;") ? "" : e.Item.Cells[2].Text;
             txtDesc2.Text = (e.Item.Cells[3].Text == "&nbsp;") ? "" : e.Item.Cells[3].Text;
             txtDesc3.Text = (e.Item.Cells[4].Text == "&nbsp;") ? "" : e.Item.Cells[4].Text;
-            // The DH_SDH code is the key. It stays locked until Cancel, since ClearForm does not
-            // re-enable it.
+            // The DH_SDH code is the key. It stays locked until the save or Cancel.
             txtDH_SDH.Enabled = false;
             btnSave.Text = "Update";
         }
