@@ -799,7 +799,7 @@ namespace bravoDor.WebUI.Receipts
             {
                 string dpdes = null;
 
-                string DPCode = Session["gDPCode_RR"].ToString() + txtDPCode.Text;
+                string DPCode = txtDPCode.Text;
                 dpdes = counter.GetDPCodecheck(DPCode);
                 if ((dpdes == null) || (dpdes == ""))
                 {
