@@ -57,6 +57,8 @@ namespace bravoDor.Tests
             Click(site, "Vijaya Test Bank", "$ctl00");
             Post(site, "btnSave", "txtBAN_NAME", "Bank of Baroda Test", "txtSER_CH", "N");
             Assert.Equal("Updated successfully.", site.TextOf("lblMessage1"));
+            Post(site, "btnSave", "txtRBICODE", "320050000", "txtBAN_NAME", "Karur Test Bank", "txtSER_CH", "N");
+            Assert.Equal("Saved successfully.", site.TextOf("lblMessage1"));
             Post(site, "btnSearch", "txtRBICODE", "32004");
             Assert.Contains("Bank of Baroda Test", site.Html);
             Assert.DoesNotContain("Canara Test Bank", site.Html);
@@ -94,6 +96,8 @@ namespace bravoDor.Tests
             Click(site, "Indian Bank Adyar", "$ctl00");
             Post(site, "btnSave", "txtBR_NAME", "Indian Bank Adyar", "txtBR_CITY", "Madras");
             Assert.Equal("Updated successfully.", site.TextOf("lblMessage1"));
+            Post(site, "btnSave", "txtRBI_CODE", "320020004", "txtBR_NAME", "Indian Bank Salem", "txtBR_CITY", "Salem");
+            Assert.Equal("Saved successfully.", site.TextOf("lblMessage1"));
             Post(site, "btnSearch", "txtRBI_CODE", "3200200");
             Assert.Contains("Madras", site.Html);
             Assert.Contains("Indian Bank Madurai", site.Html);
@@ -178,6 +182,8 @@ namespace bravoDor.Tests
             Click(site, "Unit II</td>", "$ctl00");
             Post(site, "btnSave", "ddlBasCode", "1", "ddlUnitCode", "2");
             Assert.Equal("Updated successfully.", site.TextOf("lblMessage1"));
+            Post(site, "btnSave", "ddlBasCode", "2", "ddlUnitCode", "2");
+            Assert.Equal("Saved successfully.", site.TextOf("lblMessage1"));
             Post(site, "btnSearch", "ddlBasCode", "2", "ddlUnitCode", "1");
             Assert.Contains("Contingent Section / ", site.Html);
             Assert.DoesNotContain("Pay Section / ", site.Html);
@@ -375,6 +381,11 @@ namespace bravoDor.Tests
             Assert.Equal("Saved successfully.", site.TextOf("lblMessage"));
             Post(site, "Button1");
             Assert.Contains("Detailed Head 32", site.Html);
+            Click(site, "Detailed Head 32", "$ctl00");
+            Post(site, "btnSave", "txtDesc1", "Detailed Head 32 Edited");
+            Assert.Equal("Updated successfully.", site.TextOf("lblMessage"));
+            Post(site, "btnSave", "txtDH_SDH", "3202", "txtDesc1", "Detailed Head 33");
+            Assert.Equal("Saved successfully.", site.TextOf("lblMessage"));
             site.Get("BudSub.aspx");
             Post(site, "btnSave", "txtMHCODE", "3201001", "txtADHD", "01", "txtDESC", "Sub head");
             AssertAlert(site, "Please Enter 11 digit Mhcode");

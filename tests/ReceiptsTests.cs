@@ -194,6 +194,20 @@ namespace bravoDor.Tests
             Assert.Equal("Data Updated", site.TextOf("lblMessage"));
         }
 
+        // An other-receipts challan (start data) opened for accounts modification (u20) takes a typed DP code of its
+        // budget head without a message.
+        [Fact]
+        public void OtherReceipt_OpenedForModificationTakesATypedDPCode()
+        {
+            Site site = Site.As("u20");
+            site.Get("/Admin/AMMainForm.aspx");
+            Site.Post(site, "btnNext", "radBillType", "0", "txtAMDate", System.DateTime.Now.ToString("dd/MM/yyyy"), "drpSourcesign", "+",
+                "drpDessign", "-", "txtTokenNo", "20260101000042004", "radAMFlag", "0");
+            Site.AssertAt(site, "/Receipts/Funds_OtherReceipts.aspx");
+            Post(site, new Dictionary<string, string>(), "txtDPCode", "txtDPCode", "800901101AA0000");
+            Assert.Equal("", site.TextOf("lblMessage"));
+        }
+
         // From the receipt desk's home, the bank status of the challans of a day (start data of 01/12/2026).
         [Fact]
         public void BankChallanStatus_ListsTheDaysChallansWithWhatTheBankDid()

@@ -30,6 +30,13 @@ INSERT INTO R2 (ChallanNo, SlNo, DPCode, Amount, Remarks) VALUES
   (20260101000042002, 1, '007000800AB0002', 750, '');
 INSERT INTO R4 (ChallanNo, SlNo, DPCode, Amount, Remarks) VALUES (20260101000042003, 1, '205400095AA7720', 400, 'pay recovery');
 
+-- An other-receipts challan (nature O), which only accounts modification opens again.
+INSERT INTO R1 (ChallanNo, TOCode, Nature, PaymentType, DOType, DOCode, DPCode, GPay, NPay, Deduction, NOC, Remitter, SANo, SRCode,
+  Remarks, `date`, InputBy, CounterUserID, InputDate) VALUES
+  (20260101000042004, '0101', 'O', 'C', 'N', '10002', '8011', 1500, 1500, 0, 1, 'Govt. Hr. Sec. School', '02', '801100105AA0009',
+  'SPF', '2025-06-30', 'u19', 'u19', '2025-06-30 10:15:00');
+INSERT INTO R2 (ChallanNo, SlNo, DPCode, Amount, Remarks) VALUES (20260101000042004, 1, '801100105AA0009', 1500, 'SPF');
+
 -- Receipt types of the voucher receipts page.
 INSERT INTO ReceiptTypeMas (ReceiptTypeCode, ReceiptType) VALUES ('01', 'Tax Receipts'), ('02', 'Non-Tax Receipts');
 
