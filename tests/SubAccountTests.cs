@@ -17,9 +17,9 @@ namespace bravoDor.Tests
             return site;
         }
 
-        static string Report(string page, string sano)
+        static string Report(string page, string sano, string from = "01/05/2024", string to = "31/05/2024")
         {
-            Site site = Period(sano);
+            Site site = Period(sano, from, to);
             site.Get(page + ".aspx");
             Site.AssertPageRendered(site);
             return site.TextOf("txtReportText");
@@ -203,9 +203,7 @@ namespace bravoDor.Tests
         [Fact]
         public void DList_TotalsTheHeadOnceWhenItsVouchersAreChargedToAnotherHead()
         {
-            Site site = Period("15", "01/12/2024", "31/12/2024");
-            site.Get("DListnew.aspx");
-            Assert.Matches(@"MH Total +8000\s", site.TextOf("txtReportText"));
+            Assert.Matches(@"MH Total +8000\s", Report("DListnew", "15", "01/12/2024", "31/12/2024"));
         }
 
         [Fact]
@@ -306,10 +304,9 @@ namespace bravoDor.Tests
         [Fact]
         public void MhAbst_CountsTheWorksVoucherOnceWithItsIncomeTax()
         {
-            Site site = Period("15", "01/12/2024", "31/12/2024");
-            site.Get("MhAbst.aspx");
-            Assert.Matches(@"BLIST-Works[^\n]*\n[^\n]*\n +- +- +300 +19700 ", site.TextOf("txtReportText"));
-            Assert.Matches(@"Grand Total +28000 ", site.TextOf("txtReportText"));
+            string text = Report("MhAbst", "15", "01/12/2024", "31/12/2024");
+            Assert.Matches(@"BLIST-Works[^\n]*\n[^\n]*\n +- +- +300 +19700 ", text);
+            Assert.Matches(@"Grand Total +28000 ", text);
         }
 
         [Fact]
@@ -349,9 +346,7 @@ namespace bravoDor.Tests
         [Fact]
         public void BList27E_AbstractTotalCountsTheVouchersNotTheHeads()
         {
-            Site site = Period("27E", "01/11/2024", "30/11/2024");
-            site.Get("BList27E.aspx");
-            Assert.Matches(@"\nTotal +10000 +2\s", site.TextOf("txtReportText"));
+            Assert.Matches(@"\nTotal +10000 +2\s", Report("BList27E", "27E", "01/11/2024", "30/11/2024"));
         }
 
         [Fact]
@@ -397,9 +392,7 @@ namespace bravoDor.Tests
         [Fact]
         public void LOP23_PrintsTheCommutationOfTheLastGroup()
         {
-            Site site = Period("23", "01/08/2024", "31/08/2024");
-            site.Get("LOP23Report.aspx");
-            string text = site.TextOf("txtReportText");
+            string text = Report("LOP23Report", "23", "01/08/2024", "31/08/2024");
             Assert.Contains("0063041", text);
             Assert.Matches("Gr\\.Total\\s+57000\\s", text);
         }
