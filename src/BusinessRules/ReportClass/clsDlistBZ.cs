@@ -145,11 +145,15 @@ namespace bravoDor.BusinessRules.ReportClass
                 {
 
                     // The page check runs before anything for this row is printed, so a new page's
-                    // heading uses this row's budget code.
+                    // heading uses this row's budget code, p1dpcode when p2dpcode is null.
                     if (dr["p2dpcode"] != System.DBNull.Value)
                     {
 
                         pageeject(dr["p2dpcode"].ToString());
+                    }
+                    else
+                    {
+                        pageeject(dr["p1dpcode"].ToString());
                     }
                     // Control break on TokenNo. The finished voucher is printed before any
                     // subtotal check, so its amounts are already in the STO and MH totals when
