@@ -975,6 +975,7 @@ namespace bravoDor.BusinessRules.ReportClass
                         mhmor = mhmor + n2;
                         mhfbf = mhfbf + n4;
                         mhit = mhit + n6;
+                        mhmisc = mhmisc + n5;
                     }
                 }
 
