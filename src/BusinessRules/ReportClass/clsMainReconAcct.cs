@@ -534,10 +534,10 @@ namespace bravoDor.BusinessRules.ReportClass
             strrpttext.Append("\r\n" + String.Format("{0,34}{1,-28}{2,3}{3,15}" , "" , "Amount Deducted as per A.M", "" , String.Format("{0:###0.00}", totalamamountminus)));
             strrpttext.Append("\r\n\n\n" + String.Format("{0,34}{1,-28}{2,3}{3,15}" , "" , "Total Deductions", "" , String.Format("{0:##########.00}", loanstotal + mP4cr + mfa+mR4cr+ totalamamountminus + refund)));
             strrpttext.Append("\r\n"+spaceChar.ToString().PadLeft(67, spaceChar) + "-".PadLeft(13, '-'));
-            // When pnet > Rnet, this Net line leaves out totalamamountplus, while the "Net :" line
-            // and the worded figure below include it. The two printed nets can therefore differ.
+            // When pnet > Rnet, this Net line takes in totalamamountplus, as do the "Net :" line
+            // and the worded figure below.
             if (pnet > Rnet)
-                strrpttext.Append(String.Format("\r\n{0,34}{1,-28}{2,3}{3,15}", "", "Net", "", String.Format("{0:##########.00}", net + neednot + lopgpay + amt7610 + amt8009 + amt8011 + stampdiscount - (mfa + mP4cr + mR4cr + loanstotal + totalamamountminus + refund))));
+                strrpttext.Append(String.Format("\r\n{0,34}{1,-28}{2,3}{3,15}", "", "Net", "", String.Format("{0:##########.00}", net + neednot + lopgpay + amt7610 + amt8009 + amt8011 + stampdiscount + totalamamountplus - (mfa + mP4cr + mR4cr + loanstotal + totalamamountminus + refund))));
             else
                 strrpttext.Append(String.Format("\r\n{0,34}{1,-28}{2,3}{3,15}", "", "Net", "", String.Format("{0:##########.00}", totalrbd + net + neednot + lopgpay + amt7610 + amt8009 + amt8011 + stampdiscount - (mfa + mP4cr + mR4cr + loanstotal + totalamamountminus + refund))));
 
