@@ -82,6 +82,17 @@ namespace bravoDor.Tests
             Assert.Matches(@"Total Deduction\s+6500\.00", text);
         }
 
+        // May 2024: the vouchers' net exceeds the challans' net, and an A.M (+) bill of 2000 is on record.
+        [Fact]
+        public void MainReconcAcct_TheNetLineTakesInTheAmountAddedAsPerTheAM()
+        {
+            string text = Report("MainReconcAcct.aspx", "01/05/2024", "31/05/2024");
+            Assert.Matches(@"Amount Added as per the A\.M:-\s+2000\.00", text);
+            Match net = Regex.Match(text, @"\n\s+Net\s+(\d+)\.00\s[\s\S]*\nNet   :(\d+)");
+            Assert.True(net.Success);
+            Assert.Equal(net.Groups[2].Value, net.Groups[1].Value);
+        }
+
         [Fact]
         public void CR_ABSReport_GrandTotalIsTheSumOfTheGroupTotals()
         {

@@ -207,6 +207,12 @@ namespace bravoDor.Tests
         }
 
         [Fact]
+        public void DList_HeadsThePageBeforeTheVouchersKeyedWithoutAPayBreakup()
+        {
+            Assert.Matches(@"Sub\. Account No\.:15[\s\S]*202501010063290[\s\S]*202501010063291", Report("DListnew", "15", "01/02/2025", "28/02/2025"));
+        }
+
+        [Fact]
         public void BListG_ListsTheSelfDrawingOfficersVouchers()
         {
             string text = Report("BListG", "15");
@@ -307,6 +313,13 @@ namespace bravoDor.Tests
             string text = Report("MhAbst", "15", "01/12/2024", "31/12/2024");
             Assert.Matches(@"BLIST-Works[^\n]*\n[^\n]*\n +- +- +300 +19700 ", text);
             Assert.Matches(@"Grand Total +28000 ", text);
+        }
+
+        [Fact]
+        public void MhAbst_TakesTheMiscDeductionOfANonGazettedBListVoucher()
+        {
+            string text = Report("MhAbst", "12", "01/02/2025", "28/02/2025");
+            Assert.Matches(@"BLISTNG +2202 +6000[^\n]*\n[^\n]*\n +400 +- +400 +5600 ", text);
         }
 
         [Fact]

@@ -137,3 +137,14 @@ INSERT INTO P1 (TokenNo, Nature, PaymentType, DOType, DOCode, DPCode, GPay, Dedu
 INSERT INTO CN (TokenNo, SANo, Flag) VALUES (202401010063282, '15', 'S');
 INSERT INTO P2 (TokenNo, DPCode, Amt, Part, OrderNo) VALUES (202401010063282, '505400337AA0801', 20000, '1', 1);
 INSERT INTO P3 (TokenNo, MHCode, DPCode, Amt, OrderNo, SANo) VALUES (202401010063282, '8658', '865800112AA0001', 300, 1, '15');
+-- Sub-account 15 in February 2025: two non-self-drawing (D) book adjustment bills keyed without a pay break-up (no P2 rows).
+INSERT INTO P1 (TokenNo, Nature, PaymentType, DOType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, Part, InputBy, chequeno, InputDate, `date`) VALUES
+  (202501010063290, 'P', 'C', 'D', '63001', '205400095AA7910', 2000, 0, 2000, 0, 0, 0, 1, 'u5', '632090', '2025-02-10 11:00:00', '2025-02-10'),
+  (202501010063291, 'P', 'C', 'D', '63001', '205400095AA7910', 1500, 0, 1500, 0, 0, 0, 1, 'u5', '632091', '2025-02-11 11:00:00', '2025-02-11');
+INSERT INTO CN (TokenNo, SANo, Flag) VALUES (202501010063290, '15', 'S'), (202501010063291, '15', 'S');
+-- Sub-account 12 in February 2025: a contingent voucher whose only deduction (8443) is none of GPF, FBF or income tax.
+INSERT INTO P1 (TokenNo, Nature, PaymentType, DOType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, Part, InputBy, chequeno, InputDate, `date`) VALUES
+  (202501010063292, 'C', 'C', 'N', '63002', '220201101JA0501', 6000, 400, 5600, 1, 1, 0, 1, 'u5', '632092', '2025-02-12 11:00:00', '2025-02-12');
+INSERT INTO CN (TokenNo, SANo, Flag) VALUES (202501010063292, '12', 'S');
+INSERT INTO P2 (TokenNo, DPCode, Amt, Part, OrderNo) VALUES (202501010063292, '220201101JA0501', 6000, '1', 1);
+INSERT INTO P3 (TokenNo, MHCode, DPCode, Amt, OrderNo, SANo) VALUES (202501010063292, '8443', '844300101AA0101', 400, 1, '12');
