@@ -242,7 +242,8 @@ namespace bravoDor.WebUI.Reports
 					strdpcode = dtRow["DPcode"].ToString();
 					strdp = strdpcode.Substring(0,4);
 						
-					if(strdpcode_length4!=strdpcode &&  lcnt!=lRowCount)
+					// A new head's DP line waits for the MH total of the head before it (see scase2).
+					if(strdpcode_length4!=strdpcode &&  lcnt!=lRowCount && strdp_length4==strdp)
 					{
 						lcnttotl_flag=true;
 					}
@@ -300,7 +301,7 @@ namespace bravoDor.WebUI.Reports
 						scase2=true;
 					}
 				
-					if(lcnt!=lRowCount)
+					if(lcnt!=lRowCount && !scase2)
 					{
 						writer.WriteLine(" ");
 						writer.Write(strDolddo_cd);
@@ -318,6 +319,13 @@ namespace bravoDor.WebUI.Reports
 					{
 						writer.WriteLine(" ");
 						writer.Write(strtotal2);
+						if(lcnt!=lRowCount)
+						{
+							writer.WriteLine(" ");
+							writer.Write("".PadLeft(40,space)+dtRow["DPCode"].ToString().PadRight(15,space)+"  "+dtRow["Subject"].ToString().PadRight(20,space));
+							writer.WriteLine(" ");
+							writer.Write(strDolddo_cd);
+						}
 						scase2=false;
 						lineCount++;
 					}
@@ -381,7 +389,7 @@ namespace bravoDor.WebUI.Reports
 				
 						strtotal1 = "*** MH. Total ***";
 					
-						if(strdp_length4!=strdpcode.Substring(0,4))
+						// The last head's total, whether or not the head changed on this row.
 						{
 							strtotal2 = strtotal1.PadLeft(112,space)+lamt1.ToString().PadLeft(10,space);
 							strtotal2 = strtotal2 +lcnt4.ToString().PadLeft(5,space);
