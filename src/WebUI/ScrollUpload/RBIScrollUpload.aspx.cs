@@ -265,8 +265,17 @@ namespace bravoDor.WebUI.ScrollUpload
             ReportViewer1.ServerReport.ReportServerUrl = new System.Uri(dt.Rows[0]["ReportServer"].ToString());
             
             ReportParameter[] param = new ReportParameter[2];
-            param[0] = new ReportParameter("SCDate1", convertdate(txtFromDate.Text));
-            param[1] = new ReportParameter("SCDate2", convertdate(txtToDate.Text));
+            try
+            {
+                param[0] = new ReportParameter("SCDate1", convertdate(txtFromDate.Text));
+                param[1] = new ReportParameter("SCDate2", convertdate(txtToDate.Text));
+            }
+            catch (Exception ex)
+            {
+                // A date shorter than dd/mm/yyyy makes convertdate throw; its message is shown.
+                ErrorLabel1.ErrorText = ex.Message;
+                return;
+            }
             ReportViewer1.ServerReport.ReportPath = "/treasuryApp/ScrollUpload";
             ReportViewer1.ServerReport.SetParameters(param);
             ReportViewer1.ServerReport.Refresh();
