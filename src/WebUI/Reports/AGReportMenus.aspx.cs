@@ -372,13 +372,13 @@ namespace bravoDor.WebUI.Reports
         }
         /// <summary>
         /// Rearranges dd?mm?yyyy into mm/dd/yyyy before parsing. For example, "25-12-2023" becomes
-        /// "12/25/2023". Parsing and the returned text both follow the server's current culture, so
-        /// the stored date format depends on it. Input shorter than 10 characters throws.
+        /// "12/25/2023". Parsing follows the server's current culture; the text is returned as
+        /// MM/dd/yyyy, the form the amendment date column keeps. Input shorter than 10 characters throws.
         /// </summary>
         private string getFormatDate(string sDate)
         {
             if (sDate != null)
-                return Convert.ToDateTime(sDate.Substring(3, 2) + "/" + sDate.Substring(0, 2) + "/" + sDate.Substring(6, 4)).ToString();
+                return Convert.ToDateTime(sDate.Substring(3, 2) + "/" + sDate.Substring(0, 2) + "/" + sDate.Substring(6, 4)).ToString("MM/dd/yyyy");
             else
                 return null;
         }
