@@ -267,8 +267,8 @@ namespace bravoDor.WebUI.Reports
         /// <summary>
         /// Swaps day and month. Input must be laid out as dd?MM?yyyy with any single separator, for
         /// example "25/12/2008". That input gives "12/25/2008", which Convert.ToDateTime parses
-        /// with the server's current culture. The result is returned in that culture's default
-        /// DateTime text.
+        /// with the server's current culture. The result is returned as MM/dd/yyyy, the form the
+        /// amendment date column keeps.
         /// </summary>
         private string getFormatDate(string sDate)
         {
@@ -276,7 +276,7 @@ namespace bravoDor.WebUI.Reports
             // cannot parse makes Convert.ToDateTime throw. Either way the caller's catch stops
             // that file.
             if (sDate != null)
-                return Convert.ToDateTime(sDate.Substring(3, 2) + "/" + sDate.Substring(0, 2) + "/" + sDate.Substring(6, 4)).ToString();
+                return Convert.ToDateTime(sDate.Substring(3, 2) + "/" + sDate.Substring(0, 2) + "/" + sDate.Substring(6, 4)).ToString("MM/dd/yyyy");
             return null;
         }
         #region " Class Methods |private						|1.0.0.0|18-11-2008"
