@@ -114,6 +114,14 @@ namespace bravoDor.Tests
         }
 
         [Fact]
+        public void ReceiptDeposit_PrintsEachMajorHeadTotalUnderItsOwnHead()
+        {
+            string text = Generate(Menu("lnkReceiptDeposit"), "btnGo", "Deposit Receipt is generated Successfully...", "cmdImport", "txtDatTr", "20/08/2026");
+            Assert.Matches("SD62015[^\\n]*\\n\\s*\\*\\*\\* MH\\. Total \\*\\*\\* +3000 +2\\s+844900101AA0001[^\\n]*\\n[^\\n]*SD62016", text);
+            Assert.Matches("SD62017[^\\n]*\\n\\s*\\*\\*\\* MH\\. Total \\*\\*\\* +700 +2\\s", text);
+        }
+
+        [Fact]
         public void Rbd_SumsTheMonthDayByDay()
         {
             Site site = Menu("lnkRBDMonthly");

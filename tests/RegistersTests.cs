@@ -123,6 +123,16 @@ namespace bravoDor.Tests
         }
 
         [Fact]
+        public void ScrollUpload_AvailabilityWithAShortDateShowsTheMessage()
+        {
+            Site site = Site.As("u28");
+            site.Get("RBIScrollUpload.aspx");
+            Site.Post(site, "btnAvailability", "txtFromDate", "1/10/2026", "txtToDate", "31/10/2026");
+            Site.AssertAt(site, "/ScrollUpload/RBIScrollUpload.aspx");
+            Assert.Contains("length", site.TextOf("errmsg"));
+        }
+
+        [Fact]
         public void Form24G_IsSavedAndShownAgain()
         {
             Site site = Site.As("u6");

@@ -15,10 +15,14 @@ namespace bravoDor.Tests
             File.WriteAllText(Path.Combine(dir, "p1.txt"), "header\n" +
                 "61101|1|N|C|L1|S|61001|2071001010000|05/04/2024|7|GP1|A|pay|1000|100|900|1|1|0|12|01|1\n" +
                 "61102|2|N|C|L1|S|61001|2071001010000|05/04/2024|8|GP2|A|pay|2000|0|2000|1|0|0|12|01|1\n");
+            File.WriteAllText(Path.Combine(dir, "p1am.txt"), "header\n" +
+                "61103|3|N|C|L1|S|61001|2071001010000|05/04/2024|9|GP3|A|pay|500|0|500|1|0|0|12|01|1|x|13/01/2024|A\n");
             Site site = Site.As("u14");
             site.PostEvent("lnkcompiledata", "");
             Site.AssertShows(site, "alert('Data has been uploaded')");
             Assert.Contains("61102", File.ReadAllText(RunFolder("c:/upload/p1.txt")));
+            // The amendment date is stored as the MM/dd/yyyy text the AM sub-account run looks for.
+            Assert.Contains("<amdate>01/13/2024</amdate>", File.ReadAllText(RunFolder("c:/upload/p1am.txt")));
             site.PostEvent("lnkcompiledata", "");
             Site.AssertShows(site, "Duplicate entry");
             File.WriteAllText(RunFolder("c:/upload/p16161.txt"), "<root><NewDataSet><Table><tokenno>61201</tokenno><gpay>500</gpay><AMdate>06/04/2024</AMdate></Table></NewDataSet>"

@@ -54,3 +54,12 @@ INSERT INTO P1 (TokenNo, Nature, PaymentType, DOType, DOCode, DPCode, GPay, Dedu
   (202601010062011, 'O', 'C', 'N', '10001', '844300105AA', 1000, 0, 1000, 1, 0, 0, 1, 'u5', '', 'SD62011', 'Refund of security deposit', '', '2026-08-19 10:00:00'),
   (202601010062012, 'O', 'C', 'N', '10001', '844300105AA', 2000, 0, 2000, 1, 0, 0, 1, 'u5', '', 'SD62012', 'Refund of security deposit', '', '2026-08-19 10:10:00'),
   (202601010062013, 'O', 'C', 'N', '10001', '844900101AA', 700, 0, 700, 1, 0, 0, 1, 'u5', '', 'SD62013', 'Refund of deposit', '', '2026-08-19 10:20:00');
+-- 20/08/2026: two deposit challans of head 8443, then two of head 8449, for the deposit receipt report's head totals.
+INSERT INTO R1 (ChallanNo, TOCode, Nature, PaymentType, DOType, DOCode, DPCode, GPay, NPay, Deduction, NOC, Remitter, SubAccountNo, DepositNo, `date`, InputBy, CounterUserID, InputDate) VALUES
+  (20260101000062014, '0101', 'R', 'C', 'N', '', '8443', 1000, 1000, 0, 1, 'ABC Contractors', '', 'SD62014', '2026-08-20', 'u19', 'u19', '2026-08-20 11:00:00'),
+  (20260101000062015, '0101', 'R', 'C', 'N', '', '8443', 2000, 2000, 0, 1, 'XYZ Builders', '', 'SD62015', '2026-08-20', 'u19', 'u19', '2026-08-20 11:10:00'),
+  (20260101000062016, '0101', 'R', 'C', 'N', '', '8449', 300, 300, 0, 1, 'M. Ravi', '', 'SD62016', '2026-08-20', 'u19', 'u19', '2026-08-20 11:20:00'),
+  (20260101000062017, '0101', 'R', 'C', 'N', '', '8449', 400, 400, 0, 1, 'S. Devi', '', 'SD62017', '2026-08-20', 'u19', 'u19', '2026-08-20 11:30:00');
+INSERT INTO R2 (ChallanNo, SlNo, DPCode, Amount, Remarks) VALUES
+  (20260101000062014, 1, '844300103AA0001', 1000, 'EMD'), (20260101000062015, 1, '844300103AA0001', 2000, 'EMD'),
+  (20260101000062016, 1, '844900101AA0001', 300, 'Deposit'), (20260101000062017, 1, '844900101AA0001', 400, 'Deposit');
