@@ -264,6 +264,9 @@ namespace bravoDor.WebUI.PreAudit
         {
             try
             {
+                // While "Add Record" waits, the grid keeps the month being copied.
+                if (btnApply.Text == "Add Record")
+                    return;
                 BindDataGrid(txtEmpIdNo.Text, txtEMPSuffix.Text, FormatGivenDate(txtDate.Text), txtMcNo.Text);
                 ClearDatas();
             }
@@ -363,7 +366,7 @@ namespace bravoDor.WebUI.PreAudit
         {
             try
             {
-                
+                string _sButton = btnApply.Text;
                 lblPayBreakUp.Visible = false;
                 ddlPayBreakUp.Visible = false;
                 lblAmount.Visible = false;
@@ -379,11 +382,13 @@ namespace bravoDor.WebUI.PreAudit
                 
                 btnAdd.Visible = false;
 
-                MovePaybreakupDetailsToNextMonth(
-                    txtEmpIdNo.Text,
-                    txtEMPSuffix.Text,
-                    FormatGivenDate(txtDate.Text),
-                    txtMcNo.Text);
+                // The first click asks for the new date and McNo; "Add Record" copies the rows under them.
+                if (_sButton == "Add Record")
+                    MovePaybreakupDetailsToNextMonth(
+                        txtEmpIdNo.Text,
+                        txtEMPSuffix.Text,
+                        FormatGivenDate(txtDate.Text),
+                        txtMcNo.Text);
 
                 BindDataGrid(txtEmpIdNo.Text, txtEMPSuffix.Text, FormatGivenDate(txtDate.Text), txtMcNo.Text);
                 
