@@ -620,10 +620,10 @@ namespace bravoDor.WebUI.audit
                                      this.ViewState["grpval"].ToString(),
                                        txtSanctionOrderNo.Text, txtSanctionDate.Text, txtPpoNo.Text,
                                        txtName.Text, txtDateofRetirement.Text,
-                                       Convert.ToInt16(txtPensionRS.Text),
+                                       Convert.ToInt32(txtPensionRS.Text),
                                        Convert.ToInt16(txtPensionNoofDays.Text),
-                                       Convert.ToInt16(txtDA.Text),
-                                       Convert.ToInt16(txtDANoOfDays.Text), Convert.ToInt16(txtMA.Text),
+                                       Convert.ToInt32(txtDA.Text),
+                                       Convert.ToInt16(txtDANoOfDays.Text), Convert.ToInt32(txtMA.Text),
                                        Convert.ToInt16(txtMANoOfDays.Text),
                                        cboCatagory.SelectedItem.Value,
                                        Convert.ToInt32(txtActualPension.Text),
@@ -669,16 +669,16 @@ namespace bravoDor.WebUI.audit
         private bool UpdateBillTODB()
         {
             // The total is recomputed for the same reason as in SaveBillTODB. The same Int16
-            // limits apply to the arguments below.
+            // limits apply to the day counts below.
             CalculateTotalDeductionAmount();
             return pension.PensionPAUpt(BillInfo1.TokenNo,
                                        this.ViewState["grpval"].ToString(),
                                        txtSanctionOrderNo.Text, txtSanctionDate.Text, txtPpoNo.Text,
                                        txtName.Text, txtDateofRetirement.Text,
-                                       Convert.ToInt16(txtPensionRS.Text),
+                                       Convert.ToInt32(txtPensionRS.Text),
                                        Convert.ToInt16(txtPensionNoofDays.Text),
-                                       Convert.ToInt16(txtDA.Text),
-                                       Convert.ToInt16(txtDANoOfDays.Text), Convert.ToInt16(txtMA.Text),
+                                       Convert.ToInt32(txtDA.Text),
+                                       Convert.ToInt16(txtDANoOfDays.Text), Convert.ToInt32(txtMA.Text),
                                        Convert.ToInt16(txtMANoOfDays.Text),
                                        cboCatagory.SelectedItem.Value,
                                        Convert.ToInt32(txtActualPension.Text),
