@@ -295,21 +295,29 @@ namespace bravoDor.WebUI.audit
             // The action is chosen only by the button caption, so the captions set in
             // SetSaveButtonCaption and Page_Load are the page state. Each caption must match one
             // of these strings, compared in upper case.
-            if ((strBtnCaption == "Save".ToUpper()))
+            try
             {
-                SaveBill();
+                if ((strBtnCaption == "Save".ToUpper()))
+                {
+                    SaveBill();
+                }
+                else if ((strBtnCaption == "Update".ToUpper()))
+                {
+                    UpdateBill();
+                }
+                else if ((strBtnCaption == "Pass".ToUpper()))
+                {
+                    PassBill();
+                }
+                else if ((strBtnCaption == "Show Checklist".ToUpper()))
+                {
+                    DisplayCheckList();
+                }
             }
-            else if ((strBtnCaption == "Update".ToUpper()))
+            catch (Exception ex)
             {
-                UpdateBill();
-            }
-            else if ((strBtnCaption == "Pass".ToUpper()))
-            {
-                PassBill();
-            }
-            else if ((strBtnCaption == "Show Checklist".ToUpper()))
-            {
-                DisplayCheckList();
+                ErrorLabel1.Visible = true;
+                ErrorLabel1.ErrorText = ex.Message;
             }
         }
 
@@ -320,7 +328,7 @@ namespace bravoDor.WebUI.audit
         {
             // The sanction date is typed as dd/MM/yyyy and rebuilt as MM/dd/yyyy before parsing.
             // For example, day 31 and month 01 become "01/31/" plus the year. Text shorter than 10
-            // characters makes Substring throw outside the try block.
+            // characters makes Substring throw, and btnSave_Click shows the error.
             if (datecompare(Convert.ToDateTime(txtSanctionDate.Text.Substring(3, 2) + "/" + txtSanctionDate.Text.Substring(0, 2) + "/" + txtSanctionDate.Text.Substring(6, 4))))
             {
                 try
