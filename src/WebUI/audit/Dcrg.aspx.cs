@@ -392,14 +392,22 @@ namespace bravoDor.WebUI.audit
                 Session["deductionamt"] = txtDeductions.Text;
                 // Which action runs is chosen by the button caption set during load, compared
                 // without regard to case.
-                if (buttonText == "Save".ToUpper())
-                    SaveBill();
-                else if (buttonText == "Update".ToUpper())
-                    UpdateBill();
-                else if (buttonText == "Pass".ToUpper())
-                    PassBill();
-                else if (buttonText == "Show Checklist".ToUpper())
-                    DisplayCheckList();
+                try
+                {
+                    if (buttonText == "Save".ToUpper())
+                        SaveBill();
+                    else if (buttonText == "Update".ToUpper())
+                        UpdateBill();
+                    else if (buttonText == "Pass".ToUpper())
+                        PassBill();
+                    else if (buttonText == "Show Checklist".ToUpper())
+                        DisplayCheckList();
+                }
+                catch (Exception ex)
+                {
+                    ErrorLabel1.Visible = true;
+                    ErrorLabel1.ErrorText = ex.Message;
+                }
         }
         private void PassBill()
         {
