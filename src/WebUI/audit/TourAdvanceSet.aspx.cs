@@ -255,21 +255,29 @@ namespace bravoDor.WebUI.audit
             string btnCaption = null;
             btnCaption = btnSave.Text.ToUpper();
 
-            if (btnCaption.Equals("Save".ToUpper()) == true)
+            try
             {
-                SaveBill();
+                if (btnCaption.Equals("Save".ToUpper()) == true)
+                {
+                    SaveBill();
+                }
+                else if (btnCaption.Equals("Update".ToUpper()) == true)
+                {
+                    UpdateBill();
+                }
+                else if (btnCaption.Equals("Pass".ToUpper()) == true)
+                {
+                    PassBill();
+                }
+                else if (btnCaption.Equals("Show Checklist".ToUpper()) == true)
+                {
+                    DisplayCheckList();
+                }
             }
-            else if (btnCaption.Equals("Update".ToUpper()) == true)
+            catch (Exception ex)
             {
-                UpdateBill();
-            }
-            else if (btnCaption.Equals("Pass".ToUpper()) == true)
-            {
-                PassBill();
-            }
-            else if (btnCaption.Equals("Show Checklist".ToUpper()) == true)
-            {
-                DisplayCheckList();
+                ErrorLabel1.Visible = true;
+                ErrorLabel1.ErrorText = ex.Message;
             }
         }
         #endregion
@@ -284,7 +292,7 @@ namespace bravoDor.WebUI.audit
             // txtChalanDate is expected as dd/MM/yyyy; characters 3-4, 0-1 and 6-9 are rearranged
             // to MM/dd/yyyy, e.g. "25/12/2023" becomes "12/25/2023". An empty box, shown when no
             // recovery is needed, skips the check; other text of fewer than ten characters makes
-            // Substring throw outside the try.
+            // Substring throw, and btnSave_Click shows the error.
             if (txtChalanDate.Text.Trim() == "" || datecompare(Convert.ToDateTime(txtChalanDate.Text.Substring(3, 2) + "/" + txtChalanDate.Text.Substring(0, 2) + "/" + txtChalanDate.Text.Substring(6, 4))) == true)
             {
                 try
