@@ -111,6 +111,11 @@ namespace bravoDor.Tests
             Site site = Open("u2", "52006", "055200");
             Site.AssertAt(site, "/audit/SpecialProvidentFund.aspx");
             Site.Post(site, null, "__EVENTTARGET", site.NameOf("cboSpfType"), "cboSpfType", "2");
+            Site.Post(site, "btnSave", "txtGPFNo", "50002", "cboGpfSuffix", "AGS", "txtSanctionOrder", "SPF/52/6", "txtSanctionDate", "",
+                "cboSpfType", "2", "cboTypeWD", "V");
+            Site.AssertAt(site, "/audit/SpecialProvidentFund.aspx");
+            Assert.False(string.IsNullOrEmpty(site.TextOf("errmsg")));
+            Assert.Equal("", site.TextOf("lblMessage1"));
             Site.Post(site, "btnSave", "txtGPFNo", "50002", "cboGpfSuffix", "AGS", "txtSanctionOrder", "SPF/52/6", "txtSanctionDate", "07/11/2026",
                 "cboSpfType", "2", "cboTypeWD", "V");
             Assert.Equal("SPF Details Saved.", site.TextOf("lblMessage1"));
@@ -210,6 +215,11 @@ namespace bravoDor.Tests
             Site.AssertAt(site, "/audit/TourAdvanceSet.aspx");
             Site.Post(site, null, "__EVENTTARGET", site.NameOf("txtAdvanceAmount"), "txtAdvanceAmount", "5000");
             Site.AssertShows(site, "alert('Enter Recovery Details ')");
+            Site.Post(site, "btnSave", "txtGPFNo", "50002", "cboGpfSuffix", "AGS", "txtAdvanceAmount", "5000", "txtChalanNo", "CH52012",
+                "txtChalanDate", "1/11/2026", "txtChalanAmt", "1500");
+            Site.AssertAt(site, "/audit/TourAdvanceSet.aspx");
+            Assert.False(string.IsNullOrEmpty(site.TextOf("errmsg")));
+            Assert.DoesNotContain("Recovery of the unspent advance credited", site.Html);
             Site.Post(site, "btnSave", "txtGPFNo", "50002", "cboGpfSuffix", "AGS", "txtAdvanceAmount", "5000", "txtChalanNo", "CH52012",
                 "txtChalanDate", "11/11/2026", "txtChalanAmt", "1500");
             Site.AssertShows(site, "Recovery of the unspent advance credited");

@@ -102,7 +102,11 @@ namespace bravoDor.Tests
             Site.AssertShows(site, "value=\"PPO50005\"", "value=\"305000\"");
             Site.Post(site, "btnsave", "txtTapalDate", "20/11/2026", "txtTapalNo", "T50005", "txtDeductions", "0");
             Site.AssertShows(site, "Consolidate Amount should match with Bill Amount");
-            Site.Post(site, "btnsave", "txtTapalDate", "20/11/2026", "txtTapalNo", "T50005", "txtDeductions", "5000");
+            Site.Post(site, "btnsave", "txtTapalDate", "20/11/2026", "txtTapalNo", "T50005", "txtDeductions", "5000", "txtSanctionDate", "");
+            Site.AssertAt(site, "/audit/Dcrg.aspx");
+            Assert.False(string.IsNullOrEmpty(site.TextOf("errmsg")));
+            Assert.DoesNotContain("Data Saved", site.Html);
+            Site.Post(site, "btnsave", "txtTapalDate", "20/11/2026", "txtTapalNo", "T50005", "txtDeductions", "5000", "txtSanctionDate", "15/11/2026");
             Site.AssertShows(site, "Data Saved");
             Site.Continue(site);
             Site.AssertShows(site, "value=\"T50005\"", "value=\"5000\"", "value=\"Update\"");

@@ -202,6 +202,11 @@ namespace bravoDor.Tests
             Token("u2", "51034");
             Site.AssertShows(site, "value=\"PPO51034\"");
             Site.AssertShows(site, "value=\"24000\"");
+            fields[15] = "40000";
+            Site.Post(site, "btnSave", fields);
+            Assert.Equal("Pension Arrear Bill Details Updated", site.TextOf("lblMessage1"));
+            Token("u2", "51034");
+            Site.AssertShows(site, "value=\"40000\"");
         }
 
         [Fact]

@@ -212,6 +212,11 @@ namespace bravoDor.Tests
             Shows(site, "Record Updated");
             Assert.DoesNotMatch("lbldPayBreakUp[^>]*>--Select", site.Html);
             Assert.Equal("42000.00", site.TextOf("txtTotal"));
+            // Apply the Same For Next Month asks for the new date and MC No; Add Record copies the month's rows under them.
+            Submit(site, "btnApply");
+            Submit(site, "btnApply", "txtDate", "01/12/2026", "txtMcNo", "5302");
+            Shows(site, "Dearness A", "30000.00");
+            Assert.Equal("42000.00", site.TextOf("txtTotal"));
             Change(site, "drpvolume", "../PreAudit/Deductions.aspx");
             Site.AssertAt(site, "/PreAudit/Deductions.aspx");
             site.PostBack(Fields("txtEmpIdNo", "53001", "txtEMPSuffix", "AGS", "txtDeducDate", "01/11/2026", "txtMcNo", "5301", "ddlDeducCode", "800901101AA0000",
