@@ -205,8 +205,16 @@ namespace bravoDor.WebUI.Admin
 				ErrorLabel1.ErrorText = "Enter valid Input";
 				return;
 			}
-			tokenNo=GetFullTokenNo();
-			GetTokenDetails();
+			try
+			{
+				tokenNo=GetFullTokenNo();
+				GetTokenDetails();
+			}
+			catch(Exception ex)
+			{
+				ErrorLabel1.Visible=true;
+				ErrorLabel1.ErrorText = ex.Message;
+			}
 		}
 
 		private void dgItems_EditCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
@@ -683,8 +691,16 @@ namespace bravoDor.WebUI.Admin
 
 		protected void txtTokenNo_TextChanged(object sender, System.EventArgs e)
 		{
-			tokenNo=GetFullTokenNo();
-			GetTokenDetails();
+			try
+			{
+				tokenNo=GetFullTokenNo();
+				GetTokenDetails();
+			}
+			catch(Exception ex)
+			{
+				ErrorLabel1.Visible=true;
+				ErrorLabel1.ErrorText = ex.Message;
+			}
 		}
 		private void LocateCursor(string ctrl1) 
 		{
