@@ -256,7 +256,16 @@ namespace bravoDor.WebUI.Masters
                 ClrForm();
                 long toKenno;
                 SqlDataReader dtr;
-                toKenno = GetFullTokenNo();
+                try
+                {
+                    toKenno = GetFullTokenNo();
+                }
+                catch (Exception ex)
+                {
+                    ErrorLabel1.Visible = true;
+                    ErrorLabel1.ErrorText = ex.Message;
+                    return;
+                }
                 dtr = bz.CounterStageGet(toKenno);
                 try
                 {
@@ -335,7 +344,7 @@ namespace bravoDor.WebUI.Masters
             lsDCode = lsToNo.PadLeft(7, '0');
             lsToNo = ToCode + lsDCode;
             // Convert.ToInt64 throws on non-digit text, on an empty result and on values beyond
-            // the range of long. The caller does not catch this.
+            // the range of long. The caller shows that error's message.
             return Convert.ToInt64(lsToNo);
         }
 
