@@ -34,11 +34,8 @@ namespace bravoDor.DataAccess
             }
             catch (Exception ex)
             {
-                // The exception is built but not thrown, so a failure returns null and callers
-                // must check for it.
-                new Exception(ex.Message, ex);
+                throw new Exception(ex.Message, ex);
             }
-            return null;
         }
 
         /// <summary>
@@ -69,7 +66,7 @@ namespace bravoDor.DataAccess
             }
             catch (Exception ex)
             {
-                // Unlike GetDoMasDesc, errors here are rethrown with the original as inner
+                // As in GetDoMasDesc, errors here are rethrown with the original as inner
                 // exception.
                 throw new Exception(ex.Message, ex);
             }
