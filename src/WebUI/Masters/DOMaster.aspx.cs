@@ -29,6 +29,7 @@ namespace bravoDor.WebUI.Masters
 				}
 				catch(Exception ex)
 				{
+					ErrorLabel1.Visible=true;
 					ErrorLabel1.ErrorText=ex.Message.ToString();
 				}
 			}
