@@ -260,6 +260,11 @@ namespace bravoDor.Tests
             site.Get("AdminCounter.aspx");
             Change(site, "txtTokenNo", "CboTokenYear", "2026", "DrpStocode", "0101", "txtTokenNo", "30001", "CboEcs", "0");
             Assert.Equal("31000", ValueOf(site, "txtBillAmount", decode: false));
+            // A token typed with a letter is answered on the page, on its change and on Search.
+            Change(site, "txtTokenNo", "CboTokenYear", "2026", "DrpStocode", "0101", "txtTokenNo", "3000l", "CboEcs", "0");
+            Assert.Equal("Input string was not in a correct format.", site.TextOf("errmsg"));
+            Site.Post(site, "btnSearch", "CboTokenYear", "2026", "DrpStocode", "0101", "txtTokenNo", "3000l", "CboEcs", "0");
+            Assert.Equal("Input string was not in a correct format.", site.TextOf("errmsg"));
         }
 
         [Fact]

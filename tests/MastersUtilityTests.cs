@@ -171,6 +171,10 @@ namespace bravoDor.Tests
             Assert.Equal("Not Payable Before", ValueOf(site, "txtNPA_NPB"));
             Post(site, null, "__EVENTTARGET", "txtTokenNo", "txtTokenNo", "99");
             Assert.Equal("Token Number not found", site.TextOf("lblMessage"));
+            Post(site, null, "__EVENTTARGET", "txtTokenNo", "txtTokenNo", "3300l");
+            Assert.Equal("Input string was not in a correct format.", site.TextOf("errmsg"));
+            Post(site, null, "__EVENTTARGET", "txtTokenNo", "txtTokenNo", "202633010033001");
+            Assert.Equal("Value was either too large or too small for an Int64.", site.TextOf("errmsg"));
         }
             [Fact]
         public void CheckList_KeepsTheAuditItemsOfABillType()
