@@ -372,7 +372,7 @@ namespace bravoDor.WebUI.audit
                     DateTime dAdvanceDateLimit = SanctionDate.AddMonths(4);
 
                     //Advance Sanction Date 4 Months Check
-                    if (cboPFloanNature.SelectedItem.Value != "S" && DateTime.Compare(dAdvanceDateLimit, DOR) >= 1)
+                    if (type != "S" && DateTime.Compare(dAdvanceDateLimit, DOR) >= 1)
                     {
                         FormSystemQuery("102", sTPFNO);
                     }
