@@ -168,7 +168,7 @@ namespace bravoDor.WebUI.audit
 
         /// <summary>
         /// Loads the bill for Session["tokenno"]. Columns: 1 office code, 2 month, 3 year, 4
-        /// previous reading, 5 current reading, 6 bill date.
+        /// previous reading, 5 current reading, 6 bill date, 7 meter number.
         /// </summary>
         private void PopulateWater()
         {
@@ -188,6 +188,8 @@ namespace bravoDor.WebUI.audit
                     // The meter list depends on the selected office, so it is rebound before the
                     // remaining fields are read.
                     PopulateMeter();
+                    ListItem meter = cboMeterNo.Items.FindByValue((dr.IsDBNull(7)) ? "" : dr.GetString(7));
+                    cboMeterNo.SelectedIndex = cboMeterNo.Items.IndexOf(meter);
 
                     // The month is stored as 1 to 12 and the month combo uses 0 to 11. For
                     // example, a stored 3 selects item value 2; SaveBill and UpdateBill add the 1
