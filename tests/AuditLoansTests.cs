@@ -264,6 +264,11 @@ namespace bravoDor.Tests
             Open("u2", "52014", null);
             Site.AssertShows(site, "value=\"3950\"");
             Site.AssertShows(site, "value=\"Update\"");
+            Site.AssertShows(site, "selected=\"selected\" value=\"WM52002\"");
+            Site.Post(site, "btnSave", "txtCurrentReading", "3960");
+            Assert.Equal("Bill Updated successfully.", site.TextOf("lblMessage1"));
+            Open("u2", "52014", null);
+            Site.AssertShows(site, "value=\"3960\"", "selected=\"selected\" value=\"WM52002\"");
         }
             [Fact]
         public void Rent_IsCheckedAgainstTheRentDueAndSavedWithItsVouchers()
@@ -382,6 +387,27 @@ namespace bravoDor.Tests
             Site.AssertShows(site, "alert('Sum of Individual Amount is not equal to Bill Amount')");
             Open("u2", "46402", "145400");
             Assert.Empty(Regex.Matches(site.Html, "_lblGpfNo_"));
+        }
+
+        // A TPF line sanctioned within four months of retirement is objected to by its own nature, not by the nature the
+        // list shows at the save: a part final withdrawal is, a final settlement (S) is not.
+        [Fact]
+        public void Tpf_ObjectsToASanctionNearRetirementByTheNatureOfEachLine()
+        {
+            Site site = Open("u2", "56951", "055300");
+            string[] f = { "txtTPFNumber", "T56952", "txtName", "B. Mala", "txtDOB", "10/06/1967", "txtDOR", "31/12/2026", "cboPFloanNature", "p",
+                "txtPay", "30000", "cboPFloanPurpose", "2", "txtSanctionOrder", "TPF/569/5", "txtSanctionDate", "01/11/2026", "txtAGamt", "0", "txtSubs", "0",
+                "txtRefund", "0", "txtIDA", "0", "txtWdl", "0", "txtpendingloanamt", "0", "txtBalance", "40000", "txtconamt", "0", "txtnoinstall", "0",
+                "txtCommencmentDt", "01/12/2026", "txtSanctionAmt", "10000" };
+            Site.Post(site, "btnAdNew", f);
+            f[1] = "T56951"; f[3] = "A. Sekar"; f[9] = "S";
+            Site.Post(site, "btnAdNew", f);
+            Site.AssertShows(site, "alert('TPF Detail Added Successfully...')");
+            Site.Post(site, "btnSave", "cboPFloanNature", "S");
+            Site.AssertShows(site, "alert('Data Saved successfully')");
+            Site.Continue(site);
+            Site.AssertShows(site, "T56952/B. Mala - Advance sanctioned within four months of retirement");
+            Assert.DoesNotContain("T56951/A. Sekar - Advance", site.Html);
         }
 
         // A TANSI loan above its limit (Rs.10000) is objected to when its instalment count is left empty.

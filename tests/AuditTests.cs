@@ -280,6 +280,9 @@ namespace bravoDor.Tests
             Site.Post(site, "btnSave", Join(bill, "txtconamt", "30000"));
             Site.AssertShows(site, "Data Saved successfully");
             Site.Continue(site);
+            // sanctioned a month before retirement: objected to
+            Site.AssertShows(site, "Advance sanctioned within four months of retirement");
+            site.PostBack(null, "btnConfirm", false);
             Site.AssertShows(site, "value=\"SO/50012\"", "value=\"120000\"", "value=\"Update\"");
         }
 

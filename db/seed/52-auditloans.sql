@@ -179,3 +179,9 @@ INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount,
   (202601010046501, '0101', '205400095AA0101', '10001', '110000', 2600, 1, 'u1', '', '0', 0, 1, '2026-12-06 10:00:00', 'C', '2026-12-06 10:30:00'),
   (202601010046502, '0101', '205400095AA0101', '10001', '110000', 18850, 1, 'u1', '', '0', 0, 1, '2026-12-06 10:05:00', 'C', '2026-12-06 10:30:00'),
   (202601010046503, '0101', '205400095AA0101', '10001', '140000', 16000, 1, 'u1', '', '0', 0, 1, '2026-12-06 10:10:00', 'C', '2026-12-06 10:30:00');
+-- TPF (keys 569xx): the objection raised for a sanction within four months of retirement, and a TPF bill for Auditor1.
+INSERT IGNORE INTO Query (BillType, Orders, Stage, Descr) VALUES
+  ('050000', 102, 'S', 'Advance sanctioned within four months of retirement');
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate) VALUES
+  (202601010056951, '0101', '205400095AA0101', '10001', '050000', 20000, 1, 'u1', '', '0', 0, 1, '2026-12-06 10:15:00', 'C', '2026-12-06 10:30:00');
