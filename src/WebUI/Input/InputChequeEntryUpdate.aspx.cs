@@ -187,10 +187,10 @@ namespace WebUI.Input
                             }
 
                             DateTime dt_acct_last_tallied_dt = Convert.ToDateTime(Temp.Rows[0]["AcctDate"].ToString(), dtfi);
-                            // The one-month-old entry loads only when its date is on or before the
-                            // office's AcctDate; a later date shows the "Already account tallied"
-                            // message.
-                            if (dt_TNdt <= dt_acct_last_tallied_dt)
+                            // The one-month-old entry loads only when its date is after the
+                            // office's AcctDate, the date its accounts are tallied to; a date on
+                            // or before it shows the "Already account tallied" message.
+                            if (dt_TNdt > dt_acct_last_tallied_dt)
                             {
                                 GettokenDetails(tokenNo);
                             }
