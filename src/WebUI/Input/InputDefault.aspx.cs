@@ -122,13 +122,13 @@ namespace bravoDor.WebUI.Input
                         int month =Convert.ToInt32 ( ds.Tables[0].Rows[0]["TNDate"].ToString().Substring(3, 2));
                         int monthcode = System.DateTime.Now.Month;
                         // Modified as on 2.3.13. January month toke take token number of December month. So in this condition added
-                        if (monthcode == 1 && (month == 12))
+                        if (monthcode == 1 && (month == 12) && tnDate.Year == System.DateTime.Now.Year - 1)
                         {
                             Diffmonth = 1;
                         }
                         else
                         {
-                            Diffmonth = monthcode - month;
+                            Diffmonth = (System.DateTime.Now.Year - tnDate.Year) * 12 + monthcode - month;
                         }
                         if (Diffmonth == 0)
                         {
@@ -149,7 +149,7 @@ namespace bravoDor.WebUI.Input
                                     return;
                                 }
                                 System.DateTime _accDate =Convert.ToDateTime ( dt.Rows[0]["AcctDate"].ToString(),dtfi);
-                                if (tnDate <= _accDate)
+                                if (tnDate > _accDate)
                                 {
                                     GetTokenDetails();
                                 }
