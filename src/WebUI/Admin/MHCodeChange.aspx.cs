@@ -539,7 +539,7 @@ namespace bravoDor.WebUI.Admin
                             else
                             {
                                 DateTime acctMonth = Convert.ToDateTime(acctdate.Rows[0]["AcctDate"].ToString(), dft);
-                                if (Date1 <= acctMonth)
+                                if (Date1 > acctMonth)
                                 {
                                     GetTokenDetails();
                                     txtTokenNo.Text = tokenNo.ToString();
