@@ -764,9 +764,8 @@ namespace bravoDor.WebUI.Cheque
 
                     }
                     _chText.Append(string.Format("\r\n\r\n\r\n\r\n\r\n\r\n\r\n\r\n"));
-                    // Characters 8 to 14 of the token are printed at the foot of each cheque; for
-                    // the disbursing office batch token still holds the last value set elsewhere,
-                    // since this loop reads it only for whichtable 1.
+                    // Characters 8 to 14 of the token are printed at the foot of each cheque; the
+                    // token is read from each row of either batch above.
                     _chText.Append(String.Format("{0,30}{1,8}", "", token.ToString().Substring(8, 7)));
                     i = 0;
                     while (i < 13)
