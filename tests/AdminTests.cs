@@ -8,7 +8,7 @@ using static bravoDor.Tests.Site;
 namespace bravoDor.Tests
 {
     // The administrator's, master, online, super, print, query, AM and MH-change users' jobs.
-    // Start data: db/seed/30-admin.sql (users u300xx, DO 30001, office 3001, tokens 202601010030001/2).
+    // Start data: db/seed/30-admin.sql (users u300xx, DO 30001, office 3001, tokens 202601010030001-4).
     public class AdminTests
     {
         // An AutoPostBack control's change, with the other fields the browser would post.
@@ -267,6 +267,8 @@ namespace bravoDor.Tests
             Assert.Equal("Input string was not in a correct format.", site.TextOf("errmsg"));
         }
 
+        // A token not at this level is refused, and so is a bill keyed last month on the day the office's accounts are tallied
+        // to; one keyed after that day loads. A keyed bill's new head is saved.
         [Fact]
         public void MHCodeChange_SavesTheNewHeadOfAKeyedBill()
         {
@@ -274,6 +276,10 @@ namespace bravoDor.Tests
             Site.AssertAt(site, "/Admin/MHCodeChange.aspx");
             site.PostBack(new Dictionary<string, string> { { "CboTokenYear", "2026" }, { "DrpStocode", "0101" }, { "txtTokenNo", "30001" } }, "ibtnTokenGo", true);
             Assert.Equal("TokenNo not Correct in this level", site.TextOf("lblMessage"));
+            site.PostBack(new Dictionary<string, string> { { "CboTokenYear", "2026" }, { "DrpStocode", "0101" }, { "txtTokenNo", "30003" } }, "ibtnTokenGo", true);
+            Assert.Equal("Already account talied", site.TextOf("lblMessage"));
+            site.PostBack(new Dictionary<string, string> { { "CboTokenYear", "2026" }, { "DrpStocode", "0101" }, { "txtTokenNo", "30004" } }, "ibtnTokenGo", true);
+            Assert.Equal("18000", ValueOf(site, "txtBillAmount", decode: false));
             site.PostBack(new Dictionary<string, string> { { "CboTokenYear", "2026" }, { "DrpStocode", "0101" }, { "txtTokenNo", "30002" } }, "ibtnTokenGo", true);
             Site.AssertShows(site, "205400095AA0114");
             string[] bill = { "CboTokenYear", "2026", "DrpStocode", "0101", "cboDrawingOfficer", "30001", "cboPaymentType", "Cash", "cboBillType", "100000",

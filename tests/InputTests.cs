@@ -77,11 +77,19 @@ namespace bravoDor.Tests
             Assert.Contains("220201101AA0114", site.Html);
         }
 
+        // A token not at the counter is refused, and so are a bill keyed in this month a year ago and one keyed last month on
+        // the day the office's accounts are tallied to; one keyed after that day opens on its input form.
         [Fact]
         public void InputDefault_RefusesATokenNotAtTheCounter()
         {
             Site site = OpenToken("41999");
             Assert.Equal("Token Number is in-correct or it is already in Process(ed)", site.TextOf("lblMessage"));
+            site = OpenToken("41017");
+            Assert.Equal("Already account talied", site.TextOf("lblMessage"));
+            site = OpenToken("41015");
+            Assert.Equal("Already account talied", site.TextOf("lblMessage"));
+            site = OpenToken("41016");
+            Site.AssertAt(site, "/Input/PayBillInput.aspx");
         }
 
         // A pay bill keyed with two pay heads and a deduction is saved and shown again when the token is reopened.
@@ -185,7 +193,8 @@ namespace bravoDor.Tests
             Assert.Equal("DP Code 207101101AA0007 is not valid.", site.TextOf("errmsg"));
         }
 
-        // An unknown token is reported, one of this month a year ago is not loaded; a cheque entry of this month is corrected
+        // An unknown token is reported, one of this month a year ago is not loaded, and of last month the one of the day the
+        // office's accounts are tallied to is refused and the one after it loaded; a cheque entry of this month is corrected
         // from "Update Cheque/Other Pension Entry".
         [Fact]
         public void UpdateChequeEntry_CorrectsTheAmount()
@@ -196,6 +205,11 @@ namespace bravoDor.Tests
             Assert.Equal("Cheque Entry is not Found", Alert(site));
             Click(site, "ibtnTokenGo", "txtTokenNo", "41012");
             Assert.Equal("", ValueOf(site, "txtChequeNo"));
+            Click(site, "ibtnTokenGo", "txtTokenNo", "41013");
+            Assert.Equal("Already account tallied", site.TextOf("lblMessage"));
+            Assert.Equal("", ValueOf(site, "txtChequeNo"));
+            Click(site, "ibtnTokenGo", "txtTokenNo", "41014");
+            Assert.Equal("4101005", ValueOf(site, "txtChequeNo", decode: false));
             Click(site, "ibtnTokenGo", "txtTokenNo", "41010");
             Assert.Equal("4101001", ValueOf(site, "txtChequeNo", decode: false));
             Click(site, "btnSave", "txtDOCode", "10001", "cboDrawingOfficer", "10001", "txtDPCode", "205400095AA0503", "txtChequeNo", "4101001",

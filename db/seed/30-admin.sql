@@ -70,6 +70,19 @@ INSERT INTO P2 (TokenNo, DPCode, Amt, Part, OrderNo) VALUES
   (202601010030002, '205400095AA0123', 5000, '1', 2);
 INSERT INTO P3 (TokenNo, MHCode, DPCode, Amt, RSANo, OrderNo) VALUES
   (202601010030002, '205400095AA0101', '800901101AA0000', 1000, '01', 1);
+-- Two bills keyed last month for the MH code change, on the first of the month, to which the office's accounts are
+-- tallied (the Account Date set in db/seed/41-input.sql), and on its last day.
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate) VALUES
+  (202601010030003, '0101', '205400095AA0101', '30001', '100000', 17000, 10, 'u1', '', '0', 0, 1,
+    DATE_FORMAT(CURDATE() - INTERVAL 1 MONTH, '%Y-%m-01 10:00:00'), 'C', DATE_FORMAT(CURDATE() - INTERVAL 1 MONTH, '%Y-%m-01 11:00:00')),
+  (202601010030004, '0101', '205400095AA0101', '30001', '100000', 18000, 10, 'u1', '', '0', 0, 1,
+    LAST_DAY(CURDATE() - INTERVAL 1 MONTH) + INTERVAL 10 HOUR, 'C', LAST_DAY(CURDATE() - INTERVAL 1 MONTH) + INTERVAL 11 HOUR);
+INSERT INTO P1 (TokenNo, Nature, PaymentType, DOType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, Part, InputBy, InputDate) VALUES
+  (202601010030003, 'P', 'C', 'N', '30001', '205400095AA', 17000, 0, 17000, 1, 0, 0, 1, 'u5',
+    DATE_FORMAT(CURDATE() - INTERVAL 1 MONTH, '%Y-%m-01 11:00:00')),
+  (202601010030004, 'P', 'C', 'N', '30001', '205400095AA', 18000, 0, 18000, 1, 0, 0, 1, 'u5',
+    LAST_DAY(CURDATE() - INTERVAL 1 MONTH) + INTERVAL 11 HOUR);
 
 -- A pension-nature head, so the MH code change page's break-up list is not empty for the first bill type it lists.
 INSERT INTO RefP2 (CODE, NATR, SUBJECT, SortOrderNo) VALUES ('300', 'N', 'Basic Pension', 1);

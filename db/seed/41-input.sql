@@ -36,6 +36,32 @@ INSERT INTO P1 (TokenNo, Nature, PaymentType, DOCode, DPCode, GPay, Deduction, N
 -- A cheque entry of this month a year ago: its month is long closed.
 INSERT INTO P1 (TokenNo, Nature, PaymentType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, CVno, chequeno, InputDate, `date`) VALUES
   (202601010041012, 'Q', 'C', '10001', '205400095AA0503', 7000, 0, 7000, 0, 0, 0, '4101003', '4101003', NOW() - INTERVAL 1 YEAR, CURDATE() - INTERVAL 1 YEAR);
+-- The office's accounts tallied to the first of last month (the Account Date of the control master), and cheque entries and
+-- keyed pay bills of that day (41013, 41015) and of the last day of last month (41014, 41016).
+UPDATE ControlMas SET AcctDate = DATE_FORMAT(CURDATE() - INTERVAL 1 MONTH, '01/%m/%Y') WHERE TOCode = '0101';
+INSERT INTO P1 (TokenNo, Nature, PaymentType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, CVno, chequeno, InputDate, `date`) VALUES
+  (202601010041013, 'Q', 'C', '10001', '205400095AA0503', 7100, 0, 7100, 0, 0, 0, '4101004', '4101004',
+    DATE_FORMAT(CURDATE() - INTERVAL 1 MONTH, '%Y-%m-01 11:00:00'), DATE_FORMAT(CURDATE() - INTERVAL 1 MONTH, '%Y-%m-01')),
+  (202601010041014, 'Q', 'C', '10001', '205400095AA0503', 7200, 0, 7200, 0, 0, 0, '4101005', '4101005',
+    LAST_DAY(CURDATE() - INTERVAL 1 MONTH) + INTERVAL 11 HOUR, LAST_DAY(CURDATE() - INTERVAL 1 MONTH));
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate) VALUES
+  (202601010041015, '0101', '220201101AA0105', '10002', '100000', 26000, 10, 'u1', '', '0', 0, 1,
+    DATE_FORMAT(CURDATE() - INTERVAL 1 MONTH, '%Y-%m-01 10:00:00'), 'C', DATE_FORMAT(CURDATE() - INTERVAL 1 MONTH, '%Y-%m-01 11:00:00')),
+  (202601010041016, '0101', '220201101AA0105', '10002', '100000', 26000, 10, 'u1', '', '0', 0, 1,
+    LAST_DAY(CURDATE() - INTERVAL 1 MONTH) + INTERVAL 10 HOUR, 'C', LAST_DAY(CURDATE() - INTERVAL 1 MONTH) + INTERVAL 11 HOUR);
+INSERT INTO P1 (TokenNo, Nature, PaymentType, DOType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, Part, InputBy, InputDate) VALUES
+  (202601010041015, 'P', 'C', 'N', '10002', '220201101AA', 26000, 0, 26000, 1, 0, 0, 1, 'u5',
+    DATE_FORMAT(CURDATE() - INTERVAL 1 MONTH, '%Y-%m-01 11:00:00')),
+  (202601010041016, 'P', 'C', 'N', '10002', '220201101AA', 26000, 0, 26000, 1, 0, 0, 1, 'u5',
+    LAST_DAY(CURDATE() - INTERVAL 1 MONTH) + INTERVAL 11 HOUR);
+-- A pay bill keyed in this month a year ago and left at the input stage: its month is long closed.
+INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
+  BillStatus, PresentedDate, BillMode, InputDate) VALUES
+  (202601010041017, '0101', '220201101AA0105', '10002', '100000', 26000, 10, 'u1', '', '0', 0, 1, NOW() - INTERVAL 1 YEAR, 'C',
+    NOW() - INTERVAL 1 YEAR);
+INSERT INTO P1 (TokenNo, Nature, PaymentType, DOType, DOCode, DPCode, GPay, Deduction, NPay, NOP, NOD, NOC, Part, InputBy, InputDate) VALUES
+  (202601010041017, 'P', 'C', 'N', '10002', '220201101AA', 26000, 0, 26000, 1, 0, 0, 1, 'u5', NOW() - INTERVAL 1 YEAR);
 
 -- A pension bill and an other-pension bill whose break-up row is taken back with Edit and changed (ucontrols).
 INSERT INTO CounterStage (TokenNo, TOCode, DPCode, DOCode, BillType, BillAmount, CounterID, CounterUserId, SerialNo, ecs, BAS_UNIT,
